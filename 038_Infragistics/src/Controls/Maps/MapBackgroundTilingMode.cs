@@ -1,0 +1,26 @@
+using Infragistics.Shared;
+using Infragistics.Portable.Runtime;
+using Infragistics.Collections;
+using Infragistics.Portable.Components.UI;
+using Infragistics.Portable.Components;
+using Infragistics.Portable.Components.UI.Internal;
+using Infragistics.Portable.Share;
+
+namespace Infragistics.Controls.Maps
+{
+	/// <exclude/>
+	[Infragistics.Portable.Runtime.DontHide]
+	[Infragistics.Portable.Runtime.XamWidget]
+	[Infragistics.Portable.Runtime.TSWidget]
+	[Infragistics.Portable.Runtime.HybridJavaWidget]
+	[Infragistics.Portable.Runtime.WFWidget]
+	internal enum MapBackgroundTilingMode : int
+	{
+		/// <exclude/>
+		Auto = 0,
+		/// <exclude/>
+		NonWrapped = 1,
+		/// <exclude/>
+		Wrapped = 2
+	}
+}

@@ -1,0 +1,25 @@
+using Infragistics.Shared;
+using Infragistics.Portable.Runtime;
+using Infragistics.Collections;
+using Infragistics.Portable.Components.UI;
+using Infragistics.Portable.Components;
+using Infragistics.Portable.Components.UI.Internal;
+using Infragistics.Portable.Share;
+
+namespace Infragistics.Controls.Maps
+{
+	/// <exclude/>
+	[Infragistics.Portable.Runtime.DontHide]
+	[Infragistics.Portable.Runtime.XamWidget]
+	[Infragistics.Portable.Runtime.HybridJavaWidget]
+	[Infragistics.Portable.Runtime.WFWidget]
+	internal enum MapResizeBehavior : int
+	{
+		/// <exclude/>
+		Auto = 0,
+		/// <exclude/>
+		MaintainTopLeftPosition = 1,
+		/// <exclude/>
+		MaintainCenterPosition = 2
+	}
+}

@@ -1,0 +1,59 @@
+using System.Windows.Forms;
+using Infragistics.Controls.Charts;
+using Infragistics.Portable.Component;
+using Infragistics.Portable.Component.LimitControl;
+using Infragistics.Portable.Component.PropertyNotifications;
+using Infragistics.Portable.Component.Properties;
+using Infragistics.Portable.Component.Props;
+using Infragistics.Portable.DataSources.MetaData;
+using Infragistics.Portable.DataSources;
+using Infragistics.Portable.Events;
+using Infragistics.Portable.Runtime;
+using Infragistics.Shared;
+using Infragistics.UnitTestAPIBridge;
+using _Ref = Infragistics.Controls.Charts;
+using Infragistics.Graphics.Brushes;
+
+namespace Infragistics.Win.DataVisualization
+{
+	/// <summary>
+	/// A base class for geographic shape series for visualizing polygons, lines, and arbitrary geographic shapes on the map.
+	/// </summary>
+	public abstract class GeographicShapeSeriesBaseBase : GeographicMapSeriesHost
+	{
+	
+		#region Constructor
+
+		/// <summary>
+		/// Only passes the implementation to GeographicMapSeriesHost, which stores it as
+		/// _implementation.
+		/// </summary>
+		internal GeographicShapeSeriesBaseBase (Infragistics.Controls.Maps.GeographicShapeSeriesBaseBase impl)
+			: base(impl)
+		{
+		}
+		#endregion //Constructor
+
+		#region Implementation
+
+		internal new Infragistics.Controls.Maps.GeographicShapeSeriesBaseBase Implementation
+		{
+			get
+			{
+				return (Infragistics.Controls.Maps.GeographicShapeSeriesBaseBase)this._implementation;
+			}
+		}
+
+		#endregion
+
+		/// <summary>
+		/// Returns the objects' properties to their default values.
+		/// </summary>
+		public override void Reset()
+		{
+			// No properties of its own at this level; kept so the Reset chain passes through every
+			// class.
+			base.Reset();
+		}
+	}
+}

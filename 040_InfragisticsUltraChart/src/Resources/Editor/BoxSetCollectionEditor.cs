@@ -1,0 +1,50 @@
+using System;
+
+using Infragistics.UltraChart.Resources;
+using Infragistics.UltraChart.Shared.Styles;
+using Infragistics.UltraChart.Core.Primitives;
+using Infragistics.UltraChart.Core.Layers;
+
+using Infragistics.UltraChart.Resources.Appearance;
+
+
+namespace Infragistics.UltraChart.Resources.Editor
+{
+	/// <summary>
+	/// Editor class for BoxSet
+	/// </summary>
+	/// <buildTag>ULTRA_NETSRC</buildTag>
+	internal sealed class BoxSetCollectionEditor : ChartCollectionEditorBase
+	{
+		// Set the DialogType to the required collection editor form type.
+		/// <summary>
+		///  it's used by base class for creating the appropriate type of dialog to edit the collection.
+		/// </summary>
+		/// <value>The type of the form to edit the collection.</value>
+		protected override Type CollectionEditorFormType
+		{
+			get
+			{
+				return typeof (DataPointCollectionEditorForm);
+			}
+		}
+
+		/// <summary>
+		///  Specifies the name of the property that is intended for collection editing.
+		/// </summary>
+		/// <value>The name of the property.</value>
+		protected override string CollectionPropertyName
+		{
+			get
+			{
+				// The compiler does not check this string against the chart, so renaming the
+				// BoxSets property means changing it here too.
+				return "BoxSets";
+			}
+		}
+		
+
+		public BoxSetCollectionEditor() : base()
+		{}
+	}
+}
