@@ -24,6 +24,7 @@ using EvteRio.Windows.iGridLib;
 using Un4seen.Bass;
 using Un4seen.Bass.AddOn.Mix;
 using Un4seen.Bass.Misc;
+using Utils = Un4seen.Bass.Utils;
 
 namespace BackgroundMusicSystem;
 
@@ -634,7 +635,7 @@ public class AudioEditor : Form
         ButtonStop.BackColor = Color.White;
         ButtonStop.Enabled = false;
         ButtonStop.FlatStyle = FlatStyle.Flat;
-        ButtonStop.Image = global::My.Resources.Resources.Stop_Media_01_WF;
+        ButtonStop.Image = global::BackgroundMusicSystem.My.Resources.Resources.Stop_Media_01_WF;
         ButtonStop.Location = new Point(56, 524);
         ButtonStop.Name = "ButtonStop";
         ButtonStop.Size = new Size(43, 41);
@@ -728,7 +729,7 @@ public class AudioEditor : Form
         btnPlay.BackColor = Color.White;
         btnPlay.Enabled = false;
         btnPlay.FlatStyle = FlatStyle.Flat;
-        btnPlay.Image = global::My.Resources.Resources.Media_Play1_WF;
+        btnPlay.Image = global::BackgroundMusicSystem.My.Resources.Resources.Media_Play1_WF;
         btnPlay.Location = new Point(8, 524);
         btnPlay.Name = "btnPlay";
         btnPlay.Size = new Size(42, 41);

@@ -1,5 +1,5 @@
 using Microsoft.VisualBasic.CompilerServices;
-using My.Resources;
+using BackgroundMusicSystem.My.Resources;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -86,7 +86,7 @@ namespace BackgroundMusicSystem
         //
         //ToolStripButton1
         //
-            ToolStripButton1.Image = global::My.Resources.Resources.PlusButton;
+            ToolStripButton1.Image = global::BackgroundMusicSystem.My.Resources.Resources.PlusButton;
             ToolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
             ToolStripButton1.Name = "ToolStripButton1";
             ToolStripButton1.Size = new System.Drawing.Size(33, 39);
@@ -95,7 +95,7 @@ namespace BackgroundMusicSystem
         //
         //ToolStripButton2
         //
-            ToolStripButton2.Image = global::My.Resources.Resources.DeleteCrossIcon;
+            ToolStripButton2.Image = global::BackgroundMusicSystem.My.Resources.Resources.DeleteCrossIcon;
             ToolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
             ToolStripButton2.Name = "ToolStripButton2";
             ToolStripButton2.Size = new System.Drawing.Size(54, 39);

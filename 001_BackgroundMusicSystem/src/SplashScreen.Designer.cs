@@ -62,7 +62,7 @@ namespace BackgroundMusicSystem
 			//
 			//PictureBox1
 			//
-			PictureBox1.Image = global::My.Resources.Resources.GalmedexLogo;
+			PictureBox1.Image = global::BackgroundMusicSystem.My.Resources.Resources.GalmedexLogo;
 			PictureBox1.Location = new global::System.Drawing.Point(22, -10);
 			PictureBox1.Name = "PictureBox1";
 			PictureBox1.Size = new global::System.Drawing.Size(448, 270);

@@ -21,6 +21,7 @@ using BackgroundMusicSystem.License;
 using BackgroundMusicSystem.Tools;
 using BackgroundMusicSystem.Tools.FormMetrics;
 using EasyNetQ;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.VisualBasic;
 using Newtonsoft.Json;
 using EvteRio.Windows.iGridLib;
@@ -938,7 +939,7 @@ namespace BackgroundMusicSystem
         /// preloaded from a received message does not resend it, so the message does not echo
         /// between machines. Every selected zone is sent, including those on other machines.
         /// </summary>
-        private void Send_Network_Command()
+        private async void Send_Network_Command()
         {       
             if (!_preLoadedConfig)
             {
@@ -953,7 +954,7 @@ namespace BackgroundMusicSystem
                 }
                 try
                 {
-                    using (var bus = RabbitHutch.CreateBus(Properties.Settings.Default.QueueServer))
+                    await using (var bus = new ServiceCollection().AddEasyNetQ(Properties.Settings.Default.QueueServer).Services.BuildServiceProvider())
                     {
                         var msg = new OverrideMessage
                         {
@@ -963,7 +964,7 @@ namespace BackgroundMusicSystem
                             ZonesToPlay = outputList,
                             channelId = SelectedPlaybackChannel
                         };
-                        bus.PubSub.PublishAsync(msg);
+                        await bus.GetRequiredService<IBus>().PubSub.PublishAsync(msg);
                     }
                 }
                 catch (Exception ex)
@@ -977,7 +978,7 @@ namespace BackgroundMusicSystem
         /// The stop is always broadcast when a queue server is configured, whether or not this
         /// player was started from the network.
         /// </summary>
-        private void Send_Network_Stop_Command()
+        private async void Send_Network_Stop_Command()
         {
             if (string.IsNullOrEmpty(Properties.Settings.Default.QueueServer)) return;
             {
@@ -991,7 +992,7 @@ namespace BackgroundMusicSystem
 
                 try
                 {
-                    using (var bus = RabbitHutch.CreateBus(Properties.Settings.Default.QueueServer))
+                    await using (var bus = new ServiceCollection().AddEasyNetQ(Properties.Settings.Default.QueueServer).Services.BuildServiceProvider())
                     {
                         var msg = new OverrideMessage
                         {
@@ -1001,7 +1002,7 @@ namespace BackgroundMusicSystem
                             ZonesToPlay = outputList,
                             channelId = SelectedPlaybackChannel
                         };
-                        bus.PubSub.PublishAsync(msg);
+                        await bus.GetRequiredService<IBus>().PubSub.PublishAsync(msg);
                     }
                 }
                 catch (Exception ex)
@@ -1447,7 +1448,7 @@ namespace BackgroundMusicSystem
             CreateFadeCurve(_overrideMixerHandle);
             SetupEndOfFadeSync(_overrideMixerHandle);
 
-            btnLaunch.Text = global::My.Resources.Languages.frmOverridePlayer_Stop_The_Player_Fading_and_closing;
+            btnLaunch.Text = global::BackgroundMusicSystem.My.Resources.Languages.frmOverridePlayer_Stop_The_Player_Fading_and_closing;
             btnLaunch.Enabled = false;
             FadeZonePlayers(false);
         }

@@ -994,14 +994,14 @@ namespace BackgroundMusicSystem
 
                 case "connectionstring":
                     {
-                        string conString = ConfigManager.SqlDialog.GetUserConnectionString((string)IGrid1.Rows[e.RowIndex].Cells[1].Value, "Configure primary database server");
+                        string conString = Database.ConfigManager.SqlDialog.GetUserConnectionString((string)IGrid1.Rows[e.RowIndex].Cells[1].Value, "Configure primary database server");
                         IGrid1.Rows[e.RowIndex].Cells[1].Value = conString;
                         break;
                     }
 
                 case "standbyconnectionstring":
                     {
-                        string conString = ConfigManager.SqlDialog.GetUserConnectionString((string)IGrid1.Rows[e.RowIndex].Cells[1].Value, "Configure standby database server");
+                        string conString = Database.ConfigManager.SqlDialog.GetUserConnectionString((string)IGrid1.Rows[e.RowIndex].Cells[1].Value, "Configure standby database server");
                         IGrid1.Rows[e.RowIndex].Cells[1].Value = conString;
                         break;
                     }

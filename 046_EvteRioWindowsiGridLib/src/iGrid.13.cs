@@ -858,7 +858,7 @@ namespace EvteRio.Windows.iGridLib
             AddColRange(0, (iGColPattern[])null, 1, true);
             fRowTextColObject = new iGCol(this, 0);
             fAutoGroupRowLevelStyles = new iGCellStyle[1];
-            fAutoGroupRowLevelStyles[0] = iGInternalInfrastructure.GetDefaultGroupRowStyle().Clone();
+            fAutoGroupRowLevelStyles[0] = iGInternalInfrastructure.iGStyleManager.GetDefaultGroupRowStyle().Clone();
             fHeaderRowCollection = new iGHdrRowCollection(this);
             fColHdrCollection = new iGColHdrCollection(this);
             fFooterRowCollection = new iGFooterRowCollection(this);

@@ -14,7 +14,6 @@ using System.Runtime.InteropServices;
 
 
 using System.Xml.Serialization;
-using EvteRio.Windows.iGridLib.Design;
 using System.Resources;
 using System.Text.RegularExpressions;
 
@@ -301,7 +300,7 @@ internal void RemoveColRange(int colIndex, int count) {
     bool grouppedRemoved = false;
     if(fGroupObject != null && fLastGroupObject != null) {
         for(int i = colIndex + count - 1; i >= colIndex; --i) {
-            if(fLastGroupObject.fParams[i].SortOrder != SortOrder.None) {
+            if(fLastGroupObject.fParams[i].SortOrder != iGSortOrder.None) {
                 grouppedRemoved = true; break;
             }
         }
@@ -424,7 +423,7 @@ internal void RemoveColRange(int colIndex, int count) {
             // Each removed grouped column also takes one level indent off the accumulated visible
             // width.
             for(int i = colIndex + count - 1; i >= colIndex; --i) {
-                if(fLastGroupObject.fParams[i].SortOrder != SortOrder.None)
+                if(fLastGroupObject.fParams[i].SortOrder != iGSortOrder.None)
                     fVisibleColsWidthPlusGroupObjectLevelArea -= fLevelIndent;
             }
             fLastGroupObject.OnGridRemoveCol(colIndex, count);
@@ -943,7 +942,7 @@ private Rectangle GetCellButtonBounds(int x, int y, int width, int height, bool 
     // the button is always right aligned in the cell - LTR and RTL text direction
     iGAligner.AdjustImageLocation(ref x, ref y, width, height, // aligning area
         buttonSize.Width, buttonSize.Height, // #image size#
-        ContentAlignment.MiddleRight, iGIndent.Zero, rightToLeft);
+        System.Drawing.ContentAlignment.MiddleRight, iGIndent.Zero, rightToLeft);
     #endregion calculate
 
     return new Rectangle(x, y, buttonSize.Width, buttonSize.Height);

@@ -22,7 +22,7 @@ namespace EvteRio.Windows.iGridLib
         {
             if (width <= 0 || height <= 0 ||
             !clipRectangle.IntersectsWith(new Rectangle(x, y, width, height))) return;
-            if (fRowCount == 0 && fExtendGridLinesMode == iExtendGridLinesMode.None) return;
+            if (fRowCount == 0 && fExtendGridLinesMode == iGExtendGridLinesMode.None) return;
 
             bool rightToLeft = this.RightToLeft == RightToLeft.Yes;
             IiGControlPaint cp = fCellControlPaintStyle.ControlPaint;
@@ -60,8 +60,8 @@ namespace EvteRio.Windows.iGridLib
                 selRangeBehindBrush = new SolidBrush(selRangeColor);
             }
 
-            bool extendRightGridLine = (fExtendGridLinesMode & iExtendGridLinesMode.Right) > 0;
-            bool extendBottomGridLine = (fExtendGridLinesMode & iExtendGridLinesMode.Bottom) > 0;
+            bool extendRightGridLine = (fExtendGridLinesMode & iGExtendGridLinesMode.Right) > 0;
+            bool extendBottomGridLine = (fExtendGridLinesMode & iGExtendGridLinesMode.Bottom) > 0;
 
             GridLineParams vGridLinesParams = GetGridLineStyleParams(fVGridLinesStyle, iGOrientation.Vertical, true);
             GridLineParams vLastColGridLinesParams = GetGridLineStyleParams(fVLastColGridLineStyle, iGOrientation.Vertical, true);

@@ -714,6 +714,7 @@ namespace EvteRio.Windows.iGridLib
 					g.DrawImage(imageList.Images[imageIndex], new Rectangle(x, y, cellImageSize.Width, cellImageSize.Height));
 				} else {
 					// Draw the image normally, the default modus
+					iGNativeMethods.NoteImageList(imageList);
 					iGNativeMethods.IMAGELISTDRAWPARAMS ildp = default(iGNativeMethods.IMAGELISTDRAWPARAMS);
 					{
 						IntPtr hdc = g.GetHdc();

@@ -5,12 +5,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 
-using EvteRio.Windows.iGridLib.iGInternalInfrastructure.DataBind;
-using EvteRio.Windows.iGridLib.iGInternalInfrastructure.CellHandlers;
-using EvteRio.Windows.iGridLib.iGInternalInfrastructure.CellRenderers;
-using EvteRio.Windows.iGridLib.iGInternalInfrastructure.DrawingContext;
 using EvteRio.Windows.iGridLib.iGInternalInfrastructure;
-using EvteRio.Windows.iGridLib.iGInternalInfrastructure.DropDowns;
 
 
 namespace EvteRio.Windows.iGridLib

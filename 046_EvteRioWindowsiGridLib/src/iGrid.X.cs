@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using iGColList=EvteRio.Windows.iGridLib.iGChunkedListColumn;
-using iGRowList=EvteRio.Windows.iGridLib.iGChunkedListRow;
 using System.Drawing;
 using EvteRio.Windows.iGridLib;
 using EvteRio.Windows.iGridLib.iGInternalInfrastructure;
@@ -52,32 +50,18 @@ namespace EvteRio.Windows.iGridLib
 		internal bool fAreCellsSrollableHorz;
 		#endregion
 		#region COL DISPOSITIONS
-		internal iGColData[] fColDatas;
-		internal int[] fColIdxFromOrd;
 		#endregion
 		#region MOUSE
-
-		/// <summary>Information on what was pressed last time. This field is private and no one from outside can get its value by reference.</summary>
-		internal iGMouseEventsData fMouseData;
 		#endregion
 		#region RESIZE
 
-		private int fColResizeAreaExtentToDivider;
-		private int fColResizeAreaProtectedSpace;
-		private bool fImmediateColResizing;
 
-		private int fRowResizeAreaExtentToDivider;
-		private int fRowResizeAreaProtectedSpace;
-		internal bool fImmediateRowResizing;
-		private iGRowResizeMode fRowResizeMode;
 		#endregion
 		#region CUR CELL
 
-		internal iGCellNavigator fCurCell;
 		#endregion
 		#region PRIVATE FIELDS
 
-		private iGSelectionMode fSelectionMode;
 		#endregion
 		#endregion
 		#region METHODS

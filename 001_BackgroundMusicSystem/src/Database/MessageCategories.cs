@@ -18,7 +18,7 @@ namespace BackgroundMusicSystem.Database
             {
                 if (DatabaseConnection.OpenConnection(conn))
                 {
-                    const string sql = "SELECT * FROM messages_categories";
+                    const string sql = "SELECT * FROM message_categories";
                     var result = conn.Query<message_category>(sql).ToList();
                     return result;
                 }
@@ -37,7 +37,7 @@ namespace BackgroundMusicSystem.Database
             {
                 if (DatabaseConnection.OpenConnection(conn))
                 {
-                    const string sql = "SELECT * FROM messages_categories WHERE Id = @ID";
+                    const string sql = "SELECT * FROM message_categories WHERE Id = @ID";
                     // SingleOrDefault throws if more than one row shares the Id.
                     var result = conn.Query<message_category>(sql, new { ID = Id}).SingleOrDefault();
                     return result;

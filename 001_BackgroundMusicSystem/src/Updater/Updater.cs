@@ -1114,8 +1114,8 @@ namespace BackgroundMusicSystem.Updater
                                 DownloadingContent?.Invoke(this, new ContentUpdateEventArgs(element.AudioFileName));
                                 UpdateLog.CreateUpdateLogEvent(UpdateLog.update_type.Commercial,
                                     content.DownloadFile()
-                                        ? 1
-                                        : 0, element.AudioFileName);
+                                        ? (short)1
+                                        : (short)0, element.AudioFileName);
                             }
                             catch (Exception ex)
                             {
@@ -1252,8 +1252,8 @@ namespace BackgroundMusicSystem.Updater
                         content.DownloadEvent += FileDownloadAgentOnDownloadEvent;
                         UpdateLog.CreateUpdateLogEvent(UpdateLog.update_type.Music,
                             content.DownloadFile()
-                                ? 1
-                                : 0, element.AudioFileName);
+                                ? (short)1
+                                : (short)0, element.AudioFileName);
                     }
                     catch (Exception ex)
                     {
@@ -1968,17 +1968,4 @@ namespace BackgroundMusicSystem.Updater
 
     }
 
-    #region Event Arg Classes
-
-    public class UpdateProgressEventArgs : EventArgs
-    {
-        public int Percent;
-
-        public UpdateProgressEventArgs(int count, int max)
-        {
-            Percent = (int) ((decimal) count / max * 100);
-        }
-    }
-
-    #endregion
 }

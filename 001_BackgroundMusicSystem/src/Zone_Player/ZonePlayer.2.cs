@@ -22,7 +22,6 @@ using Un4seen.Bass.AddOn.Tags;
 using Un4seen.Bass.Misc;
 using Un4seen.BassWasapi;
 using Timer = System.Windows.Forms.Timer;
-using BackgroundMusicSystem.EventArgs;
 
 namespace BackgroundMusicSystem.Zone_Player
 {
@@ -203,7 +202,7 @@ namespace BackgroundMusicSystem.Zone_Player
                     // no longer play the manually selected channel.
                     _playlist.Clear();
                     DBRoutines.RemoveAllUnplayedHistoryItems(ZoneId);
-                    LabelCurrentlyScheduled.SafeInvoke(d => d.Text = global::My.Resources.Languages.ZonePlayer_CheckTimedEvents___No_Schedule__);
+                    LabelCurrentlyScheduled.SafeInvoke(d => d.Text = global::BackgroundMusicSystem.My.Resources.Languages.ZonePlayer_CheckTimedEvents___No_Schedule__);
                     _manuallySelectedExpiry = new DateTime();
                     UpdatePlaylistGrid();
                 }
@@ -215,7 +214,7 @@ namespace BackgroundMusicSystem.Zone_Player
             // clear the playlist and stop.
             if (schedule == null && _manuallySelectedExpiry == default(DateTime))
             {
-                LabelCurrentlyScheduled.SafeInvoke(d => d.Text = global::My.Resources.Languages.ZonePlayer_CheckTimedEvents___No_Schedule__);
+                LabelCurrentlyScheduled.SafeInvoke(d => d.Text = global::BackgroundMusicSystem.My.Resources.Languages.ZonePlayer_CheckTimedEvents___No_Schedule__);
                 _playlist.Clear();
                 DBRoutines.RemoveAllUnplayedHistoryItems(ZoneId);
                 
@@ -348,7 +347,7 @@ namespace BackgroundMusicSystem.Zone_Player
 
                     }
                     LabelNowPlaying.SafeInvoke(d => d.Text = "");
-                    LabelCurrentlyScheduled.SafeInvoke(d => d.Text = global::My.Resources.Languages.ZonePlayer_CheckTimedEvents___No_Schedule__);
+                    LabelCurrentlyScheduled.SafeInvoke(d => d.Text = global::BackgroundMusicSystem.My.Resources.Languages.ZonePlayer_CheckTimedEvents___No_Schedule__);
                     _currentScheduleId = Guid.Empty;
                     _schedulingLock = false;
                     IsActive = false;

@@ -11,22 +11,13 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using BackgroundMusicSystem.Audio;
-using BackgroundMusicSystem.CommonUtils;
 using BackgroundMusicSystem.Database;
-using BackgroundMusicSystem.Database.Architecture;
 using BackgroundMusicSystem.Database.Model;
-using BackgroundMusicSystem.Exceptions;
-using BackgroundMusicSystem.Interfaces;
-using BackgroundMusicSystem.Interfaces.AudioTriggerPlanner;
-using BackgroundMusicSystem.Logger;
 using BackgroundMusicSystem.Properties;
 using BackgroundMusicSystem.Scheduler;
 using BackgroundMusicSystem.Server.Models;
-using BackgroundMusicSystem.SharedWorkerModel;
 using BackgroundMusicSystem.Tools;
 using BackgroundMusicSystem.UI;
-using BackgroundMusicSystem.Zone_Player.Interface;
-using Exceptionless;
 using Infragistics.Shared;
 using Infragistics.Win.Misc;
 using RestSharp;
@@ -41,7 +32,7 @@ using Un4seen.BassWasapi;
 using Timer = System.Windows.Forms.Timer;
 namespace BackgroundMusicSystem.Zone_Player
 {
-  public partial class ZonePlayer : UserControl, Interface.IZonePlayer
+  public partial class ZonePlayer : UserControl, IZonePlayer
   {
     /// <summary>
     /// Teardown order matters. Timers stop first so no tick queues scheduler or display work

@@ -10,17 +10,9 @@ using BackgroundMusicSystem.Audio;
 using BackgroundMusicSystem.Database;
 using BackgroundMusicSystem.Database.Model;
 using BackgroundMusicSystem.Encryption;
-using BackgroundMusicSystem.Events;
 using BackgroundMusicSystem.File_Handling;
-using BackgroundMusicSystem.Logging;
-using BackgroundMusicSystem.Schedule_Engine;
-using BackgroundMusicSystem.Schedule_Engine.Event;
-using BackgroundMusicSystem.Services;
-using BackgroundMusicSystem.Status;
 using BackgroundMusicSystem.Tools;
-using BackgroundMusicSystem.TrackInfo;
 using BackgroundMusicSystem.UI;
-using BackgroundMusicSystem.Zone_Crossfade;
 using ComponentFactory.Krypton.Toolkit;
 using CronExpressionDescriptor;
 using Dapper;
@@ -282,7 +274,7 @@ namespace BackgroundMusicSystem.Zone_Player
 
         private void setupFxAGCGainController(int audioHandle, double target)
         {
-            if (_zoneSettings.AGC_Aggression == PlayerSettings.AGC_Agression.Off) return;
+            if (_zoneSettings.AGC_Aggression == PlayerSettings.AGC_Agression.Deactivated) return;
 
             // setup FX gain
             BassFx.BASS_FX_GetVersion();

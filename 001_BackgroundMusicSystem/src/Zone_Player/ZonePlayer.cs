@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using CronExpressionDescriptor;
-using FileHelpers;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using BackgroundMusicSystem.Database.Model;

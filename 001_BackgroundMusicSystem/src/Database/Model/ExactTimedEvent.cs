@@ -22,7 +22,7 @@ namespace BackgroundMusicSystem.Database.Model
         /// number such as "7" parses as days and gives 604800. A string that fails to parse leaves
         /// the previous seconds value in place.
         /// </summary>
-        public string EventTime 
+        public string event_time
         {
             get
             {

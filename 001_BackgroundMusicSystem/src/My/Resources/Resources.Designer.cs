@@ -1,4 +1,4 @@
-namespace My.Resources
+namespace BackgroundMusicSystem.My.Resources
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCode]

@@ -109,7 +109,7 @@ namespace BackgroundMusicSystem.Scheduler.Data
         /// Retrieves all artists from the database together with their play history.
         /// </summary>
         /// <returns>An enumerable collection of Artist objects, or null if no artists found.</returns>
-        public IEnumerable<Artist> Cache_Artists()
+        public IEnumerable<BackgroundMusicSystem.Scheduler.Artist> Cache_Artists()
         {
             _logger.Debug("Scheduler: Cache Artists");
             using (var connection = new SqlConnection(ConnectionString))
@@ -135,13 +135,13 @@ namespace BackgroundMusicSystem.Scheduler.Data
                             // than an empty list.
                             if (dataReader.HasRows)
                             {
-                                List<Artist> artistList = new List<Artist>();
+                                List<BackgroundMusicSystem.Scheduler.Artist> artistList = new List<BackgroundMusicSystem.Scheduler.Artist>();
 
                                 while (dataReader.Read())
                                 {
                                     if (dataReader.IsDBNull(0) == false)
                                     {
-                                        Artist item = new Artist
+                                        BackgroundMusicSystem.Scheduler.Artist item = new BackgroundMusicSystem.Scheduler.Artist
                                         {
                                             Name = dataReader.GetString(0),
                                             FeaturesInChannel = false,

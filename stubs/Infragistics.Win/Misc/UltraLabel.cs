@@ -1,0 +1,61 @@
+// Stand-in for the suite's label control (Infragistics.Win.Misc.UltraLabel): a Label that takes its
+// colours, image, font and alignment from an Appearance.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Misc
+{
+	public class UltraLabel : Label
+	{
+		private Appearance appearance;
+
+		public Appearance Appearance
+		{
+			get
+			{
+				if (this.appearance == null)
+					this.Appearance = new Appearance();
+				return this.appearance;
+			}
+			set
+			{
+				if (this.appearance != null)
+					this.appearance.PropertyChanged -= this.OnAppearanceChanged;
+				this.appearance = value;
+				if (this.appearance != null)
+					this.appearance.PropertyChanged += this.OnAppearanceChanged;
+				this.ApplyAppearance();
+			}
+		}
+
+		private void OnAppearanceChanged(object sender, System.EventArgs e)
+		{
+			this.ApplyAppearance();
+		}
+
+		private void ApplyAppearance()
+		{
+			if (this.appearance == null)
+				return;
+			if (!this.appearance.ForeColor.IsEmpty)
+				this.ForeColor = this.appearance.ForeColor;
+			if (!this.appearance.BackColor.IsEmpty)
+				this.BackColor = this.appearance.BackColor;
+			this.TextAlign = this.appearance.GetTextAlign(ContentAlignment.TopLeft);
+			this.Image = this.appearance.ImageValue;
+			this.ImageAlign = this.appearance.GetImageAlign(ContentAlignment.MiddleLeft);
+			this.AutoEllipsis = this.appearance.TextTrimming == TextTrimming.EllipsisCharacter;
+			Font font = this.appearance.GetFont(this.Font);
+			if (font != this.Font)
+				this.Font = font;
+			this.Invalidate();
+		}
+
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			base.OnPaintBackground(e);
+			if (this.appearance != null)
+				this.appearance.PaintBackground(e.Graphics, this.ClientRectangle, this.Enabled);
+		}
+	}
+}

@@ -1,0 +1,155 @@
+// Stand-in for the suite's toolbars manager (Infragistics.Win.UltraWinToolbars.UltraToolbarsManager): it
+// holds the toolbars and the shared tools, shows each toolbar as a ToolStrip in the dock area of its
+// side of the form, and raises ToolClick with the clicked tool.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public class UltraToolbarsManager : Component, ISupportInitialize
+	{
+		private readonly ToolbarsCollection toolbars;
+		private readonly RootToolsCollection tools;
+		private readonly MiniToolbar miniToolbar = new MiniToolbar();
+		private readonly List<UltraToolbarsDockArea> dockAreas = new List<UltraToolbarsDockArea>();
+		private bool initializing;
+
+		/// <summary>Raised when a tool on a toolbar is clicked.</summary>
+		public event ToolClickEventHandler ToolClick;
+
+		public UltraToolbarsManager()
+		{
+			this.toolbars = new ToolbarsCollection(this);
+			this.tools = new RootToolsCollection(this);
+		}
+
+		public UltraToolbarsManager(IContainer container) : this()
+		{
+			if (container != null)
+				container.Add(this);
+		}
+
+		public ToolbarsCollection Toolbars
+		{
+			get { return this.toolbars; }
+		}
+
+		/// <summary>The tools the toolbars show; a toolbar's tool takes its caption and image from the one here with its key.</summary>
+		public RootToolsCollection Tools
+		{
+			get { return this.tools; }
+		}
+
+		public MiniToolbar MiniToolbar
+		{
+			get { return this.miniToolbar; }
+		}
+
+		/// <summary>The container whose dock areas show the toolbars.</summary>
+		public Control DockWithinContainer { get; set; }
+
+		public Type DockWithinContainerBaseType { get; set; }
+
+		public int DesignerFlags { get; set; }
+
+		internal void RegisterDockArea(UltraToolbarsDockArea dockArea)
+		{
+			if (!this.dockAreas.Contains(dockArea))
+				this.dockAreas.Add(dockArea);
+			this.RebuildToolbars();
+		}
+
+		internal void UnregisterDockArea(UltraToolbarsDockArea dockArea)
+		{
+			this.dockAreas.Remove(dockArea);
+		}
+
+		internal void RebuildToolbars()
+		{
+			if (this.initializing)
+				return;
+			foreach (UltraToolbarsDockArea dockArea in this.dockAreas)
+				dockArea.ClearToolbars();
+			foreach (UltraToolbar toolbar in this.toolbars)
+			{
+				UltraToolbarsDockArea dockArea = this.dockAreas.Find(d => d.DockedPosition == toolbar.DockedPosition);
+				if (dockArea != null && toolbar.Visible)
+					dockArea.AddToolbar(toolbar.CreateToolStrip(this));
+			}
+		}
+
+		/// <summary>The shared tool with the key of the given tool, or the tool itself when none is shared.</summary>
+		internal ToolBase GetRootTool(ToolBase tool)
+		{
+			return this.tools.Find(tool.Key) ?? tool;
+		}
+
+		protected internal virtual void OnToolClick(ToolClickEventArgs e)
+		{
+			if (this.ToolClick != null)
+				this.ToolClick(this, e);
+		}
+
+		void ISupportInitialize.BeginInit()
+		{
+			this.initializing = true;
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+			this.initializing = false;
+			this.RebuildToolbars();
+		}
+	}
+
+	/// <summary>The settings of the mini toolbar (kept; no mini toolbar is shown).</summary>
+	public class MiniToolbar
+	{
+		public MiniToolbarAutoShow AutoShow { get; set; }
+	}
+
+	public class ToolClickEventArgs : EventArgs
+	{
+		private readonly ToolBase tool;
+
+		public ToolClickEventArgs(ToolBase tool)
+		{
+			this.tool = tool;
+		}
+
+		public ToolBase Tool
+		{
+			get { return this.tool; }
+		}
+	}
+
+	public delegate void ToolClickEventHandler(object sender, ToolClickEventArgs e);
+
+	public enum DockedPosition
+	{
+		Top = 0,
+		Bottom,
+		Left,
+		Right,
+		Floating,
+	}
+
+	public enum ToolDisplayStyle
+	{
+		Default = 0,
+		DefaultForToolType,
+		ImageOnlyOnToolbars,
+		ImageAndText,
+		TextOnlyAlways,
+		TextOnlyInMenus,
+	}
+
+	public enum MiniToolbarAutoShow
+	{
+		Default = 0,
+		Never,
+		OnSelection,
+	}
+}

@@ -1,0 +1,115 @@
+// Stand-in for the suite's core enumerations (Infragistics.Win) that the program's forms set.
+namespace Infragistics.Win
+{
+	public enum DefaultableBoolean
+	{
+		Default = 0,
+		True = 1,
+		False = 2,
+	}
+
+	public enum Alpha
+	{
+		Default = 0,
+		UseAlphaLevel = 1,
+		Opaque = 2,
+		Transparent = 3,
+	}
+
+	public enum GradientStyle
+	{
+		Default = 0,
+		None,
+		Vertical,
+		Horizontal,
+		Circular,
+		Elliptical,
+		Rectangular,
+		BackwardDiagonal,
+		ForwardDiagonal,
+		VerticalBump,
+		HorizontalBump,
+		GlassTop37,
+		GlassTop50,
+		VerticalWithGlassTop50,
+		ReflectSunken,
+		VerticalSolid,
+	}
+
+	public enum GradientAlignment
+	{
+		Default = 0,
+		Element,
+		Client,
+		Form,
+		Container,
+	}
+
+	public enum HAlign
+	{
+		Default = 0,
+		Left,
+		Center,
+		Right,
+	}
+
+	public enum VAlign
+	{
+		Default = 0,
+		Top,
+		Middle,
+		Bottom,
+	}
+
+	public enum TextTrimming
+	{
+		Default = 0,
+		None,
+		Character,
+		Word,
+		EllipsisCharacter,
+		EllipsisWord,
+		EllipsisPath,
+	}
+
+	public enum UIElementBorderStyle
+	{
+		Default = 0,
+		None,
+		Solid,
+		Dotted,
+		Dashed,
+		Inset,
+		Raised,
+		InsetSoft,
+		RaisedSoft,
+		Rounded1,
+	}
+
+	public enum UIElementButtonStyle
+	{
+		Default = 0,
+		Flat,
+		Button,
+		Button3D,
+		PopupBorderless,
+		Borderless,
+	}
+
+	public enum ButtonDisplayStyle
+	{
+		Always = 0,
+		OnMouseEnter,
+		OnMouseEnterOrFocus,
+		OnFocus,
+		Never,
+	}
+
+	public enum HeaderStyle
+	{
+		Default = 0,
+		Standard,
+		WindowsXPCommand,
+		XPThemed,
+	}
+}
