@@ -3,12 +3,30 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+PIDS=()
+trap 'for p in "${PIDS[@]}"; do kill "$p" 2>/dev/null || true; done' EXIT
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :92 -screen 0 1280x1024x24 >/dev/null 2>&1 &
-  trap 'kill $! 2>/dev/null || true' EXIT
+  PIDS+=($!)
   export DISPLAY=:92
   sleep 1
 fi
 dotnet build 001_BackgroundMusicSystem/BackgroundMusicSystem.csproj -nologo -v q
+dotnet build stubs/SqlServer/SqlServer.csproj -nologo -v q
+# The database: the SQL Server stand-in on a free port (its data stays in BMS_DATA between starts),
+# and the connection strings of the built program's config pointed at that port.
+BMS_DATA="${BMS_DATA:-${XDG_DATA_HOME:-$HOME/.local/share}/bms-sqlserver}"
+mkdir -p "$BMS_DATA"
+: > "$BMS_DATA/server.log"
+mono stubs/SqlServer/bin/Debug/SqlServer.exe 0 "$BMS_DATA" >> "$BMS_DATA/server.log" 2>&1 &
+PIDS+=($!)
+PORT=""
+for _ in $(seq 100); do
+  PORT=$(grep -o '127\.0\.0\.1:[0-9]*' "$BMS_DATA/server.log" | head -1 | cut -d: -f2 || true)
+  [ -n "$PORT" ] && break
+  sleep 0.1
+done
+[ -n "$PORT" ] || { echo "the SQL Server stand-in did not start; see $BMS_DATA/server.log" >&2; exit 1; }
+sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$PORT/g" 001_BackgroundMusicSystem/bin/Debug/BackgroundMusicSystem.exe.config
 cd 001_BackgroundMusicSystem/bin/Debug
-exec mono BackgroundMusicSystem.exe "$@"
+mono BackgroundMusicSystem.exe "$@"

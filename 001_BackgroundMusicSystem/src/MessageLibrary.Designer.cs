@@ -183,7 +183,7 @@ namespace BackgroundMusicSystem
             // 
             ultraStatusBar1.Location = new System.Drawing.Point(0, 335);
             ultraStatusBar1.Name = "ultraStatusBar1";
-            statusPanel1.Style = Infragistics.Win.UltraWinStatusBar.PanelStyle.ProgressBar;
+            statusPanel1.Style = Infragistics.Win.UltraWinStatusBar.PanelStyle.Progress;
             statusPanel1.Visible = false;
             statusPanel1.Width = 300;
             statusPanel2.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Spring;

@@ -12,7 +12,7 @@ using Infragistics.Win.UltraMessageBox;
 using BackgroundMusicSystem.Tools;
 using BackgroundMusicSystem.Tools.FormMetrics;
 using Microsoft.VisualBasic;
-using My.Resources;
+using BackgroundMusicSystem.My.Resources;
 using Un4seen.Bass;
 using Un4seen.Bass.AddOn.Mix;
 using Un4seen.Bass.Misc;

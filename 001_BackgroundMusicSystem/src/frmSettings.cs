@@ -1023,7 +1023,7 @@ namespace BackgroundMusicSystem
                     {
                         cmd.CommandText =
                             "SELECT ID, Name FROM zones WHERE fk_machine_id = (SELECT TOP 1 ID FROM machines WHERE[name] = @Name) ORDER BY zones.zone_number ASC";
-                        _ = DatabaseConnection.AddParameter(cmd, "@Name",
+                        DatabaseConnection.AddParameter(cmd, "@Name",
                             MachineConfiguration.Machine_Name);
                         try
                         {
@@ -1312,7 +1312,7 @@ namespace BackgroundMusicSystem
                     {
                         cmd.CommandText =
                             "SELECT * FROM seasonal_mixins WHERE fk_zone_id = @id";
-                        _ = DatabaseConnection.AddParameter(cmd, "@id", zoneId);
+                        DatabaseConnection.AddParameter(cmd, "@id", zoneId);
                         try
                         {
                             _ = iGridMixins.FillWithData(cmd, true);
@@ -1341,7 +1341,7 @@ namespace BackgroundMusicSystem
                             {
                                 cmd.CommandText =
                                     "DELETE FROM seasonal_mixins WHERE id = @id";
-                                _ = DatabaseConnection.AddParameter(cmd, "@id",
+                                DatabaseConnection.AddParameter(cmd, "@id",
                                     selected.Cells["id"].Value);
                                 try
                                 {
@@ -1414,28 +1414,28 @@ namespace BackgroundMusicSystem
                     using (var cmd = cn.CreateCommand())
                     {
                         cmd.CommandText = query;
-                        _ = DatabaseConnection.AddParameter(cmd, "@zoneID",
+                        DatabaseConnection.AddParameter(cmd, "@zoneID",
                             LoadedZoneIndex);
-                        _ = DatabaseConnection.AddParameter(cmd,
+                        DatabaseConnection.AddParameter(cmd,
                             "@fk_channel_id",
                             iGridMixins.Cells[e.RowIndex, "fk_channel_id"]
                                 .Value);
-                        _ = DatabaseConnection.AddParameter(cmd, "@interval",
+                        DatabaseConnection.AddParameter(cmd, "@interval",
                             iGridMixins.Cells[e.RowIndex, "interval"].Value);
-                        _ = DatabaseConnection.AddParameter(cmd, "@mmdd_start",
+                        DatabaseConnection.AddParameter(cmd, "@mmdd_start",
                             iGridMixins.Cells[e.RowIndex, "mmdd_start"].Value);
-                        _ = DatabaseConnection.AddParameter(cmd, "@mmdd_end",
+                        DatabaseConnection.AddParameter(cmd, "@mmdd_end",
                             iGridMixins.Cells[e.RowIndex, "mmdd_end"].Value);
-                        _ = DatabaseConnection.AddParameter(cmd,
+                        DatabaseConnection.AddParameter(cmd,
                             "@specific_start_date",
                             iGridMixins.Cells[e.RowIndex,
                                 "specific_start_date"].Value);
-                        _ = DatabaseConnection.AddParameter(cmd,
+                        DatabaseConnection.AddParameter(cmd,
                             "@specific_end_date",
                             iGridMixins.Cells[e.RowIndex, "specific_end_date"]
                                 .Value);
-                        _ = DatabaseConnection.AddParameter(cmd, "@name", iGridMixins.Cells[e.RowIndex, "name"].Value);
-                        _ = DatabaseConnection.AddParameter(cmd, "@id", mixin_id);
+                        DatabaseConnection.AddParameter(cmd, "@name", iGridMixins.Cells[e.RowIndex, "name"].Value);
+                        DatabaseConnection.AddParameter(cmd, "@id", mixin_id);
 
                         // Accept DBNULL
                         foreach (System.Data.SqlClient.SqlParameter pair in cmd.Parameters)
@@ -1837,16 +1837,16 @@ namespace BackgroundMusicSystem
                     using (var cmd = cn.CreateCommand())
                     {
                         cmd.CommandText = query;
-                        _ = DatabaseConnection.AddParameter(cmd, "@include",
+                        DatabaseConnection.AddParameter(cmd, "@include",
                             IGridUpdateSchedule.Cells[e.RowIndex, "Include"]
                                 .Value);
-                        _ = DatabaseConnection.AddParameter(cmd, "@expression",
+                        DatabaseConnection.AddParameter(cmd, "@expression",
                             IGridUpdateSchedule.Cells[e.RowIndex, "Expression"]
                                 .Value);
-                        _ = DatabaseConnection.AddParameter(cmd, "@name",
+                        DatabaseConnection.AddParameter(cmd, "@name",
                             IGridUpdateSchedule.Cells[e.RowIndex, "Name"]
                                 .Value);
-                        _ = DatabaseConnection.AddParameter(cmd, "@id", updateId);
+                        DatabaseConnection.AddParameter(cmd, "@id", updateId);
 
                         // Accept DBNULL
                         foreach (System.Data.SqlClient.SqlParameter pair in cmd.Parameters)
@@ -1894,7 +1894,7 @@ namespace BackgroundMusicSystem
                             {
                                 cmd.CommandText =
                                     "DELETE FROM updateConfig WHERE id = @id";
-                                _ = DatabaseConnection.AddParameter(cmd, "@id",
+                                DatabaseConnection.AddParameter(cmd, "@id",
                                     selected.Cells["id"].Value);
                                 try
                                 {
@@ -2071,15 +2071,15 @@ namespace BackgroundMusicSystem
                     {
                         using (var cmd = cn.CreateCommand())
                         {
-                            _ = DatabaseConnection.AddParameter(cmd,
+                            DatabaseConnection.AddParameter(cmd,
                                 "@folderpath",
                                 IGridImportFolders.Cells[e.RowIndex,
                                     "folderpath"].Value);
-                            _ = DatabaseConnection.AddParameter(cmd, "@category",
+                            DatabaseConnection.AddParameter(cmd, "@category",
                                 IGridImportFolders.Cells[e.RowIndex,
                                     "fk_message_categories_id"]
                                     .Value);
-                            _ = DatabaseConnection.AddParameter(cmd, "@id", id);
+                            DatabaseConnection.AddParameter(cmd, "@id", id);
                             // Accept DBNULL
                             foreach (System.Data.SqlClient.SqlParameter pair in cmd
                                          .Parameters)
@@ -2172,7 +2172,7 @@ namespace BackgroundMusicSystem
                         {
                             using (var cmd = cn.CreateCommand())
                             {
-                                _ = DatabaseConnection.AddParameter(cmd, "@id",
+                                DatabaseConnection.AddParameter(cmd, "@id",
                                     id);
                                 try
                                 {

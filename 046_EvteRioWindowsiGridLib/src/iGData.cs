@@ -300,6 +300,17 @@ namespace EvteRio.Windows.iGridLib
 				fIndexFromKey[newKey] = index;
 		}
 
+		/// <summary>The key of the item at the index, null when it has none.</summary>
+		public string GetItemKey(int index)
+		{
+			foreach (KeyValuePair<string, int> p in fIndexFromKey)
+			{
+				if (p.Value == index)
+					return p.Key;
+			}
+			return null;
+		}
+
 		public int GetItemIndexFromKey(string key)
 		{
 			int index;

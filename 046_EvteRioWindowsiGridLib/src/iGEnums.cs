@@ -99,13 +99,6 @@ namespace EvteRio.Windows.iGridLib
 		Vertically = 2
 	}
 
-	public enum iGCellKindAsMerged
-	{
-		None,
-		Normal,
-		MergedRoot,
-		MergedNonRoot
-	}
 
 	public enum iGCellType
 	{
@@ -267,12 +260,6 @@ namespace EvteRio.Windows.iGridLib
 		PressedSelection
 	}
 
-	public enum iGMouseState
-	{
-		None,
-		Hot,
-		Pressed
-	}
 
 	public enum iGOrientation
 	{

@@ -379,12 +379,12 @@ namespace EvteRio.Windows.iGridLib
 
 		public Rectangle Bounds
 		{
-			get { return fGrid.GetCellBounds(fRowIndex, fColIndex); }
+			get { return fGrid.GetCellBounds(fRowIndex, fGrid.GetColOrder(fColIndex), false); }
 		}
 
 		public void EnsureVisible()
 		{
-			fGrid.EnsureVisibleCell(fRowIndex, fColIndex);
+			fGrid.EnsureVisibleInternal(fRowIndex, fColIndex);
 		}
 
 		public override bool Equals(object obj)
@@ -469,7 +469,7 @@ namespace EvteRio.Windows.iGridLib
 		public bool Expanded
 		{
 			get { return Data.Expanded; }
-			set { fGrid.ExpandCollapseRow(fIndex, value); }
+			set { fGrid.ExpandCollapseRow(fIndex, value, true); }
 		}
 
 		public int Level
@@ -541,14 +541,9 @@ namespace EvteRio.Windows.iGridLib
 			get { return fGrid.TreeButtonIndent; }
 		}
 
-		public Rectangle Bounds
-		{
-			get { return fGrid.GetRowBounds(fIndex); }
-		}
-
 		public void EnsureVisible()
 		{
-			fGrid.EnsureVisibleRow(fIndex);
+			fGrid.EnsureVisibleInternal(fIndex, -1);
 		}
 
 		public void AutoHeight()
@@ -684,7 +679,8 @@ namespace EvteRio.Windows.iGridLib
 
 		public void EnsureVisible()
 		{
-			fGrid.EnsureVisibleCol(fIndex);
+			if (fGrid.fRowCount > 0)
+				fGrid.EnsureVisibleInternal(fGrid.fCurCell.IsEmpty ? 0 : fGrid.fCurCell.RowIndex, fIndex);
 		}
 
 		public override bool Equals(object obj)

@@ -1071,7 +1071,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			// During auto-scroll with no pending mouse state, leaving the control keeps the mouse
 			// state so scrolling can continue. Otherwise hover and press state are cleared.
-			if(! IsAutoScroll() || fMouseData.State != iGMouseState.None)
+			if(! IsAutoScroll() || fMouseData.State != iGControlState.Normal)
 				EmptyMouse();
 
 			ResetChangeSelectionOnMouseUp();

@@ -139,6 +139,18 @@ namespace EvteRio.Windows.iGridLib
 				!IsCellReadOnlyOrDisabled(cellStyle, rowStyle, colStyle) && !fReadOnly;
 		}
 
+		/// <summary>
+		/// The type flags of the cell: those of the first of the cell, row and column styles that
+		/// sets them.
+		/// </summary>
+		static iGCellTypeFlags GetTypeFlagsFromStyles(iGCellStyle cellStyle, iGCellStyle rowStyle, iGCellStyle colStyle)
+		{
+			foreach (iGCellStyle style in new iGCellStyle[] { cellStyle, rowStyle, colStyle })
+				if (style != null && style.TypeFlags != iGCellTypeFlags.NotSet)
+					return style.TypeFlags;
+			return iGCellTypeFlags.None;
+		}
+
 		void SetPasswordCharEffective()
 		{
 			fPasswordCharEffective = fPasswordChar != '\0' ? fPasswordChar : '*';
@@ -207,7 +219,7 @@ namespace EvteRio.Windows.iGridLib
 			iGCellStyle cs = GetCellDataInternal(rowIndex, colIndex).Style;
 			iGCellStyle rs = GetRowDataInternal(rowIndex).CellStyle;
 			iGCellStyle os = fColDatas[colIndex].CellStyle;
-			if (fReadOnly || IsCellReadOnlyOrDisabled(cs, rs, os))
+			if (fReadOnly || IsCellReadOnlyOrDisabled(cs, rs, os) || (GetTypeFlagsFromStyles(cs, rs, os) & iGCellTypeFlags.ReadOnly) != 0)
 				return false;
 			iGCellDrawType drawType = GetPropFromStyles_DrawType(cs, rs, os);
 			iGCellDrawTypeFlags flags = GetPropFromStyles_DrawTypeFlags(cs, rs, os);
@@ -605,7 +617,7 @@ namespace EvteRio.Windows.iGridLib
 			IiGDropDownControl dropDownControl = GetPropFromStyles_DropDownControl(cs, rs, os);
 			if (dropDownControl != null)
 			{
-				bool preferValue = (Cells[rowIndex, colIndex - 1].TypeFlags & iGCellTypeFlags.ComboPreferValue) != 0;
+				bool preferValue = (GetTypeFlagsFromStyles(cs, rs, os) & iGCellTypeFlags.ComboPreferValue) != 0;
 				object item = dropDownControl.GetItemByText(text, preferValue);
 				if (item != null)
 				{

@@ -1400,9 +1400,9 @@ namespace EvteRio.Windows.iGridLib
             // update fRowKeys
             if (iGKeyManager.IsKeySpecified(rowData.Key))
             {
-                // index is one past the inserted block here. With count forced to 1, that is the
-                // position after the new row, and SetItemKey receives it as given.
-                fRowKeys.SetItemKey(index, rowData.Key, null, fRowCount);
+                // index is one past the inserted block here. With count forced to 1, the new row
+                // is at index - 1.
+                fRowKeys.SetItemKey(index - 1, rowData.Key, null, fRowCount);
             }
 
             bool rowIsVisible = IsRowVisibleInternal(rowData.Visible, rowData.VisibleParentExpanded);

@@ -154,7 +154,7 @@ namespace Un4seen.Bass
                         sum += x;
                         peak = Math.Max(peak, Math.Abs(x));
                     }
-                    if ((prev < 0f && sum >= 0f) || (prev > 0f && sum <= 0f))
+                    if (sum == 0f || (prev < 0f && sum > 0f) || (prev > 0f && sum < 0f))
                     {
                         lastCrossing = at;
                         if (lastOut >= 0 && outCrossing < 0) outCrossing = at;

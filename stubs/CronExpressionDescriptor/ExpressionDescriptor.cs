@@ -46,7 +46,9 @@ namespace CronExpressionDescriptor
                 return "at " + JoinAnd(hours.Split(',').Select(h => Clock(h, minutes, seconds)));
 
             var parts = new List<string>();
-            if (seconds != "0")
+            if (seconds == "*")
+                parts.Add("every second");
+            else if (seconds != "0")
                 parts.Add(DescribeField(seconds, "second", "seconds", "at", s => s + " seconds past the minute"));
             if (minutes == "*")
                 parts.Add(seconds == "0" ? "every minute" : "");

@@ -702,7 +702,7 @@ namespace SqlServer
             if (c.Identity) { sb.Append("INTEGER PRIMARY KEY AUTOINCREMENT"); return sb.ToString(); }
             var t = SqlType.Parse(c.Type);
             if (t.Kind == Kind.Unknown) throw new SqlError(2715, 16, $"Column, parameter, or variable #1: Cannot find data type {c.Type}.");
-            sb.Append(c.Type.Replace("\"", ""));
+            sb.Append(System.Text.RegularExpressions.Regex.Replace(c.Type, @"\(\s*max\s*\)", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
             if (t.Kind == Kind.NVarChar || t.Kind == Kind.Guid) sb.Append(" COLLATE NOCASE");
             if (c.NotNull || c.PrimaryKey) sb.Append(" NOT NULL");
             if (c.PrimaryKey) sb.Append(" PRIMARY KEY");

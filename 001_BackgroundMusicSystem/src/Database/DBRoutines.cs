@@ -766,7 +766,7 @@ namespace BackgroundMusicSystem.Database
                         }
                     }
 
-                    const string artistQuery = "UPDATE artist_history SET ScheduledDate = @played_timestamp WHERE Id = @Id";
+                    const string artistQuery = "UPDATE artist_history SET ScheduledDate = @played_timestamp WHERE fk_song_play_id = @Id";
                     using (var command = factory.CreateCommand())
                     {
                         if (command != null)

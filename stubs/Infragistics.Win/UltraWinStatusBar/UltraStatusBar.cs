@@ -1,32 +1,52 @@
 // Stand-in for the suite's status bar (Infragistics.Win.UltraWinStatusBar.UltraStatusBar and its panels):
-// a StatusStrip showing one item per panel, a text label or, for a progress panel, a progress bar.
+// a StatusBar showing its visible panels, text panels as text and progress panels drawn as a bar with
+// their label.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinProgressBar;
 
 namespace Infragistics.Win.UltraWinStatusBar
 {
-	public class UltraStatusBar : StatusStrip, ISupportInitialize
+	public class UltraStatusBar : StatusBar, ISupportInitialize
 	{
 		private readonly StatusPanelsCollection panels;
 
 		public UltraStatusBar()
 		{
 			this.panels = new StatusPanelsCollection(this);
+			this.ShowPanels = true;
 			this.SizingGrip = false;
 		}
 
-		public StatusPanelsCollection Panels
+		/// <summary>The panels, shown from left to right (hidden ones take no room).</summary>
+		public new StatusPanelsCollection Panels
 		{
 			get { return this.panels; }
 		}
 
+		/// <summary>Shows the visible panels again after panels were added, removed, shown or hidden.</summary>
 		internal void OnPanelsChanged()
 		{
-			this.Items.Clear();
+			base.Panels.Clear();
 			foreach (UltraStatusPanel panel in this.panels)
-				this.Items.Add(panel.CreateItem());
+			{
+				panel.Owner = this;
+				if (panel.Visible)
+					base.Panels.Add(panel.BarPanel);
+			}
+		}
+
+		protected override void OnDrawItem(StatusBarDrawItemEventArgs sbdievent)
+		{
+			base.OnDrawItem(sbdievent);
+			foreach (UltraStatusPanel panel in this.panels)
+			{
+				if (panel.BarPanel == sbdievent.Panel && panel.Style == PanelStyle.Progress)
+					panel.DrawProgress(sbdievent.Graphics, sbdievent.Bounds, this.Font);
+			}
 		}
 
 		void ISupportInitialize.BeginInit()
@@ -79,101 +99,111 @@ namespace Infragistics.Win.UltraWinStatusBar
 		}
 	}
 
-	/// <summary>One panel of the status bar: text, or a progress bar when <see cref="Style"/> is ProgressBar.</summary>
+	/// <summary>One panel of the status bar: text, or a progress bar when <see cref="Style"/> is Progress.</summary>
 	public class UltraStatusPanel
 	{
-		private string text = string.Empty;
+		private readonly StatusBarPanel barPanel = new StatusBarPanel();
+		private readonly ProgressBarInfo progressBarInfo;
 		private bool visible = true;
-		private int width = 100;
 		private PanelStyle style = PanelStyle.Text;
 		private PanelSizingMode sizingMode = PanelSizingMode.Fixed;
-		private readonly ProgressBarInfo progressBarInfo;
-		private ToolStripItem item;
 
 		public UltraStatusPanel()
 		{
 			this.progressBarInfo = new ProgressBarInfo(this);
+			this.barPanel.BorderStyle = StatusBarPanelBorderStyle.Sunken;
+			this.barPanel.Text = string.Empty;
+		}
+
+		internal UltraStatusBar Owner { get; set; }
+
+		internal StatusBarPanel BarPanel
+		{
+			get { return this.barPanel; }
 		}
 
 		public string Key { get; set; }
 
 		public string Text
 		{
-			get { return this.text; }
-			set { this.text = value ?? string.Empty; this.Apply(); }
+			get { return this.barPanel.Text; }
+			set { this.barPanel.Text = value ?? string.Empty; }
 		}
 
 		public bool Visible
 		{
 			get { return this.visible; }
-			set { this.visible = value; this.Apply(); }
+			set
+			{
+				if (this.visible == value)
+					return;
+				this.visible = value;
+				if (this.Owner != null)
+					this.Owner.OnPanelsChanged();
+			}
 		}
 
 		public int Width
 		{
-			get { return this.width; }
-			set { this.width = value; this.Apply(); }
+			get { return this.barPanel.Width; }
+			set { this.barPanel.Width = value; }
 		}
 
 		public PanelStyle Style
 		{
 			get { return this.style; }
-			set { this.style = value; this.item = null; }
+			set
+			{
+				this.style = value;
+				this.barPanel.Style = value == PanelStyle.Progress ? StatusBarPanelStyle.OwnerDraw : StatusBarPanelStyle.Text;
+			}
 		}
 
 		public PanelSizingMode SizingMode
 		{
 			get { return this.sizingMode; }
-			set { this.sizingMode = value; this.Apply(); }
+			set
+			{
+				this.sizingMode = value;
+				this.barPanel.AutoSize = value == PanelSizingMode.Spring ? StatusBarPanelAutoSize.Spring
+					: value == PanelSizingMode.Automatic ? StatusBarPanelAutoSize.Contents : StatusBarPanelAutoSize.None;
+			}
 		}
 
-		/// <summary>The range and value of a progress panel.</summary>
+		/// <summary>The range, value and label of a progress panel.</summary>
 		public ProgressBarInfo ProgressBarInfo
 		{
 			get { return this.progressBarInfo; }
 		}
 
-		internal ToolStripItem CreateItem()
+		internal void OnProgressChanged()
 		{
-			if (this.style == PanelStyle.ProgressBar)
-				this.item = new ToolStripProgressBar();
-			else
-				this.item = new ToolStripStatusLabel { TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
-			this.item.AutoSize = false;
-			this.Apply();
-			return this.item;
+			if (this.Owner != null && this.visible && this.style == PanelStyle.Progress)
+				this.Owner.Invalidate();
 		}
 
-		internal void Apply()
+		internal void DrawProgress(Graphics g, Rectangle bounds, Font font)
 		{
-			if (this.item == null)
-				return;
-			this.item.Visible = this.visible;
-			this.item.Width = this.width;
-			ToolStripStatusLabel label = this.item as ToolStripStatusLabel;
-			if (label != null)
-			{
-				label.Text = this.text;
-				label.Spring = this.sizingMode == PanelSizingMode.Spring;
-				label.AutoSize = this.sizingMode == PanelSizingMode.Automatic;
-			}
-			ToolStripProgressBar bar = this.item as ToolStripProgressBar;
-			if (bar != null)
-			{
-				bar.Minimum = this.progressBarInfo.Minimum;
-				bar.Maximum = this.progressBarInfo.Maximum;
-				bar.Value = this.progressBarInfo.Value;
-			}
+			ProgressBarInfo info = this.progressBarInfo;
+			int range = info.Maximum - info.Minimum;
+			int fillWidth = range <= 0 ? 0 : (int)((long)bounds.Width * (info.Value - info.Minimum) / range);
+			g.FillRectangle(SystemBrushes.Window, bounds);
+			if (fillWidth > 0)
+				g.FillRectangle(SystemBrushes.Highlight, bounds.X, bounds.Y, fillWidth, bounds.Height);
+			string text = UltraProgressBar.FormatText(info.Label, info.Minimum, info.Maximum, info.Value);
+			using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+				g.DrawString(text, font, SystemBrushes.ControlText, bounds, format);
 		}
 	}
 
-	/// <summary>The range and value of a progress panel; the value is kept within the range.</summary>
+	/// <summary>The range, value and label of a progress panel; the value is kept within the range.</summary>
 	public class ProgressBarInfo
 	{
 		private readonly UltraStatusPanel owner;
 		private int minimum;
 		private int maximum = 100;
 		private int value;
+		private string label = "[Formatted]";
 
 		internal ProgressBarInfo(UltraStatusPanel owner)
 		{
@@ -189,7 +219,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 				if (this.maximum < value)
 					this.maximum = value;
 				this.value = Math.Max(this.value, value);
-				this.owner.Apply();
+				this.owner.OnProgressChanged();
 			}
 		}
 
@@ -202,8 +232,15 @@ namespace Infragistics.Win.UltraWinStatusBar
 				if (this.minimum > value)
 					this.minimum = value;
 				this.value = Math.Min(this.value, value);
-				this.owner.Apply();
+				this.owner.OnProgressChanged();
 			}
+		}
+
+		/// <summary>The text shown over the bar ("[Formatted]", "[Percent]", "[Value]", "[Minimum]", "[Maximum]" are replaced).</summary>
+		public string Label
+		{
+			get { return this.label; }
+			set { this.label = value ?? string.Empty; this.owner.OnProgressChanged(); }
 		}
 
 		public int Value
@@ -212,7 +249,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 			set
 			{
 				this.value = Math.Max(this.minimum, Math.Min(this.maximum, value));
-				this.owner.Apply();
+				this.owner.OnProgressChanged();
 			}
 		}
 	}
@@ -225,7 +262,9 @@ namespace Infragistics.Win.UltraWinStatusBar
 		ControlContainer,
 		Date,
 		Time,
-		ProgressBar,
+		Progress,
+		/// <summary>The same style as <see cref="Progress"/>.</summary>
+		ProgressBar = Progress,
 	}
 
 	public enum PanelSizingMode
