@@ -17,6 +17,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly Selected selected;
 		private object dataSource;
 		private bool binding;
+		private bool extending;
 
 		/// <summary>
 		/// Raised after the selected rows change.
@@ -210,7 +211,6 @@ namespace Infragistics.Win.UltraWinGrid
 					gridColumn.HeaderText = column.Header.Caption;
 				gridColumn.SortMode = settings.HeaderClickAction == HeaderClickAction.SortMulti || settings.HeaderClickAction == HeaderClickAction.SortSingle
 					? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
-				gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.NotSet;
 				ordered.Add(gridColumn);
 				if (sortColumn == null && (column.SortIndicator == SortIndicator.Ascending || column.SortIndicator == SortIndicator.Descending))
 					sortColumn = column;
@@ -219,14 +219,7 @@ namespace Infragistics.Win.UltraWinGrid
 			for (int i = 0; i < ordered.Count; i++)
 				ordered[i].DisplayIndex = i;
 
-			if (this.displayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns)
-				this.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-			else if (this.displayLayout.AutoFitStyle == AutoFitStyle.ExtendLastColumn)
-			{
-				DataGridViewColumn last = base.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-				if (last != null)
-					last.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			}
+			this.ExtendLastColumn();
 
 			if (sortColumn != null && this.dataSource != null && this.SortedColumn == null)
 			{
@@ -234,6 +227,49 @@ namespace Infragistics.Win.UltraWinGrid
 				if (gridColumn != null && base.Rows.Count > 0)
 					this.Sort(gridColumn, sortColumn.SortIndicator == SortIndicator.Descending ? ListSortDirection.Descending : ListSortDirection.Ascending);
 			}
+		}
+
+		/// <summary>
+		/// With AutoFitStyle ExtendLastColumn, widens the last visible column to the grid's right edge.
+		/// </summary>
+		private void ExtendLastColumn()
+		{
+			if (this.displayLayout.AutoFitStyle != AutoFitStyle.ExtendLastColumn || this.extending)
+				return;
+			DataGridViewColumn last = base.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+			if (last == null)
+				return;
+			int used = this.RowHeadersVisible ? this.RowHeadersWidth : 0;
+			foreach (DataGridViewColumn column in base.Columns)
+				if (column.Visible && column != last)
+					used += column.Width;
+			int border = this.BorderStyle == System.Windows.Forms.BorderStyle.None ? 0 : 2;
+			int scrollBar = this.VerticalScrollBar.Visible ? this.VerticalScrollBar.Width : 0;
+			int width = this.Width - border - scrollBar - used;
+			if (width > last.MinimumWidth && width != last.Width)
+			{
+				this.extending = true;
+				try
+				{
+					last.Width = width;
+				}
+				finally
+				{
+					this.extending = false;
+				}
+			}
+		}
+
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			this.ExtendLastColumn();
+		}
+
+		protected override void OnColumnWidthChanged(DataGridViewColumnEventArgs e)
+		{
+			base.OnColumnWidthChanged(e);
+			this.ExtendLastColumn();
 		}
 
 		private static string KeyOf(DataGridViewColumn column)

@@ -17,7 +17,22 @@ namespace EvteRio.Windows.iGridLib
 			fGrid = grid;
 		}
 
-		public int Count { get { return fGrid.fRowCount; } }
+		/// <summary>The number of rows; setting it adds rows at the end or removes the last ones.</summary>
+		public int Count
+		{
+			get { return fGrid.fRowCount; }
+			set
+			{
+				if (value < 0)
+					throw new ArgumentOutOfRangeException("value");
+				if (value > fGrid.fRowCount)
+					fGrid.AddRowRange(fGrid.fRowCount, value - fGrid.fRowCount);
+				else if (value == 0)
+					fGrid.ClearRows();
+				else if (value < fGrid.fRowCount)
+					fGrid.RemoveRowRange(value, fGrid.fRowCount - value);
+			}
+		}
 
 		public iGRow this[int index]
 		{
@@ -297,6 +312,16 @@ namespace EvteRio.Windows.iGridLib
 		public iGCell this[string rowKey, int colIndex]
 		{
 			get { return this[fGrid.RowKeyToIndex(rowKey, true), colIndex]; }
+		}
+
+		/// <summary>The cell at a point of the client area, null when there is none.</summary>
+		public iGCell FromPoint(int x, int y)
+		{
+			int rowIndex, colOrder;
+			Rectangle bounds;
+			if (!fGrid.GetCellFromPointInternal(x, y, false, out rowIndex, out colOrder, out bounds))
+				return null;
+			return new iGCell(fGrid, rowIndex, fGrid.fColIdxFromOrd[colOrder]);
 		}
 	}
 

@@ -49,7 +49,8 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>
-		/// Indicates how to determine whether a cell text matches the search string.
+		/// Indicates how to determine whether a cell text matches the search string: StartsWith,
+		/// Contains, or Custom (the SearchAsTypeCustomCompare event decides).
 		/// </summary>
 		[DefaultValue(iGMatchRule.StartsWith)]
 		public iGMatchRule MatchRule
@@ -349,7 +350,10 @@ namespace EvteRio.Windows.iGridLib
 					continue;
 				for (int k = 0; k < cols.Count; k++)
 				{
-					if (Matches(grid.Cells[row, cols[k]].Text, text, rules[k]))
+					bool match = rules[k] == iGMatchRule.Custom
+						? grid.DoSearchAsTypeCustomCompare(row, cols[k] + 1, text)
+						: Matches(grid.Cells[row, cols[k]].Text, text, rules[k]);
+					if (match)
 					{
 						rowIndex = row;
 						colIndex = cols[k];
@@ -367,10 +371,7 @@ namespace EvteRio.Windows.iGridLib
 			CompareInfo compare = CultureInfo.CurrentCulture.CompareInfo;
 			if (rule == iGMatchRule.Contains)
 				return compare.IndexOf(cellText, searchText, CompareOptions.IgnoreCase) >= 0;
-			if (rule == iGMatchRule.StartsWith)
-				return compare.IsPrefix(cellText, searchText, CompareOptions.IgnoreCase);
-			// The remaining rule: the whole text equals the search text.
-			return compare.Compare(cellText, searchText, CompareOptions.IgnoreCase) == 0;
+			return compare.IsPrefix(cellText, searchText, CompareOptions.IgnoreCase);
 		}
 
 		void GoTo(int rowIndex, int colIndex)

@@ -165,18 +165,30 @@ namespace EvteRio.Windows.iGridLib
 			}
 		}
 
-		/// <summary>Makes the cell current (and selected, as the selection mode allows).</summary>
-		public void SetCurCell(int rowIndex, int colIndex)
+		/// <summary>Makes the cell current (and selected, as the selection mode allows); returns the current cell.</summary>
+		public iGCell SetCurCell(int rowIndex, int colIndex)
 		{
 			CheckCellIndices(rowIndex, colIndex + 1);
-			if (fSelectionMode == iGSelectionMode.None)
-				return;
-			SetCurCellWithEventsEnsureVisible(new iGCellNavigator(rowIndex, colIndex + 1), true);
+			if (fSelectionMode != iGSelectionMode.None)
+				SetCurCellWithEventsEnsureVisible(new iGCellNavigator(rowIndex, colIndex + 1), true);
+			return CurCell;
 		}
 
-		public void SetCurCell(int rowIndex, string colKey)
+		public iGCell SetCurCell(int rowIndex, string colKey)
 		{
-			SetCurCell(rowIndex, ColKeyToIndex(colKey, true) - 1);
+			return SetCurCell(rowIndex, ColKeyToIndex(colKey, true) - 1);
+		}
+
+		/// <summary>Whether the current cell shows a focus rectangle.</summary>
+		[DefaultValue(true), Category("Appearance")]
+		public bool FocusRect
+		{
+			get { return fFocusRect; }
+			set
+			{
+				fFocusRect = value;
+				InvalidateCurrentCellOrRowIfNecessary();
+			}
 		}
 
 		/// <summary>Makes the row current: its first selectable cell becomes the current cell.</summary>

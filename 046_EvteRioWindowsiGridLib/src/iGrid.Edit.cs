@@ -139,18 +139,6 @@ namespace EvteRio.Windows.iGridLib
 				!IsCellReadOnlyOrDisabled(cellStyle, rowStyle, colStyle) && !fReadOnly;
 		}
 
-		/// <summary>
-		/// The type flags of the cell: those of the first of the cell, row and column styles that
-		/// sets them.
-		/// </summary>
-		static iGCellTypeFlags GetTypeFlagsFromStyles(iGCellStyle cellStyle, iGCellStyle rowStyle, iGCellStyle colStyle)
-		{
-			foreach (iGCellStyle style in new iGCellStyle[] { cellStyle, rowStyle, colStyle })
-				if (style != null && style.TypeFlags != iGCellTypeFlags.NotSet)
-					return style.TypeFlags;
-			return iGCellTypeFlags.None;
-		}
-
 		void SetPasswordCharEffective()
 		{
 			fPasswordCharEffective = fPasswordChar != '\0' ? fPasswordChar : '*';
@@ -199,7 +187,7 @@ namespace EvteRio.Windows.iGridLib
 			if (GetPropFromStyles_DrawType(cs, rs, os) == iGCellDrawType.Check)
 				return;
 			bool comboButton = fMouseData.ElemControl == iGElemControl.ComboButton;
-			bool singleClickEdit = fSingleClickEdit || GetPropFromStyles_SingleClickEdit(cs, rs, os);
+			bool singleClickEdit = GetPropFromStyles_SingleClickEdit(cs, rs, os);
 			if (!comboButton && !fMouseData.MouseDownOnTheCurCell && !singleClickEdit)
 				return;
 			RequestEditCellInternal(rowIndex, colIndex, '\0', comboButton, normalRow);
@@ -219,7 +207,7 @@ namespace EvteRio.Windows.iGridLib
 			iGCellStyle cs = GetCellDataInternal(rowIndex, colIndex).Style;
 			iGCellStyle rs = GetRowDataInternal(rowIndex).CellStyle;
 			iGCellStyle os = fColDatas[colIndex].CellStyle;
-			if (fReadOnly || IsCellReadOnlyOrDisabled(cs, rs, os) || (GetTypeFlagsFromStyles(cs, rs, os) & iGCellTypeFlags.ReadOnly) != 0)
+			if (fReadOnly || IsCellReadOnlyOrDisabled(cs, rs, os))
 				return false;
 			iGCellDrawType drawType = GetPropFromStyles_DrawType(cs, rs, os);
 			iGCellDrawTypeFlags flags = GetPropFromStyles_DrawTypeFlags(cs, rs, os);
@@ -617,7 +605,7 @@ namespace EvteRio.Windows.iGridLib
 			IiGDropDownControl dropDownControl = GetPropFromStyles_DropDownControl(cs, rs, os);
 			if (dropDownControl != null)
 			{
-				bool preferValue = (GetTypeFlagsFromStyles(cs, rs, os) & iGCellTypeFlags.ComboPreferValue) != 0;
+				bool preferValue = (GetPropFromStyles_TypeFlags(cs, rs, os) & iGCellTypeFlags.ComboPreferValue) != 0;
 				object item = dropDownControl.GetItemByText(text, preferValue);
 				if (item != null)
 				{
@@ -625,7 +613,7 @@ namespace EvteRio.Windows.iGridLib
 					return true;
 				}
 			}
-			Type valueType = Cells[rowIndex, colIndex - 1].ValueType;
+			Type valueType = GetPropFromStyles_ValueType(cs, rs, os);
 			if (valueType == null)
 				valueType = oldValue == null || oldValue is DBNull ? null : oldValue.GetType();
 			if (valueType == null || valueType == typeof(string) || valueType == typeof(object))

@@ -224,7 +224,20 @@ namespace Un4seen.Bass
         public IntPtr User;
         private short[] _pcm = new short[0];
 
-        public override unsafe void Process(Channel ch, float[] buf, int frames, long startFrame)
+        public override void Process(Channel ch, float[] buf, int frames, long startFrame)
+        {
+            try
+            {
+                Call(ch, buf, frames);
+            }
+            catch (Exception e)
+            {
+                // The DSP's own fault leaves this buffer as it is; the channel plays on.
+                Trace.WriteLine("BASS stand-in: DSP " + Handle + " failed: " + e.Message);
+            }
+        }
+
+        private unsafe void Call(Channel ch, float[] buf, int frames)
         {
             var count = frames * ch.Chans;
             if (ch.DspBits == 32)
@@ -364,7 +377,18 @@ namespace Un4seen.Bass
         public override long LengthFrames => _dec.LengthFrames;
         public override Decoder Decoder => _dec;
 
-        protected override int Produce(float[] buf, int frames) => _dec.Read(buf, frames);
+        protected override int Produce(float[] buf, int frames)
+        {
+            try
+            {
+                return _dec.Read(buf, frames);
+            }
+            catch (Exception)
+            {
+                // A file that can't be read any further ends the stream, as running out of data does.
+                return 0;
+            }
+        }
 
         public override bool SeekFrame(long frame)
         {

@@ -17,7 +17,7 @@ namespace Un4seen.Bass.AddOn.Tags
 
     public static class BassTags
     {
-        /// <summary>The file's tags, or null when it can't be read; with no title tag the title is the file name without extension.</summary>
+        /// <summary>The file's tags, or null when it has no title or artist tag or can't be read; with an artist but no title, the title is the file name without extension.</summary>
         public static TAG_INFO BASS_TAG_GetFromFile(string file)
         {
             try
@@ -26,6 +26,7 @@ namespace Un4seen.Bass.AddOn.Tags
                 {
                     var tag = f.Tag;
                     var title = tag.Title;
+                    if (string.IsNullOrEmpty(title) && string.IsNullOrEmpty(tag.JoinedPerformers)) return null;
                     return new TAG_INFO
                     {
                         filename = file,

@@ -16,7 +16,6 @@ using BackgroundMusicSystem.UI;
 using ComponentFactory.Krypton.Toolkit;
 using CronExpressionDescriptor;
 using Dapper;
-using Infragistics.Win.DataVisualization;
 using Infragistics.Win.UltraWinEditors;
 using Newtonsoft.Json;
 using NLog;
