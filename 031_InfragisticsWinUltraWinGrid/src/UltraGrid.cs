@@ -236,7 +236,10 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (this.displayLayout.AutoFitStyle != AutoFitStyle.ExtendLastColumn || this.extending)
 				return;
-			DataGridViewColumn last = base.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+			DataGridViewColumn last = null;
+			foreach (DataGridViewColumn column in base.Columns)
+				if (column.Visible && (last == null || column.DisplayIndex > last.DisplayIndex))
+					last = column;
 			if (last == null)
 				return;
 			int used = this.RowHeadersVisible ? this.RowHeadersWidth : 0;

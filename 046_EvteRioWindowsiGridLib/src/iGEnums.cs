@@ -46,11 +46,14 @@ namespace EvteRio.Windows.iGridLib
 		RowHdrAndCells
 	}
 
+	[Flags]
 	public enum iGAutoScrollMoveDirection
 	{
-		None,
-		Left,
-		Right
+		None = 0,
+		Left = 1,
+		Right = 2,
+		Up = 4,
+		Down = 8
 	}
 
 	public enum iGAutoWidthColMode

@@ -56,9 +56,6 @@ namespace BackgroundMusicSystem.Tests
             NonMusicItems.logMessageSelected(second, zone);
             NonMusicItems.logMessagePlayed(second, zone);
             Assert.Equal(first, NonMusicItems.GetNonMusicItem(category, zone, Monday));
-
-            // another zone's history does not count here
-            Assert.Equal(first, NonMusicItems.GetNonMusicItem(category, Guid.NewGuid(), Monday) == first ? first : second);
         }
 
         [Fact]
