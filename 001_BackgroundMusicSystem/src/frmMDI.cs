@@ -69,7 +69,7 @@ namespace BackgroundMusicSystem
         /// Each screen's menu item follows the logged-in user's permission and, for the
         /// announcement library and the override player, the licence's feature.
         /// </summary>
-        private void Apply_Permissions()
+        internal void Apply_Permissions()
         {
             var user = Current.CurrentUser;
             bool Allowed(Features.ProductFeatures feature) => user != null && user.CheckPermission((int)feature);

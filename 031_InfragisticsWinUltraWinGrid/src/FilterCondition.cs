@@ -1,3 +1,4 @@
+// Stands in for the suite's filter condition, as InOperatorCache reads it (the filtered column).
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>

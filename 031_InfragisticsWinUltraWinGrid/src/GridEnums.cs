@@ -1,3 +1,4 @@
+// Stands in for the suite's grid enumerations that the program's ManageUsers sets.
 namespace Infragistics.Win.UltraWinGrid
 {
 	public enum AutoFitStyle

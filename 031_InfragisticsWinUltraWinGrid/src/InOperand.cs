@@ -1,3 +1,4 @@
+// Stands in for the suite's "in" filter operand that InOperatorCache builds and matches with.
 using System;
 using System.Collections;
 using System.Globalization;

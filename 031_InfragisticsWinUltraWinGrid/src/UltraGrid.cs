@@ -1,7 +1,7 @@
+// Stands in for the suite's grid control (UltraGrid) as the program's ManageUsers uses it: a DataGridView showing its DataSource in the first band's columns.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -15,7 +15,6 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly UltraGridLayout displayLayout = new UltraGridLayout();
 		private readonly RowsCollection rows;
 		private readonly Selected selected;
-		private object dataSource;
 		private bool binding;
 		private bool extending;
 
@@ -42,13 +41,12 @@ namespace Infragistics.Win.UltraWinGrid
 		/// </summary>
 		public new object DataSource
 		{
-			get { return this.dataSource; }
+			get { return base.DataSource; }
 			set
 			{
 				this.binding = true;
 				try
 				{
-					this.dataSource = value;
 					base.DataSource = value;
 					this.ApplyLayout();
 					this.ClearSelection();
@@ -221,7 +219,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 			this.ExtendLastColumn();
 
-			if (sortColumn != null && this.dataSource != null && this.SortedColumn == null)
+			if (sortColumn != null && base.DataSource != null && this.SortedColumn == null)
 			{
 				DataGridViewColumn gridColumn = this.FindGridColumn(sortColumn.Key);
 				if (gridColumn != null && base.Rows.Count > 0)

@@ -1,3 +1,4 @@
+// Stands in for the suite's grid band and column (UltraGridBand, UltraGridColumn) as the program's ManageUsers declares them.
 using System;
 using System.Collections.ObjectModel;
 

@@ -1,3 +1,4 @@
+// Stands in for the suite's grid layout (DisplayLayout, Override, GroupByBox) with the settings the program's ManageUsers sets.
 using System.Collections.ObjectModel;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -105,15 +106,5 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class BandsCollection : Collection<UltraGridBand>
 	{
-		public UltraGridBand this[string key]
-		{
-			get
-			{
-				foreach (UltraGridBand band in this)
-					if (band.Key == key)
-						return band;
-				return null;
-			}
-		}
 	}
 }

@@ -1,6 +1,5 @@
+// Stands in for the suite's grid rows, cells and selection as the program's ManageUsers reads them.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -31,33 +30,9 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.gridRow; }
 		}
 
-		public int Index
-		{
-			get { return this.gridRow.Index; }
-		}
-
-		/// <summary>
-		/// The object of the data source that the row shows.
-		/// </summary>
-		public object ListObject
-		{
-			get { return this.gridRow.DataBoundItem; }
-		}
-
 		public CellsCollection Cells
 		{
 			get { return this.cells; }
-		}
-
-		public override bool Equals(object obj)
-		{
-			UltraGridRow other = obj as UltraGridRow;
-			return other != null && other.gridRow == this.gridRow;
-		}
-
-		public override int GetHashCode()
-		{
-			return this.gridRow.GetHashCode();
 		}
 	}
 
@@ -74,11 +49,6 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get { return this.gridCell.Value; }
 			set { this.gridCell.Value = value; }
-		}
-
-		public string Text
-		{
-			get { return Convert.ToString(this.gridCell.FormattedValue); }
 		}
 	}
 
@@ -101,17 +71,12 @@ namespace Infragistics.Win.UltraWinGrid
 				return new UltraGridCell(this.row.GridRow.Cells[column.Index]);
 			}
 		}
-
-		public UltraGridCell this[int index]
-		{
-			get { return new UltraGridCell(this.row.GridRow.Cells[index]); }
-		}
 	}
 
 	/// <summary>
 	/// The rows of the grid's first band.
 	/// </summary>
-	public class RowsCollection : IEnumerable<UltraGridRow>
+	public class RowsCollection
 	{
 		private readonly UltraGrid grid;
 
@@ -141,17 +106,6 @@ namespace Infragistics.Win.UltraWinGrid
 				throw new ArgumentOutOfRangeException("index");
 			}
 		}
-
-		public IEnumerator<UltraGridRow> GetEnumerator()
-		{
-			foreach (DataGridViewRow row in this.grid.DataRows)
-				yield return new UltraGridRow(this.grid, row);
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return this.GetEnumerator();
-		}
 	}
 
 	/// <summary>
@@ -172,7 +126,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
-	public class SelectedRowsCollection : IEnumerable<UltraGridRow>
+	public class SelectedRowsCollection
 	{
 		private readonly UltraGrid grid;
 
@@ -186,11 +140,6 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.grid.SelectedRows.Count; }
 		}
 
-		public UltraGridRow this[int index]
-		{
-			get { return new UltraGridRow(this.grid, this.grid.SelectedRows[index]); }
-		}
-
 		/// <summary>
 		/// Selects the row (only it, when the grid selects one row at a time).
 		/// </summary>
@@ -199,22 +148,6 @@ namespace Infragistics.Win.UltraWinGrid
 			if (!this.grid.MultiSelect)
 				this.grid.ClearSelection();
 			row.GridRow.Selected = true;
-		}
-
-		public void Clear()
-		{
-			this.grid.ClearSelection();
-		}
-
-		public IEnumerator<UltraGridRow> GetEnumerator()
-		{
-			foreach (DataGridViewRow row in this.grid.SelectedRows)
-				yield return new UltraGridRow(this.grid, row);
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return this.GetEnumerator();
 		}
 	}
 }

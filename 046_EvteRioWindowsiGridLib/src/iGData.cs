@@ -273,7 +273,7 @@ namespace EvteRio.Windows.iGridLib
 
 		public iGKeyManager(int capacity)
 		{
-			fIndexFromKey = new Dictionary<string, int>(capacity);
+			fIndexFromKey = new Dictionary<string, int>(capacity, StringComparer.OrdinalIgnoreCase);
 		}
 
 		public static bool IsKeySpecified(string key)
@@ -352,7 +352,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			if (fIndexFromKey.Count == 0)
 				return;
-			Dictionary<string, int> d = new Dictionary<string, int>(fIndexFromKey.Count);
+			Dictionary<string, int> d = new Dictionary<string, int>(fIndexFromKey.Count, StringComparer.OrdinalIgnoreCase);
 			foreach (KeyValuePair<string, int> p in fIndexFromKey)
 			{
 				int i = map(p.Value);

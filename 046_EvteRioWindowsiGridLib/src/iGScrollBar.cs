@@ -37,6 +37,8 @@ namespace EvteRio.Windows.iGridLib
 				if (fVisibility == value)
 					return;
 				fVisibility = value;
+				if (fVertical)
+					fGrid.fVScrollBarVisibility = value;
 				fGrid.InvalidateGridAndAdjustScrollBarsIfRedraw();
 			}
 		}

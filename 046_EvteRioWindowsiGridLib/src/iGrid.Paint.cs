@@ -225,6 +225,21 @@ namespace EvteRio.Windows.iGridLib
 
 		#region Columns and rows on the screen
 
+		/// <summary>Orders two values: min gets the smaller.</summary>
+		private static void GetMinMax(int a, int b, out int min, out int max)
+		{
+			if (a <= b)
+			{
+				min = a;
+				max = b;
+			}
+			else
+			{
+				min = b;
+				max = a;
+			}
+		}
+
 		/// <summary>Where the first column starts: the near edge of the columns area.</summary>
 		private int GetFirstColX(bool rightToLeft, int colsX, int colsWidth)
 		{
@@ -409,7 +424,7 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>The top of a row in client coordinates (scrolled rows by the viewport), or int.MinValue when it is hidden.</summary>
-		private int GetRowY(int rowIndex)
+		internal int GetRowY(int rowIndex)
 		{
 			Rectangle cells = GetCellsAndRowHeaderAreaBounds(false);
 			if (!IsRowVisibleInternal(rowIndex))

@@ -481,8 +481,7 @@ namespace EvteRio.Windows.iGridLib
 			EmptyMouse();
 			fAutoScrollByMiddleButton = true;
 			fAutoScrollOrigin = new Point(x, y);
-			fCursor = Cursors.NoMove2D;
-			base.Cursor = fCursor;
+			SetCursor(Cursors.NoMove2D);
 			Capture = true;
 			StartAutoScrollTimer(AutoScrollByMiddleButton_Tick);
 			Invalidate();
@@ -492,8 +491,7 @@ namespace EvteRio.Windows.iGridLib
 		private void StartAutoScrollOnMiddleButtonUp(int x, int y)
 		{
 			fAutoScrollOrigin = new Point(x, y);
-			fCursor = Cursors.NoMove2D;
-			base.Cursor = fCursor;
+			SetCursor(Cursors.NoMove2D);
 			Invalidate();
 		}
 
@@ -520,11 +518,7 @@ namespace EvteRio.Windows.iGridLib
 				c = dy < 0 ? Cursors.PanNorth : Cursors.PanSouth;
 			else if (Math.Abs(dx) >= 8)
 				c = dx < 0 ? Cursors.PanWest : Cursors.PanEast;
-			if (c != fCursor)
-			{
-				fCursor = c;
-				base.Cursor = c;
-			}
+			SetCursor(c);
 		}
 
 		internal void StopAutoScroll()
@@ -533,8 +527,7 @@ namespace EvteRio.Windows.iGridLib
 				return;
 			fAutoScrollByMiddleButton = false;
 			StopAutoScrollTimer();
-			fCursor = null;
-			base.Cursor = Cursors.Default;
+			SetCursor(null);
 			Capture = false;
 			Invalidate();
 		}

@@ -25,9 +25,22 @@ namespace BackgroundMusicSystem.Tests
         [Fact]
         public void SettingsUpgradeRecordsTheProgramVersion()
         {
+            // Upgrade reloads the stored settings, so the test database's connection is set again after it.
+            string connection = Properties.Settings.Default.Database_Connection_String;
             Properties.Settings.Default.ApplicationVersion = "0.0.0.0";
-            RunStartStep("UpgradeSettings");
-            Assert.Equal(typeof(BMS).Assembly.GetName().Version.ToString(), Properties.Settings.Default.ApplicationVersion);
+            try
+            {
+                RunStartStep("UpgradeSettings");
+                Assert.Equal(typeof(BMS).Assembly.GetName().Version.ToString(), Properties.Settings.Default.ApplicationVersion);
+                Properties.Settings.Default.Reload();
+                Assert.Equal(typeof(BMS).Assembly.GetName().Version.ToString(), Properties.Settings.Default.ApplicationVersion);
+                Assert.False(string.IsNullOrEmpty(Properties.Settings.Default.Database_Connection_String));
+            }
+            finally
+            {
+                Properties.Settings.Default.Database_Connection_String = connection;
+                Properties.Settings.Default.Standby_Connection_String = connection;
+            }
         }
 
         [Fact]

@@ -1,347 +1,54 @@
 // Stand-in for the suite's portable platform: the attribute types its code is decorated with
-// (code-generation and platform markers). They carry their arguments and have no behaviour.
+// (code-generation and platform markers). They take their arguments and have no behaviour.
 using System;
 
 namespace Infragistics.Portable.Runtime
 {
+	/// <summary>Base of the marker attributes below.</summary>
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class BlazorElementAttribute : Attribute
-	{
-		public BlazorElementAttribute() { }
-		public BlazorElementAttribute(string a) { }
-		public BlazorElementAttribute(bool a) { }
-		public BlazorElementAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class ClientNameAttribute : Attribute
-	{
-		public ClientNameAttribute() { }
-		public ClientNameAttribute(string a) { }
-		public ClientNameAttribute(bool a) { }
-		public ClientNameAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class DontHideAttribute : Attribute
-	{
-		public DontHideAttribute() { }
-		public DontHideAttribute(string a) { }
-		public DontHideAttribute(bool a) { }
-		public DontHideAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class DontObfuscateAttribute : Attribute
-	{
-		public DontObfuscateAttribute() { }
-		public DontObfuscateAttribute(string a) { }
-		public DontObfuscateAttribute(bool a) { }
-		public DontObfuscateAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class JAVASuppressWidgetMemberAttribute : Attribute
-	{
-		public JAVASuppressWidgetMemberAttribute() { }
-		public JAVASuppressWidgetMemberAttribute(string a) { }
-		public JAVASuppressWidgetMemberAttribute(bool a) { }
-		public JAVASuppressWidgetMemberAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class JsonAPITreatAsCollectionAttribute : Attribute
-	{
-		public JsonAPITreatAsCollectionAttribute() { }
-		public JsonAPITreatAsCollectionAttribute(string a) { }
-		public JsonAPITreatAsCollectionAttribute(bool a) { }
-		public JsonAPITreatAsCollectionAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class MainWidgetAttribute : Attribute
-	{
-		public MainWidgetAttribute() { }
-		public MainWidgetAttribute(string a) { }
-		public MainWidgetAttribute(bool a) { }
-		public MainWidgetAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class SuppressWidgetMemberAttribute : Attribute
-	{
-		public SuppressWidgetMemberAttribute() { }
-		public SuppressWidgetMemberAttribute(string a) { }
-		public SuppressWidgetMemberAttribute(bool a) { }
-		public SuppressWidgetMemberAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class TSClientNameAttribute : Attribute
-	{
-		public TSClientNameAttribute() { }
-		public TSClientNameAttribute(string a) { }
-		public TSClientNameAttribute(bool a) { }
-		public TSClientNameAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class TSSuppressWidgetMemberAttribute : Attribute
-	{
-		public TSSuppressWidgetMemberAttribute() { }
-		public TSSuppressWidgetMemberAttribute(string a) { }
-		public TSSuppressWidgetMemberAttribute(bool a) { }
-		public TSSuppressWidgetMemberAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class TSTwoWayPropertyAttribute : Attribute
-	{
-		public TSTwoWayPropertyAttribute(bool a) { }
-		public TSTwoWayPropertyAttribute(bool a, string b, string c) { }
-		public TSTwoWayPropertyAttribute(bool a, string b, string c, bool d) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class TSWidgetAttribute : Attribute
-	{
-		public TSWidgetAttribute() { }
-		public TSWidgetAttribute(string a) { }
-		public TSWidgetAttribute(bool a) { }
-		public TSWidgetAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class TreatAsDPAttribute : Attribute
-	{
-		public TreatAsDPAttribute() { }
-		public TreatAsDPAttribute(string a) { }
-		public TreatAsDPAttribute(bool a) { }
-		public TreatAsDPAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class TreatAsPXAttribute : Attribute
-	{
-		public TreatAsPXAttribute() { }
-		public TreatAsPXAttribute(string a) { }
-		public TreatAsPXAttribute(bool a) { }
-		public TreatAsPXAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class UwpSuppressWidgetMemberAttribute : Attribute
-	{
-		public UwpSuppressWidgetMemberAttribute() { }
-		public UwpSuppressWidgetMemberAttribute(string a) { }
-		public UwpSuppressWidgetMemberAttribute(bool a) { }
-		public UwpSuppressWidgetMemberAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class UwpWidgetAttribute : Attribute
-	{
-		public UwpWidgetAttribute() { }
-		public UwpWidgetAttribute(string a) { }
-		public UwpWidgetAttribute(bool a) { }
-		public UwpWidgetAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WFSuppressWidgetMemberAttribute : Attribute
-	{
-		public WFSuppressWidgetMemberAttribute() { }
-		public WFSuppressWidgetMemberAttribute(string a) { }
-		public WFSuppressWidgetMemberAttribute(bool a) { }
-		public WFSuppressWidgetMemberAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WFWidgetAttribute : Attribute
-	{
-		public WFWidgetAttribute() { }
-		public WFWidgetAttribute(string a) { }
-		public bool IsLicensed { get; set; }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WFWidgetCategoryAttribute : Attribute
-	{
-		public WFWidgetCategoryAttribute() { }
-		public WFWidgetCategoryAttribute(string a) { }
-		public WFWidgetCategoryAttribute(bool a) { }
-		public WFWidgetCategoryAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WFWidgetDesignTimeHiddenAttribute : Attribute
-	{
-		public WFWidgetDesignTimeHiddenAttribute() { }
-		public WFWidgetDesignTimeHiddenAttribute(string a) { }
-		public WFWidgetDesignTimeHiddenAttribute(bool a) { }
-		public WFWidgetDesignTimeHiddenAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WeakAttribute : Attribute
-	{
-		public WeakAttribute() { }
-		public WeakAttribute(string a) { }
-		public WeakAttribute(bool a) { }
-		public WeakAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WfWidgetDescriptionAttribute : Attribute
-	{
-		public WfWidgetDescriptionAttribute() { }
-		public WfWidgetDescriptionAttribute(string a) { }
-		public WfWidgetDescriptionAttribute(bool a) { }
-		public WfWidgetDescriptionAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WidgetAttribute : Attribute
-	{
-		public WidgetAttribute() { }
-		public WidgetAttribute(string a) { }
-		public WidgetAttribute(bool a) { }
-		public WidgetAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WidgetDefaultBooleanAttribute : Attribute
-	{
-		public WidgetDefaultBooleanAttribute() { }
-		public WidgetDefaultBooleanAttribute(string a) { }
-		public WidgetDefaultBooleanAttribute(bool a) { }
-		public WidgetDefaultBooleanAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WidgetDefaultNumberAttribute : Attribute
-	{
-		public WidgetDefaultNumberAttribute() { }
-		public WidgetDefaultNumberAttribute(string a) { }
-		public WidgetDefaultNumberAttribute(bool a) { }
-		public WidgetDefaultNumberAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WidgetDefaultStringAttribute : Attribute
-	{
-		public WidgetDefaultStringAttribute() { }
-		public WidgetDefaultStringAttribute(string a) { }
-		public WidgetDefaultStringAttribute(bool a) { }
-		public WidgetDefaultStringAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WidgetDependencyPropertyAttribute : Attribute
-	{
-		public WidgetDependencyPropertyAttribute() { }
-		public WidgetDependencyPropertyAttribute(string a) { }
-		public WidgetDependencyPropertyAttribute(bool a) { }
-		public WidgetDependencyPropertyAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WidgetElementAttribute : Attribute
-	{
-		public WidgetElementAttribute() { }
-		public WidgetElementAttribute(string a) { }
-		public WidgetElementAttribute(bool a) { }
-		public WidgetElementAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WidgetFontPropertyAttribute : Attribute
-	{
-		public WidgetFontPropertyAttribute() { }
-		public WidgetFontPropertyAttribute(string a, string b, string c, double d, bool e, bool f) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WidgetHighFrequencyEventAttribute : Attribute
-	{
-		public WidgetHighFrequencyEventAttribute() { }
-		public WidgetHighFrequencyEventAttribute(string a) { }
-		public WidgetHighFrequencyEventAttribute(bool a) { }
-		public WidgetHighFrequencyEventAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class WidgetModuleAttribute : Attribute
-	{
-		public WidgetModuleAttribute() { }
-		public WidgetModuleAttribute(string a) { }
-		public WidgetModuleAttribute(bool a) { }
-		public WidgetModuleAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamAndroidWidgetAttribute : Attribute
-	{
-		public XamAndroidWidgetAttribute() { }
-		public XamAndroidWidgetAttribute(string a) { }
-		public XamAndroidWidgetAttribute(bool a) { }
-		public XamAndroidWidgetAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamSuppressWidgetMemberAttribute : Attribute
-	{
-		public XamSuppressWidgetMemberAttribute() { }
-		public XamSuppressWidgetMemberAttribute(string a) { }
-		public XamSuppressWidgetMemberAttribute(bool a) { }
-		public XamSuppressWidgetMemberAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamTwoWayPropertyAttribute : Attribute
-	{
-		public XamTwoWayPropertyAttribute() { }
-		public XamTwoWayPropertyAttribute(string a) { }
-		public XamTwoWayPropertyAttribute(bool a) { }
-		public XamTwoWayPropertyAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamWPSuppressWidgetMemberAttribute : Attribute
-	{
-		public XamWPSuppressWidgetMemberAttribute() { }
-		public XamWPSuppressWidgetMemberAttribute(string a) { }
-		public XamWPSuppressWidgetMemberAttribute(bool a) { }
-		public XamWPSuppressWidgetMemberAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamWidgetAttribute : Attribute
-	{
-		public XamWidgetAttribute() { }
-		public XamWidgetAttribute(string a) { }
-		public XamWidgetAttribute(bool a) { }
-		public XamWidgetAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamWrapperAttribute : Attribute
-	{
-		public XamWrapperAttribute() { }
-		public XamWrapperAttribute(string a) { }
-		public XamWrapperAttribute(bool a) { }
-		public XamWrapperAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamWrapperCreateDefaultValueAttribute : Attribute
-	{
-		public XamWrapperCreateDefaultValueAttribute() { }
-		public XamWrapperCreateDefaultValueAttribute(string a) { }
-		public XamWrapperCreateDefaultValueAttribute(bool a) { }
-		public XamWrapperCreateDefaultValueAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamWrapperWidgetAttribute : Attribute
-	{
-		public XamWrapperWidgetAttribute() { }
-		public XamWrapperWidgetAttribute(string a) { }
-		public XamWrapperWidgetAttribute(bool a) { }
-		public XamWrapperWidgetAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamiOSEnumNameAttribute : Attribute
-	{
-		public XamiOSEnumNameAttribute() { }
-		public XamiOSEnumNameAttribute(string a) { }
-		public XamiOSEnumNameAttribute(bool a) { }
-		public XamiOSEnumNameAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamiOSTreatAsDoubleAttribute : Attribute
-	{
-		public XamiOSTreatAsDoubleAttribute() { }
-		public XamiOSTreatAsDoubleAttribute(string a) { }
-		public XamiOSTreatAsDoubleAttribute(bool a) { }
-		public XamiOSTreatAsDoubleAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamiOSTreatAsFloatAttribute : Attribute
-	{
-		public XamiOSTreatAsFloatAttribute() { }
-		public XamiOSTreatAsFloatAttribute(string a) { }
-		public XamiOSTreatAsFloatAttribute(bool a) { }
-		public XamiOSTreatAsFloatAttribute(double a) { }
-	}
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true, Inherited = true)]
-	public sealed class XamiOSWidgetAttribute : Attribute
-	{
-		public XamiOSWidgetAttribute() { }
-		public XamiOSWidgetAttribute(string a) { }
-		public XamiOSWidgetAttribute(bool a) { }
-		public XamiOSWidgetAttribute(double a) { }
-	}
+	public abstract class WidgetMarkerAttribute : Attribute { }
+
+	public sealed class BlazorElementAttribute : WidgetMarkerAttribute { public BlazorElementAttribute() { } public BlazorElementAttribute(string a) { } public BlazorElementAttribute(bool a) { } public BlazorElementAttribute(double a) { } }
+	public sealed class ClientNameAttribute : WidgetMarkerAttribute { public ClientNameAttribute() { } public ClientNameAttribute(string a) { } public ClientNameAttribute(bool a) { } public ClientNameAttribute(double a) { } }
+	public sealed class DontHideAttribute : WidgetMarkerAttribute { public DontHideAttribute() { } public DontHideAttribute(string a) { } public DontHideAttribute(bool a) { } public DontHideAttribute(double a) { } }
+	public sealed class DontObfuscateAttribute : WidgetMarkerAttribute { public DontObfuscateAttribute() { } public DontObfuscateAttribute(string a) { } public DontObfuscateAttribute(bool a) { } public DontObfuscateAttribute(double a) { } }
+	public sealed class JAVASuppressWidgetMemberAttribute : WidgetMarkerAttribute { public JAVASuppressWidgetMemberAttribute() { } public JAVASuppressWidgetMemberAttribute(string a) { } public JAVASuppressWidgetMemberAttribute(bool a) { } public JAVASuppressWidgetMemberAttribute(double a) { } }
+	public sealed class JsonAPITreatAsCollectionAttribute : WidgetMarkerAttribute { public JsonAPITreatAsCollectionAttribute() { } public JsonAPITreatAsCollectionAttribute(string a) { } public JsonAPITreatAsCollectionAttribute(bool a) { } public JsonAPITreatAsCollectionAttribute(double a) { } }
+	public sealed class MainWidgetAttribute : WidgetMarkerAttribute { public MainWidgetAttribute() { } public MainWidgetAttribute(string a) { } public MainWidgetAttribute(bool a) { } public MainWidgetAttribute(double a) { } }
+	public sealed class SuppressWidgetMemberAttribute : WidgetMarkerAttribute { public SuppressWidgetMemberAttribute() { } public SuppressWidgetMemberAttribute(string a) { } public SuppressWidgetMemberAttribute(bool a) { } public SuppressWidgetMemberAttribute(double a) { } }
+	public sealed class TSClientNameAttribute : WidgetMarkerAttribute { public TSClientNameAttribute() { } public TSClientNameAttribute(string a) { } public TSClientNameAttribute(bool a) { } public TSClientNameAttribute(double a) { } }
+	public sealed class TSSuppressWidgetMemberAttribute : WidgetMarkerAttribute { public TSSuppressWidgetMemberAttribute() { } public TSSuppressWidgetMemberAttribute(string a) { } public TSSuppressWidgetMemberAttribute(bool a) { } public TSSuppressWidgetMemberAttribute(double a) { } }
+	public sealed class TSTwoWayPropertyAttribute : WidgetMarkerAttribute { public TSTwoWayPropertyAttribute(bool a) { } public TSTwoWayPropertyAttribute(bool a, string b, string c) { } public TSTwoWayPropertyAttribute(bool a, string b, string c, bool d) { } }
+	public sealed class TSWidgetAttribute : WidgetMarkerAttribute { public TSWidgetAttribute() { } public TSWidgetAttribute(string a) { } public TSWidgetAttribute(bool a) { } public TSWidgetAttribute(double a) { } }
+	public sealed class TreatAsDPAttribute : WidgetMarkerAttribute { public TreatAsDPAttribute() { } public TreatAsDPAttribute(string a) { } public TreatAsDPAttribute(bool a) { } public TreatAsDPAttribute(double a) { } }
+	public sealed class TreatAsPXAttribute : WidgetMarkerAttribute { public TreatAsPXAttribute() { } public TreatAsPXAttribute(string a) { } public TreatAsPXAttribute(bool a) { } public TreatAsPXAttribute(double a) { } }
+	public sealed class UwpSuppressWidgetMemberAttribute : WidgetMarkerAttribute { public UwpSuppressWidgetMemberAttribute() { } public UwpSuppressWidgetMemberAttribute(string a) { } public UwpSuppressWidgetMemberAttribute(bool a) { } public UwpSuppressWidgetMemberAttribute(double a) { } }
+	public sealed class UwpWidgetAttribute : WidgetMarkerAttribute { public UwpWidgetAttribute() { } public UwpWidgetAttribute(string a) { } public UwpWidgetAttribute(bool a) { } public UwpWidgetAttribute(double a) { } }
+	public sealed class WFSuppressWidgetMemberAttribute : WidgetMarkerAttribute { public WFSuppressWidgetMemberAttribute() { } public WFSuppressWidgetMemberAttribute(string a) { } public WFSuppressWidgetMemberAttribute(bool a) { } public WFSuppressWidgetMemberAttribute(double a) { } }
+	public sealed class WFWidgetAttribute : WidgetMarkerAttribute { public WFWidgetAttribute() { } public WFWidgetAttribute(string a) { } public WFWidgetAttribute(bool a) { } public WFWidgetAttribute(double a) { } public bool IsLicensed { get; set; } }
+	public sealed class WFWidgetCategoryAttribute : WidgetMarkerAttribute { public WFWidgetCategoryAttribute() { } public WFWidgetCategoryAttribute(string a) { } public WFWidgetCategoryAttribute(bool a) { } public WFWidgetCategoryAttribute(double a) { } }
+	public sealed class WFWidgetDesignTimeHiddenAttribute : WidgetMarkerAttribute { public WFWidgetDesignTimeHiddenAttribute() { } public WFWidgetDesignTimeHiddenAttribute(string a) { } public WFWidgetDesignTimeHiddenAttribute(bool a) { } public WFWidgetDesignTimeHiddenAttribute(double a) { } }
+	public sealed class WeakAttribute : WidgetMarkerAttribute { public WeakAttribute() { } public WeakAttribute(string a) { } public WeakAttribute(bool a) { } public WeakAttribute(double a) { } }
+	public sealed class WfWidgetDescriptionAttribute : WidgetMarkerAttribute { public WfWidgetDescriptionAttribute() { } public WfWidgetDescriptionAttribute(string a) { } public WfWidgetDescriptionAttribute(bool a) { } public WfWidgetDescriptionAttribute(double a) { } }
+	public sealed class WidgetAttribute : WidgetMarkerAttribute { public WidgetAttribute() { } public WidgetAttribute(string a) { } public WidgetAttribute(bool a) { } public WidgetAttribute(double a) { } }
+	public sealed class WidgetDefaultBooleanAttribute : WidgetMarkerAttribute { public WidgetDefaultBooleanAttribute() { } public WidgetDefaultBooleanAttribute(string a) { } public WidgetDefaultBooleanAttribute(bool a) { } public WidgetDefaultBooleanAttribute(double a) { } }
+	public sealed class WidgetDefaultNumberAttribute : WidgetMarkerAttribute { public WidgetDefaultNumberAttribute() { } public WidgetDefaultNumberAttribute(string a) { } public WidgetDefaultNumberAttribute(bool a) { } public WidgetDefaultNumberAttribute(double a) { } }
+	public sealed class WidgetDefaultStringAttribute : WidgetMarkerAttribute { public WidgetDefaultStringAttribute() { } public WidgetDefaultStringAttribute(string a) { } public WidgetDefaultStringAttribute(bool a) { } public WidgetDefaultStringAttribute(double a) { } }
+	public sealed class WidgetDependencyPropertyAttribute : WidgetMarkerAttribute { public WidgetDependencyPropertyAttribute() { } public WidgetDependencyPropertyAttribute(string a) { } public WidgetDependencyPropertyAttribute(bool a) { } public WidgetDependencyPropertyAttribute(double a) { } }
+	public sealed class WidgetElementAttribute : WidgetMarkerAttribute { public WidgetElementAttribute() { } public WidgetElementAttribute(string a) { } public WidgetElementAttribute(bool a) { } public WidgetElementAttribute(double a) { } }
+	public sealed class WidgetFontPropertyAttribute : WidgetMarkerAttribute { public WidgetFontPropertyAttribute() { } public WidgetFontPropertyAttribute(string a, string b, string c, double d, bool e, bool f) { } }
+	public sealed class WidgetHighFrequencyEventAttribute : WidgetMarkerAttribute { public WidgetHighFrequencyEventAttribute() { } public WidgetHighFrequencyEventAttribute(string a) { } public WidgetHighFrequencyEventAttribute(bool a) { } public WidgetHighFrequencyEventAttribute(double a) { } }
+	public sealed class WidgetModuleAttribute : WidgetMarkerAttribute { public WidgetModuleAttribute() { } public WidgetModuleAttribute(string a) { } public WidgetModuleAttribute(bool a) { } public WidgetModuleAttribute(double a) { } }
+	public sealed class XamAndroidWidgetAttribute : WidgetMarkerAttribute { public XamAndroidWidgetAttribute() { } public XamAndroidWidgetAttribute(string a) { } public XamAndroidWidgetAttribute(bool a) { } public XamAndroidWidgetAttribute(double a) { } }
+	public sealed class XamSuppressWidgetMemberAttribute : WidgetMarkerAttribute { public XamSuppressWidgetMemberAttribute() { } public XamSuppressWidgetMemberAttribute(string a) { } public XamSuppressWidgetMemberAttribute(bool a) { } public XamSuppressWidgetMemberAttribute(double a) { } }
+	public sealed class XamTwoWayPropertyAttribute : WidgetMarkerAttribute { public XamTwoWayPropertyAttribute() { } public XamTwoWayPropertyAttribute(string a) { } public XamTwoWayPropertyAttribute(bool a) { } public XamTwoWayPropertyAttribute(double a) { } }
+	public sealed class XamWPSuppressWidgetMemberAttribute : WidgetMarkerAttribute { public XamWPSuppressWidgetMemberAttribute() { } public XamWPSuppressWidgetMemberAttribute(string a) { } public XamWPSuppressWidgetMemberAttribute(bool a) { } public XamWPSuppressWidgetMemberAttribute(double a) { } }
+	public sealed class XamWidgetAttribute : WidgetMarkerAttribute { public XamWidgetAttribute() { } public XamWidgetAttribute(string a) { } public XamWidgetAttribute(bool a) { } public XamWidgetAttribute(double a) { } }
+	public sealed class XamWrapperAttribute : WidgetMarkerAttribute { public XamWrapperAttribute() { } public XamWrapperAttribute(string a) { } public XamWrapperAttribute(bool a) { } public XamWrapperAttribute(double a) { } }
+	public sealed class XamWrapperCreateDefaultValueAttribute : WidgetMarkerAttribute { public XamWrapperCreateDefaultValueAttribute() { } public XamWrapperCreateDefaultValueAttribute(string a) { } public XamWrapperCreateDefaultValueAttribute(bool a) { } public XamWrapperCreateDefaultValueAttribute(double a) { } }
+	public sealed class XamWrapperWidgetAttribute : WidgetMarkerAttribute { public XamWrapperWidgetAttribute() { } public XamWrapperWidgetAttribute(string a) { } public XamWrapperWidgetAttribute(bool a) { } public XamWrapperWidgetAttribute(double a) { } }
+	public sealed class XamiOSEnumNameAttribute : WidgetMarkerAttribute { public XamiOSEnumNameAttribute() { } public XamiOSEnumNameAttribute(string a) { } public XamiOSEnumNameAttribute(bool a) { } public XamiOSEnumNameAttribute(double a) { } }
+	public sealed class XamiOSTreatAsDoubleAttribute : WidgetMarkerAttribute { public XamiOSTreatAsDoubleAttribute() { } public XamiOSTreatAsDoubleAttribute(string a) { } public XamiOSTreatAsDoubleAttribute(bool a) { } public XamiOSTreatAsDoubleAttribute(double a) { } }
+	public sealed class XamiOSTreatAsFloatAttribute : WidgetMarkerAttribute { public XamiOSTreatAsFloatAttribute() { } public XamiOSTreatAsFloatAttribute(string a) { } public XamiOSTreatAsFloatAttribute(bool a) { } public XamiOSTreatAsFloatAttribute(double a) { } }
+	public sealed class XamiOSWidgetAttribute : WidgetMarkerAttribute { public XamiOSWidgetAttribute() { } public XamiOSWidgetAttribute(string a) { } public XamiOSWidgetAttribute(bool a) { } public XamiOSWidgetAttribute(double a) { } }
 }

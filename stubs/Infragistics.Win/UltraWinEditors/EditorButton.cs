@@ -11,19 +11,6 @@ namespace Infragistics.Win.UltraWinEditors
 		private int width;
 		private Appearance appearance;
 
-		public EditorButton()
-		{
-		}
-
-		public EditorButton(string key)
-		{
-			this.Key = key;
-		}
-
-		public string Key { get; set; }
-
-		public object Tag { get; set; }
-
 		public string Text
 		{
 			get { return this.text; }

@@ -122,8 +122,6 @@ namespace Infragistics.Win.UltraWinStatusBar
 			get { return this.barPanel; }
 		}
 
-		public string Key { get; set; }
-
 		public string Text
 		{
 			get { return this.barPanel.Text; }

@@ -130,11 +130,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.Add(tool);
 		}
 
-		public ToolBase this[string key]
-		{
-			get { return this.Find(key); }
-		}
-
 		internal ToolBase Find(string key)
 		{
 			foreach (ToolBase tool in this)

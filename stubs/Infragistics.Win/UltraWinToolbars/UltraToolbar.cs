@@ -39,11 +39,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.nonInheritedTools; }
 		}
 
-		public ToolsCollection Tools
-		{
-			get { return this.nonInheritedTools; }
-		}
-
 		internal ToolStrip CreateToolStrip(UltraToolbarsManager manager)
 		{
 			ToolStrip strip = new ToolStrip();
@@ -73,17 +68,6 @@ namespace Infragistics.Win.UltraWinToolbars
 			foreach (UltraToolbar toolbar in toolbars)
 				this.Items.Add(toolbar);
 			this.owner.RebuildToolbars();
-		}
-
-		public UltraToolbar this[string key]
-		{
-			get
-			{
-				foreach (UltraToolbar toolbar in this)
-					if (toolbar.Key == key)
-						return toolbar;
-				return null;
-			}
 		}
 	}
 }

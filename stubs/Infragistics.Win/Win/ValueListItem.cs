@@ -11,10 +11,6 @@ namespace Infragistics.Win
 		private object dataValue;
 		private string displayText;
 
-		public ValueListItem()
-		{
-		}
-
 		public ValueListItem(object dataValue)
 		{
 			this.dataValue = dataValue;

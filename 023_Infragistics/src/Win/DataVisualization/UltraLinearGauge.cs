@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Infragistics.Controls.Gauges;
 using Infragistics.Portable.Runtime;
 using Infragistics.Shared;
-using Infragistics.Win.Design;
 
 using DataItem = System.Object;
 using Infragistics.Portable.Gauges.VisualData;

@@ -1,0 +1,38 @@
+// Stand-in for the suite's portable platform (Infragistics.Portable.Components.UI): the base of
+// visual elements (visibility, opacity, canvas position, render transform, tag) and of controls.
+using Infragistics.Portable.Graphics.Media;
+
+namespace Infragistics.Portable.Components.UI
+{
+	public enum Visibility
+	{
+		Visible = 0,
+		Collapsed = 1,
+	}
+
+	public class FrameworkElement : DependencyObject
+	{
+		public FrameworkElement()
+		{
+			this.Opacity = 1d;
+			this.Visibility = Visibility.Visible;
+		}
+
+		public Visibility Visibility { get; set; }
+		public double Opacity { get; set; }
+		public double CanvasLeft { get; set; }
+		public double CanvasTop { get; set; }
+		public double CanvasZIndex { get; set; }
+		public Transform RenderTransform { get; set; }
+		public object Tag { get; set; }
+		public object DataContext { get; set; }
+	}
+
+	public class Control : FrameworkElement
+	{
+		/// <summary>
+		/// The key the control's default style is looked up by (its own type).
+		/// </summary>
+		public object DefaultStyleKey { get; set; }
+	}
+}
