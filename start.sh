@@ -28,5 +28,21 @@ for _ in $(seq 100); do
 done
 [ -n "$PORT" ] || { echo "the SQL Server stand-in did not start; see $BMS_DATA/server.log" >&2; exit 1; }
 sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$PORT/g" 001_BackgroundMusicSystem/bin/Debug/BackgroundMusicSystem.exe.config
+# The message bus (override player across workstations): a RabbitMQ node of its own on BMS_QUEUE_PORT
+# (data in BMS_DATA), unless one already answers there, and QueueServer in the built config pointed at it.
+QUEUE_PORT="${BMS_QUEUE_PORT:-5672}"
+if ! (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null; then
+  RMQ="$BMS_DATA/rabbitmq"
+  mkdir -p "$RMQ"
+  echo '[].' > "$RMQ/enabled_plugins"
+  HOME="$RMQ" RABBITMQ_NODENAME="bms$QUEUE_PORT@localhost" RABBITMQ_NODE_IP_ADDRESS=127.0.0.1 RABBITMQ_NODE_PORT="$QUEUE_PORT" \
+    RABBITMQ_DIST_PORT=$((QUEUE_PORT + 20000)) RABBITMQ_MNESIA_BASE="$RMQ/mnesia" RABBITMQ_LOG_BASE="$RMQ/log" \
+    RABBITMQ_ENABLED_PLUGINS_FILE="$RMQ/enabled_plugins" RABBITMQ_CONFIG_FILE="$RMQ/none" \
+    /usr/lib/rabbitmq/bin/rabbitmq-server > "$RMQ/server.log" 2>&1 &
+  PIDS+=($!)
+  for _ in $(seq 300); do (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null && break; sleep 0.1; done
+  (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null || { echo "RabbitMQ did not start; see $RMQ/server.log" >&2; exit 1; }
+fi
+sed -i "/name=\"QueueServer\"/{n;s#<value>.*</value>#<value>host=127.0.0.1;port=$QUEUE_PORT</value>#}" 001_BackgroundMusicSystem/bin/Debug/BackgroundMusicSystem.exe.config
 cd 001_BackgroundMusicSystem/bin/Debug
 mono BackgroundMusicSystem.exe "$@"

@@ -63,6 +63,7 @@ namespace BackgroundMusicSystem
             Apply_Permissions();
             Update_Status_Bar();
             Open_Zone_Players();
+            Start_Background_Work();
         }
 
         /// <summary>
@@ -189,6 +190,10 @@ namespace BackgroundMusicSystem
             {
                 Reload_Zone_Players();
             }
+
+            // The update schedule, the message queue and the import folders are saved as they
+            // are edited, without marking the screen changed.
+            Restart_Background_Work();
         }
 
         public void UsersToolStripMenuItem_Click(object sender, EventArgs e)
@@ -224,6 +229,7 @@ namespace BackgroundMusicSystem
                 ZonePlayerForm.Close();
             }
 
+            Stop_Background_Work();
             CommonAudioFunctions.CloseAllAudioDevices();
         }
     }

@@ -2054,16 +2054,15 @@ namespace BackgroundMusicSystem
             if (IGridImportFolders.Cells[e.RowIndex, "FolderPath"].Value is null)
                 return;
 
-            // If this is a new item, put a new id in the grid, otherwise just update
+            // If this is a new item, put a new id in the grid and insert it, otherwise just update
             var id = (Guid)IGridImportFolders.Cells[e.RowIndex, "id"].Value;
-            // A new row only receives an id here. Only rows that already have an id reach the
-            // command below.
+            string query = "UPDATE import_folders SET FolderPath = @folderpath, fk_message_categories_id = @category WHERE Id = @id";
             if (id == Guid.Empty)
             {
                 id = Guid.NewGuid();
                 IGridImportFolders.Cells[e.RowIndex, "id"].Value = id;
+                query = "INSERT INTO import_folders (Id, FolderPath, fk_message_categories_id) VALUES (@id, @folderpath, @category)";
             }
-            else
             {
                 using (var cn = DatabaseConnection.GetConnection())
                 {
@@ -2071,6 +2070,7 @@ namespace BackgroundMusicSystem
                     {
                         using (var cmd = cn.CreateCommand())
                         {
+                            cmd.CommandText = query;
                             DatabaseConnection.AddParameter(cmd,
                                 "@folderpath",
                                 IGridImportFolders.Cells[e.RowIndex,
@@ -2172,6 +2172,7 @@ namespace BackgroundMusicSystem
                         {
                             using (var cmd = cn.CreateCommand())
                             {
+                                cmd.CommandText = "DELETE FROM import_folders WHERE Id = @id";
                                 DatabaseConnection.AddParameter(cmd, "@id",
                                     id);
                                 try

@@ -6,6 +6,7 @@ using Infragistics;
 using Infragistics.Documents.Excel;
 using Infragistics.Documents.Excel.CalcEngine;
 using Infragistics.Documents.Excel.Charts;
+using Axis = Infragistics.Documents.Excel.Charts.Axis;
 using Infragistics.Controls.Grids.Core;
 using Infragistics.Win.Description;
 using Infragistics.Portable.Runtime;

@@ -1,6 +1,7 @@
 using Infragistics.Documents.Excel;
 using Infragistics.Documents.Excel.CalcEngine;
 using Infragistics.Documents.Excel.Charts;
+using Axis = Infragistics.Documents.Excel.Charts.Axis;
 using Infragistics.Win.DataVisualization;
 using Infragistics.Win.Description;
 using System;
@@ -11,7 +12,6 @@ using System.Text;
 #if TOOLS_XLWFC || TOOLS_XLWPF
 using elements = Infragistics.DataVisualization;
 #else // TOOLS_XLWFC || TOOLS_XLWPF
-using elements = System.Windows;
 #endif // TOOLS_XLWFC || TOOLS_XLWPF
 
 namespace Infragistics.Controls.Grids

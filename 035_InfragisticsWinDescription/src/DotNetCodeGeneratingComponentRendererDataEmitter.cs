@@ -83,7 +83,7 @@ namespace Infragistics.Win.Description
 		protected override void StartData(string refName, string[] propertyNames, CodeGeneratingComponentRendererDataEmitterPropertyType[] propertyTypes, CodeGeneratingCodeWriter typeWriter, CodeGeneratingImportManager importsWriter)
 		{
 			base.StartData(refName, propertyNames, propertyTypes, typeWriter, importsWriter);
-			CodeGeneratingComponentRendererDataEmitterItemType[] itemTypes = this.GetItemTypes(ToTypeName(refName, true), ToTypeName(refName, false), propertyNames, propertyTypes);
+			List<CodeGeneratingComponentRendererDataEmitterItemType> itemTypes = this.GetItemTypes(ToTypeName(refName, true), ToTypeName(refName, false), propertyNames, propertyTypes);
 			foreach (CodeGeneratingComponentRendererDataEmitterItemType itemType in itemTypes)
 			{
 				this.EmitItemType(itemType, typeWriter, importsWriter);

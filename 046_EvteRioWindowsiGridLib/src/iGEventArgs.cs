@@ -975,6 +975,19 @@ namespace EvteRio.Windows.iGridLib
 			set { fDoDefault = value; }
 		}
 
+		private int fMinHeight = 0;
+		public int MinHeight
+		{
+			get { return fMinHeight; }
+			set { fMinHeight = value; }
+		}
+		private int fMaxHeight = int.MaxValue;
+		public int MaxHeight
+		{
+			get { return fMaxHeight; }
+			set { fMaxHeight = value; }
+		}
+
 		public iGRequestRowResizeEventArgs(int rowIndex)
 		{
 			fRowIndex = rowIndex;

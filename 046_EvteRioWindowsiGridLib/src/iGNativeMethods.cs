@@ -8,16 +8,17 @@ namespace EvteRio.Windows.iGridLib
 {
 	/// <summary>
 	/// The "native" calls the grid's paint code makes. They are done in managed code so the grid
-	/// paints alike on Windows and on Mono: region handles stand for GDI+ regions kept here, the
+	/// paints alike on Windows and on Mono: region handles stand for rectangles kept here, the
 	/// clip region of a device context is the rectangle last set for it by the grid, and image
 	/// list drawing goes through ImageList.Draw on a Graphics over the device context.
 	/// </summary>
 	internal static class iGNativeMethods
 	{
-		private static readonly Dictionary<IntPtr, Region> fRegions = new Dictionary<IntPtr, Region>();
+		private static readonly Dictionary<IntPtr, Rectangle> fRegions = new Dictionary<IntPtr, Rectangle>();
 		private static readonly Dictionary<IntPtr, Rectangle> fDcClips = new Dictionary<IntPtr, Rectangle>();
 		private static readonly Dictionary<IntPtr, WeakReference> fImageLists = new Dictionary<IntPtr, WeakReference>();
 		private static long fNextRegion = 0x10000;
+		private static IntPtr fLastDc;
 
 		[StructLayout(LayoutKind.Sequential)]
 		internal struct IMAGELISTDRAWPARAMS
@@ -47,7 +48,7 @@ namespace EvteRio.Windows.iGridLib
 			lock (fRegions)
 			{
 				IntPtr handle = new IntPtr(fNextRegion++);
-				fRegions[handle] = new Region(Rectangle.FromLTRB(left, top, right, bottom));
+				fRegions[handle] = Rectangle.FromLTRB(left, top, right, bottom);
 				return handle;
 			}
 		}
@@ -57,12 +58,7 @@ namespace EvteRio.Windows.iGridLib
 		{
 			lock (fRegions)
 			{
-				Region region;
-				if (!fRegions.TryGetValue(handle, out region))
-					return false;
-				fRegions.Remove(handle);
-				region.Dispose();
-				return true;
+				return fRegions.Remove(handle);
 			}
 		}
 
@@ -75,11 +71,9 @@ namespace EvteRio.Windows.iGridLib
 			lock (fRegions)
 			{
 				Rectangle clip;
-				Region region;
-				if (!fDcClips.TryGetValue(hdc, out clip) || !fRegions.TryGetValue(hrgn, out region))
+				if (!fDcClips.TryGetValue(hdc, out clip) || !fRegions.ContainsKey(hrgn))
 					return 0;
-				region.MakeEmpty();
-				region.Union(clip);
+				fRegions[hrgn] = clip;
 				return 1;
 			}
 		}
@@ -88,7 +82,10 @@ namespace EvteRio.Windows.iGridLib
 		internal static void SetDcClip(IntPtr hdc, Rectangle clip)
 		{
 			lock (fRegions)
+			{
 				fDcClips[hdc] = clip;
+				fLastDc = hdc;
+			}
 		}
 
 		/// <summary>
@@ -99,16 +96,18 @@ namespace EvteRio.Windows.iGridLib
 		{
 			lock (fRegions)
 			{
-				Region region;
-				if (hadClip && fRegions.TryGetValue(hrgn, out region))
-				{
-					using (Bitmap bmp = new Bitmap(1, 1))
-					using (Graphics g = Graphics.FromImage(bmp))
-						fDcClips[hdc] = Rectangle.Round(region.GetBounds(g));
-				}
+				Rectangle rect;
+				if (hadClip && fRegions.TryGetValue(hrgn, out rect))
+					fDcClips[hdc] = rect;
 				else
 					fDcClips.Remove(hdc);
 			}
+		}
+
+		/// <summary>The device context whose clip the grid set last (the one its paint code works on).</summary>
+		internal static IntPtr LastDc
+		{
+			get { lock (fRegions) return fLastDc; }
 		}
 
 		/// <summary>

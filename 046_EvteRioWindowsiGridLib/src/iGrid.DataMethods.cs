@@ -112,6 +112,22 @@ namespace EvteRio.Windows.iGridLib
 			if (RowHdrMouseLeave != null) RowHdrMouseLeave(this, e);
 		}
 
+		/// <summary>Asks whether the row may be resized; false when a handler refuses.</summary>
+		internal bool DoRequestRowResize(int rowIndex)
+		{
+			int minHeight, maxHeight;
+			return DoRequestRowResize(rowIndex, out minHeight, out maxHeight);
+		}
+
+		internal bool DoRequestRowResize(int rowIndex, out int minHeight, out int maxHeight)
+		{
+			iGRequestRowResizeEventArgs e = new iGRequestRowResizeEventArgs(rowIndex);
+			OnRequestRowResize(e);
+			minHeight = e.MinHeight;
+			maxHeight = e.MaxHeight;
+			return e.DoDefault;
+		}
+
 		internal void DoSelectionChanged()
 		{
 			OnSelectionChanged(EventArgs.Empty);

@@ -215,6 +215,18 @@ namespace EvteRio.Windows.iGridLib
 			return Math.Min(x + width, colsX + scrolled);
 		}
 
+		/// <summary>The top of the column header rows (below the group box).</summary>
+		private int GetColumnHeaderAreaTopEdge()
+		{
+			return GetBorderSize() + GetGroupBoxHeight();
+		}
+
+		/// <summary>The left edge of the cells area (after the row header), as in a left-to-right layout.</summary>
+		private int GetCellsAreaLeft_NoRightToLeft()
+		{
+			return GetBorderSize() + fRowHeader.EffectiveWidth();
+		}
+
 		internal bool IsPointOverRowHeader(int x, int y)
 		{
 			Rectangle r = GetRowHeaderAreaBounds();
@@ -819,15 +831,7 @@ namespace EvteRio.Windows.iGridLib
 				g.Clip = gdiPlusClip;
 			else
 				g.ResetClip();
-			IntPtr hdc = g.GetHdc();
-			try
-			{
-				iGNativeMethods.SelectClipRgn(hdc, gdiRgn, gdiRgnIsValid);
-			}
-			finally
-			{
-				g.ReleaseHdc(hdc);
-			}
+			iGNativeMethods.SelectClipRgn(iGNativeMethods.LastDc, gdiRgn, gdiRgnIsValid);
 		}
 
 		/// <summary>Clips drawing to the scrolled columns: the columns area less the frozen columns.</summary>
@@ -845,15 +849,7 @@ namespace EvteRio.Windows.iGridLib
 				width = colsX + colsWidth - startX;
 			}
 			SetClipRectGdiPlus(g, x, colsY, width, colsHeight);
-			IntPtr hdc = g.GetHdc();
-			try
-			{
-				SetClipRectGdi(hdc, x, colsY, width, colsHeight);
-			}
-			finally
-			{
-				g.ReleaseHdc(hdc);
-			}
+			SetClipRectGdi(iGNativeMethods.LastDc, x, colsY, width, colsHeight);
 		}
 
 		#endregion Clipping

@@ -139,6 +139,22 @@ namespace EvteRio.Windows.iGridLib
 			RecalcViewportFirstRowVars();
 		}
 
+		/// <summary>After a change of the layout: the scroll bars are laid out again and the grid redrawn.</summary>
+		internal void InvalidateGridAndAdjustScrollBarsIfRedraw()
+		{
+			InvalidateGridAndAdjustScrollBarsIfRedraw(true);
+		}
+
+		/// <summary>With adjustScrollBars false only a redraw is done.</summary>
+		internal void InvalidateGridAndAdjustScrollBarsIfRedraw(bool adjustScrollBars)
+		{
+			if (!fRedraw)
+				return;
+			if (adjustScrollBars)
+				AdjustScrollBars();
+			Invalidate();
+		}
+
 		private void DrawScrollBars(Graphics g)
 		{
 			iGControlPaintAppearance appearance = fScrollBarSettings == null ? iGControlPaintAppearance.StyleFlat : fScrollBarSettings.Appearance;

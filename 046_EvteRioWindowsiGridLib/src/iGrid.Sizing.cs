@@ -12,6 +12,8 @@ namespace EvteRio.Windows.iGridLib
 		public int RowY;
 		public int RowHeight;
 		public bool IsOverRowHdr;
+		public int MinHeight;
+		public int MaxHeight;
 	}
 
 	/// <summary>The state of a row resize by the mouse (kept in the mouse data's Tag).</summary>
@@ -21,6 +23,8 @@ namespace EvteRio.Windows.iGridLib
 		public int RowY;
 		public int OldHeight;
 		public int NewHeight;
+		public int MinHeight;
+		public int MaxHeight;
 		public int LineY = int.MinValue;
 	}
 
@@ -232,7 +236,7 @@ namespace EvteRio.Windows.iGridLib
 			info.RowY = rowY;
 			info.RowHeight = rowHeight;
 			info.IsOverRowHdr = overRowHdr;
-			return DoRequestRowResize(rowIndex);
+			return DoRequestRowResize(rowIndex, out info.MinHeight, out info.MaxHeight);
 		}
 
 		private void ProcessRowResizeAreaMouseMove(int x, int y, MouseButtons button, RowToResizeInfo info)
@@ -244,6 +248,8 @@ namespace EvteRio.Windows.iGridLib
 			data.RowY = info.RowY;
 			data.OldHeight = info.RowHeight;
 			data.NewHeight = info.RowHeight;
+			data.MinHeight = info.MinHeight;
+			data.MaxHeight = info.MaxHeight;
 			Rectangle bounds = new Rectangle(GetRowHeaderAreaBounds().X, info.RowY, Width, info.RowHeight);
 			bool changed = fMouseData.IsEmpty || fMouseData.Area != iGMouseArea.RowResize || fMouseData.RowIndex != info.RowIndex;
 			fMouseData = new iGMouseEventsData(x, y, button, iGMouseArea.RowResize, info.RowIndex, 1, 0, 1, iGControlState.Hot, bounds, false, -1, iGElemControl.None, Rectangle.Empty, data);
@@ -278,6 +284,10 @@ namespace EvteRio.Windows.iGridLib
 			iGResizeRowData data = (iGResizeRowData)fMouseData.Tag;
 			fMouseData.MousePos = new Point(x, y);
 			int height = Math.Max(1, data.OldHeight + y - fMouseData.MouseDownMousePos.Y);
+			if (data.MaxHeight > 0 && height > data.MaxHeight)
+				height = data.MaxHeight;
+			if (height < data.MinHeight)
+				height = data.MinHeight;
 			if (height == data.NewHeight)
 				return;
 			data.NewHeight = height;
@@ -345,6 +355,91 @@ namespace EvteRio.Windows.iGridLib
 
 
 		#region Merged cells
+
+		/// <summary>
+		/// Merges the cells of a rectangle (rows by columns in display order) into the cell at its
+		/// top-left corner: the root keeps the spans, the other cells keep (zero or negative)
+		/// offsets back to it. The old area of the root is released first; the new one may not
+		/// overlap another merged cell.
+		/// </summary>
+		internal void SetCellSpanCore(int rowIndex, int colIndex, int spanRows, int spanCols)
+		{
+			CheckCellIndices(rowIndex, colIndex);
+			if (spanRows < 1 || spanCols < 1)
+				throw new ArgumentOutOfRangeException(spanRows < 1 ? "spanRows" : "spanCols", "Value cannot be less than 1");
+			int colOrder = GetColOrder(colIndex);
+			if (rowIndex + spanRows > fRowCount || colOrder + spanCols > fColCount)
+				throw new ArgumentOutOfRangeException(rowIndex + spanRows > fRowCount ? "spanRows" : "spanCols", "Merged cell exceeds the grid");
+			iGCellData root = GetCellDataInternal(rowIndex, colIndex);
+			if (root.SpanRows < 1 || root.SpanCols < 1)
+				throw new ArgumentException("The cell is a part of another merged cell");
+			for (int r = rowIndex; r < rowIndex + spanRows; r++)
+				for (int c = colOrder; c < colOrder + spanCols; c++)
+				{
+					if (r == rowIndex && c == colOrder)
+						continue;
+					iGCellData d = GetCellDataInternal(r, fColIdxFromOrd[c]);
+					bool ownPart = r < rowIndex + root.SpanRows && c < colOrder + root.SpanCols;
+					if (!ownPart && (d.SpanRows != 1 || d.SpanCols != 1))
+						throw new ArgumentException("Merged cells cannot overlap");
+				}
+			// The old area is released.
+			if (root.SpanRows > 1 || root.SpanCols > 1)
+			{
+				for (int r = rowIndex; r < rowIndex + root.SpanRows; r++)
+					for (int c = colOrder; c < colOrder + root.SpanCols; c++)
+						SetCellSpanDirect(r, fColIdxFromOrd[c], 1, 1);
+				fMergedCellCountAll--;
+				if (root.SpanRows > 1) fMergedCellCountVert--;
+				if (root.SpanCols > 1) fMergedCellCountHorz--;
+				int i = fMergedCells.IndexOf(new iGCellNavigator(rowIndex, colIndex));
+				if (i >= 0) fMergedCells.RemoveAt(i);
+			}
+			for (int r = rowIndex; r < rowIndex + spanRows; r++)
+				for (int c = colOrder; c < colOrder + spanCols; c++)
+					SetCellSpanDirect(r, fColIdxFromOrd[c], rowIndex - r, colOrder - c);
+			SetCellSpanDirect(rowIndex, colIndex, spanRows, spanCols);
+			if (spanRows > 1 || spanCols > 1)
+			{
+				fMergedCellCountAll++;
+				if (spanRows > 1) fMergedCellCountVert++;
+				if (spanCols > 1) fMergedCellCountHorz++;
+				fMergedCells.Add(new iGCellNavigator(rowIndex, colIndex));
+			}
+			if (fRedraw)
+				Invalidate();
+		}
+
+		private void SetCellSpanDirect(int rowIndex, int colIndex, int spanRows, int spanCols)
+		{
+			iGRowNavigator n = fRowsMap[rowIndex];
+			iGCellData d = fPages[n.PageIndex].GetCellData(n.RowIndex, colIndex);
+			d.SpanRows = spanRows;
+			d.SpanCols = spanCols;
+			fPages[n.PageIndex].SetCellData(n.RowIndex, colIndex, d);
+		}
+
+		internal void SetCellSpanRowsCore(int rowIndex, int colIndex, int spanRows)
+		{
+			SetCellSpanCore(rowIndex, colIndex, spanRows, Math.Max(1, GetCellDataInternal(rowIndex, colIndex).SpanCols));
+		}
+
+		internal void SetCellSpanColsCore(int rowIndex, int colIndex, int spanCols)
+		{
+			SetCellSpanCore(rowIndex, colIndex, Math.Max(1, GetCellDataInternal(rowIndex, colIndex).SpanRows), spanCols);
+		}
+
+		/// <summary>Sets how many columns a cell spans (iGCell.SpanCols).</summary>
+		internal void Span__PropertySpanColsSet(int rowIndex, int colIndex, int spanCols)
+		{
+			SetCellSpanColsCore(rowIndex, colIndex, spanCols);
+		}
+
+		/// <summary>Sets how many rows a cell spans (iGCell.SpanRows).</summary>
+		internal void Span__PropertySpanRowsSet(int rowIndex, int colIndex, int spanRows)
+		{
+			SetCellSpanRowsCore(rowIndex, colIndex, spanRows);
+		}
 
 		/// <summary>The span map and the row count of the header or the footer.</summary>
 		private int[] GetSpanMap(iGGridSection section, out int rowCount)

@@ -4,6 +4,7 @@
 // GET  api/<Name>        -> the JSON array in <folder>/<Name>.json (Wheel, Schedule, Mixin, MessageCategory,
 //                           Message, Song, Channel, Characteristic); each item that names an AudioFileName
 //                           present in the folder gets a PresignedURL pointing at files/<name> here.
+// GET  api/Song          -> the SongId of every item of Song.json (the Updater fetches each one by id)
 // GET  api/Song/<id>     -> the item of Song.json whose SongId is <id>
 // POST api/SongHistory   -> the body is appended to <folder>/SongHistory.posted.json; answers 204
 // GET  files/<name>      -> the bytes of <folder>/<name>
@@ -121,6 +122,13 @@ namespace UpdateServer
 				AddPresignedUrl(item);
 
 			JToken answer = items;
+			if (parts.Length == 2 && parts[1] == "Song")
+			{
+				var ids = new JArray();
+				foreach (var item in items.Children<JObject>())
+					ids.Add(item["SongId"]);
+				answer = ids;
+			}
 			if (parts.Length == 3)
 			{
 				answer = null;

@@ -136,12 +136,14 @@ namespace BackgroundMusicSystem.Import
                         _logger.Error(exception, "Deleting import file exception");
                     }
 
-                    ObjectFinders.Get_Player_Form().Insert_Commercial_To_Top(Guid.Empty, import.AudioFilename);
+                    // An import folder names no zone: the announcement goes in front of every zone of this machine.
+                    foreach (var zone in zonesDb.Select_Workstation_Zones(MachineConfiguration.Machine_Name))
+                        ObjectFinders.Get_Player_Form()?.Insert_Commercial_To_Top(zone.Id, import.AudioFilename);
                 }
             } else
             {
                 _logger.Debug("Commercial import file found, commercial has been disabled, removing item from database");
-                ObjectFinders.Get_Player_Form().Remove_Commercial_From_Players(import.AudioFilename);
+                ObjectFinders.Get_Player_Form()?.Remove_Commercial_From_Players(import.AudioFilename);
                 NonMusicItems.UpsertMessageApi(ImportCategory, import);
 
                 try

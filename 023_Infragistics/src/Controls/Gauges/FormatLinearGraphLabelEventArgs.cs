@@ -5,7 +5,6 @@ namespace Infragistics.Controls.Gauges
 #region Using directives
 
 using Infragistics.Controls;
-using Infragistics.Portable.Components.Util;
 using Infragistics.Portable.Runtime;
 
 #endregion

@@ -9,7 +9,6 @@ namespace Infragistics.Controls.Gauges
     using Infragistics.Portable.Runtime;
     using Infragistics.Portable.Components.UI;
     using System.Collections.Specialized;
-    using Infragistics.Controls.Primitives;
     using Infragistics.Portable;
     using System.ComponentModel;
     using Infragistics.Portable.Components.UI.Controls;

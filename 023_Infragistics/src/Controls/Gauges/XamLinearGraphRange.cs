@@ -5,9 +5,7 @@ namespace Infragistics.Controls.Gauges
 {
 using Infragistics.Portable.Runtime;
 using System.Collections.ObjectModel;
-using Infragistics.Portable.Collections;
 using Infragistics.Portable.Components;
-using Infragistics.Portable.Components.Util;
 using Infragistics.Portable.Graphics.Media;
 
 /// <summary>

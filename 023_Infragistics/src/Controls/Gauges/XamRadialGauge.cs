@@ -12,7 +12,6 @@ using Infragistics.Portable.Components.UI;
 using System.ComponentModel;
 using Infragistics.Portable;
 using Infragistics.Portable.Gauges.VisualData;
-using Infragistics.Win.DataVisualization;
 using Infragistics;
 using Infragistics.Portable.VisualData;
 namespace Infragistics.Controls.Gauges
@@ -818,12 +817,12 @@ namespace Infragistics.Controls.Gauges
         /// <summary>
         /// Identifies the <see cref="NeedleStartWidthRatio"/> dependency property.
         /// </summary>
-        public static readonly DependencyProperty NeedleStartWidthRatioProperty = DependencyProperty.Register("NeedleStartWidth",
+        public static readonly DependencyProperty NeedleStartWidthRatioProperty = DependencyProperty.Register("NeedleStartWidthRatio",
             typeof(double),
             typeof(XamRadialGauge),
             new PropertyMetadata(/*NeedleStartWidthRatioDefaultValue*/double.NaN, (o, e) => { ((XamRadialGauge)o).OnPropertyChanged(NeedleStartWidthRatioPropertyName, e.OldValue, e.NewValue); }));
 
-        internal const string NeedleStartWidthRatioPropertyName = "NeedleStartWidth";
+        internal const string NeedleStartWidthRatioPropertyName = "NeedleStartWidthRatio";
 
         /// <summary>
         /// Returns or sets a value multiplied with the MinimumValue value to determine the width of the needle where it intersects <see cref="NeedleStartExtent"/>.

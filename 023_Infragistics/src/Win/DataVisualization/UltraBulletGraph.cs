@@ -1,8 +1,7 @@
 using Infragistics.Controls.Gauges;
-using Infragistics.Controls.Gauges.Primitives;
-using Infragistics.Controls.Gauges.Util;
 using Infragistics.Controls.Gauges.VisualData;
 using Infragistics.Portable.Runtime;
+using Infragistics.Shared;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

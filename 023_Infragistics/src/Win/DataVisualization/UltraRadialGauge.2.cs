@@ -8,6 +8,7 @@ using Infragistics.Controls.Gauges;
 using Infragistics.Portable.Graphics.Media;
 using Infragistics.Portable.Gauges.VisualData;
 using Infragistics.Portable.Runtime;
+using Infragistics.Shared;
 using System.IO;
 
 namespace Infragistics.Win.DataVisualization

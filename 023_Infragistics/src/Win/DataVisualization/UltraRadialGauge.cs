@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Controls.Gauges;
 using Infragistics.Portable.Runtime;
+using Infragistics.Shared;
 
 namespace Infragistics.Win.DataVisualization
 {

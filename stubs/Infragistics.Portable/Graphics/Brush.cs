@@ -1,0 +1,91 @@
+// Stand-in for the suite's portable platform (Infragistics.Portable.Graphics.Media): a solid
+// brush (its Fill is a colour string, its Color the parsed colour), a collection of brushes, and
+// the blending of two brushes used by animated transitions.
+using System;
+using System.Collections.ObjectModel;
+using Infragistics.Portable.Graphics;
+
+namespace Infragistics.Portable.Graphics.Media
+{
+	public class Brush
+	{
+		private Color _color;
+
+		/// <summary>
+		/// The colour as a string; setting it parses the colour.
+		/// </summary>
+		public string Fill
+		{
+			get { return _color.ToString(); }
+			set { _color = Color.FromString(value); }
+		}
+
+		public Color Color
+		{
+			get { return _color; }
+			set { _color = value; }
+		}
+
+		public Brush Clone()
+		{
+			return new Brush { Color = this.Color };
+		}
+	}
+
+	public enum InterpolationMode
+	{
+		RGB = 0,
+		HSV = 1,
+	}
+
+	public static class BrushUtil
+	{
+		/// <summary>
+		/// Blends two brushes at p (0 gives the first, 1 the second). A missing brush is taken as
+		/// the other one made transparent, so a brush fades in or out; two missing brushes give
+		/// null.
+		/// </summary>
+		public static Brush GetInterpolation(Brush minBrush, double p, Brush maxBrush, InterpolationMode interpolationMode)
+		{
+			if (minBrush == null && maxBrush == null)
+			{
+				return null;
+			}
+			if (p <= 0 && minBrush != null)
+			{
+				return minBrush;
+			}
+			if (p >= 1 && maxBrush != null)
+			{
+				return maxBrush;
+			}
+			Color a = minBrush != null ? minBrush.Color : Transparent(maxBrush.Color);
+			Color b = maxBrush != null ? maxBrush.Color : Transparent(minBrush.Color);
+			return new Brush
+			{
+				Color = Color.FromArgb(Lerp(a.A, b.A, p), Lerp(a.R, b.R, p), Lerp(a.G, b.G, p), Lerp(a.B, b.B, p))
+			};
+		}
+
+		private static Color Transparent(Color c)
+		{
+			return Color.FromArgb(0, c.R, c.G, c.B);
+		}
+
+		private static byte Lerp(byte a, byte b, double p)
+		{
+			double v = a + (b - a) * p;
+			return (byte)Math.Max(0, Math.Min(255, Math.Round(v)));
+		}
+	}
+}
+
+namespace Infragistics
+{
+	/// <summary>
+	/// An ordered collection of portable brushes (a palette).
+	/// </summary>
+	public class BrushCollection : ObservableCollection<Infragistics.Portable.Graphics.Media.Brush>
+	{
+	}
+}

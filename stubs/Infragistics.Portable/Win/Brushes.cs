@@ -1,0 +1,269 @@
+// Stand-in for the suite's data-visualisation brushes for Windows Forms
+// (Infragistics.Win.DataVisualization): brushes of System.Drawing colours, their conversion to
+// and from platform brushes, and a brush collection kept in step with a platform collection.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using PBrush = Infragistics.Portable.Graphics.Media.Brush;
+using PColor = Infragistics.Portable.Graphics.Color;
+
+namespace Infragistics.Win.DataVisualization
+{
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public abstract class Brush
+	{
+		/// <summary>
+		/// The platform brush for a brush (null for null).
+		/// </summary>
+		public static PBrush ToBrush(Brush brush)
+		{
+			return brush == null ? null : brush.ToPortableBrush();
+		}
+
+		/// <summary>
+		/// The brush for a platform brush (null for null).
+		/// </summary>
+		public static Brush FromBrush(PBrush brush)
+		{
+			if (brush == null)
+			{
+				return null;
+			}
+			PColor c = brush.Color;
+			return new SolidColorBrush(System.Drawing.Color.FromArgb(c.A, c.R, c.G, c.B));
+		}
+
+		internal abstract PBrush ToPortableBrush();
+
+		internal abstract bool IsSameAs(Brush other);
+	}
+
+	public class SolidColorBrush : Brush
+	{
+		public SolidColorBrush() { }
+
+		public SolidColorBrush(System.Drawing.Color color)
+		{
+			this.Color = color;
+		}
+
+		public System.Drawing.Color Color { get; set; }
+
+		internal override PBrush ToPortableBrush()
+		{
+			return new PBrush { Color = PColor.FromArgb(this.Color.A, this.Color.R, this.Color.G, this.Color.B) };
+		}
+
+		internal override bool IsSameAs(Brush other)
+		{
+			SolidColorBrush solid = other as SolidColorBrush;
+			return solid != null && solid.Color.ToArgb() == this.Color.ToArgb();
+		}
+
+		public override string ToString()
+		{
+			return this.Color.ToString();
+		}
+	}
+
+	/// <summary>
+	/// Brushes kept in step with a platform brush collection (Target): each change here is made
+	/// there too, unless syncing is deferred (while the owner initialises), in which case
+	/// SyncCachedBrushes copies them over later.
+	/// </summary>
+	public class BrushCollection : Collection<Brush>
+	{
+		private bool _syncImmediately;
+
+		public BrushCollection() : this(new Infragistics.BrushCollection(), true) { }
+
+		public BrushCollection(Infragistics.BrushCollection target) : this(target, true) { }
+
+		public BrushCollection(Infragistics.BrushCollection target, bool syncImmediately)
+		{
+			this.Target = target ?? new Infragistics.BrushCollection();
+			_syncImmediately = syncImmediately;
+			foreach (PBrush b in this.Target)
+			{
+				base.InsertItem(this.Count, Brush.FromBrush(b));
+			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public Infragistics.BrushCollection Target { get; private set; }
+
+		/// <summary>
+		/// Copies the brushes to the platform collection and syncs every later change.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public void SyncCachedBrushes()
+		{
+			_syncImmediately = true;
+			this.Target.Clear();
+			foreach (Brush b in this)
+			{
+				this.Target.Add(Brush.ToBrush(b));
+			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public BrushCollection CloneInternal()
+		{
+			BrushCollection clone = new BrushCollection();
+			foreach (Brush b in this)
+			{
+				clone.Add(b);
+			}
+			return clone;
+		}
+
+		/// <summary>
+		/// Whether the two collections hold the same colours in the same order.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public static bool IsSameAs(BrushCollection a, BrushCollection b)
+		{
+			if (a == null || b == null)
+			{
+				return a == b;
+			}
+			if (a.Count != b.Count)
+			{
+				return false;
+			}
+			for (int i = 0; i < a.Count; i++)
+			{
+				if (a[i] == null ? b[i] != null : !a[i].IsSameAs(b[i]))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		protected override void InsertItem(int index, Brush item)
+		{
+			base.InsertItem(index, item);
+			if (_syncImmediately) this.Target.Insert(index, Brush.ToBrush(item));
+		}
+
+		protected override void SetItem(int index, Brush item)
+		{
+			base.SetItem(index, item);
+			if (_syncImmediately) this.Target[index] = Brush.ToBrush(item);
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			base.RemoveItem(index);
+			if (_syncImmediately) this.Target.RemoveAt(index);
+		}
+
+		protected override void ClearItems()
+		{
+			base.ClearItems();
+			if (_syncImmediately) this.Target.Clear();
+		}
+	}
+
+	/// <summary>
+	/// Conversions between System.Drawing and platform geometry.
+	/// </summary>
+	public static class DVAPIConverters
+	{
+		public static Infragistics.Portable.Point ConvertPoint(System.Drawing.Point point)
+		{
+			return new Infragistics.Portable.Point(point.X, point.Y);
+		}
+
+		public static Infragistics.Portable.Point ConvertPoint(System.Drawing.PointF point)
+		{
+			return new Infragistics.Portable.Point(point.X, point.Y);
+		}
+
+		/// <summary>
+		/// Rounds to whole pixels.
+		/// </summary>
+		public static System.Drawing.Point ConvertPoint(Infragistics.Portable.Point point)
+		{
+			return new System.Drawing.Point((int)System.Math.Round(point.X), (int)System.Math.Round(point.Y));
+		}
+
+		public static Infragistics.Portable.Rect ConvertRect(System.Drawing.RectangleF rect)
+		{
+			return new Infragistics.Portable.Rect(rect.X, rect.Y, rect.Width, rect.Height);
+		}
+
+		public static System.Drawing.RectangleF ConvertRect(Infragistics.Portable.Rect rect)
+		{
+			return rect.IsEmpty ? System.Drawing.RectangleF.Empty : new System.Drawing.RectangleF((float)rect.X, (float)rect.Y, (float)rect.Width, (float)rect.Height);
+		}
+	}
+}
+
+namespace Infragistics
+{
+	/// <summary>
+	/// Reads and changes parts of a platform font string ("FontFamily;Verdana;FontSize;11;...")
+	/// for the Windows Forms font properties; a missing part reads as the given default.
+	/// </summary>
+	public static class APIConverters
+	{
+		public static string GetFontFamily(string font, string defaultFamily)
+		{
+			string v;
+			return Infragistics.Portable.FontUtil.ParseFontString(font).TryGetValue("FontFamily", out v) ? v : defaultFamily;
+		}
+
+		public static double GetFontSize(string font, double defaultSize)
+		{
+			string v;
+			double size;
+			return Infragistics.Portable.FontUtil.ParseFontString(font).TryGetValue("FontSize", out v) &&
+				double.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out size) ? size : defaultSize;
+		}
+
+		public static System.Drawing.FontStyle GetFontStyle(string font, System.Drawing.FontStyle defaultStyle)
+		{
+			Dictionary<string, string> parts = Infragistics.Portable.FontUtil.ParseFontString(font);
+			string style, weight;
+			bool hasStyle = parts.TryGetValue("FontStyle", out style);
+			bool hasWeight = parts.TryGetValue("FontWeight", out weight);
+			if (!hasStyle && !hasWeight)
+			{
+				return defaultStyle;
+			}
+			System.Drawing.FontStyle result = System.Drawing.FontStyle.Regular;
+			if (string.Equals(style, "Italic", System.StringComparison.OrdinalIgnoreCase)) result |= System.Drawing.FontStyle.Italic;
+			if (string.Equals(weight, "Bold", System.StringComparison.OrdinalIgnoreCase)) result |= System.Drawing.FontStyle.Bold;
+			return result;
+		}
+
+		public static string SetFontFamily(string font, string family, double defaultSize, System.Drawing.FontStyle defaultStyle)
+		{
+			return Compose(family, GetFontSize(font, defaultSize), GetFontStyle(font, defaultStyle));
+		}
+
+		public static string SetFontSize(string font, double size, string defaultFamily, System.Drawing.FontStyle defaultStyle)
+		{
+			return Compose(GetFontFamily(font, defaultFamily), size, GetFontStyle(font, defaultStyle));
+		}
+
+		public static string SetFontStyle(string font, System.Drawing.FontStyle style, string defaultFamily, double defaultSize)
+		{
+			return Compose(GetFontFamily(font, defaultFamily), GetFontSize(font, defaultSize), style);
+		}
+
+		private static string Compose(string family, double size, System.Drawing.FontStyle style)
+		{
+			Infragistics.Portable.FontInfo info = new Infragistics.Portable.FontInfo
+			{
+				FontFamily = family,
+				FontSize = size,
+				FontStyle = (style & System.Drawing.FontStyle.Italic) != 0 ? "Italic" : "Normal",
+				FontWeight = (style & System.Drawing.FontStyle.Bold) != 0 ? "Bold" : "Normal"
+			};
+			return info.FontString;
+		}
+	}
+}

@@ -1,0 +1,219 @@
+// The main window's receiving side of the override player across workstations, over a real RabbitMQ
+// (Debian's rabbitmq-server, started here), and the import-folder monitor it starts.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BackgroundMusicSystem.Database;
+using BackgroundMusicSystem.Tools;
+using BackgroundMusicSystem.Zone_Player;
+using Dapper;
+using EvteRio.Windows.iGridLib;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace BackgroundMusicSystem.Tests
+{
+    /// <summary>A RabbitMQ node of its own on a free port, with its data in a temporary folder.</summary>
+    public sealed class RabbitMqFixture : IDisposable
+    {
+        readonly Process broker;
+        readonly string folder = Path.Combine(Path.GetTempPath(), "bms-rabbitmq-" + Guid.NewGuid().ToString("N"));
+        public int Port { get; } = TestAudio.FreePort();
+
+        public RabbitMqFixture()
+        {
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "enabled_plugins"), "[].");
+            var start = new ProcessStartInfo("/bin/sh", "-c \"exec /usr/lib/rabbitmq/bin/rabbitmq-server > server.log 2>&1\"")
+            {
+                UseShellExecute = false,
+                WorkingDirectory = folder,
+            };
+            start.EnvironmentVariables["HOME"] = folder;
+            start.EnvironmentVariables["RABBITMQ_NODENAME"] = "bmstest" + Port + "@localhost";
+            start.EnvironmentVariables["RABBITMQ_NODE_IP_ADDRESS"] = "127.0.0.1";
+            start.EnvironmentVariables["RABBITMQ_NODE_PORT"] = Port.ToString();
+            start.EnvironmentVariables["RABBITMQ_DIST_PORT"] = TestAudio.FreePort().ToString();
+            start.EnvironmentVariables["RABBITMQ_MNESIA_BASE"] = Path.Combine(folder, "mnesia");
+            start.EnvironmentVariables["RABBITMQ_LOG_BASE"] = Path.Combine(folder, "log");
+            start.EnvironmentVariables["RABBITMQ_ENABLED_PLUGINS_FILE"] = Path.Combine(folder, "enabled_plugins");
+            start.EnvironmentVariables["RABBITMQ_CONFIG_FILE"] = Path.Combine(folder, "none");
+            broker = Process.Start(start);
+
+            var until = DateTime.Now.AddSeconds(60);
+            while (DateTime.Now < until && !broker.HasExited)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", Port))
+                        return;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(200);
+                }
+            }
+            string log = File.Exists(Path.Combine(folder, "server.log")) ? File.ReadAllText(Path.Combine(folder, "server.log")) : "";
+            Dispose();
+            throw new InvalidOperationException("RabbitMQ did not start:\n" + log);
+        }
+
+        public void Dispose()
+        {
+            if (!broker.HasExited)
+            {
+                // TERM lets the server script stop the node; killing the script would leave it running.
+                Process.Start("kill", "-TERM " + broker.Id)?.WaitForExit();
+                broker.WaitForExit(30000);
+            }
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+    }
+
+    [Collection("Program database")]
+    public class OverrideAndImportTests : IClassFixture<RabbitMqFixture>
+    {
+        readonly DatabaseFixture db;
+        readonly RabbitMqFixture rabbit;
+
+        public OverrideAndImportTests(DatabaseFixture db, RabbitMqFixture rabbit)
+        {
+            this.db = db;
+            this.rabbit = rabbit;
+        }
+
+        static void Execute(string sql, object param)
+        {
+            using (var connection = DatabaseConnection.GetConnection())
+            {
+                connection.Open();
+                connection.Execute(sql, param);
+            }
+        }
+
+        static Guid RegisterWorkstation(string name, int zoneNumber)
+        {
+            MachineConfiguration.Machine_Name = name;
+            MachineConfiguration.Register_Workstation(false, zoneNumber, zoneNumber);
+            Zones.Zones_Configure_Zones_FirstTime();
+            return zonesDb.Select_Workstation_Zones(name).Single().Id;
+        }
+
+        static void PumpUntil(Func<bool> done, int seconds, Action each = null)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < until)
+            {
+                each?.Invoke();
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void AnOverrideLaunchedOnAnotherWorkstationIsPreloadedAndPlayedOnThisOnesZone()
+        {
+            string origin = "ORIGIN-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string remote = "REMOTE-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            RegisterWorkstation(origin, 71);
+            var remoteZone = RegisterWorkstation(remote, 72);
+            var channel = Guid.NewGuid();
+            Execute("INSERT INTO override_channel (Id, Name) VALUES (@channel, 'Fire drill')", new { channel });
+            Properties.Settings.Default.QueueServer = $"host=127.0.0.1;port={rabbit.Port}";
+            try
+            {
+                // This workstation (remote) listens from its main window.
+                using (var main = new frmMDI())
+                {
+                    main.Show();
+                    frmOverridePlayer received = null;
+                    using (var sender = new frmOverridePlayer())
+                    {
+                        // The other workstation's override player, with the channel and our zone chosen.
+                        sender.Show();
+                        sender.UltraComboChannels.Value = channel;
+                        foreach (iGRow row in sender.iGridZones.Rows)
+                            row.Selected = (Guid)row.Cells["ID"].Value == remoteZone;
+                        var send = typeof(frmOverridePlayer).GetMethod("Send_Network_Command", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                        // Sent again until the listener's queue is up; the message names its origin as it is built.
+                        var next = DateTime.MinValue;
+                        PumpUntil(() => (received = main.MdiChildren.OfType<frmOverridePlayer>().FirstOrDefault()) != null, 60, () =>
+                        {
+                            if (DateTime.Now < next) return;
+                            MachineConfiguration.Machine_Name = origin;
+                            send.Invoke(sender, null);
+                            MachineConfiguration.Machine_Name = remote;
+                            next = DateTime.Now.AddSeconds(3);
+                        });
+                        sender.Close();
+                    }
+
+                    Assert.NotNull(received);
+                    Application.DoEvents();
+                    Assert.Equal(channel, typeof(frmOverridePlayer).GetField("SelectedPlaybackChannel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(received));
+                    Assert.Equal(new[] { remoteZone }, received.iGridZones.SelectedRows.Cast<iGRow>().Select(r => (Guid)r.Cells["ID"].Value).ToArray());
+                    received.Dispose();
+                    main.Close();
+                }
+            }
+            finally
+            {
+                Properties.Settings.Default.QueueServer = "";
+            }
+        }
+
+        [Fact]
+        public void AnAnnouncementDroppedIntoAnImportFolderIsStoredAndQueuedFirstInTheZone()
+        {
+            RegisterWorkstation("IMPORT-" + Guid.NewGuid().ToString("N").Substring(0, 8), 81);
+            Guid category = Guid.NewGuid(), folderId = Guid.NewGuid();
+            string importFolder = Path.Combine(Path.GetTempPath(), "bms-import-" + Guid.NewGuid().ToString("N"));
+            string audioFolder = Path.Combine(Path.GetTempPath(), "bms-import-audio-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(importFolder);
+            Directory.CreateDirectory(audioFolder);
+            string savedAudioFolders = Properties.Settings.Default.updateBaseDirectory;
+            Properties.Settings.Default.updateBaseDirectory = audioFolder;
+            Execute("INSERT INTO message_categories (Id, Name, VolumeOffset) VALUES (@category, 'Bakery', 0)", new { category });
+            Execute("INSERT INTO import_folders (Id, FolderPath, fk_message_categories_id) VALUES (@folderId, @importFolder, @category)", new { folderId, importFolder, category });
+            try
+            {
+                using (var main = new frmMDI())
+                {
+                    main.Show();
+                    var wav = TestAudio.Wav(1.0, 660);
+                    File.WriteAllBytes(Path.Combine(importFolder, "bread.wav"), wav);
+                    File.WriteAllText(Path.Combine(importFolder, "bread.tmp"), JsonConvert.SerializeObject(new { Title = "Fresh bread", AudioFilename = "bread.wav", CueMarkerMix = 0.9, LevelReference = 1.0 }));
+                    File.Move(Path.Combine(importFolder, "bread.tmp"), Path.Combine(importFolder, "bread.mxf"));
+
+                    var player = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single();
+                    PumpUntil(() => player.IGridPlaylist.Rows.Count > 0 && "Fresh bread".Equals(player.IGridPlaylist.Cells[0, "Title"].Value), 60);
+
+                    Assert.Equal("Fresh bread", player.IGridPlaylist.Cells[0, "Title"].Value);
+                    Assert.Equal("Message", player.IGridPlaylist.Cells[0, "Type"].Value);
+                    Assert.False(File.Exists(Path.Combine(importFolder, "bread.mxf")));
+                    Assert.Equal(wav, TestAudio.Decrypted(Path.Combine(audioFolder, "bread.wav")));
+                    using (var connection = DatabaseConnection.GetConnection())
+                    {
+                        connection.Open();
+                        var stored = connection.QuerySingle("SELECT Title, fk_message_categories_id, Local FROM messages WHERE AudioFilename = 'bread.wav'");
+                        Assert.Equal("Fresh bread", (string)stored.Title);
+                        Assert.Equal(category, (Guid)stored.fk_message_categories_id);
+                        Assert.True((bool)stored.Local);
+                    }
+                    main.Close();
+                }
+            }
+            finally
+            {
+                Execute("DELETE FROM import_folders WHERE Id = @folderId", new { folderId });
+                Properties.Settings.Default.updateBaseDirectory = savedAudioFolders;
+            }
+        }
+    }
+}
