@@ -36,7 +36,7 @@ namespace Infragistics.Controls.Grids
 			return sb.ToString();
 		}
 
-		internal static double ConvertPointsToPixels(double points, Workbook workbook, bool isVertical)
+		internal static double ConvertPointsToPixels(double points, Workbook workbook, bool isVertical = false)
 		{
 			return ConvertTwipsToPixels(Workbook.ConvertPointsToTwips(points), workbook, isVertical);
 		}

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using Infragistics.Collections;
-using Infragistics.Portable.Interaction;
 using Infragistics.Portable.Runtime;
 #endregion // Using directives
 namespace Infragistics.Win.Description

@@ -1,4 +1,3 @@
-using Infragistics.Web.Group;
 using Infragistics.Win.Description;
 using System;
 using System.Collections.Generic;

@@ -389,12 +389,12 @@ namespace Infragistics.Win.Description
 
         protected virtual string ColorToString(CodeGenerationItemBuilderPropertyInfo val)
         {
-            return Portable.ColorUtil.ColorToString((Infragistics.Portable.Graphics.Media.Color)val.Value, UseRgba);
+            return Portable.ColorUtil.ColorToString((Infragistics.Portable.Graphics.Color)val.Value, UseRgba);
         }
 
         protected virtual string ColorObjectToString(object val)
         {
-            return Portable.ColorUtil.ColorToString((Infragistics.Portable.Graphics.Media.Color)val, UseRgba);
+            return Portable.ColorUtil.ColorToString((Infragistics.Portable.Graphics.Color)val, UseRgba);
         }
 
         protected virtual string BrushToString(CodeGenerationItemBuilderPropertyInfo val)

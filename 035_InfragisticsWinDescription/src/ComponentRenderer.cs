@@ -335,6 +335,14 @@ namespace Infragistics.Win.Description
             {
                 return this.ShouldForcePascal() ? CodeGeneratingComponentRenderer.Pascalify(md.SpecificType) : md.SpecificType;
             }
+            // A reference property ("DataSourceRef", "XAxisRef") sets the member without "Ref".
+            bool isRef = md.KnownType == TypeDescriptionWellKnownType.DataRef || md.KnownType == TypeDescriptionWellKnownType.EventRef ||
+                md.KnownType == TypeDescriptionWellKnownType.MethodRef || md.KnownType == TypeDescriptionWellKnownType.DataTemplate ||
+                (md.KnownType == TypeDescriptionWellKnownType.ExportedType && md.SpecificExternalType != "string");
+            if (isRef && name.Length > 3 && name.EndsWith("Ref"))
+            {
+                return name.Substring(0, name.Length - 3);
+            }
             return name;
         }
 
@@ -616,7 +624,7 @@ namespace Infragistics.Win.Description
             System.Drawing.Color c = ParseColor(text);
             if (this.IsCodeGeneration)
             {
-                return Infragistics.Portable.Graphics.Media.Color.FromArgb(c.A, c.R, c.G, c.B);
+                return Infragistics.Portable.Graphics.Color.FromArgb(c.A, c.R, c.G, c.B);
             }
             return c;
         }
@@ -626,7 +634,7 @@ namespace Infragistics.Win.Description
             System.Drawing.Color c = ParseColor(text);
             if (this.IsCodeGeneration)
             {
-                return new Infragistics.Portable.Graphics.Media.Brush { Color = Infragistics.Portable.Graphics.Media.Color.FromArgb(c.A, c.R, c.G, c.B) };
+                return new Infragistics.Portable.Graphics.Media.Brush { Color = Infragistics.Portable.Graphics.Color.FromArgb(c.A, c.R, c.G, c.B) };
             }
             return new Infragistics.Win.DataVisualization.SolidColorBrush(c);
         }
@@ -755,13 +763,29 @@ namespace Infragistics.Win.Description
             obj["type"] = new JsonDictionaryValue { Type = JsonDictionaryValueType.StringValue, Value = description.GetDescriptionType() };
             foreach (string name in description.GetDirtyProperties())
             {
-                PropertyInfo p = description.GetType().GetProperty(name);
+                PropertyInfo p = FindProperty(description.GetType(), name);
                 if (p != null)
                 {
                     obj[name] = ToJsonValue(p.GetValue(description, null));
                 }
             }
             return obj;
+        }
+
+        /// <summary>
+        /// The most derived public property of the name (a description may hide a base property).
+        /// </summary>
+        private static PropertyInfo FindProperty(Type type, string name)
+        {
+            for (Type t = type; t != null; t = t.BaseType)
+            {
+                PropertyInfo p = t.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (p != null)
+                {
+                    return p;
+                }
+            }
+            return null;
         }
 
         private static JsonDictionaryItem ToJsonValue(object value)

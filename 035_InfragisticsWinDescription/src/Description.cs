@@ -13,6 +13,21 @@ namespace Infragistics.Win.Description
     public class Description
     {
         private List<string> _dirty = new List<string>();
+        private string _name;
+
+        /// <summary>
+        /// The name of the described element; refs of the same render refer to it by this name.
+        /// </summary>
+        [ClientName("name")]
+        public string Name
+        {
+            get { return this._name; }
+            set
+            {
+                this._name = value;
+                this.MarkDirty("Name");
+            }
+        }
 
         protected void MarkDirty(string propertyName)
         {

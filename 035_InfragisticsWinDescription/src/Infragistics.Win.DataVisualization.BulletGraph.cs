@@ -1,12 +1,9 @@
 namespace Infragistics.Win.Description
 {
     using Infragistics.Win.DataVisualization;
-    using Infragistics.Drawing;
     using Infragistics.Portable.Runtime;
     using Infragistics.Shared;
-    using Infragistics.Windows.Text;
     using Infragistics.Win.DataVisualization;
-    using Infragistics.Portable.Runtime.UITypeDescriptors;
     using Infragistics.Win.DataVisualization;
     using Infragistics.Win.DataVisualization;
 

@@ -56,12 +56,13 @@ namespace EvteRio.Windows.iGridLib
 		Down = 8
 	}
 
+	[Flags]
 	public enum iGAutoWidthColMode
 	{
-		HeaderAndCells,
-		Header,
-		Cells,
-		ResetAllColumns
+		Header = 1,
+		Cells = 2,
+		HeaderAndCells = 3,
+		ResetAllColumns = 7
 	}
 
 	public enum iGBool

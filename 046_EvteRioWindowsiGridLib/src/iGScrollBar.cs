@@ -143,6 +143,7 @@ namespace EvteRio.Windows.iGridLib
 		private int fMaximum;
 		internal int fLargeChange = 1;
 		private int fSmallChange = 17;
+		private bool fSmallChangeSet;
 		private Rectangle fBounds;
 		private bool fVisible;
 		/// <summary>Whether the mouse is pressed on a part of this bar (the bar holds capture).</summary>
@@ -200,7 +201,21 @@ namespace EvteRio.Windows.iGridLib
 		public int SmallChange
 		{
 			get { return fSmallChange; }
-			set { fSmallChange = value; }
+			set
+			{
+				fSmallChange = value;
+				fSmallChangeSet = true;
+			}
+		}
+
+		/// <summary>The small change the grid uses while none has been set (the default row height for a vertical bar).</summary>
+		public int DefaultSmallChange
+		{
+			set
+			{
+				if (!fSmallChangeSet && value > 0)
+					fSmallChange = value;
+			}
 		}
 
 		public bool Visible

@@ -410,7 +410,8 @@ namespace EvteRio.Windows.iGridLib
 
 		internal bool IsColVisible(bool visible, bool showWhenGrouped, int colIndex, bool checkGrouping)
 		{
-			if (!visible)
+			// The row text column (index 0) is never drawn as a column of its own.
+			if (!visible || colIndex == 0)
 				return false;
 			if (checkGrouping && !showWhenGrouped && fLastGroupObject != null && fGroupObject != null &&
 				colIndex < fColCount && fLastGroupObject.fParams[colIndex].SortOrder != iGSortOrder.None)

@@ -134,8 +134,8 @@ namespace EvteRio.Windows.iGridLib
 			fVScrollBar.LargeChange = Math.Max(1, areaHeight - hHeight);
 			fHScrollBar.Maximum = Math.Max(0, contentWidth);
 			fHScrollBar.LargeChange = Math.Max(1, areaWidth - vWidth);
-			if (fDefaultRow != null && fDefaultRow.Height > 0 && fVScrollBar.SmallChange == 17)
-				fVScrollBar.SmallChange = fDefaultRow.Height;
+			if (fDefaultRow != null)
+				fVScrollBar.DefaultSmallChange = fDefaultRow.Height;
 			RecalcViewportFirstRowVars();
 		}
 

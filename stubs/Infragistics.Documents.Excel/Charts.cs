@@ -123,16 +123,23 @@ namespace Infragistics.Documents.Excel.Charts
 
 	public enum TrendlineType { Exponential, Linear, Logarithmic, MovingAverage, Polynomial, Power }
 
-	public enum TrendlinePolynomialOrder { Two = 2, Three, Four, Five, Six }
+	public enum TrendlinePolynomialOrder { Quadratic = 2, Cubic, Quartic, Quintic, Sextic }
 
 	public enum GradientType { Linear, Radial, Path, Rectangular }
 
-	public enum SeriesType { Area, Bar, Bubble, Line, Pie, Radar, Scatter }
+	public enum SeriesType { Area, Bar, Bubble, Line, Ring, Radial, Scatter }
 
 	/// <summary>
 	/// Base of the fills of chart elements.
 	/// </summary>
 	public abstract class ChartFillBase
+	{
+	}
+
+	/// <summary>
+	/// No fill: the element is not drawn.
+	/// </summary>
+	public class ChartEmptyFill : ChartFillBase
 	{
 	}
 
@@ -264,7 +271,7 @@ namespace Infragistics.Documents.Excel.Charts
 		/// </summary>
 		public WorkbookFont GetResolvedFont(bool isAxisTitle)
 		{
-			return this.Font ?? new WorkbookFont { Name = "Calibri", Height = (isAxisTitle ? 10 : 14) * Workbook.TwipsPerPoint, Bold = true };
+			return this.Font ?? new WorkbookFont { Name = "Calibri", Height = (isAxisTitle ? 10 : 14) * Workbook.TwipsPerPoint, Bold = ExcelDefaultableBoolean.True };
 		}
 	}
 
@@ -430,7 +437,7 @@ namespace Infragistics.Documents.Excel.Charts
 		{
 			this.Line = new ChartLine();
 			this.Period = 2;
-			this.Order = TrendlinePolynomialOrder.Two;
+			this.Order = TrendlinePolynomialOrder.Quadratic;
 		}
 
 		public TrendlineType TrendlineType { get; set; }
@@ -484,7 +491,7 @@ namespace Infragistics.Documents.Excel.Charts
 			this.Chart = chart;
 			this.ChartType = chartType;
 			this.TrendlineCollection = new List<Trendline>();
-			this.DataPointCollection = new List<DataPoint>();
+			this.DataPointCollection = new DataPointCollection();
 			this.Line = new ChartLine();
 			this.MarkerStyle = MarkerStyle.Automatic;
 		}
@@ -511,8 +518,8 @@ namespace Infragistics.Documents.Excel.Charts
 				if (t.StartsWith("Area")) return SeriesType.Area;
 				if (t.StartsWith("Bar") || t.StartsWith("Column")) return SeriesType.Bar;
 				if (t.StartsWith("Bubble")) return SeriesType.Bubble;
-				if (t.StartsWith("Pie") || t.StartsWith("Doughnut")) return SeriesType.Pie;
-				if (t.StartsWith("Radar")) return SeriesType.Radar;
+				if (t.StartsWith("Pie") || t.StartsWith("Doughnut")) return SeriesType.Ring;
+				if (t.StartsWith("Radar")) return SeriesType.Radial;
 				if (t.StartsWith("XY")) return SeriesType.Scatter;
 				return SeriesType.Line;
 			}
@@ -538,7 +545,7 @@ namespace Infragistics.Documents.Excel.Charts
 
 		public List<Trendline> TrendlineCollection { get; private set; }
 
-		public List<DataPoint> DataPointCollection { get; private set; }
+		public DataPointCollection DataPointCollection { get; private set; }
 
 		public DataPoint AddDataPoint()
 		{
@@ -567,6 +574,10 @@ namespace Infragistics.Documents.Excel.Charts
 		{
 			return this.MarkerFill ?? ChartDefaults.GetSeriesFill(seriesIndex);
 		}
+	}
+
+	public class DataPointCollection : List<DataPoint>
+	{
 	}
 
 	public class SeriesCollection : List<Series>

@@ -109,6 +109,13 @@ namespace Infragistics.Documents.Excel
 		}
 	}
 
+	public enum ExcelDefaultableBoolean
+	{
+		Default,
+		True,
+		False
+	}
+
 	/// <summary>
 	/// A font as the document resolves it; Height is in twips.
 	/// </summary>
@@ -118,8 +125,8 @@ namespace Infragistics.Documents.Excel
 
 		public int Height { get; set; }
 
-		public bool? Bold { get; set; }
+		public ExcelDefaultableBoolean Bold { get; set; }
 
-		public bool? Italic { get; set; }
+		public ExcelDefaultableBoolean Italic { get; set; }
 	}
 }

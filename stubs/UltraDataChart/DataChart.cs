@@ -19,6 +19,16 @@ namespace Infragistics.Win.DataVisualization
 		SimpleAverage, ExponentialAverage, ModifiedAverage, CumulativeAverage, WeightedAverage
 	}
 
+	public enum MarkerType
+	{
+		Unset, None, Automatic, Circle, Triangle, Pyramid, Square, Diamond, Pentagon, Hexagon, Tetragram, Pentagram, Hexagram, Hidden
+	}
+
+	public enum PriceDisplayType
+	{
+		Candlestick, OHLC
+	}
+
 	/// <summary>
 	/// What an axis's label formatter is given: the category item, or the value.
 	/// </summary>

@@ -201,6 +201,71 @@ namespace iGridLib.Tests
 			Assert.Equal(new[] { "10", "100", "30", "9" }, Column(grid, 2));
 		}
 
+		/// <summary>A grid whose mouse input a test can send.</summary>
+		class MouseGrid : iGrid
+		{
+			public void Click(int x, int y)
+			{
+				OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+				OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+			}
+
+			public void Wheel(int x, int y, int delta)
+			{
+				OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, x, y, delta));
+			}
+		}
+
+		[Fact]
+		public void ClickingAColumnHeader_SortsAndReversesTheOrder()
+		{
+			MouseGrid grid = new MouseGrid();
+			grid.Size = new Size(400, 300);
+			grid.Cols.Add("Name", "Name", 120);
+			foreach (string name in new[] { "b", "c", "a" })
+				grid.Rows.Add().Cells[0].Value = name;
+			Rectangle cell = grid.Cells[0, 0].Bounds;
+			int headerY = cell.Y - 5;
+
+			grid.Click(cell.X + 20, headerY);
+			Assert.Equal(new[] { "a", "b", "c" }, Column(grid, 0));
+			Assert.Equal(iGSortOrder.Ascending, grid.SortObject[0].SortOrder);
+
+			grid.Click(cell.X + 20, headerY);
+			Assert.Equal(new[] { "c", "b", "a" }, Column(grid, 0));
+
+			// With pressing switched off, a click does not sort.
+			grid.Header.AllowPress = false;
+			grid.Click(cell.X + 20, headerY);
+			Assert.Equal(new[] { "c", "b", "a" }, Column(grid, 0));
+		}
+
+		[Fact]
+		public void MouseWheel_ScrollsByRows()
+		{
+			MouseGrid grid = new MouseGrid();
+			grid.Size = new Size(400, 300);
+			grid.Cols.Add("Name", "Name", 120);
+			grid.DefaultRow.Height = 20;
+			for (int i = 0; i < 50; i++)
+				grid.Rows.Add().Cells[0].Value = i;
+			Rectangle cell = grid.Cells[0, 0].Bounds;
+
+			grid.Wheel(cell.X + 5, cell.Y + 5, -120);
+
+			Assert.Equal(SystemInformation.MouseWheelScrollLines * grid.VScrollBar.SmallChange, grid.VScrollBar.Value);
+			Assert.Equal(SystemInformation.MouseWheelScrollLines, grid.Cells.FromPoint(cell.X + 5, cell.Y + 5).RowIndex);
+
+			// The grid's own scroll bar: its down arrow scrolls one row, its track a page.
+			int scrollBarX = grid.Width - 1 - SystemInformation.VerticalScrollBarWidth / 2;
+			int before = grid.VScrollBar.Value;
+			grid.Click(scrollBarX, grid.Height - 1 - SystemInformation.VerticalScrollBarWidth / 2);
+			Assert.Equal(before + 20, grid.VScrollBar.Value);
+			grid.Click(scrollBarX, grid.Height - 2 * SystemInformation.VerticalScrollBarWidth - 3);
+			Assert.Equal(before + 20 + grid.VScrollBar.LargeChange, grid.VScrollBar.Value);
+		}
+
 		[Fact]
 		public void StaySorted_MovesARowWhoseCellChanged()
 		{

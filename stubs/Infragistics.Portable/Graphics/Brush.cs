@@ -89,3 +89,53 @@ namespace Infragistics
 	{
 	}
 }
+
+namespace Infragistics.Portable.Graphics.Media
+{
+	public class GradientStop
+	{
+		public Infragistics.Portable.Graphics.Color Color { get; set; }
+		public double Offset { get; set; }
+	}
+
+	/// <summary>
+	/// A brush blending its gradient stops from StartPoint to EndPoint (relative to the filled
+	/// area); where one colour is needed, the first stop's colour stands for it.
+	/// </summary>
+	public class LinearGradientBrush : Brush
+	{
+		public LinearGradientBrush()
+		{
+			this.StartPoint = new Point(0, 0);
+			this.EndPoint = new Point(1, 0);
+			this.GradientStops = new System.Collections.Generic.List<GradientStop>();
+		}
+
+		public Point StartPoint { get; set; }
+		public Point EndPoint { get; set; }
+		public System.Collections.Generic.List<GradientStop> GradientStops { get; private set; }
+	}
+}
+
+namespace Infragistics.Portable
+{
+	public static class ColorUtil
+	{
+		/// <summary>
+		/// "#aarrggbb", or "rgba(r, g, b, a)" with a from 0 to 1 when useRgba.
+		/// </summary>
+		public static string ColorToString(Infragistics.Portable.Graphics.Color color, bool useRgba)
+		{
+			if (!useRgba)
+			{
+				return color.ToString();
+			}
+			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "rgba({0}, {1}, {2}, {3})", color.R, color.G, color.B, color.A / 255.0);
+		}
+
+		public static Infragistics.Portable.Graphics.Color FromString(string value)
+		{
+			return Infragistics.Portable.Graphics.Color.FromString(value);
+		}
+	}
+}

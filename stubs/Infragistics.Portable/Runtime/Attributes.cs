@@ -51,4 +51,5 @@ namespace Infragistics.Portable.Runtime
 	public sealed class XamiOSTreatAsDoubleAttribute : WidgetMarkerAttribute { public XamiOSTreatAsDoubleAttribute() { } public XamiOSTreatAsDoubleAttribute(string a) { } public XamiOSTreatAsDoubleAttribute(bool a) { } public XamiOSTreatAsDoubleAttribute(double a) { } }
 	public sealed class XamiOSTreatAsFloatAttribute : WidgetMarkerAttribute { public XamiOSTreatAsFloatAttribute() { } public XamiOSTreatAsFloatAttribute(string a) { } public XamiOSTreatAsFloatAttribute(bool a) { } public XamiOSTreatAsFloatAttribute(double a) { } }
 	public sealed class XamiOSWidgetAttribute : WidgetMarkerAttribute { public XamiOSWidgetAttribute() { } public XamiOSWidgetAttribute(string a) { } public XamiOSWidgetAttribute(bool a) { } public XamiOSWidgetAttribute(double a) { } }
+	public sealed class NativePropertyAttribute : WidgetMarkerAttribute { public NativePropertyAttribute() { } }
 }

@@ -216,6 +216,37 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>The control's key mappings; null when it maps no keys.</summary>
+		protected virtual KeyActionMappingsBase KeyActionMappings
+		{
+			get { return null; }
+		}
+
+		/// <summary>The control's current state bits that the key mappings test.</summary>
+		protected virtual long CurrentState
+		{
+			get { return 0; }
+		}
+
+		/// <summary>Performs an action of the key mappings; true when it was performed.</summary>
+		protected virtual bool PerformKeyAction(Enum actionCode, bool shift, bool control)
+		{
+			return false;
+		}
+
+		/// <summary>Runs the actions mapped to the key in the current state; true when one ran.</summary>
+		public bool ProcessKeyDown(KeyEventArgs e)
+		{
+			KeyActionMappingsBase mappings = this.KeyActionMappings;
+			if (mappings == null)
+				return false;
+			SpecialKeys special = SpecialKeys.None;
+			if (e.Shift) special |= SpecialKeys.Shift;
+			if (e.Control) special |= SpecialKeys.Ctrl;
+			if (e.Alt) special |= SpecialKeys.Alt;
+			return mappings.PerformAction(e.KeyCode, this.CurrentState, special, this.PerformKeyAction);
+		}
+
 		/// <summary>Follows the control's client area.</summary>
 		public void SyncToControl()
 		{
@@ -444,6 +475,13 @@ namespace Infragistics.Win
 			if (element != null)
 				element.SyncToControl();
 			base.OnResize(e);
+		}
+
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			if (this.ControlUIElement != null && this.ControlUIElement.ProcessKeyDown(e))
+				e.Handled = true;
+			base.OnKeyDown(e);
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

@@ -1,0 +1,533 @@
+// Stand-in for the suite's ready-made UI elements (Infragistics.Win): buttons (pressed and hot-tracked
+// states, click on release over the button), text, image, image-and-text, rounded rectangles, and the
+// accessible object of an element.
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	/// <summary>The states a button element is in.</summary>
+	[Flags]
+	public enum UIElementButtonState
+	{
+		Unpressed = 0,
+		StateButtonDown = 0x1,
+		MouseDown = 0x2,
+		MouseDownAndOver = 0x4,
+		MouseOver = 0x8,
+		Disabled = 0x10,
+		Focused = 0x20,
+		Pressed = MouseDownAndOver,
+	}
+
+	/// <summary>Where the text of an image-and-text element goes beside its image.</summary>
+	public enum TextPlacement
+	{
+		Default = 0,
+		ImageLeft,
+		ImageAbove,
+		DescriptionAbove,
+		ImageRight,
+		ImageBelow,
+	}
+
+	/// <summary>
+	/// A button: pressed while the mouse is down over it, hot-tracked while the mouse is over it, and
+	/// clicked (<see cref="ButtonClick"/>) when the mouse is released over it.
+	/// </summary>
+	public abstract class ButtonUIElementBase : UIElement
+	{
+		private bool mouseDown;
+		private bool mouseOver;
+		private bool isChecked;
+		private UIElementButtonType buttonType = UIElementButtonType.PushButton;
+
+		protected ButtonUIElementBase(UIElement parent)
+			: base(parent)
+		{
+		}
+
+		public UIElementButtonType ButtonType
+		{
+			get { return this.buttonType; }
+			set { this.buttonType = value; }
+		}
+
+		/// <summary>For a state button: whether it is down.</summary>
+		public bool Checked
+		{
+			get { return this.isChecked; }
+			set
+			{
+				if (this.isChecked == value)
+					return;
+				this.isChecked = value;
+				this.Invalidate();
+			}
+		}
+
+		public bool IsPressed
+		{
+			get { return this.mouseDown && this.mouseOver || this.isChecked; }
+		}
+
+		public bool IsHotTracked
+		{
+			get { return this.mouseOver && this.Enabled; }
+		}
+
+		public bool HasKeyBoardFocus
+		{
+			get
+			{
+				Control control = this.Control;
+				return control != null && control.Focused;
+			}
+		}
+
+		public virtual UIElementButtonState ButtonState
+		{
+			get
+			{
+				UIElementButtonState state = UIElementButtonState.Unpressed;
+				if (this.isChecked) state |= UIElementButtonState.StateButtonDown;
+				if (this.mouseDown) state |= UIElementButtonState.MouseDown;
+				if (this.mouseDown && this.mouseOver) state |= UIElementButtonState.MouseDownAndOver;
+				if (this.mouseOver) state |= UIElementButtonState.MouseOver;
+				if (!this.Enabled) state |= UIElementButtonState.Disabled;
+				return state;
+			}
+		}
+
+		protected override bool HandlesMouseDown
+		{
+			get { return true; }
+		}
+
+		/// <summary>Called when the button is clicked; true when the click was handled.</summary>
+		protected virtual bool ButtonClick()
+		{
+			if (this.buttonType == UIElementButtonType.StateButton)
+				this.Checked = !this.isChecked;
+			return false;
+		}
+
+		/// <summary>Called when the mouse capture is lost while the button is pressed.</summary>
+		protected virtual void OnCaptureAborted()
+		{
+			this.mouseDown = false;
+			this.Invalidate();
+		}
+
+		protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
+		{
+			if (e.Button != MouseButtons.Left || !this.Enabled)
+				return false;
+			this.mouseDown = true;
+			this.mouseOver = true;
+			captureMouseForElement = this;
+			this.Invalidate();
+			return true;
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			bool over = this.Contains(e.Location, true);
+			if (over != this.mouseOver && this.mouseDown)
+			{
+				this.mouseOver = over;
+				this.Invalidate();
+			}
+		}
+
+		protected override bool OnMouseUp(MouseEventArgs e)
+		{
+			if (!this.mouseDown)
+				return false;
+			this.mouseDown = false;
+			bool over = this.Contains(e.Location, true);
+			this.mouseOver = over;
+			this.Invalidate();
+			if (over && this.Enabled)
+				this.ButtonClick();
+			return true;
+		}
+
+		protected override void OnMouseEnter()
+		{
+			this.mouseOver = true;
+			this.Invalidate();
+		}
+
+		protected override void OnMouseLeave()
+		{
+			this.mouseOver = false;
+			this.Invalidate();
+		}
+
+		public override UIElementBorderStyle BorderStyle
+		{
+			get { return this.IsPressed ? UIElementBorderStyle.Inset : UIElementBorderStyle.Raised; }
+		}
+
+		/// <summary>A colour remap table that turns the image's transparent colour into transparency.</summary>
+		protected ColorMap[] GetColorRemapTable(Color transparentColor)
+		{
+			if (transparentColor.IsEmpty)
+				return null;
+			ColorMap map = new ColorMap();
+			map.OldColor = transparentColor;
+			map.NewColor = Color.Transparent;
+			return new ColorMap[] { map };
+		}
+	}
+
+	/// <summary>Draws a text with the resolved appearance.</summary>
+	public class TextUIElement : UIElement
+	{
+		private string text;
+		private bool multiLine;
+		private bool wrapText = true;
+
+		public TextUIElement(UIElement parent, string text)
+			: base(parent)
+		{
+			this.text = text;
+		}
+
+		public virtual string Text
+		{
+			get { return this.text; }
+			set
+			{
+				if (this.text == value)
+					return;
+				this.text = value;
+				this.Invalidate();
+			}
+		}
+
+		public bool MultiLine
+		{
+			get { return this.multiLine; }
+			set { this.multiLine = value; }
+		}
+
+		public bool WrapText
+		{
+			get { return this.wrapText; }
+			set { this.wrapText = value; }
+		}
+
+		protected override bool DrawsBackground
+		{
+			get { return false; }
+		}
+
+		protected override void DrawForeground(ref UIElementDrawParams drawParams)
+		{
+			AppearanceData appearance = drawParams.AppearanceData;
+			DrawUtility.DrawString(drawParams.Graphics, this.Text, drawParams.Font, drawParams.TextBrush, this.RectInsideBorders, ref appearance, this.multiLine && this.wrapText);
+		}
+	}
+
+	/// <summary>Draws an image aligned in its rectangle (scaled down when it does not fit).</summary>
+	public class ImageUIElement : UIElement
+	{
+		private Image image;
+		private bool scaled;
+		private ColorMap[] colorMaps;
+
+		public ImageUIElement(UIElement parent, Image image)
+			: base(parent)
+		{
+			this.image = image;
+		}
+
+		public Image Image
+		{
+			get { return this.image; }
+			set
+			{
+				if (this.image == value)
+					return;
+				this.image = value;
+				this.Invalidate();
+			}
+		}
+
+		public bool Scaled
+		{
+			get { return this.scaled; }
+			set { this.scaled = value; }
+		}
+
+		/// <summary>Colours of the image drawn as others.</summary>
+		public ColorMap[] ColorMaps
+		{
+			get { return this.colorMaps; }
+			set { this.colorMaps = value; }
+		}
+
+		protected override bool DrawsBackground
+		{
+			get { return false; }
+		}
+
+		protected override void DrawImage(ref UIElementDrawParams drawParams)
+		{
+			if (this.image == null)
+				return;
+			Rectangle rect = this.RectInsideBorders;
+			Size size = this.image.Size;
+			if (this.scaled || size.Width > rect.Width || size.Height > rect.Height)
+			{
+				double f = Math.Min((double)rect.Width / Math.Max(1, size.Width), (double)rect.Height / Math.Max(1, size.Height));
+				if (!this.scaled)
+					f = Math.Min(1.0, f);
+				size = new Size((int)(size.Width * f), (int)(size.Height * f));
+			}
+			AppearanceData appearance = drawParams.AppearanceData;
+			Rectangle target = DrawUtility.AlignRect(rect, size, appearance.ImageHAlign == HAlign.Default ? HAlign.Center : appearance.ImageHAlign, appearance.ImageVAlign);
+			if (this.colorMaps != null)
+			{
+				using (ImageAttributes attributes = new ImageAttributes())
+				{
+					attributes.SetRemapTable(this.colorMaps);
+					drawParams.Graphics.DrawImage(this.image, target, 0, 0, this.image.Width, this.image.Height, GraphicsUnit.Pixel, attributes);
+				}
+				return;
+			}
+			DrawUtility.DrawImage(drawParams.Graphics, this.image, target, appearance.ImageTransparentColor, this.Enabled);
+		}
+	}
+
+	/// <summary>An image and a text side by side (or one above the other) in one element.</summary>
+	public class ImageAndTextUIElement : UIElement
+	{
+		private string text;
+		private Image image;
+		private TextPlacement textPlacement;
+		private Size scaledImageSize = Size.Empty;
+		private int padding = 2;
+
+		public ImageAndTextUIElement(UIElement parent)
+			: base(parent)
+		{
+		}
+
+		public string Text { get { return this.text; } set { this.text = value; this.DirtyChildElements(); } }
+		public Image Image { get { return this.image; } set { this.image = value; this.DirtyChildElements(); } }
+		public TextPlacement TextPlacement { get { return this.textPlacement; } set { this.textPlacement = value; this.DirtyChildElements(); } }
+		public Size ScaledImageSize { get { return this.scaledImageSize; } set { this.scaledImageSize = value; this.DirtyChildElements(); } }
+		public int Padding { get { return this.padding; } set { this.padding = value; this.DirtyChildElements(); } }
+
+		protected override bool DrawsBackground
+		{
+			get { return false; }
+		}
+
+		protected override void PositionChildElements()
+		{
+			UIElementsCollection old = this.ChildElements.ExtractAll();
+			Rectangle rect = this.RectInsideBorders;
+			rect.Inflate(-this.padding, -this.padding);
+			Rectangle textRect = rect;
+			if (this.image != null)
+			{
+				Size size = this.scaledImageSize.IsEmpty ? this.image.Size : this.scaledImageSize;
+				Rectangle imageRect;
+				if (this.textPlacement == TextPlacement.ImageAbove || this.textPlacement == TextPlacement.DescriptionAbove)
+				{
+					imageRect = new Rectangle(rect.X + (rect.Width - size.Width) / 2, rect.Y, size.Width, Math.Min(size.Height, rect.Height));
+					textRect = Rectangle.FromLTRB(rect.X, imageRect.Bottom + this.padding, rect.Right, rect.Bottom);
+				}
+				else
+				{
+					imageRect = new Rectangle(rect.X, rect.Y + (rect.Height - size.Height) / 2, Math.Min(size.Width, rect.Width), size.Height);
+					textRect = Rectangle.FromLTRB(imageRect.Right + this.padding, rect.Y, rect.Right, rect.Bottom);
+				}
+				ImageUIElement imageElement = (ImageUIElement)ExtractExistingElement(old, typeof(ImageUIElement), true) ?? new ImageUIElement(this, this.image);
+				imageElement.Image = this.image;
+				imageElement.Scaled = !this.scaledImageSize.IsEmpty;
+				imageElement.Rect = imageRect;
+				this.ChildElements.Add(imageElement);
+			}
+			if (!string.IsNullOrEmpty(this.text) && textRect.Width > 0 && textRect.Height > 0)
+			{
+				TextUIElement textElement = (TextUIElement)ExtractExistingElement(old, typeof(TextUIElement), true) ?? new TextUIElement(this, this.text);
+				textElement.Text = this.text;
+				textElement.Rect = textRect;
+				this.ChildElements.Add(textElement);
+			}
+			old.DisposeElements();
+		}
+	}
+
+	/// <summary>An image-and-text element whose text may be drawn rotated.</summary>
+	public class ImageAndTextUIElementEx : ImageAndTextUIElement
+	{
+		public ImageAndTextUIElementEx(UIElement parent)
+			: base(parent)
+		{
+		}
+
+		public bool RotateText { get; set; }
+	}
+
+	/// <summary>A button showing an image and a text.</summary>
+	public class ImageAndTextButtonUIElement : ButtonUIElementBase
+	{
+		private string text;
+		private Image image;
+		private TextPlacement textPlacement;
+		private Size scaledImageSize = Size.Empty;
+		private int padding = 2;
+		private bool rotateText;
+		private bool scaleImage;
+
+		public ImageAndTextButtonUIElement(UIElement parent)
+			: base(parent)
+		{
+		}
+
+		public virtual string Text { get { return this.text; } set { this.text = value; this.DirtyChildElements(); } }
+		public virtual Image Image { get { return this.image; } set { this.image = value; this.DirtyChildElements(); } }
+		public TextPlacement TextPlacement { get { return this.textPlacement; } set { this.textPlacement = value; this.DirtyChildElements(); } }
+		public Size ScaledImageSize { get { return this.scaledImageSize; } set { this.scaledImageSize = value; this.DirtyChildElements(); } }
+		public int Padding { get { return this.padding; } set { this.padding = value; this.DirtyChildElements(); } }
+		public bool RotateText { get { return this.rotateText; } set { this.rotateText = value; this.DirtyChildElements(); } }
+		public bool ScaleImage { get { return this.scaleImage; } set { this.scaleImage = value; this.DirtyChildElements(); } }
+
+		/// <summary>The child element that shows the image and text.</summary>
+		public ImageAndTextUIElement ImageAndTextElement
+		{
+			get { return (ImageAndTextUIElement)this.GetDescendant(typeof(ImageAndTextUIElement)); }
+		}
+
+		protected override void PositionChildElements()
+		{
+			UIElementsCollection old = this.ChildElements.ExtractAll();
+			ImageAndTextUIElement element = (ImageAndTextUIElement)ExtractExistingElement(old, typeof(ImageAndTextUIElementEx), true) ?? new ImageAndTextUIElementEx(this);
+			element.Text = this.text;
+			element.Image = this.image;
+			element.TextPlacement = this.textPlacement;
+			element.ScaledImageSize = this.scaleImage ? this.scaledImageSize : Size.Empty;
+			element.Padding = this.padding;
+			((ImageAndTextUIElementEx)element).RotateText = this.rotateText;
+			element.Rect = this.RectInsideBorders;
+			this.ChildElements.Add(element);
+			old.DisposeElements();
+		}
+	}
+
+	/// <summary>A rectangle with rounded corners, filled with the back colour and outlined in the border colour.</summary>
+	public class RoundedRectUIElement : UIElement
+	{
+		private int radius = 6;
+
+		public RoundedRectUIElement(UIElement parent)
+			: base(parent)
+		{
+		}
+
+		public int Radius
+		{
+			get { return this.radius; }
+			set { this.radius = value; }
+		}
+
+		public override UIElementBorderStyle BorderStyle
+		{
+			get { return UIElementBorderStyle.Rounded1; }
+		}
+
+		public override Region Region
+		{
+			get
+			{
+				Rectangle r = this.Rect;
+				if (r.Width <= 0 || r.Height <= 0)
+					return null;
+				using (GraphicsPath path = DrawUtility.CreateRoundedRectPath(r, this.radius))
+					return new Region(path);
+			}
+		}
+
+		protected override void DrawBackColor(ref UIElementDrawParams drawParams)
+		{
+			AppearanceData appearance = drawParams.AppearanceData;
+			Color c = appearance.BackColor;
+			if (c.IsEmpty)
+				return;
+			using (GraphicsPath path = DrawUtility.CreateRoundedRectPath(this.Rect, this.radius))
+			using (SolidBrush brush = new SolidBrush(c))
+				drawParams.Graphics.FillPath(brush, path);
+		}
+
+		protected override void DrawBorders(ref UIElementDrawParams drawParams)
+		{
+			AppearanceData appearance = drawParams.AppearanceData;
+			if (appearance.BorderColor.IsEmpty)
+				return;
+			Rectangle r = this.Rect;
+			using (GraphicsPath path = DrawUtility.CreateRoundedRectPath(new Rectangle(r.X, r.Y, r.Width - 1, r.Height - 1), this.radius))
+			using (Pen pen = new Pen(appearance.BorderColor))
+				drawParams.Graphics.DrawPath(pen, path);
+		}
+	}
+
+	/// <summary>The accessible object of an element: its bounds on screen, name, role and state.</summary>
+	public class UIElementAccessibleObject : AccessibleObject
+	{
+		private readonly UIElement element;
+
+		public UIElementAccessibleObject(UIElement element)
+		{
+			this.element = element;
+		}
+
+		public UIElement UIElement
+		{
+			get { return this.element; }
+		}
+
+		public override Rectangle Bounds
+		{
+			get
+			{
+				Control control = this.element.Control;
+				return control == null ? this.element.Rect : control.RectangleToScreen(this.element.Rect);
+			}
+		}
+
+		public override AccessibleStates State
+		{
+			get
+			{
+				AccessibleStates state = AccessibleStates.None;
+				if (!this.element.Enabled)
+					state |= AccessibleStates.Unavailable;
+				if (this.element.IsHotTracking)
+					state |= AccessibleStates.HotTracked;
+				return state;
+			}
+		}
+
+		public override AccessibleObject Parent
+		{
+			get
+			{
+				UIElement parent = this.element.Parent;
+				if (parent != null && parent.AccessibilityInstance != null)
+					return parent.AccessibilityInstance;
+				Control control = this.element.Control;
+				return control == null ? null : control.AccessibilityObject;
+			}
+		}
+	}
+}
