@@ -56,7 +56,7 @@ namespace Infragistics.Win.Description
 				return null;
 			}
 
-			if (value.Length == 1)
+			if (value.Length <= 1)
 			{
 				return value.ToLower();
 			}
@@ -71,7 +71,7 @@ namespace Infragistics.Win.Description
 				return null;
 			}
 
-			if (value.Length == 1)
+			if (value.Length <= 1)
 			{
 				return value.ToUpper();
 			}

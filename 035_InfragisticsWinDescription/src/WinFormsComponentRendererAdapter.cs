@@ -164,7 +164,7 @@ namespace Infragistics.Win.Description
 
         public object CreateBrushCollection(object[] brushes)
         {
-            var res = new BrushCollection();
+            var res = new Infragistics.Win.DataVisualization.BrushCollection();
             for (var i = 0; i < brushes.Length; i++)
             {
                 res.Add((Infragistics.Win.DataVisualization.Brush)brushes[i]);

@@ -1,11 +1,130 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace EvteRio.Windows.iGridLib
 {
+	/// <summary>Data of BeforeRowStateChanged: the row about to be expanded or collapsed; DoDefault = false keeps it as it is.</summary>
+	public class iGBeforeRowStateChangedEventArgs : EventArgs
+	{
+		private readonly int fRowIndex;
+		private readonly bool fExpanded;
+		private bool fDoDefault = true;
+
+		public iGBeforeRowStateChangedEventArgs(int rowIndex, bool expanded)
+		{
+			fRowIndex = rowIndex;
+			fExpanded = expanded;
+		}
+
+		public int RowIndex { get { return fRowIndex; } }
+
+		/// <summary>Whether the row is expanded now.</summary>
+		public bool Expanded { get { return fExpanded; } }
+
+		public bool DoDefault { get { return fDoDefault; } set { fDoDefault = value; } }
+	}
+
+	/// <summary>Data of AfterRowStateChanged: the row that has been expanded or collapsed.</summary>
+	public class iGAfterRowStateChangedEventArgs : EventArgs
+	{
+		private readonly int fRowIndex;
+		private readonly bool fExpanded;
+
+		public iGAfterRowStateChangedEventArgs(int rowIndex, bool expanded)
+		{
+			fRowIndex = rowIndex;
+			fExpanded = expanded;
+		}
+
+		public int RowIndex { get { return fRowIndex; } }
+
+		public bool Expanded { get { return fExpanded; } }
+	}
+
+	public delegate void iGBeforeRowStateChangedEventHandler(object sender, iGBeforeRowStateChangedEventArgs e);
+
+	public delegate void iGAfterRowStateChangedEventHandler(object sender, iGAfterRowStateChangedEventArgs e);
+
 	public partial class iGrid
 	{
+		#region Last visible rows and columns
+
+		/// <summary>The last visible row at or before a row index, or -1.</summary>
+		internal int GetLastVisibleRowIndex(int fromRowIndex)
+		{
+			return GetLastVisibleRowIndex(fromRowIndex, 0);
+		}
+
+		/// <summary>The last visible row from a row index down to another, or -1.</summary>
+		internal int GetLastVisibleRowIndex(int fromRowIndex, int toRowIndex)
+		{
+			for (int r = Math.Min(fromRowIndex, fRowCount - 1); r >= toRowIndex && r >= 0; r--)
+				if (IsRowVisibleInternal(r))
+					return r;
+			return -1;
+		}
+
+		internal int GetLastVisibleFrozenRowIndex()
+		{
+			return GetLastVisibleRowIndex(fFrozenRowCount - 1, 0);
+		}
+
+		/// <summary>The order of the last visible column (the row text column not counted), or -1.</summary>
+		internal int GetLastVisibleColOrder()
+		{
+			for (int colOrder = fColCount - 1; colOrder >= 0; colOrder--)
+				if (GetColDisposition(colOrder) != iGColDisposition.Auxiliary && IsColVisible(fColIdxFromOrd[colOrder]))
+					return colOrder;
+			return -1;
+		}
+
+		internal int GetLastVisibleColIndex()
+		{
+			int colOrder = GetLastVisibleColOrder();
+			return colOrder < 0 ? -1 : fColIdxFromOrd[colOrder];
+		}
+
+		/// <summary>The order of the last visible frozen column, or -1.</summary>
+		internal int GetLastVisibleFrozenColOrder()
+		{
+			for (int colOrder = Math.Min(fFrozenColCount, fColCount) - 1; colOrder >= 0; colOrder--)
+				if (GetColDisposition(colOrder) != iGColDisposition.Auxiliary && IsColVisible(fColIdxFromOrd[colOrder]))
+					return colOrder;
+			return -1;
+		}
+
+		#endregion Last visible rows and columns
+
+		#region Row state events
+
+		[Category("Rows"), Description("Occurs before a row is expanded or collapsed.")]
+		public event iGBeforeRowStateChangedEventHandler BeforeRowStateChanged;
+
+		[Category("Rows"), Description("Occurs after a row has been expanded or collapsed.")]
+		public event iGAfterRowStateChangedEventHandler AfterRowStateChanged;
+
+		[Category("Cells"), Description("Occurs when a cell is drawn; lets the host change the text, image and check state it shows.")]
+		public event iGCellDynamicContentsEventHandler CellDynamicContents;
+
+		/// <summary>Raises BeforeRowStateChanged; returns whether the change may go on.</summary>
+		internal bool DoBeforeRowStateChanged(int rowIndex, bool expanded)
+		{
+			iGBeforeRowStateChangedEventArgs e = new iGBeforeRowStateChangedEventArgs(rowIndex, expanded);
+			if (BeforeRowStateChanged != null)
+				BeforeRowStateChanged(this, e);
+			return e.DoDefault;
+		}
+
+		internal void DoAfterRowStateChanged(int rowIndex, bool expanded)
+		{
+			if (AfterRowStateChanged != null)
+				AfterRowStateChanged(this, new iGAfterRowStateChangedEventArgs(rowIndex, expanded));
+		}
+
+		#endregion Row state events
+
 		#region Scroll bars
 
 		private void InitializeScrollBars()

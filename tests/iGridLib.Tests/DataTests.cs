@@ -234,19 +234,35 @@ namespace iGridLib.Tests
 			Assert.Null(grid.CurCell);
 		}
 
-		[Fact]
-		public void CurrentCellChangeRequest_CanRefuseAMoveByTheUser()
+		/// <summary>A grid whose keys the test presses as the user would.</summary>
+		class KeyboardGrid : iGrid
 		{
-			iGrid grid = CreateGrid();
+			public void Press(System.Windows.Forms.Keys keyData)
+			{
+				OnKeyDown(new System.Windows.Forms.KeyEventArgs(keyData));
+			}
+		}
+
+		[Fact]
+		public void CurrentRowChangeRequest_CanRefuseAMoveByTheUser()
+		{
+			KeyboardGrid grid = new KeyboardGrid();
+			grid.Size = new Size(400, 300);
 			grid.Cols.Add("A", "A");
 			grid.Rows.Add();
 			grid.Rows.Add();
 			grid.SetCurCell(0, 0);
-			grid.CurRowChangeRequest += (s, e) => e.DoDefault = false;
+			bool refuse = true;
+			int requested = -1;
+			grid.CurRowChangeRequest += (s, e) => { requested = e.RowIndex; e.DoDefault = !refuse; };
 
-			grid.PerformAction(iGActions.GoLastRow);
-
+			grid.Press(System.Windows.Forms.Keys.Down);
+			Assert.Equal(1, requested);
 			Assert.Equal(0, grid.CurRow.Index);
+
+			refuse = false;
+			grid.Press(System.Windows.Forms.Keys.Down);
+			Assert.Equal(1, grid.CurRow.Index);
 		}
 	}
 }

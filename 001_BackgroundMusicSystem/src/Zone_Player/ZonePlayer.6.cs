@@ -194,13 +194,13 @@ namespace BackgroundMusicSystem.Zone_Player
 
             long durationInMilliseconds = 0;
             // _exactHandle being non-zero changes how the item enters the mix. A message gets a
-            // mixer start delay sized to ExactTimeRemaining(), converted to bytes. A song instead
+            // mixer start delay sized to ExactTimeRemaining(), in the mixer's bytes. A song instead
             // gets volume automation.
             if (_exactHandle != 0)
             {
                 if (nextPlaylistItem.songID == null)
                 {
-                    durationInMilliseconds = Bass.BASS_ChannelSeconds2Bytes(handle, ExactTimeRemaining());
+                    durationInMilliseconds = Bass.BASS_ChannelSeconds2Bytes(_outputMixerHandle, ExactTimeRemaining());
                 }
                 else
                 {

@@ -77,6 +77,7 @@ namespace BackgroundMusicSystem.Zone_Player
 
                     // Perform the dip and return at the mix marker
                     Duck_Current_Playing_Items(message.CueMarkerMix - message.CueMarkerStart, exactEvent.background_fade_dB, exactEvent.pad_message_seconds);
+                    BackgroundMusicSystem.Database.NonMusicItems.logMessagePlayed(message.ID, ZoneId);
                 }
             }
         }

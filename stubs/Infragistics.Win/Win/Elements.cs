@@ -70,7 +70,7 @@ namespace Infragistics.Win
 			}
 		}
 
-		public bool IsPressed
+		public virtual bool IsPressed
 		{
 			get { return this.mouseDown && this.mouseOver || this.isChecked; }
 		}
@@ -428,17 +428,15 @@ namespace Infragistics.Win
 	/// <summary>A rectangle with rounded corners, filled with the back colour and outlined in the border colour.</summary>
 	public class RoundedRectUIElement : UIElement
 	{
-		private int radius = 6;
-
 		public RoundedRectUIElement(UIElement parent)
 			: base(parent)
 		{
 		}
 
-		public int Radius
+		/// <summary>The radius of the corners.</summary>
+		protected virtual int CornerRadius
 		{
-			get { return this.radius; }
-			set { this.radius = value; }
+			get { return 6; }
 		}
 
 		public override UIElementBorderStyle BorderStyle
@@ -453,7 +451,7 @@ namespace Infragistics.Win
 				Rectangle r = this.Rect;
 				if (r.Width <= 0 || r.Height <= 0)
 					return null;
-				using (GraphicsPath path = DrawUtility.CreateRoundedRectPath(r, this.radius))
+				using (GraphicsPath path = DrawUtility.CreateRoundedRectPath(r, this.CornerRadius))
 					return new Region(path);
 			}
 		}
@@ -464,7 +462,7 @@ namespace Infragistics.Win
 			Color c = appearance.BackColor;
 			if (c.IsEmpty)
 				return;
-			using (GraphicsPath path = DrawUtility.CreateRoundedRectPath(this.Rect, this.radius))
+			using (GraphicsPath path = DrawUtility.CreateRoundedRectPath(this.Rect, this.CornerRadius))
 			using (SolidBrush brush = new SolidBrush(c))
 				drawParams.Graphics.FillPath(brush, path);
 		}
@@ -475,7 +473,7 @@ namespace Infragistics.Win
 			if (appearance.BorderColor.IsEmpty)
 				return;
 			Rectangle r = this.Rect;
-			using (GraphicsPath path = DrawUtility.CreateRoundedRectPath(new Rectangle(r.X, r.Y, r.Width - 1, r.Height - 1), this.radius))
+			using (GraphicsPath path = DrawUtility.CreateRoundedRectPath(new Rectangle(r.X, r.Y, r.Width - 1, r.Height - 1), this.CornerRadius))
 			using (Pen pen = new Pen(appearance.BorderColor))
 				drawParams.Graphics.DrawPath(pen, path);
 		}

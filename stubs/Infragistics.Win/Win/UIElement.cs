@@ -502,9 +502,19 @@ namespace Infragistics.Win
 			return this;
 		}
 
+		private bool enabled = true;
+
+		/// <summary>False when the element, or an ancestor, is disabled.</summary>
 		public virtual bool Enabled
 		{
-			get { return this.parent == null || this.parent.Enabled; }
+			get { return this.enabled && (this.parent == null || this.parent.Enabled); }
+			set
+			{
+				if (this.enabled == value)
+					return;
+				this.enabled = value;
+				this.Invalidate();
+			}
 		}
 
 		public virtual ISelectableItem SelectableItem
@@ -531,9 +541,12 @@ namespace Infragistics.Win
 			get { return UIElementBorderStyle.None; }
 		}
 
+		private Border3DSide borderSides = Border3DSide.All;
+
 		public virtual Border3DSide BorderSides
 		{
-			get { return Border3DSide.All; }
+			get { return this.borderSides; }
+			set { this.borderSides = value; }
 		}
 
 		public virtual UIElementButtonStyle ButtonStyle
@@ -726,6 +739,17 @@ namespace Infragistics.Win
 		protected virtual bool WantsInputNotification(UIElementInputType inputType, Point point)
 		{
 			return true;
+		}
+
+		/// <summary>True when the element wants to be told when the mouse hovers over it.</summary>
+		protected virtual bool WantsMouseHoverNotification
+		{
+			get { return false; }
+		}
+
+		internal bool WantsHover
+		{
+			get { return this.WantsMouseHoverNotification; }
 		}
 
 		internal bool WantsInput(UIElementInputType inputType, Point point)

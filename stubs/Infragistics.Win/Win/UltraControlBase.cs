@@ -80,7 +80,8 @@ namespace Infragistics.Win
 
 		public override bool Enabled
 		{
-			get { return this.control == null || this.control.Enabled; }
+			get { return (this.control == null || this.control.Enabled) && base.Enabled; }
+			set { base.Enabled = value; }
 		}
 
 		public UIElement ElementWithMouseCapture
@@ -170,8 +171,14 @@ namespace Infragistics.Win
 
 		public void ProcessMouseHover()
 		{
-			if (this.elementUnderMouse != null)
-				this.elementUnderMouse.DoMouseHover();
+			for (UIElement el = this.elementUnderMouse; el != null; el = el.Parent)
+			{
+				if (el.WantsHover)
+				{
+					el.DoMouseHover();
+					break;
+				}
+			}
 		}
 
 		public void ProcessDoubleClick(Point point)

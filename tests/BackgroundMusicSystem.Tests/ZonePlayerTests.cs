@@ -1,0 +1,395 @@
+// The zone players as the main window opens them (behind the licence check): each follows its
+// zone's schedule row, the scheduler picks songs from the channel, the player plays them through
+// the BASS stand-in's mixer and crossfades at the mix point; wheel announcements and exact-time
+// events; the schedule item dialog. Then the rules these rest on: song selection, schedule lookup,
+// the mix point from the cue markers.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BackgroundMusicSystem.Audio;
+using BackgroundMusicSystem.Database;
+using BackgroundMusicSystem.Tools;
+using BackgroundMusicSystem.Zone_Player;
+using Dapper;
+using Xunit;
+
+namespace BackgroundMusicSystem.Tests
+{
+    [Collection("Program database")]
+    public class ZonePlayerTests : IDisposable
+    {
+        // a Monday at noon
+        static readonly DateTime Monday = new DateTime(2025, 3, 3, 12, 0, 0);
+
+        readonly DatabaseFixture db;
+        readonly string audioDir = Path.Combine(Path.GetTempPath(), "bms-audio-" + Guid.NewGuid().ToString("N"));
+        readonly string savedAudioDir = Properties.Settings.Default.updateBaseDirectory;
+
+        public ZonePlayerTests(DatabaseFixture db)
+        {
+            this.db = db;
+            Directory.CreateDirectory(audioDir);
+            Properties.Settings.Default.updateBaseDirectory = audioDir;
+        }
+
+        public void Dispose()
+        {
+            Properties.Settings.Default.updateBaseDirectory = savedAudioDir;
+        }
+
+        /// <summary>
+        /// Writes a 44.1 kHz stereo tone of the given length (then as much silence), stored the way
+        /// the library stores audio (Encryption.File), and returns its name in the audio folder.
+        /// </summary>
+        string Tone(double seconds, double silence = 0)
+        {
+            const int rate = 44100;
+            int frames = (int)(rate * seconds), total = frames + (int)(rate * silence);
+            string plain = Path.Combine(audioDir, "plain.wav"), name = Guid.NewGuid().ToString("N") + ".wav";
+            using (var w = new BinaryWriter(File.Create(plain)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + total * 4); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)2); w.Write(rate); w.Write(rate * 4); w.Write((short)4); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(total * 4);
+                for (int i = 0; i < total; i++)
+                {
+                    short s = i < frames ? (short)(12000 * Math.Sin(2 * Math.PI * 440 * i / rate)) : (short)0;
+                    w.Write(s); w.Write(s);
+                }
+            }
+            Encryption.File.EncryptFile(plain, Path.Combine(audioDir, name));
+            File.Delete(plain);
+            return name;
+        }
+
+        static Guid AddSong(string title, string artist, string file, double cueStart, double cueMix, string changes = null)
+        {
+            var id = Guid.NewGuid();
+            using (var connection = DatabaseConnection.GetConnection())
+            {
+                Assert.True(DatabaseConnection.OpenConnection(connection));
+                using (var cmd = connection.CreateCommand())
+                {
+                    cmd.CommandText = "Upsert_Song";
+                    cmd.CommandType = CommandType.StoredProcedure;
+                    DatabaseConnection.AddParameter(cmd, "@Id", id);
+                    DatabaseConnection.AddParameter(cmd, "@Title", title);
+                    DatabaseConnection.AddParameter(cmd, "@Artist1", artist);
+                    DatabaseConnection.AddParameter(cmd, "@AudioFilename", file);
+                    DatabaseConnection.AddParameter(cmd, "@CueMarkerStart", cueStart);
+                    DatabaseConnection.AddParameter(cmd, "@CueMarkerMix", cueMix);
+                    DatabaseConnection.AddParameter(cmd, "@LevelReference", 1.0);
+                    cmd.ExecuteNonQuery();
+                }
+                if (changes != null)
+                    connection.Execute("UPDATE songs SET " + changes + " WHERE Id = @id", new { id });
+            }
+            return id;
+        }
+
+        static Guid AddChannel(string name, IEnumerable<Guid> songs, string rules = null)
+        {
+            var id = Guid.NewGuid();
+            DBRoutines.Insert_Channel(id, name);
+            DBRoutines.UpdateChannelSongs(id, songs);
+            if (rules != null)
+                Execute("UPDATE channel SET " + rules + " WHERE Id = @id", new { id });
+            return id;
+        }
+
+        static void Execute(string sql, object param)
+        {
+            using (var connection = DatabaseConnection.GetConnection())
+            {
+                connection.Open();
+                connection.Execute(sql, param);
+            }
+        }
+
+        static T Scalar<T>(string sql, object param)
+        {
+            using (var connection = DatabaseConnection.GetConnection())
+            {
+                connection.Open();
+                return connection.ExecuteScalar<T>(sql, param);
+            }
+        }
+
+        static int DayNumber(DateTime day) => day.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)day.DayOfWeek;
+
+        /// <summary>Registers a new workstation owning one zone, as the licence dialog does on a first start.</summary>
+        static Guid AddWorkstationZone(int zoneNumber)
+        {
+            MachineConfiguration.Machine_Name = "PLAY-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            MachineConfiguration.Register_Workstation(false, zoneNumber, zoneNumber);
+            Zones.Zones_Configure_Zones_FirstTime();
+            return zonesDb.Select_Workstation_Zones(MachineConfiguration.Machine_Name).Single().Id;
+        }
+
+        static frmMDI OpenMainWindow()
+        {
+            // One process here opens several main windows; the program opens one, so its output
+            // device table starts empty.
+            DefaultOutput.OutputMixers.Clear();
+            var main = new frmMDI();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        static bool PumpUntil(Func<bool> done, int seconds)
+        {
+            var until = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                if (done()) return true;
+                Thread.Sleep(25);
+            }
+            return done();
+        }
+
+        static List<dynamic> PlayedSongs(Guid zone) =>
+            Query("SELECT fk_song_Id, playdate FROM song_history WHERE fk_zone_Id = @zone AND Played = 1 ORDER BY playdate", new { zone });
+
+        static List<dynamic> Query(string sql, object param)
+        {
+            using (var connection = DatabaseConnection.GetConnection())
+            {
+                connection.Open();
+                return connection.Query(sql, param).ToList();
+            }
+        }
+
+        [Fact]
+        public void AZonePlayerPlaysItsScheduledChannelCrossfadingAtTheMixPointAndSkipsOnNext()
+        {
+            var zone = AddWorkstationZone(81);
+            var songs = new[] { "Morning", "Harbour", "Lights" }
+                .Select((title, i) => AddSong(title, "Artist " + i, Tone(6), 0.5, 2.5)).ToArray();
+            var channel = AddChannel("Lunch set", songs);
+            Execute("INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, dow, startminute) VALUES (@id, @zone, @channel, @dow, 0)",
+                new { id = Guid.NewGuid(), zone, channel, dow = DayNumber(DateTime.Now) });
+
+            using (var main = OpenMainWindow())
+            {
+                var player = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single();
+                Assert.Equal(zone, player.ZoneId);
+
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Count >= 2, 40), "two songs played in turn");
+                var played = PlayedSongs(zone);
+                Assert.Equal("Lunch set", player.LabelCurrentlyScheduled.Text);
+                Assert.NotEqual((Guid)played[0].fk_song_Id, (Guid)played[1].fk_song_Id);
+                // the second song starts at the first one's mix marker (2 s after its start marker), not at its end (5.5 s)
+                var gap = ((DateTime)played[1].playdate - (DateTime)played[0].playdate).TotalSeconds;
+                Assert.InRange(gap, 1.0, 4.0);
+                var now = player.CurrentPlayingItem;
+                Assert.Contains(now.Title, new[] { "Morning", "Harbour", "Lights" });
+                Assert.StartsWith("Artist ", now.Artist);
+
+                player.btnNext_Click(null, EventArgs.Empty);
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Count >= 3, 2), "Next starts the following song at once");
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void AWheelPlaysAnAnnouncementBetweenSongsAndAnExactTimeEventPlaysOverTheMusic()
+        {
+            var zone = AddWorkstationZone(82);
+            var songs = new[] { "Tide", "Dune" }.Select((title, i) => AddSong(title, "Band " + i, Tone(8), 0.2, 5.0)).ToArray();
+            var channel = AddChannel("Shop floor", songs);
+            Guid category = Guid.NewGuid(), wheel = Guid.NewGuid(), spokeAdvert = Guid.NewGuid(), exactAdvert = Guid.NewGuid();
+            Execute("INSERT INTO message_categories (Id, Name, VolumeOffset) VALUES (@category, 'Offers', 0)", new { category });
+            foreach (var message in new[] { spokeAdvert, exactAdvert })
+                Execute(@"INSERT INTO messages (ID, fk_message_categories_id, Title, AudioFilename, CueMarkerStart, CueMarkerMix, LevelReference,
+                              Monday, Tuesday, Wednesday, Thursday, Friday, Saturday, Sunday, todStart, todEnd, seasonalDateStart, seasonalDateEnd)
+                          VALUES (@message, @category, @title, @file, 0, 2, 1, 1, 1, 1, 1, 1, 1, 1, 0, 2359, 101, 1231)",
+                    new { message, category = message == spokeAdvert ? category : Guid.NewGuid(), title = message == spokeAdvert ? "Spring offer" : "Closing soon", file = Tone(2.5) });
+            Execute("INSERT INTO message_wheels (Id, Name) VALUES (@wheel, 'Trading hours')", new { wheel });
+            Execute("INSERT INTO message_wheel_spokes (Id, fk_message_wheel_id, position) VALUES (@id, @wheel, 1)", new { id = Guid.NewGuid(), wheel });
+            Execute("INSERT INTO message_wheel_spokes (Id, fk_message_wheel_id, fk_message_categories_id, position) VALUES (@id, @wheel, @category, 2)", new { id = Guid.NewGuid(), wheel, category });
+            Execute("INSERT INTO message_wheel_spokes (Id, fk_message_wheel_id, position) VALUES (@id, @wheel, 3)", new { id = Guid.NewGuid(), wheel });
+            Execute("INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, fk_wheel_id, dow, startminute) VALUES (@id, @zone, @channel, @wheel, @dow, 0)",
+                new { id = Guid.NewGuid(), zone, channel, wheel, dow = DayNumber(DateTime.Now) });
+            // 13 s from now: after the exact-time list's first load (10 s) and, with the songs
+            // 4.8 s long, while a song plays
+            var at = DateTime.Now.AddSeconds(13);
+            Execute(@"INSERT INTO exact_timed_events (id, name, fk_zone_id, fk_message_id, fk_message_category, event_time, background_fade_dB, pad_message_seconds, day_of_week, immediate)
+                      VALUES (@id, 'Closing', @zone, @exactAdvert, @none, @time, -12, 0.5, @day, 1)",
+                new { id = Guid.NewGuid(), zone, exactAdvert, none = Guid.Empty, time = at.ToString("HH:mm:ss"), day = (int)at.DayOfWeek });
+
+            using (var main = OpenMainWindow())
+            {
+                Func<Guid, bool> played = message => Scalar<int>("SELECT COUNT(*) FROM message_history WHERE fk_message_id = @message AND fk_zone_id = @zone AND Played = 1", new { message, zone }) > 0;
+                Assert.True(PumpUntil(() => played(spokeAdvert) && played(exactAdvert), 40), "both announcements logged as played");
+
+                // the wheel's announcement came between two songs
+                var spokePlay = Scalar<DateTime>("SELECT playdate FROM message_history WHERE fk_message_id = @spokeAdvert AND fk_zone_id = @zone AND Played = 1", new { spokeAdvert, zone });
+                Assert.Contains(PlayedSongs(zone), song => (DateTime)song.playdate < spokePlay);
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Any(song => (DateTime)song.playdate > spokePlay), 15), "a song follows the announcement");
+                // the exact-time event played at its time
+                var exactPlay = Scalar<DateTime>("SELECT playdate FROM message_history WHERE fk_message_id = @exactAdvert AND fk_zone_id = @zone AND Played = 1", new { exactAdvert, zone });
+                // (or, when it fell on an announcement, right after that one)
+                Assert.InRange((exactPlay - at).TotalSeconds, -1.0, 3.0);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TheScheduleItemDialogInsertsARowThatTheZonePlayerFollows()
+        {
+            var zone = AddWorkstationZone(83);
+            var channel = AddChannel("Evening set", new[] { AddSong("Dusk", "Owls", Tone(4), 0, 3) });
+
+            using (var main = OpenMainWindow())
+            {
+                var player = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single();
+                PumpUntil(() => false, 4);
+                Assert.Equal("- No Schedule -", player.LabelCurrentlyScheduled.Text);
+
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<frmNewScheduleItem>().FirstOrDefault();
+                    if (dialog == null || dialog.comboSet.Items.Count == 0) return;
+                    timer.Stop();
+                    dialog.txtTime.Text = "0000";
+                    dialog.comboZone.SelectedValue = zone;
+                    dialog.comboDay.SelectedIndex = DayNumber(DateTime.Now) - 1;
+                    dialog.comboSet.SelectedValue = channel;
+                    dialog.btnInsert.PerformClick();
+                };
+                timer.Start();
+                main.NewScheduleItemToolStripMenuItem.PerformClick();
+
+                var row = Query("SELECT fk_channel_id, fk_wheel_id, dow, startminute FROM Schedule WHERE fk_zone_Id = @zone", new { zone }).Single();
+                Assert.Equal(channel, (Guid)row.fk_channel_id);
+                Assert.Null(row.fk_wheel_id);
+                Assert.Equal(DayNumber(DateTime.Now), (int)row.dow);
+
+                Assert.True(PumpUntil(() => player.LabelCurrentlyScheduled.Text == "Evening set" && PlayedSongs(zone).Count > 0, 20), "the player follows the new row");
+                main.Close();
+            }
+        }
+
+        Guid Schedule(Guid channel, Guid zone, DateTime at, IEnumerable<Guid> avoidSongs = null, IEnumerable<string> avoidArtists = null)
+        {
+            return new Scheduler.Scheduler
+            {
+                ConnectionString = Properties.Settings.Default.Database_Connection_String,
+                ChannelId = channel,
+                ZoneId = zone,
+                PlayTime = at,
+                ScheduledTracksToAvoid = (avoidSongs ?? new Guid[0]).ToList(),
+                ScheduleArtistsToAvoid = new HashSet<string>(avoidArtists ?? new string[0]),
+            }.Schedule();
+        }
+
+        /// <summary>A zone of its own (the scheduler reads the zone's settings and history).</summary>
+        static Guid AddZone(int zoneNumber) => AddWorkstationZone(zoneNumber);
+
+        [Fact]
+        public void TheSchedulerKeepsAnArtistApartAndSkipsTheSongsAndArtistsAlreadyInThePlaylist()
+        {
+            var zone = AddZone(84);
+            // ten songs of ten minutes; "Alpha 2" was never scheduled, so it heads the stack
+            var alpha1 = AddSong("Alpha 1", "Alpha", "a1.wav", 0, 600);
+            var alpha2 = AddSong("Alpha 2", "Alpha", "a2.wav", 0, 600);
+            var others = Enumerable.Range(0, 9).Select(i => AddSong("Other " + i, "Other artist " + i, "o" + i + ".wav", 0, 600)).ToList();
+            var channel = AddChannel("Separation", new[] { alpha1, alpha2 }.Concat(others));
+            using (var connection = DatabaseConnection.GetConnection())
+            {
+                connection.Open();
+                connection.Execute("Refresh_Artist_Table", commandType: CommandType.StoredProcedure);
+            }
+            for (int i = 0; i < others.Count; i++)
+                DBRoutines.LogSongScheduled(others[i], zone, Monday.AddDays(-3).AddMinutes(i));
+            DBRoutines.LogSongScheduled(alpha1, zone, Monday.AddMinutes(-5));
+
+            // Alpha played five minutes ago: the next pick is the longest-unscheduled other artist
+            Assert.Equal(others[0], Schedule(channel, zone, Monday));
+            // the songs and artists already in the playlist are passed over
+            Assert.Equal(others[2], Schedule(channel, zone, Monday, new[] { others[0] }, new[] { "Other artist 1" }));
+            // a day later Alpha may play again
+            Assert.Equal(alpha2, Schedule(channel, zone, Monday.AddDays(1)));
+        }
+
+        [Fact]
+        public void TheSchedulerKeepsASongApartFromItsPlayOnTheDaysBefore()
+        {
+            var zone = AddZone(85);
+            var songs = Enumerable.Range(0, 10).Select(i => AddSong("Song " + i, null, "s" + i + ".wav", 0, 200)).ToList();
+            var channel = AddChannel("Title rule", songs, "last_play_song_rule_on = 1, last_play_song_rule_mins = 60, last_play_song_rule_days = 1");
+            // song 0 played yesterday at this time; the others later yesterday
+            DBRoutines.LogSongScheduled(songs[0], zone, Monday.AddDays(-1).AddMinutes(10));
+            for (int i = 1; i < songs.Count; i++)
+                DBRoutines.LogSongScheduled(songs[i], zone, Monday.AddDays(-1).AddHours(3).AddMinutes(i));
+
+            Assert.Equal(songs[1], Schedule(channel, zone, Monday));
+            Assert.Equal(songs[0], Schedule(channel, zone, Monday.AddHours(2)));
+        }
+
+        [Fact]
+        public void TheSchedulerPicksOnlySongsAllowedOnTheDayTimeAndSeasonWhenTheChannelSaysSo()
+        {
+            var zone = AddZone(86);
+            var evenings = AddSong("Evenings", "A", "e.wav", 0, 200, "todStart = 1800, todEnd = 2300");
+            var weekends = AddSong("Weekends", "B", "w.wav", 0, 200, "Monday = 0, Tuesday = 0, Wednesday = 0, Thursday = 0, Friday = 0");
+            var christmas = AddSong("Christmas", "C", "c.wav", 0, 200, "seasonalDateStart = 1201, seasonalDateEnd = 1231");
+            var always = AddSong("Always", "D", "d.wav", 0, 200);
+            var songs = new[] { evenings, weekends, christmas, always };
+            // the scheduler takes the song scheduled longest ago, so give "Always" the latest history
+            for (int i = 0; i < songs.Length; i++)
+                DBRoutines.LogSongScheduled(songs[i], zone, Monday.AddDays(-10).AddMinutes(i));
+
+            var strict = AddChannel("Restricted", songs, "timeRestrictions_breakable = 1, dayRestrictions_breakable = 1, seasonalRestriction_breakable = 1");
+            Assert.Equal(always, Schedule(strict, zone, Monday));
+            Assert.Equal(evenings, Schedule(strict, zone, Monday.Date.AddHours(19)));
+            Assert.Equal(christmas, Schedule(strict, zone, new DateTime(2025, 12, 15, 12, 0, 0)));    // a Monday in December
+            Assert.Equal(weekends, Schedule(strict, zone, new DateTime(2025, 3, 8, 12, 0, 0)));       // a Saturday
+
+            var free = AddChannel("Unrestricted", songs);
+            Assert.Equal(evenings, Schedule(free, zone, Monday));
+        }
+
+        [Fact]
+        public void TheCurrentScheduleIsTodaysLatestStartedRowOrElseTheLastOneOfTheDaysBefore()
+        {
+            var now = DateTime.Now;
+            int nowMinute = now.Hour * 100 + now.Minute;
+            Guid today = AddChannel("Today early", new Guid[0]), latest = AddChannel("Today latest", new Guid[0]),
+                later = AddChannel("Today later", new Guid[0]), inactive = AddChannel("Switched off", new Guid[0]),
+                yesterday = AddChannel("Yesterday", new Guid[0]), dayBefore = AddChannel("Day before", new Guid[0]);
+            Guid zone = Guid.NewGuid(), quietZone = Guid.NewGuid();
+            void Row(Guid z, Guid channel, DateTime day, int minute, int active = 1) =>
+                Execute("INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, dow, startminute, Active) VALUES (@id, @z, @channel, @dow, @minute, @active)",
+                    new { id = Guid.NewGuid(), z, channel, dow = DayNumber(day), minute, active });
+
+            Row(zone, today, now, 0);
+            Row(zone, latest, now, nowMinute);
+            if (nowMinute < 2359) Row(zone, later, now, 2359);
+            Row(zone, inactive, now, nowMinute, 0);
+            Row(quietZone, yesterday, now.AddDays(-1), 1200);
+            Row(quietZone, dayBefore, now.AddDays(-2), 2300);
+
+            Assert.Equal("Today latest", DBRoutines.Select_CurrentSchedule(zone).ChannelName);
+            var fallback = DBRoutines.Select_CurrentSchedule(quietZone);
+            Assert.Equal(yesterday, fallback.fk_channel_Id);
+            Assert.Null(DBRoutines.Select_CurrentSchedule(Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void TheMixPointIsTheMixMarkerWithinTheTrackAndTheTrackEndWhenUnsetOrBeyondIt()
+        {
+            Assert.Equal(150.0, CheckCuePoints.CheckMixMarker(150.0, 180.0));
+            Assert.Equal(180.0, CheckCuePoints.CheckMixMarker(200.0, 180.0));
+            Assert.Equal(180.0, CheckCuePoints.CheckMixMarker(0.0, 180.0));
+            Assert.Equal(0.0, CheckCuePoints.CheckStartMarker(-2.0));
+        }
+    }
+}
