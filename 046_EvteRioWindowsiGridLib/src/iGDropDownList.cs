@@ -382,9 +382,12 @@ namespace EvteRio.Windows.iGridLib
 				fListBox = new ListBox();
 				fListBox.IntegralHeight = false;
 				fListBox.BorderStyle = BorderStyle.None;
-				fListBox.DrawMode = DrawMode.OwnerDrawFixed;
 				fListBox.DrawItem += ListBox_DrawItem;
 			}
+			// The items are drawn by the list itself unless they show images.
+			fListBox.DrawMode = fImageList != null ? DrawMode.OwnerDrawFixed : DrawMode.Normal;
+			fListBox.BackColor = SystemColors.Window;
+			fListBox.ForeColor = SystemColors.WindowText;
 			fListBox.Font = font;
 			fListBox.ItemHeight = Math.Max(font.Height + 2, fImageList != null ? fImageList.ImageSize.Height + 2 : 0);
 			fListBox.BeginUpdate();
@@ -393,7 +396,9 @@ namespace EvteRio.Windows.iGridLib
 				fListBox.Items.Add(item);
 			fListBox.SelectedItem = selectedItem;
 			fListBox.EndUpdate();
-			// The window shows at most MaxVisibleRowCount rows and scrolls the rest.
+			// The window shows at most MaxVisibleRowCount rows and scrolls the rest. The list is
+			// undocked from the window of its last showing so its own size counts.
+			fListBox.Dock = DockStyle.None;
 			fListBox.Height = Math.Max(1, Math.Min(fItems.Count, fMaxVisibleRowCount)) * fListBox.ItemHeight;
 			int width = 0;
 			foreach (iGDropDownListItem item in fItems)
@@ -408,9 +413,12 @@ namespace EvteRio.Windows.iGridLib
 
 		void ListBox_DrawItem(object sender, DrawItemEventArgs e)
 		{
-			e.DrawBackground();
 			if (e.Index < 0 || e.Index >= fListBox.Items.Count)
 				return;
+			bool selected = (e.State & DrawItemState.Selected) != 0;
+			using (SolidBrush back = new SolidBrush(selected ? SystemColors.Highlight : fListBox.BackColor))
+				e.Graphics.FillRectangle(back, e.Bounds);
+			Color foreColor = selected ? SystemColors.HighlightText : fListBox.ForeColor;
 			iGDropDownListItem item = (iGDropDownListItem)fListBox.Items[e.Index];
 			int x = e.Bounds.X + 2;
 			if (fImageList != null)
@@ -420,7 +428,7 @@ namespace EvteRio.Windows.iGridLib
 				x += fImageList.ImageSize.Width + 2;
 			}
 			Rectangle textBounds = new Rectangle(x, e.Bounds.Y, e.Bounds.Right - x, e.Bounds.Height);
-			TextRenderer.DrawText(e.Graphics, item.Text ?? string.Empty, e.Font, textBounds, e.ForeColor,
+			TextRenderer.DrawText(e.Graphics, item.Text ?? string.Empty, fListBox.Font, textBounds, foreColor,
 				TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis);
 		}
 

@@ -19,7 +19,15 @@ namespace EvteRio.Windows.iGridLib
 			MaximizeBox = false;
 			KeyPreview = true;
 			Padding = new Padding(1);
-			BackColor = SystemColors.WindowFrame;
+			BackColor = SystemColors.Window;
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			// A one-pixel frame round the list, inside the padding.
+			using (Pen pen = new Pen(SystemColors.WindowFrame))
+				e.Graphics.DrawRectangle(pen, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
 		}
 
 		protected override bool ShowWithoutActivation
@@ -101,6 +109,8 @@ namespace EvteRio.Windows.iGridLib
 			}
 			object selectedItem = control.GetItemByValue(value, true);
 			ListBox listBox = control.GetDropDownControl(font, selectedItem);
+			// The list's own size is taken before it is docked in the window.
+			Size listSize = listBox.Size;
 			if (fListBox != listBox)
 			{
 				if (fListBox != null)
@@ -115,18 +125,21 @@ namespace EvteRio.Windows.iGridLib
 				fForm.Controls.Add(fListBox);
 			}
 			fListBox.Dock = DockStyle.Fill;
-			Size size = new Size(Math.Max(fListBox.Width, screenBounds.Width) + 2, fListBox.Height + 2);
+			Size size = new Size(Math.Max(listSize.Width, screenBounds.Width) + 2, listSize.Height + 2);
 			Rectangle workingArea = Screen.FromRectangle(screenBounds).WorkingArea;
 			Point location = new Point(screenBounds.Left, screenBounds.Bottom);
 			if (location.Y + size.Height > workingArea.Bottom && screenBounds.Top - size.Height >= workingArea.Top)
 				location.Y = screenBounds.Top - size.Height;
 			if (location.X + size.Width > workingArea.Right)
 				location.X = Math.Max(workingArea.Left, workingArea.Right - size.Width);
+			fForm.MinimumSize = Size.Empty;
 			fForm.Bounds = new Rectangle(location, size);
 			Form owner = fGrid.FindForm();
 			if (owner != null && fForm.Owner != owner)
 				fForm.Owner = owner;
 			fForm.Show();
+			// Set again once shown: a window gets its default size when it is first created.
+			fForm.Bounds = new Rectangle(location, size);
 			fListBox.Focus();
 		}
 

@@ -205,7 +205,7 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>Creates the style a column gets when no default style is given.</summary>
-		internal iGCellStyle(bool colStyle) : this()
+		public iGCellStyle(bool colStyle) : this()
 		{
 		}
 
@@ -262,7 +262,7 @@ namespace EvteRio.Windows.iGridLib
 		}
 
 		/// <summary>Creates the style a column header gets when no default style is given.</summary>
-		internal iGColHdrStyle(bool colStyle) : this()
+		public iGColHdrStyle(bool colStyle) : this()
 		{
 		}
 

@@ -394,15 +394,14 @@ namespace EvteRio.Windows.iGridLib
 				Invalidate();
 			fDropDownManager.DoNotHideWhenDeactivate = !fHideDropDownOnDeactivate;
 			fDropDownManager.Show(dropDownControl, RectangleToScreen(cell.Bounds), cell.Value, Font,
-				OnCellDropDownCommit, OnCellDropDownCancel);
+				delegate(object item) { OnCellDropDownCommit(dropDownControl, item); }, OnCellDropDownCancel);
 		}
 
-		void OnCellDropDownCommit(object item)
+		void OnCellDropDownCommit(IiGDropDownControl dropDownControl, object item)
 		{
 			if (fEditCell.IsEmpty)
 				return;
 			fCurCellComboPressed = false;
-			IiGDropDownControl dropDownControl = fDropDownManager.Control;
 			CommitEditValue(dropDownControl.GetItemValue(item), dropDownControl.GetItemText(item) ?? string.Empty);
 			if (!IsDisposed && CanFocus)
 				Focus();
@@ -709,7 +708,7 @@ namespace EvteRio.Windows.iGridLib
 			fCurCellComboPressed = true;
 			fDropDownManager.DoNotHideWhenDeactivate = !fHideDropDownOnDeactivate;
 			fDropDownManager.Show(dropDownControl, RectangleToScreen(Cells[rowIndex, colIndex - 1].Bounds), value, Font,
-				OnCellDropDownCommit,
+				delegate(object item) { OnCellDropDownCommit(dropDownControl, item); },
 				delegate
 				{
 					fCurCellComboPressed = false;

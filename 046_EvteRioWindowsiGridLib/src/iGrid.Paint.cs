@@ -1102,8 +1102,9 @@ namespace EvteRio.Windows.iGridLib
 		private void DrawCheckBox(Graphics g, IiGControlPaint paint, CheckState checkState, iGControlState cellState, bool isReadOnly, bool singleClickEdit, bool isCurCell, int x, int y, int width, int height, ContentAlignment align, bool plain, bool rightToLeft)
 		{
 			Rectangle r = GetCheckBoxBounds(paint, x, y, width, height, align, rightToLeft);
-			iGControlState state = isReadOnly ? iGControlState.Disabled : iGControlState.Normal;
-			if (!isReadOnly && fMouseData.ElemControl == iGElemControl.CheckBox && cellState != iGControlState.Normal)
+			// A read-only check box looks as usual but shows no hot or pressed state.
+			iGControlState state = cellState == iGControlState.Disabled ? iGControlState.Disabled : iGControlState.Normal;
+			if (!isReadOnly && state != iGControlState.Disabled && fMouseData.ElemControl == iGElemControl.CheckBox && cellState != iGControlState.Normal)
 				state = cellState;
 			IiGControlPaint p = plain ? cControlPaintPlain : paint;
 			if (fCustomControlPaint != null && (fCustomControlPaint.SupportedFunctions & iGControlPaintFunctions.CheckBox) != 0)

@@ -26,12 +26,14 @@ namespace Un4seen.Bass.AddOn.Tags
                 {
                     var tag = f.Tag;
                     var title = tag.Title;
-                    if (string.IsNullOrEmpty(title) && string.IsNullOrEmpty(tag.JoinedPerformers)) return null;
+                    // A WAV's INFO artist (IART) comes out of TagLib as the album artist.
+                    var artist = string.IsNullOrEmpty(tag.JoinedPerformers) ? tag.JoinedAlbumArtists : tag.JoinedPerformers;
+                    if (string.IsNullOrEmpty(title) && string.IsNullOrEmpty(artist)) return null;
                     return new TAG_INFO
                     {
                         filename = file,
                         title = string.IsNullOrEmpty(title) ? Path.GetFileNameWithoutExtension(file) : title,
-                        artist = tag.JoinedPerformers ?? string.Empty,
+                        artist = artist ?? string.Empty,
                         album = tag.Album ?? string.Empty
                     };
                 }

@@ -27,7 +27,7 @@ namespace BackgroundMusicSystem.Tests
         {
             // Upgrade reloads the stored settings, so the test database's connection is set again after it.
             string connection = Properties.Settings.Default.Database_Connection_String;
-            Properties.Settings.Default.ApplicationVersion = "0.0.0.0";
+            Properties.Settings.Default.ApplicationVersion = "an earlier version";
             try
             {
                 RunStartStep("UpgradeSettings");

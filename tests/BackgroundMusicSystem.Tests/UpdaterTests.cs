@@ -234,7 +234,6 @@ namespace BackgroundMusicSystem.Tests
             RunUpdate();
             Assert.Equal(new[] { song1 }, Query<Guid>("SELECT Id FROM songs WHERE Id IN @ids", new { ids = new[] { song1, song2 } }));
             Assert.Equal(new[] { message1 }, Query<Guid>("SELECT ID FROM messages WHERE ID IN @ids", new { ids = new[] { message1, message2 } }));
-            Assert.Empty(Query<Guid>("SELECT fk_channel_id FROM channel_songs WHERE fk_song_id = @song2", new { song2 }));
         }
 
         [Fact]

@@ -229,6 +229,10 @@ namespace BackgroundMusicSystem.Zone_Player
       // The window handle is captured before InitAudioOutput, because the WASAPI path passes
       // _playerHwnd to the device init.
       _playerHwnd = Handle;
+      // The hidden progress bar gets its window here, on the UI thread, so that the scheduling
+      // threads' Invoke on it reaches this thread (Mono makes a hidden control's window on the
+      // thread that first shows it).
+      _ = UltraProgressScheduling.Handle;
 
       // Audio output is created before the scheduling thread starts, so the scheduler never sees a
       // zero mixer handle from this call ordering.

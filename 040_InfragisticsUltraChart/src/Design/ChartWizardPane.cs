@@ -22,7 +22,6 @@ using Infragistics.UltraChart.Core.Layout;
 using Infragistics.UltraChart.Layout.JSON;
 using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Shared;
-using Infragistics.UltraChart.Shared.Serialization;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.BusinessObjects;

@@ -21,13 +21,13 @@ namespace Infragistics
 
 		/// <param name="container">The container the context belongs to.</param>
 		/// <param name="surface">Gives the graphics to draw on (null while there is none).</param>
-		public RenderingContext(object container, Func<GdiGraphics> surface)
+		public RenderingContext(Infragistics.Portable.Controls.ComponentContainer container, Func<GdiGraphics> surface)
 		{
 			this.Container = container;
 			_surface = surface;
 		}
 
-		public object Container { get; private set; }
+		public Infragistics.Portable.Controls.ComponentContainer Container { get; private set; }
 
 		/// <summary>
 		/// False while there is no surface to draw on.
@@ -86,6 +86,18 @@ namespace Infragistics
 			g.SetClip(new System.Drawing.RectangleF((float)left, (float)top, (float)width, (float)height));
 			g.Clear(System.Drawing.Color.Transparent);
 			g.Restore(state);
+		}
+
+		/// <summary>
+		/// Draws an image (e.g. another layer's surface) with its top-left corner at (left, top).
+		/// </summary>
+		public void DrawImage(System.Drawing.Image image, double left, double top)
+		{
+			GdiGraphics g = this.Graphics;
+			if (g != null && image != null)
+			{
+				g.DrawImage(image, (float)left, (float)top, image.Width, image.Height);
+			}
 		}
 
 		public void SetFontInfo(FontInfo font)

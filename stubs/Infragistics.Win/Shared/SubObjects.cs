@@ -153,6 +153,19 @@ namespace Infragistics.Shared
 			this.Tag = null;
 		}
 
+		/// <summary>Writes <see cref="Tag"/> when it can be serialized.</summary>
+		protected void SerializeTag(System.Runtime.Serialization.SerializationInfo info)
+		{
+			if (this.tag != null && this.tag.GetType().IsSerializable)
+				info.AddValue("Tag", this.tag);
+		}
+
+		/// <summary>Reads <see cref="Tag"/> from its entry.</summary>
+		protected void DeserializeTag(System.Runtime.Serialization.SerializationEntry entry)
+		{
+			this.tag = entry.Value;
+		}
+
 		/// <summary>True when any property has a value to keep (the base keeps only <see cref="Tag"/>).</summary>
 		public virtual bool ShouldSerialize()
 		{
@@ -304,9 +317,16 @@ namespace Infragistics.Shared
 		Item,
 	}
 
+	/// <summary>A collection of disposable sub-objects.</summary>
+	[Serializable]
+	public abstract class DisposableObjectCollectionBase : SubObjectBase
+	{
+		public abstract int Count { get; }
+	}
+
 	/// <summary>A collection of sub-objects; changes to it and to its items reach its listeners.</summary>
 	[Serializable]
-	public abstract class SubObjectsCollectionBase : SubObjectBase, ICollection, IEnumerable
+	public abstract class SubObjectsCollectionBase : DisposableObjectCollectionBase, ICollection, IEnumerable
 	{
 		[NonSerialized]
 		private ArrayList list;
@@ -335,7 +355,7 @@ namespace Infragistics.Shared
 
 		public abstract bool IsReadOnly { get; }
 
-		public int Count
+		public override int Count
 		{
 			get { return this.list == null ? 0 : this.list.Count; }
 		}

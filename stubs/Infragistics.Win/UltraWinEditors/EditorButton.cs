@@ -104,9 +104,23 @@ namespace Infragistics.Win.UltraWinEditors
 	{
 		private readonly EditorButton button;
 
+		private readonly object context;
+
 		public EditorButtonEventArgs(EditorButton button)
 		{
 			this.button = button;
+		}
+
+		public EditorButtonEventArgs(EditorButton button, object context)
+			: this(button)
+		{
+			this.context = context;
+		}
+
+		/// <summary>What the button was clicked in (e.g. the control showing it).</summary>
+		public object Context
+		{
+			get { return this.context; }
 		}
 
 		public EditorButton Button

@@ -300,6 +300,12 @@ namespace Infragistics.Win
 				target.FontData.MergeFrom(source.fontData, ref requested);
 		}
 
+		/// <summary>True when any of the given properties holds a value.</summary>
+		public bool HasPropertyBeenSet(AppearancePropFlags props)
+		{
+			return (this.SetFlags & props) != 0;
+		}
+
 		/// <summary>The properties that hold a value.</summary>
 		public AppearancePropFlags SetFlags
 		{
@@ -582,6 +588,11 @@ namespace Infragistics.Win
 	{
 		[NonSerialized]
 		private readonly object owner;
+
+		public AppearancesCollection()
+			: this((object)null)
+		{
+		}
 
 		public AppearancesCollection(object owner)
 		{

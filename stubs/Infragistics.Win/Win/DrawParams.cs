@@ -107,6 +107,11 @@ namespace Infragistics.Win
 			return new Pen(c);
 		}
 
+		public Pen GetPen(DrawCache.PenType penType, Color color)
+		{
+			return new Pen(color);
+		}
+
 		public Pen GetPen(Color color)
 		{
 			return new Pen(color);
@@ -126,6 +131,24 @@ namespace Infragistics.Win
 		public void DrawBorders(UIElementBorderStyle borderStyle, Border3DSide sides)
 		{
 			this.DrawBorders(borderStyle, sides, this.element.Rect);
+		}
+
+		/// <summary>Draws the element's borders in its own border style.</summary>
+		public void DrawBorders()
+		{
+			this.DrawBorders(this.element.BorderStyle, this.element.BorderSides, this.element.Rect);
+		}
+
+		/// <summary>Draws the image through the attributes (e.g. a colour remap table).</summary>
+		public void DrawImage(Image image, Rectangle rect, bool scaled, System.Drawing.Imaging.ImageAttributes attributes)
+		{
+			if (image == null)
+				return;
+			Rectangle target = scaled ? rect : DrawUtility.AlignRect(rect, image.Size, HAlign.Center, VAlign.Middle);
+			if (attributes == null)
+				this.graphics.DrawImage(image, target);
+			else
+				this.graphics.DrawImage(image, target, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
 		}
 
 		public void DrawImage(Image image, Rectangle rect, bool scaled)
@@ -266,10 +289,18 @@ namespace Infragistics.Win
 			return path;
 		}
 
+		/// <summary>The region inside a border of the style, rounding only the given corners.</summary>
+		public static Region CreateBorderRegion(Rectangle rect, UIElementBorderStyle style, Corners corners)
+		{
+			if (corners == Corners.All || corners == Corners.None)
+				return CreateBorderRegion(rect, corners == Corners.None ? UIElementBorderStyle.Solid : style);
+			return new Region(rect);
+		}
+
 		/// <summary>The region inside a border of the style (rounded corners for the rounded style).</summary>
 		public static Region CreateBorderRegion(Rectangle rect, UIElementBorderStyle style)
 		{
-			if (style == UIElementBorderStyle.Rounded1)
+			if (style == UIElementBorderStyle.Rounded1 || style == UIElementBorderStyle.Rounded4Thick)
 			{
 				using (GraphicsPath path = CreateRoundedRectPath(rect, 3))
 					return new Region(path);
@@ -349,6 +380,54 @@ namespace Infragistics.Win
 					g.FillPath(brush, path);
 				}
 			}
+		}
+
+		/// <summary>A linear glow across the rectangle, from the glow colour at the side the orientation starts
+		/// from to the end colour; the percentages give how far the glow reaches and its alpha (0-100) at either end.</summary>
+		public static void DrawGlowGradient(Rectangle rect, GlowOrientation orientation, Graphics g, Color glowColor, Color endColor,
+			int extentPercent, int startAlphaPercent, int endAlphaPercent)
+		{
+			if (rect.Width <= 0 || rect.Height <= 0 || g == null)
+				return;
+			Rectangle glow = rect;
+			LinearGradientMode mode = orientation == GlowOrientation.LeftToRight || orientation == GlowOrientation.RightToLeft
+				? LinearGradientMode.Horizontal : LinearGradientMode.Vertical;
+			int extent = Math.Max(1, (mode == LinearGradientMode.Vertical ? rect.Height : rect.Width) * Math.Max(1, Math.Min(100, extentPercent)) / 100);
+			switch (orientation)
+			{
+				case GlowOrientation.TopToBottom: glow.Height = extent; break;
+				case GlowOrientation.BottomToTop: glow.Y = rect.Bottom - extent; glow.Height = extent; break;
+				case GlowOrientation.LeftToRight: glow.Width = extent; break;
+				case GlowOrientation.RightToLeft: glow.X = rect.Right - extent; glow.Width = extent; break;
+			}
+			Color start = Color.FromArgb(255 * Math.Max(0, Math.Min(100, endAlphaPercent)) / 100, glowColor);
+			Color end = endColor.IsEmpty || endColor.A == 0 ? Color.FromArgb(255 * Math.Max(0, Math.Min(100, startAlphaPercent)) / 100 / 4, glowColor) : endColor;
+			bool fromFar = orientation == GlowOrientation.BottomToTop || orientation == GlowOrientation.RightToLeft;
+			Rectangle brushRect = new Rectangle(glow.X, glow.Y, Math.Max(1, glow.Width), Math.Max(1, glow.Height));
+			using (LinearGradientBrush brush = new LinearGradientBrush(brushRect, fromFar ? end : start, fromFar ? start : end, mode))
+				g.FillRectangle(brush, glow);
+		}
+
+		/// <summary>The overlay of a toolbar button in its state: a white wash when hot, selected or pressed.</summary>
+		public static void DrawWindowsVistaToolbarButtonOverlay(ref UIElementDrawParams drawParams, bool enabled, bool pressed, bool drawOverlay, bool selected, bool hotTracked)
+		{
+			if (!enabled || !drawOverlay || !(pressed || selected || hotTracked))
+				return;
+			DrawWindowsVistaToolbarButtonOverlay(drawParams.Graphics, drawParams.ElementDrawingRect, pressed);
+		}
+
+		/// <summary>The rounded border of a toolbar button in the element's border colour.</summary>
+		public static void DrawWindowsVistaToolbarButtonBorders(ref UIElementDrawParams drawParams, Corners corners)
+		{
+			DrawWindowsVistaToolbarButtonBorders(drawParams.Graphics, drawParams.ElementDrawingRect, drawParams.AppearanceData.BorderColor);
+		}
+
+		/// <summary>The border of a ribbon button; drawn when the button is hot, pressed or down.</summary>
+		public static void DrawScenicRibbonButtonBorders(ref UIElementDrawParams drawParams, UIElementButtonState state)
+		{
+			if (state == UIElementButtonState.Unpressed)
+				return;
+			DrawScenicRibbonButtonBorders(drawParams.Graphics, drawParams.ElementDrawingRect, drawParams.AppearanceData.BorderColor);
 		}
 
 		/// <summary>The light overlay of a hot or pressed toolbar button: a white wash over the upper half.</summary>

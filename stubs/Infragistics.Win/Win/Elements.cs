@@ -45,6 +45,9 @@ namespace Infragistics.Win
 		private bool mouseOver;
 		private bool isChecked;
 		private UIElementButtonType buttonType = UIElementButtonType.PushButton;
+		private object stateButtonGroup;
+		private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, ButtonUIElementBase> checkedInGroup =
+			new System.Runtime.CompilerServices.ConditionalWeakTable<object, ButtonUIElementBase>();
 
 		protected ButtonUIElementBase(UIElement parent)
 			: base(parent)
@@ -65,9 +68,42 @@ namespace Infragistics.Win
 			{
 				if (this.isChecked == value)
 					return;
+				// In a group, only one button is down: checking one releases the other.
+				if (value && this.stateButtonGroup != null)
+				{
+					ButtonUIElementBase other;
+					if (checkedInGroup.TryGetValue(this.stateButtonGroup, out other) && other != this)
+						other.Checked = false;
+					checkedInGroup.Remove(this.stateButtonGroup);
+					checkedInGroup.Add(this.stateButtonGroup, this);
+				}
 				this.isChecked = value;
 				this.Invalidate();
 			}
+		}
+
+		/// <summary>State buttons that share a group act as option buttons: one of them is down, clicking it again keeps it down.</summary>
+		public object StateButtonGroup
+		{
+			get { return this.stateButtonGroup; }
+			set
+			{
+				ButtonUIElementBase current;
+				if (this.stateButtonGroup != null && checkedInGroup.TryGetValue(this.stateButtonGroup, out current) && current == this)
+					checkedInGroup.Remove(this.stateButtonGroup);
+				this.stateButtonGroup = value;
+				if (value != null && this.isChecked)
+				{
+					this.isChecked = false;
+					this.Checked = true;
+				}
+			}
+		}
+
+		/// <summary>Sets the state button's initial state.</summary>
+		public void InitializeCheckState(CheckState checkState)
+		{
+			this.Checked = checkState != CheckState.Unchecked;
 		}
 
 		public virtual bool IsPressed
@@ -112,7 +148,7 @@ namespace Infragistics.Win
 		protected virtual bool ButtonClick()
 		{
 			if (this.buttonType == UIElementButtonType.StateButton)
-				this.Checked = !this.isChecked;
+				this.Checked = this.stateButtonGroup != null || !this.isChecked;
 			return false;
 		}
 
@@ -223,6 +259,11 @@ namespace Infragistics.Win
 			set { this.wrapText = value; }
 		}
 
+		/// <summary>The text's alignment; Default takes the resolved appearance's.</summary>
+		public HAlign TextHAlign { get; set; }
+
+		public VAlign TextVAlign { get; set; }
+
 		protected override bool DrawsBackground
 		{
 			get { return false; }
@@ -231,16 +272,36 @@ namespace Infragistics.Win
 		protected override void DrawForeground(ref UIElementDrawParams drawParams)
 		{
 			AppearanceData appearance = drawParams.AppearanceData;
+			if (this.TextHAlign != HAlign.Default)
+				appearance.TextHAlign = this.TextHAlign;
+			if (this.TextVAlign != VAlign.Default)
+				appearance.TextVAlign = this.TextVAlign;
 			DrawUtility.DrawString(drawParams.Graphics, this.Text, drawParams.Font, drawParams.TextBrush, this.RectInsideBorders, ref appearance, this.multiLine && this.wrapText);
 		}
 	}
 
+	/// <summary>An element that draws an image, remapping its colours through <see cref="ColorMaps"/>.</summary>
+	public abstract class ImageUIElementBase : UIElement
+	{
+		protected ColorMap[] colorMaps;
+
+		protected ImageUIElementBase(UIElement parent)
+			: base(parent)
+		{
+		}
+
+		public ColorMap[] ColorMaps
+		{
+			get { return this.colorMaps; }
+			set { this.colorMaps = value; this.Invalidate(); }
+		}
+	}
+
 	/// <summary>Draws an image aligned in its rectangle (scaled down when it does not fit).</summary>
-	public class ImageUIElement : UIElement
+	public class ImageUIElement : ImageUIElementBase
 	{
 		private Image image;
 		private bool scaled;
-		private ColorMap[] colorMaps;
 
 		public ImageUIElement(UIElement parent, Image image)
 			: base(parent)
@@ -264,13 +325,6 @@ namespace Infragistics.Win
 		{
 			get { return this.scaled; }
 			set { this.scaled = value; }
-		}
-
-		/// <summary>Colours of the image drawn as others.</summary>
-		public ColorMap[] ColorMaps
-		{
-			get { return this.colorMaps; }
-			set { this.colorMaps = value; }
 		}
 
 		protected override bool DrawsBackground
@@ -313,7 +367,8 @@ namespace Infragistics.Win
 		private Image image;
 		private TextPlacement textPlacement;
 		private Size scaledImageSize = Size.Empty;
-		private int padding = 2;
+		private Size padding = new Size(2, 2);
+		private ImageUIElement imageElement;
 
 		public ImageAndTextUIElement(UIElement parent)
 			: base(parent)
@@ -324,18 +379,69 @@ namespace Infragistics.Win
 		public Image Image { get { return this.image; } set { this.image = value; this.DirtyChildElements(); } }
 		public TextPlacement TextPlacement { get { return this.textPlacement; } set { this.textPlacement = value; this.DirtyChildElements(); } }
 		public Size ScaledImageSize { get { return this.scaledImageSize; } set { this.scaledImageSize = value; this.DirtyChildElements(); } }
-		public int Padding { get { return this.padding; } set { this.padding = value; this.DirtyChildElements(); } }
+		public Size Padding { get { return this.padding; } set { this.padding = value; this.DirtyChildElements(); } }
+
+		/// <summary>The element that draws the image (kept across layouts, so its colour maps stay).</summary>
+		public UIElement ImageElement
+		{
+			get
+			{
+				if (this.imageElement == null)
+					this.imageElement = new ImageUIElement(this, this.image);
+				return this.imageElement;
+			}
+		}
 
 		protected override bool DrawsBackground
 		{
 			get { return false; }
 		}
 
+		/// <summary>The size of a text drawn with the appearance's font (its height and width swap when vertical).</summary>
+		public static Size CalculateTextSize(string text, System.Drawing.Text.HotkeyPrefix hotkeyPrefix, bool vertical, Control control, ref AppearanceData appearance)
+		{
+			if (string.IsNullOrEmpty(text))
+				return Size.Empty;
+			Font baseFont = control != null ? control.Font : Control.DefaultFont;
+			using (Font font = appearance.CreateFont(baseFont))
+			using (StringFormat format = new StringFormat())
+			{
+				format.HotkeyPrefix = hotkeyPrefix;
+				Graphics g = DrawUtility.GetCachedGraphics(control);
+				try
+				{
+					Size size = Size.Ceiling(g.MeasureString(text, font ?? baseFont, int.MaxValue, format));
+					return vertical ? new Size(size.Height, size.Width) : size;
+				}
+				finally
+				{
+					DrawUtility.ReleaseCachedGraphics(g);
+				}
+			}
+		}
+
+		/// <summary>The size an image and a text need together, with spacing, padding and borders.</summary>
+		public static Size CalculateImageAndTextSize(Size imageSize, Size textSize, Size imageSpacing, Size textSpacing, Size padding,
+			bool vertical, UIElementBorderStyle borderStyle, Border3DSide borderSides, TextPlacement textPlacement)
+		{
+			Size image = imageSize.IsEmpty ? Size.Empty : imageSize + imageSpacing + imageSpacing;
+			Size text = textSize.IsEmpty ? Size.Empty : textSize + textSpacing + textSpacing;
+			bool stacked = textPlacement == TextPlacement.ImageAbove || textPlacement == TextPlacement.DescriptionAbove;
+			if (vertical)
+				stacked = !stacked;
+			Size size = stacked
+				? new Size(Math.Max(image.Width, text.Width), image.Height + text.Height)
+				: new Size(image.Width + text.Width, Math.Max(image.Height, text.Height));
+			Rectangle borders = DrawUtility.CalculateBorderWidths(borderStyle, borderSides);
+			return new Size(size.Width + 2 * padding.Width + borders.Left + borders.Right,
+				size.Height + 2 * padding.Height + borders.Top + borders.Bottom);
+		}
+
 		protected override void PositionChildElements()
 		{
 			UIElementsCollection old = this.ChildElements.ExtractAll();
 			Rectangle rect = this.RectInsideBorders;
-			rect.Inflate(-this.padding, -this.padding);
+			rect.Inflate(-this.padding.Width, -this.padding.Height);
 			Rectangle textRect = rect;
 			if (this.image != null)
 			{
@@ -344,14 +450,15 @@ namespace Infragistics.Win
 				if (this.textPlacement == TextPlacement.ImageAbove || this.textPlacement == TextPlacement.DescriptionAbove)
 				{
 					imageRect = new Rectangle(rect.X + (rect.Width - size.Width) / 2, rect.Y, size.Width, Math.Min(size.Height, rect.Height));
-					textRect = Rectangle.FromLTRB(rect.X, imageRect.Bottom + this.padding, rect.Right, rect.Bottom);
+					textRect = Rectangle.FromLTRB(rect.X, imageRect.Bottom + this.padding.Height, rect.Right, rect.Bottom);
 				}
 				else
 				{
 					imageRect = new Rectangle(rect.X, rect.Y + (rect.Height - size.Height) / 2, Math.Min(size.Width, rect.Width), size.Height);
-					textRect = Rectangle.FromLTRB(imageRect.Right + this.padding, rect.Y, rect.Right, rect.Bottom);
+					textRect = Rectangle.FromLTRB(imageRect.Right + this.padding.Width, rect.Y, rect.Right, rect.Bottom);
 				}
-				ImageUIElement imageElement = (ImageUIElement)ExtractExistingElement(old, typeof(ImageUIElement), true) ?? new ImageUIElement(this, this.image);
+				old.Remove(this.imageElement);
+				ImageUIElement imageElement = (ImageUIElement)this.ImageElement;
 				imageElement.Image = this.image;
 				imageElement.Scaled = !this.scaledImageSize.IsEmpty;
 				imageElement.Rect = imageRect;
@@ -364,6 +471,7 @@ namespace Infragistics.Win
 				textElement.Rect = textRect;
 				this.ChildElements.Add(textElement);
 			}
+			old.Remove(this.imageElement);
 			old.DisposeElements();
 		}
 	}
@@ -386,9 +494,10 @@ namespace Infragistics.Win
 		private Image image;
 		private TextPlacement textPlacement;
 		private Size scaledImageSize = Size.Empty;
-		private int padding = 2;
+		private Size padding = new Size(2, 2);
 		private bool rotateText;
-		private bool scaleImage;
+		private ScaleImage scaleImage = ScaleImage.Never;
+		private ImageAndTextUIElementEx imageAndTextElement;
 
 		public ImageAndTextButtonUIElement(UIElement parent)
 			: base(parent)
@@ -399,27 +508,49 @@ namespace Infragistics.Win
 		public virtual Image Image { get { return this.image; } set { this.image = value; this.DirtyChildElements(); } }
 		public TextPlacement TextPlacement { get { return this.textPlacement; } set { this.textPlacement = value; this.DirtyChildElements(); } }
 		public Size ScaledImageSize { get { return this.scaledImageSize; } set { this.scaledImageSize = value; this.DirtyChildElements(); } }
-		public int Padding { get { return this.padding; } set { this.padding = value; this.DirtyChildElements(); } }
+		public Size Padding { get { return this.padding; } set { this.padding = value; this.DirtyChildElements(); } }
 		public bool RotateText { get { return this.rotateText; } set { this.rotateText = value; this.DirtyChildElements(); } }
-		public bool ScaleImage { get { return this.scaleImage; } set { this.scaleImage = value; this.DirtyChildElements(); } }
+		/// <summary>Text drawn vertically (rotated).</summary>
+		public bool Vertical { get { return this.rotateText; } set { this.RotateText = value; } }
+		public ScaleImage ScaleImage { get { return this.scaleImage; } set { this.scaleImage = value; this.DirtyChildElements(); } }
 
-		/// <summary>The child element that shows the image and text.</summary>
+		/// <summary>The child element that shows the image and text (kept across layouts).</summary>
 		public ImageAndTextUIElement ImageAndTextElement
 		{
-			get { return (ImageAndTextUIElement)this.GetDescendant(typeof(ImageAndTextUIElement)); }
+			get
+			{
+				if (this.imageAndTextElement == null)
+					this.imageAndTextElement = new ImageAndTextUIElementEx(this);
+				return this.imageAndTextElement;
+			}
 		}
 
 		protected override void PositionChildElements()
 		{
 			UIElementsCollection old = this.ChildElements.ExtractAll();
-			ImageAndTextUIElement element = (ImageAndTextUIElement)ExtractExistingElement(old, typeof(ImageAndTextUIElementEx), true) ?? new ImageAndTextUIElementEx(this);
-			element.Text = this.text;
-			element.Image = this.image;
+			ImageAndTextUIElementEx element = (ImageAndTextUIElementEx)this.ImageAndTextElement;
+			old.Remove(element);
+			element.Text = this.Text;
+			element.Image = this.Image;
 			element.TextPlacement = this.textPlacement;
-			element.ScaledImageSize = this.scaleImage ? this.scaledImageSize : Size.Empty;
+			Rectangle inside = this.RectInsideBorders;
+			Size scaled = Size.Empty;
+			if (this.image != null && this.scaleImage != ScaleImage.Never)
+			{
+				scaled = this.scaledImageSize.IsEmpty ? this.image.Size : this.scaledImageSize;
+				Size room = new Size(Math.Max(1, inside.Width - 2 * this.padding.Width), Math.Max(1, inside.Height - 2 * this.padding.Height));
+				if (this.scaleImage == ScaleImage.Always || scaled.Width > room.Width || scaled.Height > room.Height)
+				{
+					double f = Math.Min((double)room.Width / scaled.Width, (double)room.Height / scaled.Height);
+					if (this.scaleImage == ScaleImage.OnlyWhenNeeded)
+						f = Math.Min(1d, f);
+					scaled = new Size(Math.Max(1, (int)(scaled.Width * f)), Math.Max(1, (int)(scaled.Height * f)));
+				}
+			}
+			element.ScaledImageSize = scaled;
 			element.Padding = this.padding;
-			((ImageAndTextUIElementEx)element).RotateText = this.rotateText;
-			element.Rect = this.RectInsideBorders;
+			element.RotateText = this.rotateText;
+			element.Rect = inside;
 			this.ChildElements.Add(element);
 			old.DisposeElements();
 		}
@@ -484,9 +615,30 @@ namespace Infragistics.Win
 	{
 		private readonly UIElement element;
 
+		private readonly AccessibleRole role = AccessibleRole.Default;
+		private readonly string name;
+
 		public UIElementAccessibleObject(UIElement element)
 		{
 			this.element = element;
+		}
+
+		public UIElementAccessibleObject(UIElement element, AccessibleRole role, string name)
+			: this(element)
+		{
+			this.role = role;
+			this.name = name;
+		}
+
+		public override AccessibleRole Role
+		{
+			get { return this.role == AccessibleRole.Default ? base.Role : this.role; }
+		}
+
+		public override string Name
+		{
+			get { return this.name ?? base.Name; }
+			set { base.Name = value; }
 		}
 
 		public UIElement UIElement

@@ -84,6 +84,39 @@ namespace Infragistics.Win
 		InsetSoft,
 		RaisedSoft,
 		Rounded1,
+		/// <summary>A one-pixel line (as Solid).</summary>
+		Single,
+		/// <summary>Rounded corners with a thick line.</summary>
+		Rounded4Thick,
+	}
+
+	/// <summary>The direction a glow gradient fades in.</summary>
+	public enum GlowOrientation
+	{
+		TopToBottom,
+		BottomToTop,
+		LeftToRight,
+		RightToLeft,
+	}
+
+	/// <summary>The corners of a rectangle.</summary>
+	[System.Flags]
+	public enum Corners
+	{
+		None = 0,
+		TopLeft = 1,
+		TopRight = 2,
+		BottomLeft = 4,
+		BottomRight = 8,
+		All = TopLeft | TopRight | BottomLeft | BottomRight,
+	}
+
+	/// <summary>When an element scales its image to the space it has.</summary>
+	public enum ScaleImage
+	{
+		Never,
+		Always,
+		OnlyWhenNeeded,
 	}
 
 	public enum UIElementButtonStyle
@@ -92,6 +125,7 @@ namespace Infragistics.Win
 		Flat,
 		Button,
 		Button3D,
+		Button3DSoft,
 		PopupBorderless,
 		Borderless,
 	}

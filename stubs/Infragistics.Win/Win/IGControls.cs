@@ -38,6 +38,14 @@ namespace Infragistics.Win.IGControls
 		}
 
 		public IGMenuItem MenuItem { get; private set; }
+
+		public IGMenuItem Item { get { return this.MenuItem; } }
+
+		/// <summary>The item's drawing state (e.g. Selected while the mouse is over it).</summary>
+		public DrawItemState State { get; set; }
+
+		/// <summary>The border the owner wants around the item.</summary>
+		public UIElementBorderStyle BorderStyle { get; set; }
 	}
 
 	/// <summary>A menu item that carries an object for its owner.</summary>
@@ -92,9 +100,21 @@ namespace Infragistics.Win.IGControls
 		}
 
 		/// <summary>An item's appearance as the owner resolves it.</summary>
+		/// <summary>The menu this manager shows.</summary>
+		public ContextMenu ContextMenu
+		{
+			get { return this; }
+		}
+
 		public AppearanceData ResolveMenuItemAppearance(IGMenuItem item, AppearancePropFlags requestedProps)
 		{
+			return this.ResolveMenuItemAppearance(item, requestedProps, DrawItemState.None);
+		}
+
+		public AppearanceData ResolveMenuItemAppearance(IGMenuItem item, AppearancePropFlags requestedProps, DrawItemState state)
+		{
 			IGMenuItemResolveAppearanceEventArgs e = new IGMenuItemResolveAppearanceEventArgs(item, new AppearanceData(), requestedProps);
+			e.State = state;
 			if (this.ResolveOwnerStyledMenuItemAppearance != null)
 				this.ResolveOwnerStyledMenuItemAppearance(item, e);
 			return e.Appearance;

@@ -32,6 +32,11 @@ namespace Infragistics.Win
 		PushButton,
 		StateButton,
 		Toggle = StateButton,
+		ToggleButton = StateButton,
+		/// <summary>A push button that draws no button frame of its own style.</summary>
+		None,
+		/// <summary>A push button drawn as a toolbar tool.</summary>
+		ButtonTool,
 	}
 
 	/// <summary>The mouse message an element sees before the mouse down is dispatched.</summary>
@@ -105,7 +110,8 @@ namespace Infragistics.Win
 	{
 		private UIElement parent;
 		private Rectangle rect;
-		private UIElementsCollection childElements;
+		/// <summary>The child elements (null until the first is added); derived elements may swap it while they reposition.</summary>
+		protected UIElementsCollection childElementsCollection;
 		private object primaryContext;
 		private bool childElementsDirty = true;
 		private bool isHotTracking;
@@ -139,15 +145,15 @@ namespace Infragistics.Win
 		{
 			get
 			{
-				if (this.childElements == null)
-					this.childElements = new UIElementsCollection();
-				return this.childElements;
+				if (this.childElementsCollection == null)
+					this.childElementsCollection = new UIElementsCollection();
+				return this.childElementsCollection;
 			}
 		}
 
 		public bool HasChildElements
 		{
-			get { return this.childElements != null && this.childElements.Count > 0; }
+			get { return this.childElementsCollection != null && this.childElementsCollection.Count > 0; }
 		}
 
 		public virtual object PrimaryContext
@@ -250,9 +256,9 @@ namespace Infragistics.Win
 		public UIElement GetDescendant(Type type, object[] contexts)
 		{
 			this.VerifyChildElements();
-			if (this.childElements == null)
+			if (this.childElementsCollection == null)
 				return null;
-			foreach (UIElement child in this.childElements)
+			foreach (UIElement child in this.childElementsCollection)
 			{
 				if (type.IsInstanceOfType(child) && child.HasContexts(contexts))
 					return child;
@@ -279,6 +285,23 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Takes the first element of the type out of a list of old elements, for reuse.</summary>
+		public static UIElement ExtractExistingElement(System.Collections.ArrayList elements, Type type, bool remove)
+		{
+			if (elements == null)
+				return null;
+			for (int i = 0; i < elements.Count; i++)
+			{
+				UIElement e = elements[i] as UIElement;
+				if (e != null && e.GetType() == type)
+				{
+					if (remove)
+						elements.RemoveAt(i);
+					return e;
+				}
+			}
+			return null;
+		}
+
 		public static UIElement ExtractExistingElement(UIElementsCollection elements, Type type, bool remove)
 		{
 			if (elements == null)
@@ -326,12 +349,12 @@ namespace Infragistics.Win
 				if (this.rect == value)
 					return;
 				bool sized = this.rect.Size != value.Size;
-				if (!sized && this.childElements != null && !this.childElementsDirty)
+				if (!sized && this.childElementsCollection != null && !this.childElementsDirty)
 				{
 					// A move only: the children move with the element.
 					int dx = value.X - this.rect.X, dy = value.Y - this.rect.Y;
 					this.rect = value;
-					foreach (UIElement child in this.childElements)
+					foreach (UIElement child in this.childElementsCollection)
 						child.Offset(dx, dy);
 					return;
 				}
@@ -372,9 +395,9 @@ namespace Infragistics.Win
 		public void Offset(int deltaX, int deltaY, bool recursive)
 		{
 			this.rect.Offset(deltaX, deltaY);
-			if (recursive && this.childElements != null)
+			if (recursive && this.childElementsCollection != null)
 			{
-				foreach (UIElement child in this.childElements)
+				foreach (UIElement child in this.childElementsCollection)
 					child.Offset(deltaX, deltaY, true);
 			}
 		}
@@ -424,9 +447,9 @@ namespace Infragistics.Win
 				if (filter != null)
 					filter.AfterCreateChildElements(this);
 			}
-			if (recursive && this.childElements != null)
+			if (recursive && this.childElementsCollection != null)
 			{
-				foreach (UIElement child in this.childElements.ToArray())
+				foreach (UIElement child in this.childElementsCollection.ToArray())
 					child.VerifyChildElements(true);
 			}
 		}
@@ -485,11 +508,11 @@ namespace Infragistics.Win
 			if (!this.Contains(point, true))
 				return null;
 			this.VerifyChildElements(false);
-			if (this.childElements != null)
+			if (this.childElementsCollection != null)
 			{
-				for (int i = this.childElements.Count - 1; i >= 0; i--)
+				for (int i = this.childElementsCollection.Count - 1; i >= 0; i--)
 				{
-					UIElement child = this.childElements[i];
+					UIElement child = this.childElementsCollection[i];
 					if (ignoreDisabledElements && !child.Enabled)
 						continue;
 					if (this.ClipChildren && !this.rect.Contains(point))
@@ -663,7 +686,7 @@ namespace Infragistics.Win
 
 		protected virtual void DrawChildElements(ref UIElementDrawParams drawParams)
 		{
-			if (this.childElements == null || this.childElements.Count == 0)
+			if (this.childElementsCollection == null || this.childElementsCollection.Count == 0)
 				return;
 			Graphics g = drawParams.Graphics;
 			GraphicsState state = null;
@@ -674,7 +697,7 @@ namespace Infragistics.Win
 			}
 			try
 			{
-				foreach (UIElement child in this.childElements.ToArray())
+				foreach (UIElement child in this.childElementsCollection.ToArray())
 					child.Draw(g, drawParams.InvalidRect, drawParams.ZoomFactor);
 			}
 			finally
@@ -843,11 +866,11 @@ namespace Infragistics.Win
 			if (this.disposed)
 				return;
 			this.disposed = true;
-			if (this.childElements != null)
+			if (this.childElementsCollection != null)
 			{
-				foreach (UIElement child in this.childElements.ToArray())
+				foreach (UIElement child in this.childElementsCollection.ToArray())
 					child.Dispose();
-				this.childElements.Clear();
+				this.childElementsCollection.Clear();
 			}
 		}
 
@@ -870,6 +893,12 @@ namespace Infragistics.Win
 		public UIElementsCollection(int capacity)
 		{
 			this.list = new List<UIElement>(capacity);
+		}
+
+		/// <summary>A live list view of the elements (changes through it change this collection).</summary>
+		public static explicit operator System.Collections.ArrayList(UIElementsCollection elements)
+		{
+			return elements == null ? null : System.Collections.ArrayList.Adapter(elements.list);
 		}
 
 		public int Count

@@ -282,6 +282,65 @@ namespace Infragistics.Win
 		public event UIElementEventHandler MouseEnterElement;
 		public event UIElementEventHandler MouseLeaveElement;
 
+		private System.ComponentModel.EventHandlerList eventsOptimized;
+		private bool useAppStyling = true;
+
+		/// <summary>The control's event handlers, by event key.</summary>
+		protected System.ComponentModel.EventHandlerList EventsOptimized
+		{
+			get
+			{
+				if (this.eventsOptimized == null)
+					this.eventsOptimized = new System.ComponentModel.EventHandlerList();
+				return this.eventsOptimized;
+			}
+		}
+
+		/// <summary>Raises PropertyChanged for a property of the control.</summary>
+		protected void NotifyPropChange(object propId)
+		{
+			this.NotifyPropChange(propId, null);
+		}
+
+		/// <summary>Raises PropertyChanged for a property of the control that changed because of <paramref name="trigger"/>.</summary>
+		protected void NotifyPropChange(object propId, Infragistics.Shared.PropChangeInfo trigger)
+		{
+			this.OnPropertyChanged(new PropertyChangedEventArgs(new Infragistics.Shared.PropChangeInfo(this, propId, trigger)));
+		}
+
+		/// <summary>Whether the application's style library styles the control.</summary>
+		public bool UseAppStyling
+		{
+			get { return this.useAppStyling; }
+			set
+			{
+				if (this.useAppStyling == value)
+					return;
+				this.useAppStyling = value;
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>Flat (unthemed, no glow) drawing: when the control uses no OS themes.</summary>
+		public bool UseFlatModeResolved
+		{
+			get { return !this.ResolvedUseOsThemes; }
+		}
+
+		/// <summary>While set, changes are not reported to a designer.</summary>
+		protected bool DesignerChangeNotificationsDisabled { get; set; }
+
+		/// <summary>Tells a designer hosting the control that it changed.</summary>
+		protected void NotifyDesignEnvironmentOfChange()
+		{
+			if (this.DesignerChangeNotificationsDisabled || this.Site == null || !this.Site.DesignMode)
+				return;
+			System.ComponentModel.Design.IComponentChangeService service =
+				this.Site.GetService(typeof(System.ComponentModel.Design.IComponentChangeService)) as System.ComponentModel.Design.IComponentChangeService;
+			if (service != null)
+				service.OnComponentChanged(this, null, null, null);
+		}
+
 		protected UltraControlBase()
 		{
 			this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);

@@ -53,6 +53,18 @@ namespace Infragistics.Shared.Serialization
 			value = (T)DeserializeProperty(entry, typeof(T), value);
 		}
 
+		/// <summary>The entry's value as <typeparamref name="T"/>; <paramref name="defaultValue"/> when it can't be converted.</summary>
+		public static T DeserializeProperty<T>(SerializationEntry entry, T defaultValue)
+		{
+			return (T)DeserializeProperty(entry, typeof(T), defaultValue);
+		}
+
+		/// <summary>The entry's value as it was stored (an object of any serializable type).</summary>
+		public static object DeserializeObjectProperty(SerializationEntry entry)
+		{
+			return entry.Value;
+		}
+
 		/// <summary>An enum value from its number or name.</summary>
 		public static object ConvertEnum(object value, Type enumType)
 		{

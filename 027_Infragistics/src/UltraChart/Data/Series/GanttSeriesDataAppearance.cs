@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Resources;
-using Infragistics.UltraChart.Shared.Serialization;
 using System.Drawing.Design;
-using Infragistics.UltraChart.Resources.Editor;
 using Infragistics.UltraChart.Shared;
 
 namespace Infragistics.UltraChart.Data.Series

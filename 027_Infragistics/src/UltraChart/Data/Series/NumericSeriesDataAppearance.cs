@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Resources;
 using System.Drawing.Design;
-using Infragistics.UltraChart.Resources.Editor;
 using Infragistics.UltraChart.Shared;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.UltraChart.Shared.Styles;

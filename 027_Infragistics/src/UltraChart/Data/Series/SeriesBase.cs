@@ -3,12 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Infragistics.UltraChart.Resources;
-using Infragistics.UltraChart.Resources.Editor;
 using Infragistics.UltraChart.Resources.Appearance;
 using System.Diagnostics.CodeAnalysis;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Shared.Events;
 using Infragistics.Win.UltraWinChart;
 
 namespace Infragistics.UltraChart.Data.Series

@@ -1,4 +1,5 @@
 using Infragistics.Win.UltraWinOfficeNavBar.Internal;
+using Infragistics.Win.AppStyling;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;

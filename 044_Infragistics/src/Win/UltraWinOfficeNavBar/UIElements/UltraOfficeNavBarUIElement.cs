@@ -9,7 +9,6 @@ using Infragistics.Win.UltraWinEditors;
 using System.Drawing.Printing;
 
 using Infragistics.Win.UltraWinOfficeNavBar.Internal;
-using Infragistics.Win.UltraWinEditors.Internal;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling;
 
