@@ -152,6 +152,9 @@ namespace Library.Tests
 			var gauge = new XamRadialGauge { MinimumValue = 0, MaximumValue = 100, Value = 0 };
 			Show(gauge.ProvideContainer, gauge.Flush, 300, 300);
 			gauge.TransitionDuration = 300;
+			// Mono starts no timer on a thread without a message queue; pumping once gives this
+			// (test runner) thread one, as a UI thread has.
+			Application.DoEvents();
 
 			gauge.Value = 100;
 			gauge.Flush();

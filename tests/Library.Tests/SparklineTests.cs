@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Controls.Charts;
 using Infragistics.Controls.Charts.Messaging;
-using Infragistics.Portable.Components.UI;
+using Visibility = Infragistics.Portable.Components.UI.Visibility;
 using Infragistics.Portable.VisualData;
 using Infragistics.Win.DataVisualization;
 using Xunit;

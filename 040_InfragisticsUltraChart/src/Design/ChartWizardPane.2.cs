@@ -16,10 +16,8 @@ namespace Infragistics.UltraChart.Design
 	using Infragistics.UltraChart.Resources.Appearance;
 	using Infragistics.UltraChart.Shared.Styles;
 	using Infragistics.UltraChart.Core.Primitives;
-	using Infragistics.UltraChart.Layout.Core;
 	using Infragistics.UltraChart.Resources.Editor;
 	using Infragistics.Win.UltraWinTabControl;
-	using Infragistics.UltraChart.ApplicationTemplate.Control.Charting;
 	
 
 	public partial class ChartWizardPane : System.Windows.Forms.UserControl

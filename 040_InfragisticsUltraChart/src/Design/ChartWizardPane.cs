@@ -18,13 +18,9 @@ using Infragistics.UltraChart.Resources.Editor;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Data;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Layout;
-using Infragistics.UltraChart.Layout.JSON;
-using Infragistics.UltraChart.Core;
 using Infragistics.UltraChart.Shared;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Data.Series;
-using Infragistics.UltraChart.BusinessObjects;
 using Infragistics.Win.UltraWinChart;
 
 using Infragistics.Win.UltraWinMaskedEdit;

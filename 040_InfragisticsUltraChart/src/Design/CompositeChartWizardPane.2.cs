@@ -12,7 +12,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources.Editor;
-using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Data.Series;
 
 namespace Infragistics.UltraChart.Design

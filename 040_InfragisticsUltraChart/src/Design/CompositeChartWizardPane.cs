@@ -6,8 +6,6 @@ using Infragistics.Win.UltraWinChart;
 using Infragistics.UltraChart.Data.Series;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Resources.Appearance;
-using Infragistics.UltraChart.Shared.Providers;
-using Infragistics.Isg.Ui.Design;
 
 
 namespace Infragistics.UltraChart.Design
@@ -144,7 +142,7 @@ namespace Infragistics.UltraChart.Design
 		/// The order matters. The layer series list is filled before the loop that marks its
 		/// entries, and the legend is chosen before the loop that marks its layers.
 		/// </summary>
-		internal void SetComponent(UltraChart chart)
+		internal void SetComponent(Infragistics.Win.UltraWinChart.UltraChart chart)
 		{
 			// From here on, every lookup reads the chart that was passed in rather than the one
 			// the field held before.

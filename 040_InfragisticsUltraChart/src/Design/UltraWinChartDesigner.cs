@@ -15,7 +15,6 @@ using Infragistics.Shared;
 
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Editor;
-using Infragistics.UltraChart.Resources.PropertyPack;
 using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinChart.WinChartHelper.Shared;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Data;
-using Infragistics.CommonServices;
 using Infragistics.Win;
 using Infragistics.UltraChart.Resources.Editor;
 

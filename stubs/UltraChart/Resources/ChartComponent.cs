@@ -24,6 +24,12 @@ namespace Infragistics.UltraChart.Resources
 		IChartComponent ChartComponent { get; set; }
 	}
 
+	/// <summary>A collection of chart items that the collection editors edit.</summary>
+	public interface IChartCollection : IList
+	{
+		IChartComponent ChartComponent { get; set; }
+	}
+
 	/// <summary>How a property persists in markup.</summary>
 	public enum PersistenceMode
 	{

@@ -5,7 +5,7 @@ namespace Infragistics.UltraChart.Shared.Styles
 	/// <summary>How much of the chart's cached drawing a change throws away.</summary>
 	public enum CacheLevel
 	{
-		NoCache, ChartLevelCache, LayerLevelCache
+		NoCache, ChartLevelCache, LayerLevelCache, ChartElementCache, DataCache, DataChanged, Invalid
 	}
 }
 
@@ -43,7 +43,36 @@ namespace Infragistics.UltraChart.Shared.Styles
 
 	public enum TooltipDisplay { Default, Never, MouseMove, MouseClick }
 
-	public enum AxisNumber { X, Y, Z, X2, Y2 }
+	public enum AxisNumber { X_Axis, Y_Axis, Z_Axis, X2_Axis, Y2_Axis, Z2_Axis }
 
 	public enum MeasureType { Percentage, Pixels }
+
+	public enum SetLabelAxisType { Automatic, ContinuousData, GroupBySeries, DateData }
+
+	/// <summary>Marks a chart type that the composite chart's layers can or can't use.</summary>
+	[System.AttributeUsage( System.AttributeTargets.Field )]
+	public sealed class CompositeChartBrowsableAttribute : System.Attribute
+	{
+		public CompositeChartBrowsableAttribute( bool browsable )
+		{
+			this.Browsable = browsable;
+		}
+
+		public bool Browsable { get; }
+	}
+
+	/// <summary>Marks a property that the chart wizard shows.</summary>
+	[System.AttributeUsage( System.AttributeTargets.All )]
+	public sealed class WizardBrowsableAttribute : System.Attribute
+	{
+		public WizardBrowsableAttribute( bool browsable )
+		{
+			this.Browsable = browsable;
+		}
+
+		public bool Browsable { get; }
+	}
+
+	/// <summary>The appearance objects a chart hands out by kind.</summary>
+	public enum ChartAppearanceTypes { Preset, Composite, Axis, Legend }
 }

@@ -8,7 +8,6 @@ using Infragistics.UltraChart.Design;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
-using Infragistics.UltraChart.Shared.Serializations;
 
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;

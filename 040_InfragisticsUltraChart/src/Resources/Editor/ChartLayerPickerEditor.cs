@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Reflection;
 
-using Infragistics.UltraChart.Core.Layers;
 using Infragistics.UltraChart.Design;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;

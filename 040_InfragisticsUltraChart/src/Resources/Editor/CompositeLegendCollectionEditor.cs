@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Layers;
 
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared;

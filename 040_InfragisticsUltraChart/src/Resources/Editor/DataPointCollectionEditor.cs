@@ -3,7 +3,6 @@ using System;
 using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.UltraChart.Core.Primitives;
-using Infragistics.UltraChart.Core.Layers;
 
 using Infragistics.UltraChart.Resources.Appearance;
 

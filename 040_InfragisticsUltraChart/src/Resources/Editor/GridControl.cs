@@ -8,7 +8,6 @@ using System.ComponentModel.Design;
 using Infragistics.UltraChart.Resources.Appearance;
 using Infragistics.UltraChart.Shared.Styles;
 
-using Infragistics.UltraChart.Core.Layout;
 
 namespace Infragistics.UltraChart.Resources.Editor
 {
