@@ -139,6 +139,7 @@ namespace BackgroundMusicSystem
             ToolStripLabel1.TextImageRelation = TextImageRelation.ImageAboveText;
             txtLibrarySearch.Name = "txtLibrarySearch";
             txtLibrarySearch.Size = new System.Drawing.Size(100, 54);
+            txtLibrarySearch.TextBox.MinimumSize = new System.Drawing.Size(100, 0); // Mono lays a ToolStripTextBox out 0 wide otherwise
             txtLibrarySearch.KeyDown += txtLibrarySearch_KeyDown;
             txtLibrarySearch.Click += txtLibrarySearch_Click;
             toolStripSeparator2.Name = "toolStripSeparator2";

@@ -426,9 +426,17 @@ namespace BackgroundMusicSystem
                 }
             }
 
-            // Explorer opens on the reports folder even when the scan found nothing missing.
+            // Explorer opens on the reports folder even when the scan found nothing missing; where
+            // there is no Explorer (Mono) the report stays written and the failure is logged.
             var startInfo = new ProcessStartInfo("explorer") { Arguments = Application.CommonAppDataPath + @"\reports\" };
-            Process.Start(startInfo);
+            try
+            {
+                Process.Start(startInfo);
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                Logger.Error(ex);
+            }
         }
 
         public void frmAudioLibrary_FormClosing(object sender, FormClosingEventArgs e)

@@ -132,6 +132,7 @@ namespace BackgroundMusicSystem
             // 
             txtLibrarySearch.Name = "txtLibrarySearch";
             txtLibrarySearch.Size = new System.Drawing.Size(200, 54);
+            txtLibrarySearch.TextBox.MinimumSize = new System.Drawing.Size(200, 0); // Mono lays a ToolStripTextBox out 0 wide otherwise
             txtLibrarySearch.KeyDown += new System.Windows.Forms.KeyEventHandler(txtLibrarySearch_KeyDown);
             // 
             // ToolStripSeparator2

@@ -59,6 +59,16 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>
+		/// Reads the data source again (after its rows or columns changed).
+		/// </summary>
+		public void DataBind()
+		{
+			object source = base.DataSource;
+			this.DataSource = null;
+			this.DataSource = source;
+		}
+
+		/// <summary>
 		/// The rows of the first band.
 		/// </summary>
 		public new RowsCollection Rows

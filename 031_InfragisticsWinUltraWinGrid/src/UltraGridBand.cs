@@ -121,6 +121,12 @@ namespace Infragistics.Win.UltraWinGrid
 				this.Add((UltraGridColumn)column);
 		}
 
+		/// <summary>True when a column has the key (case-insensitive).</summary>
+		public bool Exists(string key)
+		{
+			return this[key] != null;
+		}
+
 		public UltraGridColumn this[string key]
 		{
 			get

@@ -34,6 +34,20 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get { return this.cells; }
 		}
+
+		/// <summary>True for the grid's row for adding a new record.</summary>
+		public bool IsAddRow
+		{
+			get { return this.gridRow.IsNewRow; }
+		}
+
+		/// <summary>Commits the row's pending edits to the data source; false when there was nothing to commit.</summary>
+		public bool Update()
+		{
+			if (!this.grid.IsCurrentRowDirty || this.grid.CurrentRow != this.gridRow)
+				return false;
+			return this.grid.EndEdit();
+		}
 	}
 
 	public class UltraGridCell

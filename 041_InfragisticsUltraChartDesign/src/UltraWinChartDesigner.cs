@@ -6,6 +6,7 @@ using System.Windows.Forms.Design;
 using Infragistics.Win.UltraWinChart.WinChartHelper.Shared;
 using Infragistics.UltraChart.Resources;
 using System.Windows.Forms;
+using Infragistics.Shared;
 
 namespace Infragistics.UltraChart.Design
 {

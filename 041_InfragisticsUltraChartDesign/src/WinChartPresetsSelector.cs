@@ -266,7 +266,7 @@ namespace Infragistics.UltraChart.Design
 			chart = (Infragistics.Win.UltraWinChart.UltraChart)component;
 			// The snapshot is taken before any preset is applied. The background image is kept
 			// separately and also restored on cancel.
-			chart.SavePreset(origChart, "original", "", WinChartHelper.PresetType.None);
+			chart.SavePreset(origChart, "original", "", Infragistics.Win.UltraWinChart.WinChartHelper.PresetType.None);
 
 			OriginalBackgroundImage = chart.BackgroundImage;
 

@@ -253,7 +253,7 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>Fits the width of every column to its contents.</summary>
 		public void AutoWidth()
 		{
-			fGrid.AutoWidthCols(false, 0, 0);
+			fGrid.AutoWidthCols(false, 0, fGrid.fRowCount);
 		}
 
 		/// <summary>A pattern holding the grid's default column; styles are cloned by the grid when it adds the column.</summary>

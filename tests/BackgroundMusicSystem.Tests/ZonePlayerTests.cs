@@ -132,8 +132,9 @@ namespace BackgroundMusicSystem.Tests
 
         static frmMDI OpenMainWindow()
         {
-            // One process here opens several main windows; the program opens one, so its output
-            // device table starts empty.
+            // One process here opens several main windows; the program opens one, so the audio
+            // devices and its output device table start empty.
+            while (Un4seen.Bass.Bass.BASS_Free()) { }
             DefaultOutput.OutputMixers.Clear();
             var main = new frmMDI();
             main.Show();
@@ -323,7 +324,8 @@ namespace BackgroundMusicSystem.Tests
         public void TheSchedulerKeepsASongApartFromItsPlayOnTheDaysBefore()
         {
             var zone = AddZone(85);
-            var songs = Enumerable.Range(0, 10).Select(i => AddSong("Song " + i, null, "s" + i + ".wav", 0, 200)).ToList();
+            // each its own artist, none in the artist table, so only the title rule applies
+            var songs = Enumerable.Range(0, 10).Select(i => AddSong("Song " + i, "Solo " + Guid.NewGuid(), "s" + i + ".wav", 0, 200)).ToList();
             var channel = AddChannel("Title rule", songs, "last_play_song_rule_on = 1, last_play_song_rule_mins = 60, last_play_song_rule_days = 1");
             // song 0 played yesterday at this time; the others later yesterday
             DBRoutines.LogSongScheduled(songs[0], zone, Monday.AddDays(-1).AddMinutes(10));

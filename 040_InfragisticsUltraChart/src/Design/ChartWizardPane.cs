@@ -291,7 +291,7 @@ namespace Infragistics.UltraChart.Design
 				// empty and LoadPreset is called with empty text.
 				StringWriter sw = new StringWriter();
 				if (_Component is UltraChart)
-					((UltraChart)_Component).SavePreset(sw, "saved", "saved", WinChartHelper.PresetType.All);
+					((UltraChart)_Component).SavePreset(sw, "saved", "saved", Infragistics.Win.UltraWinChart.WinChartHelper.PresetType.All);
 
 				string tempstr="";
 				tempstr = sw.GetStringBuilder().ToString();
@@ -486,7 +486,7 @@ namespace Infragistics.UltraChart.Design
 			
 			// first save the currently selected chart settings to an xml string.
 			StringWriter sw = new StringWriter(); 
-			ultraChart1.SavePreset(sw, "DesignerGenerated", "Designer Generated Preset", WinChartHelper.PresetType.All);
+			ultraChart1.SavePreset(sw, "DesignerGenerated", "Designer Generated Preset", Infragistics.Win.UltraWinChart.WinChartHelper.PresetType.All);
 			string saveString = "";
 			saveString = sw.GetStringBuilder().ToString();
 

@@ -296,3 +296,26 @@ namespace Infragistics.Portable.Graphics.Media
 		}
 	}
 }
+
+namespace Infragistics.Portable.Graphics.Media
+{
+	/// <summary>
+	/// How the ends of a line (or of its dashes) are drawn.
+	/// </summary>
+	public enum PenLineCap
+	{
+		Flat,
+		Square,
+		Round,
+		Triangle,
+	}
+
+	/// <summary>
+	/// A list of numbers, e.g. a dash pattern in stroke thicknesses.
+	/// </summary>
+	public class DoubleCollection : List<double>
+	{
+		public DoubleCollection() { }
+		public DoubleCollection(IEnumerable<double> values) : base(values) { }
+	}
+}

@@ -1,14 +1,26 @@
-// Stand-in for the suite's portable platform (Infragistics.Portable.Controls): the surface a
+// Stand-in for the suite's portable platform (Infragistics.Portable, Infragistics.Portable.Controls): the
 // platform view draws on (size, rendering contexts, deferred work, tooltips, pointer events).
 // The WinForms host is GDIComponentProxy.
 using System;
+using Infragistics.Portable.Controls;
 
-namespace Infragistics.Portable.Controls
+namespace Infragistics.Portable
 {
 	public delegate void ContainerSizeChangedEventHandler(double width, double height);
-	public delegate void MouseOverHandler(Point point, bool onMouseMove, bool isFinger);
-	public delegate void MouseHandler(Point point);
-	public delegate void TouchHandler(Point point);
+
+	/// <summary>
+	/// The modifier keys held during a pointer event.
+	/// </summary>
+	[Flags]
+	public enum ModifierKeys
+	{
+		None = 0,
+		Alt = 1,
+		Control = 2,
+		Shift = 4,
+		Windows = 8,
+	}
+	public delegate void ContainerInvalidatedEventHandler(IRenderer renderer);
 
 	public abstract class ComponentContainer
 	{
@@ -18,6 +30,26 @@ namespace Infragistics.Portable.Controls
 		public abstract double Height { get; }
 
 		public event ContainerSizeChangedEventHandler SizeChanged;
+
+		/// <summary>
+		/// Raised when the surface was asked to be shown again (no platform raises it here).
+		/// </summary>
+		public event ContainerInvalidatedEventHandler Invalidated;
+
+		/// <summary>
+		/// Lets go of a context taken from GetRenderingContext (nothing to free here).
+		/// </summary>
+		public virtual void ReleaseRenderingContext(Infragistics.RenderingContext context)
+		{
+		}
+
+		/// <summary>
+		/// Where the container sits within its host (0, 0 here: the host is the container).
+		/// </summary>
+		public virtual Point GetOffsets()
+		{
+			return new Point(0, 0);
+		}
 
 		public double PixelScalingRatio
 		{
@@ -63,6 +95,13 @@ namespace Infragistics.Portable.Controls
 			}
 		}
 	}
+}
+
+namespace Infragistics.Portable.Controls
+{
+	public delegate void MouseOverHandler(Point point, bool onMouseMove, bool isFinger);
+	public delegate void MouseHandler(Point point);
+	public delegate void TouchHandler(Point point);
 
 	/// <summary>
 	/// Raises the pointer events of a container, in its coordinates.
@@ -82,6 +121,18 @@ namespace Infragistics.Portable.Controls
 
 		public bool RightButton { get; set; }
 
+		/// <summary>
+		/// The modifier keys held at the last pointer event.
+		/// </summary>
+		public ModifierKeys CurrentModifiers { get; set; }
+
+		/// <summary>
+		/// Whether the surface takes a pointer event at the point (all when null).
+		/// </summary>
+		public Func<Point, bool> ShouldInteract { get; set; }
+		public Func<Point, bool> ShouldInteractForDirection { get; set; }
+		public bool IsInteractionDisabled { get; set; }
+
 		public EventProxy()
 		{
 			this.Viewport = Rect.Empty;
@@ -89,7 +140,7 @@ namespace Infragistics.Portable.Controls
 
 		private bool Accepts(Point p)
 		{
-			return this.Viewport.IsEmpty || this.Viewport.Contains(p);
+			return !this.IsInteractionDisabled && (this.Viewport.IsEmpty || this.Viewport.Contains(p)) && (this.ShouldInteract == null || this.ShouldInteract(p));
 		}
 
 		public void RaiseMouseMove(Point p, bool isFinger)

@@ -13,7 +13,7 @@ using GdiGraphics = System.Drawing.Graphics;
 
 namespace Infragistics
 {
-	public class RenderingContext
+	public class RenderingContext : Infragistics.Portable.IRenderer
 	{
 		private readonly Func<GdiGraphics> _surface;
 		private readonly Stack<GraphicsState> _saved = new Stack<GraphicsState>();
@@ -21,13 +21,18 @@ namespace Infragistics
 
 		/// <param name="container">The container the context belongs to.</param>
 		/// <param name="surface">Gives the graphics to draw on (null while there is none).</param>
-		public RenderingContext(Infragistics.Portable.Controls.ComponentContainer container, Func<GdiGraphics> surface)
+		public RenderingContext(Infragistics.Portable.ComponentContainer container, Func<GdiGraphics> surface)
 		{
 			this.Container = container;
 			_surface = surface;
 		}
 
-		public Infragistics.Portable.Controls.ComponentContainer Container { get; private set; }
+		public Infragistics.Portable.ComponentContainer Container { get; private set; }
+
+		/// <summary>
+		/// Called when what is drawn on this context is stale.
+		/// </summary>
+		public Action EnsureDirty { get; set; }
 
 		/// <summary>
 		/// False while there is no surface to draw on.
@@ -98,6 +103,18 @@ namespace Infragistics
 			{
 				g.DrawImage(image, (float)left, (float)top, image.Width, image.Height);
 			}
+		}
+
+		/// <summary>
+		/// Gives the shape what the style sets.
+		/// </summary>
+		public void ApplyStyle(Shape shape, Style style)
+		{
+			if (shape == null || style == null) return;
+			if (style.Fill != null) shape.Fill = style.Fill;
+			if (style.Stroke != null) shape.Stroke = style.Stroke;
+			if (!double.IsNaN(style.StrokeThickness)) shape.StrokeThickness = style.StrokeThickness;
+			if (!double.IsNaN(style.Opacity)) shape.Opacity = style.Opacity;
 		}
 
 		public void SetFontInfo(FontInfo font)

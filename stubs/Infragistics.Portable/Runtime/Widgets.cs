@@ -23,7 +23,7 @@ namespace Infragistics.Portable.Runtime
 		/// <summary>
 		/// The public wrapper of a platform object; other objects are returned as they are.
 		/// </summary>
-		public static object ToExternalObject(object internalObject)
+		public static object ToExternalObject(this object internalObject)
 		{
 			IWidgetInternalObject widget = internalObject as IWidgetInternalObject;
 			return widget != null ? widget.ExternalObject : internalObject;
@@ -32,7 +32,7 @@ namespace Infragistics.Portable.Runtime
 		/// <summary>
 		/// The platform object behind a public wrapper; other objects are returned as they are.
 		/// </summary>
-		public static object ToInternalObject(object externalObject)
+		public static object ToInternalObject(this object externalObject)
 		{
 			IWidgetExternalObject widget = externalObject as IWidgetExternalObject;
 			return widget != null ? widget.InternalObject : externalObject;

@@ -209,6 +209,19 @@ namespace Infragistics
 	/// </summary>
 	public static class APIConverters
 	{
+		/// <summary>
+		/// The Windows Forms form of a platform data template (null stays null).
+		/// </summary>
+		public static Infragistics.Graphics.CustomRenderTemplate ConvertDataTemplate(Infragistics.Portable.Components.Data.DataTemplate template)
+		{
+			return template == null ? null : new Infragistics.Graphics.CustomRenderTemplate { Template = template };
+		}
+
+		public static Infragistics.Portable.Components.Data.DataTemplate ConvertDataTemplate(Infragistics.Graphics.CustomRenderTemplate template)
+		{
+			return template == null ? null : template.Template;
+		}
+
 		public static string GetFontFamily(string font, string defaultFamily)
 		{
 			string v;
@@ -265,5 +278,17 @@ namespace Infragistics
 			};
 			return info.FontString;
 		}
+	}
+}
+
+namespace Infragistics.Graphics
+{
+	/// <summary>
+	/// A custom drawing of an item (e.g. a series marker) for Windows Forms: the platform data
+	/// template it stands for.
+	/// </summary>
+	public class CustomRenderTemplate
+	{
+		internal Infragistics.Portable.Components.Data.DataTemplate Template { get; set; }
 	}
 }

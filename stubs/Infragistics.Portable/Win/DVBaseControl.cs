@@ -85,7 +85,7 @@ namespace Infragistics.Win.DataVisualization
 	/// rendering contexts draw on, the control's pointer events, and deferred work run through
 	/// the control's message loop (or by Flush).
 	/// </summary>
-	public class GDIComponentProxy : ComponentContainer, IDisposable
+	public class GDIComponentProxy : Infragistics.Portable.ComponentContainer, IDisposable
 	{
 		private readonly Control _control;
 		private readonly EventProxy _eventProxy = new EventProxy();

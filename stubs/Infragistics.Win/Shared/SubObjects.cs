@@ -80,6 +80,14 @@ namespace Infragistics.Shared
 	{
 		private bool disposed;
 
+		/// <summary>True when the type's assembly is signed with the same public key as this (the core's) assembly.</summary>
+		public static bool HasSamePublicKey(Type type)
+		{
+			byte[] mine = typeof(DisposableObject).Assembly.GetName().GetPublicKeyToken() ?? new byte[0];
+			byte[] theirs = type == null ? null : type.Assembly.GetName().GetPublicKeyToken() ?? new byte[0];
+			return theirs != null && System.Linq.Enumerable.SequenceEqual(mine, theirs);
+		}
+
 		public event EventHandler Disposed;
 
 		public bool IsDisposed
@@ -111,7 +119,8 @@ namespace Infragistics.Shared
 	{
 		[NonSerialized]
 		private SubObjectPropChangeEventHandler subObjectPropChanged;
-		private object tag;
+		/// <summary>The <see cref="Tag"/> value (derived classes read it when they deserialize it themselves).</summary>
+		protected object tagValue;
 		private bool inNotify;
 
 		protected SubObjectBase()
@@ -128,12 +137,12 @@ namespace Infragistics.Shared
 		[Browsable(false)]
 		public virtual object Tag
 		{
-			get { return this.tag; }
+			get { return this.tagValue; }
 			set
 			{
-				if (this.tag == value)
+				if (this.tagValue == value)
 					return;
-				this.tag = value;
+				this.tagValue = value;
 				this.NotifyPropChange(PropertyIds.Tag);
 			}
 		}
@@ -145,7 +154,7 @@ namespace Infragistics.Shared
 
 		protected virtual bool ShouldSerializeTag()
 		{
-			return this.tag != null;
+			return this.tagValue != null;
 		}
 
 		protected virtual void ResetTag()
@@ -156,14 +165,22 @@ namespace Infragistics.Shared
 		/// <summary>Writes <see cref="Tag"/> when it can be serialized.</summary>
 		protected void SerializeTag(System.Runtime.Serialization.SerializationInfo info)
 		{
-			if (this.tag != null && this.tag.GetType().IsSerializable)
-				info.AddValue("Tag", this.tag);
+			if (this.tagValue != null && this.tagValue.GetType().IsSerializable)
+				info.AddValue("Tag", this.tagValue);
+		}
+
+		/// <summary>Reads <see cref="Tag"/> from the entry with the name.</summary>
+		protected void DeserializeTag(System.Runtime.Serialization.SerializationInfo info, string name)
+		{
+			foreach (System.Runtime.Serialization.SerializationEntry entry in info)
+				if (entry.Name == name)
+					this.tagValue = entry.Value;
 		}
 
 		/// <summary>Reads <see cref="Tag"/> from its entry.</summary>
 		protected void DeserializeTag(System.Runtime.Serialization.SerializationEntry entry)
 		{
-			this.tag = entry.Value;
+			this.tagValue = entry.Value;
 		}
 
 		/// <summary>True when any property has a value to keep (the base keeps only <see cref="Tag"/>).</summary>
@@ -174,7 +191,7 @@ namespace Infragistics.Shared
 
 		public virtual void Reset()
 		{
-			this.tag = null;
+			this.tagValue = null;
 		}
 
 		/// <summary>Tells the listeners that the property changed.</summary>
@@ -336,7 +353,7 @@ namespace Infragistics.Shared
 		}
 
 		/// <summary>The list that holds the items, created with <see cref="InitialCapacity"/>.</summary>
-		protected virtual IList List
+		protected ArrayList List
 		{
 			get
 			{

@@ -11,6 +11,18 @@ namespace Infragistics.Win.UltraWinEditors
 		private int width;
 		private Appearance appearance;
 
+		public EditorButton()
+		{
+		}
+
+		public EditorButton(string key)
+		{
+			this.Key = key;
+		}
+
+		/// <summary>The key the button is found by in its collection.</summary>
+		public string Key { get; set; }
+
 		public string Text
 		{
 			get { return this.text; }
@@ -68,6 +80,18 @@ namespace Infragistics.Win.UltraWinEditors
 	public class EditorButtonsCollection : Collection<EditorButton>
 	{
 		internal event EventHandler Changed;
+
+		/// <summary>The button with the key, or null.</summary>
+		public EditorButton this[string key]
+		{
+			get
+			{
+				foreach (EditorButton button in this)
+					if (string.Equals(button.Key, key, StringComparison.OrdinalIgnoreCase))
+						return button;
+				return null;
+			}
+		}
 
 		protected override void InsertItem(int index, EditorButton item)
 		{

@@ -8,6 +8,63 @@ namespace Infragistics.Win.UltraWinEditors
 	public class UltraCheckEditor : CheckBox, ISupportInitialize
 	{
 		private Infragistics.Win.Appearance appearance;
+		private EditCheckStyle style;
+		private bool validating;
+
+		/// <summary>Raised before the check state changes; Cancel keeps the old state.</summary>
+		public event ToggleEditorBase.ValidateCheckStateHandler ValidateCheckState;
+
+		/// <summary>How the editor shows its state: a check box, a radio button or a push button.</summary>
+		public EditCheckStyle Style
+		{
+			get { return this.style; }
+			set
+			{
+				this.style = value;
+				base.Appearance = value == EditCheckStyle.Button ? System.Windows.Forms.Appearance.Button : System.Windows.Forms.Appearance.Normal;
+				this.Invalidate();
+			}
+		}
+
+		/// <summary>The back colour the editor draws (the control's BackColor).</summary>
+		public System.Drawing.Color BackColorInternal
+		{
+			get { return this.BackColor; }
+			set { this.BackColor = value; }
+		}
+
+		/// <summary>Whether the editor draws with the system theme.</summary>
+		public bool SupportThemes
+		{
+			get { return this.FlatStyle == FlatStyle.System || this.FlatStyle == FlatStyle.Standard; }
+			set { this.FlatStyle = value ? FlatStyle.Standard : FlatStyle.Flat; }
+		}
+
+		/// <summary>The draw filter of the editor's elements.</summary>
+		public IUIElementDrawFilter DrawFilter { get; set; }
+
+		protected override void OnClick(System.EventArgs e)
+		{
+			CheckState next = this.ThreeState
+				? (this.CheckState == CheckState.Unchecked ? CheckState.Checked : this.CheckState == CheckState.Checked ? CheckState.Indeterminate : CheckState.Unchecked)
+				: (this.Checked ? CheckState.Unchecked : CheckState.Checked);
+			if (this.ValidateCheckState != null && !this.validating)
+			{
+				ValidateCheckStateEventArgs args = new ValidateCheckStateEventArgs(next);
+				this.validating = true;
+				try
+				{
+					this.ValidateCheckState(this, args);
+				}
+				finally
+				{
+					this.validating = false;
+				}
+				if (args.Cancel)
+					return;
+			}
+			base.OnClick(e);
+		}
 
 		/// <summary>The suite's appearance (it hides the check box's own Appearance, a button look).</summary>
 		public new Infragistics.Win.Appearance Appearance

@@ -1,5 +1,6 @@
 // Stand-in for the suite's combo editor (Infragistics.Win.UltraWinEditors.UltraComboEditor): a ComboBox
-// bound to a list, whose Value is the ValueMember of the chosen row.
+// bound to a list, whose Value is the ValueMember of the chosen row, or filled with value list items
+// (Items), whose Value is the chosen item's DataValue.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -9,13 +10,60 @@ namespace Infragistics.Win.UltraWinEditors
 	public class UltraComboEditor : ComboBox, ISupportInitialize
 	{
 		private bool binding;
+		private ValueListItemsCollection items;
+
+		/// <summary>Raised when the editor takes the focus to edit; setting Cancel keeps it from taking it.</summary>
+		public event CancelEventHandler BeforeEnterEditMode;
 
 		/// <summary>Raised when <see cref="Value"/> changes, by the user or in code.</summary>
 		public event EventHandler ValueChanged;
 
 		public UltraComboEditor()
 		{
-			this.DropDownStyle = ComboBoxStyle.DropDownList;
+			base.DropDownStyle = ComboBoxStyle.DropDownList;
+		}
+
+		/// <summary>The value list items the editor offers (when it isn't bound to a data source).</summary>
+		public new ValueListItemsCollection Items
+		{
+			get
+			{
+				if (this.items == null)
+					this.items = new ValueListItemsCollection(this);
+				return this.items;
+			}
+		}
+
+		/// <summary>The chosen value list item, or null.</summary>
+		public new ValueListItem SelectedItem
+		{
+			get { return base.SelectedItem as ValueListItem; }
+			set { this.SelectedIndex = value == null || this.items == null ? -1 : this.items.IndexOf(value); }
+		}
+
+		/// <summary>The text shown when no item is chosen.</summary>
+		public string NullText { get; set; }
+
+		/// <summary>The images the items' appearances index.</summary>
+		public ImageList ImageList { get; set; }
+
+		public new DropDownStyle DropDownStyle
+		{
+			get { return base.DropDownStyle == ComboBoxStyle.DropDownList ? Infragistics.Win.DropDownStyle.DropDownList : Infragistics.Win.DropDownStyle.DropDown; }
+			set { base.DropDownStyle = value == Infragistics.Win.DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
+		}
+
+		protected override void OnEnter(EventArgs e)
+		{
+			CancelEventArgs args = new CancelEventArgs();
+			if (this.BeforeEnterEditMode != null)
+				this.BeforeEnterEditMode(this, args);
+			if (args.Cancel && this.Parent != null)
+			{
+				this.Parent.SelectNextControl(this, true, true, true, true);
+				return;
+			}
+			base.OnEnter(e);
 		}
 
 		/// <summary>Binds the list to the data source (and member); no item is chosen until Value is set.</summary>
@@ -45,7 +93,10 @@ namespace Infragistics.Win.UltraWinEditors
 			{
 				if (this.SelectedIndex < 0)
 					return null;
-				return this.DataSource != null && !string.IsNullOrEmpty(this.ValueMember) ? this.SelectedValue : this.SelectedItem;
+				if (this.DataSource != null && !string.IsNullOrEmpty(this.ValueMember))
+					return this.SelectedValue;
+				ValueListItem item = base.SelectedItem as ValueListItem;
+				return item != null ? item.DataValue : base.SelectedItem;
 			}
 			set
 			{
@@ -53,8 +104,10 @@ namespace Infragistics.Win.UltraWinEditors
 					this.SelectedIndex = -1;
 				else if (this.DataSource != null && !string.IsNullOrEmpty(this.ValueMember))
 					this.SelectedValue = value;
+				else if (this.items != null && this.items.FindByDataValue(value) != null)
+					base.SelectedItem = this.items.FindByDataValue(value);
 				else
-					this.SelectedItem = value;
+					base.SelectedItem = value;
 			}
 		}
 

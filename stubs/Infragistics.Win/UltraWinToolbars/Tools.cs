@@ -34,6 +34,19 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		/// <summary>The item that shows the tool on a toolbar, or null when the tool shows nothing there.</summary>
 		internal abstract ToolStripItem CreateItem(UltraToolbarsManager manager);
+
+		/// <summary>The item that shows the tool in a menu: a menu item with the shared caption whose click raises ToolClick.</summary>
+		internal virtual ToolStripItem CreateMenuItem(UltraToolbarsManager manager)
+		{
+			SharedProps props = manager.GetRootTool(this).SharedProps;
+			ToolStripMenuItem item = new ToolStripMenuItem(props.Caption ?? this.Key);
+			item.Enabled = props.Enabled;
+			item.Visible = props.Visible;
+			Appearance appearance = props.AppearancesSmall.Appearance;
+			item.Image = appearance != null ? appearance.ImageValue : null;
+			item.Click += (s, e) => manager.OnToolClick(new ToolClickEventArgs(this));
+			return item;
+		}
 	}
 
 	public class ButtonTool : ToolBase
@@ -68,6 +81,84 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 			button.Click += (s, e) => manager.OnToolClick(new ToolClickEventArgs(this));
 			return button;
+		}
+	}
+
+	/// <summary>A tool that shows its tools as a menu: on a toolbar as a drop-down, or as a context menu (ShowPopup).</summary>
+	public class PopupMenuTool : ToolBase
+	{
+		private readonly PopupMenuToolsCollection tools;
+		internal UltraToolbarsManager Manager;
+
+		public PopupMenuTool(string key) : base(key)
+		{
+			this.tools = new PopupMenuToolsCollection(this);
+		}
+
+		/// <summary>The tools of the menu.</summary>
+		public PopupMenuToolsCollection Tools
+		{
+			get { return this.tools; }
+		}
+
+		/// <summary>Shows the menu at the mouse position; a click on one of its tools raises the manager's ToolClick.</summary>
+		public void ShowPopup()
+		{
+			this.ShowPopup(Control.MousePosition);
+		}
+
+		internal void ShowPopup(Point screenLocation)
+		{
+			if (this.Manager == null)
+				return;
+			ContextMenuStrip menu = this.CreateContextMenu(this.Manager);
+			menu.Closed += (s, e) => menu.BeginInvoke(new System.Action(menu.Dispose));
+			menu.Show(screenLocation);
+		}
+
+		internal ContextMenuStrip CreateContextMenu(UltraToolbarsManager manager)
+		{
+			ContextMenuStrip menu = new ContextMenuStrip();
+			foreach (ToolBase tool in this.tools)
+			{
+				ToolStripItem item = tool.CreateMenuItem(manager);
+				if (item != null)
+					menu.Items.Add(item);
+			}
+			return menu;
+		}
+
+		internal override ToolStripItem CreateItem(UltraToolbarsManager manager)
+		{
+			ToolStripDropDownButton button = new ToolStripDropDownButton(manager.GetRootTool(this).SharedProps.Caption ?? this.Key);
+			button.DropDown = this.CreateContextMenu(manager);
+			return button;
+		}
+	}
+
+	/// <summary>The tools of a popup menu; tools added by key are the manager's root tools.</summary>
+	public class PopupMenuToolsCollection : ToolsCollection
+	{
+		private readonly PopupMenuTool owner;
+
+		internal PopupMenuToolsCollection(PopupMenuTool owner)
+		{
+			this.owner = owner;
+		}
+
+		/// <summary>Adds the manager's root tools with the keys (the menu must be among the manager's tools).</summary>
+		public void AddToolRange(string[] keys)
+		{
+			UltraToolbarsManager manager = this.owner.Manager;
+			if (manager == null)
+				throw new System.InvalidOperationException("The popup menu tool is not in a toolbars manager's tools.");
+			foreach (string key in keys)
+			{
+				ToolBase tool = manager.Tools[key];
+				if (tool == null)
+					throw new System.ArgumentException("No tool has the key " + key + ".", "keys");
+				this.Add(tool);
+			}
 		}
 	}
 
@@ -130,6 +221,12 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.Add(tool);
 		}
 
+		/// <summary>The tool with the key, or null.</summary>
+		public ToolBase this[string key]
+		{
+			get { return this.Find(key); }
+		}
+
 		internal ToolBase Find(string key)
 		{
 			foreach (ToolBase tool in this)
@@ -153,6 +250,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			base.AddRange(tools);
 			this.owner.RebuildToolbars();
+		}
+
+		protected override void InsertItem(int index, ToolBase item)
+		{
+			base.InsertItem(index, item);
+			PopupMenuTool menu = item as PopupMenuTool;
+			if (menu != null)
+				menu.Manager = this.owner;
 		}
 	}
 }

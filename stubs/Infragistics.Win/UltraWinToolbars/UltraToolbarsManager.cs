@@ -54,6 +54,50 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public int DesignerFlags { get; set; }
 
+		private readonly ToolbarsManagerSettings menuSettings = new ToolbarsManagerSettings();
+		private readonly ToolbarsManagerSettings toolbarSettings = new ToolbarsManagerSettings();
+		private readonly Dictionary<Control, string> contextMenus = new Dictionary<Control, string>();
+
+		/// <summary>The settings of the menus.</summary>
+		public ToolbarsManagerSettings MenuSettings
+		{
+			get { return this.menuSettings; }
+		}
+
+		/// <summary>The settings of the toolbars.</summary>
+		public ToolbarsManagerSettings ToolbarSettings
+		{
+			get { return this.toolbarSettings; }
+		}
+
+		/// <summary>Shows the popup menu tool with the key when the control is right-clicked (null or empty: none).</summary>
+		public void SetContextMenuUltra(Control control, string popupMenuKey)
+		{
+			if (control == null)
+				throw new ArgumentNullException("control");
+			bool had = this.contextMenus.ContainsKey(control);
+			if (string.IsNullOrEmpty(popupMenuKey))
+			{
+				this.contextMenus.Remove(control);
+				control.MouseUp -= this.OnContextMenuControlMouseUp;
+				return;
+			}
+			this.contextMenus[control] = popupMenuKey;
+			if (!had)
+				control.MouseUp += this.OnContextMenuControlMouseUp;
+		}
+
+		private void OnContextMenuControlMouseUp(object sender, MouseEventArgs e)
+		{
+			Control control = (Control)sender;
+			string key;
+			if (e.Button != MouseButtons.Right || !this.contextMenus.TryGetValue(control, out key))
+				return;
+			PopupMenuTool menu = this.tools[key] as PopupMenuTool;
+			if (menu != null)
+				menu.ShowPopup(control.PointToScreen(e.Location));
+		}
+
 		internal void RegisterDockArea(UltraToolbarsDockArea dockArea)
 		{
 			if (!this.dockAreas.Contains(dockArea))
@@ -102,6 +146,13 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.initializing = false;
 			this.RebuildToolbars();
 		}
+	}
+
+	/// <summary>Settings of the manager's menus or toolbars.</summary>
+	public class ToolbarsManagerSettings
+	{
+		/// <summary>Whether the designer writes the settings even when they hold their defaults.</summary>
+		public bool ForceSerialization { get; set; }
 	}
 
 	/// <summary>The settings of the mini toolbar (kept; no mini toolbar is shown).</summary>

@@ -70,4 +70,16 @@ namespace Infragistics.Win
 		public Color OfficeNavBarPeekBackColor { get { return Blend(this.baseColor, 0.8); } }
 		public Color OfficeNavBarPeekBorderColor { get { return Blend(this.baseColor, -0.35); } }
 	}
+
+	/// <summary>Colour helpers.</summary>
+	public static class ColorSelector
+	{
+		/// <summary>True when both colours are empty, or both are set with the same ARGB value (named or not).</summary>
+		public static bool IsSameColor(Color color1, Color color2)
+		{
+			if (color1.IsEmpty || color2.IsEmpty)
+				return color1.IsEmpty && color2.IsEmpty;
+			return color1.ToArgb() == color2.ToArgb();
+		}
+	}
 }

@@ -146,4 +146,46 @@ namespace Infragistics.Win
 		WindowsXPCommand,
 		XPThemed,
 	}
+
+	public enum DropDownStyle
+	{
+		Default = 0,
+		DropDown,
+		DropDownList,
+	}
+
+	public enum EditCheckStyle
+	{
+		Default = 0,
+		CheckBox,
+		RadioButton,
+		Button,
+	}
+
+	public enum ToolTipDisplayStyle
+	{
+		Default = 0,
+		Standard,
+		BalloonTip,
+		Office2007,
+		Office2013,
+	}
+
+	public enum ToolTipImage
+	{
+		Default = 0,
+		None,
+		Info,
+		Warning,
+		Error,
+		Custom,
+	}
+
+	/// <summary>How an element drawn with a level of alpha is blended onto the surface.</summary>
+	public enum AlphaBlendMode
+	{
+		Optimized = 0,
+		Standard,
+		Disabled,
+	}
 }

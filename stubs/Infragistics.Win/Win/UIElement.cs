@@ -320,6 +320,12 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>Takes the first element of the type with the given context out of a list of old elements.</summary>
+		public static UIElement ExtractExistingElement(UIElementsCollection elements, Type type, bool remove, object context)
+		{
+			return ExtractExistingElement(elements, type, context, remove);
+		}
+
+		/// <summary>Takes the first element of the type with the given context out of a list of old elements.</summary>
 		public static UIElement ExtractExistingElement(UIElementsCollection elements, Type type, object context, bool remove)
 		{
 			if (elements == null)
@@ -626,9 +632,21 @@ namespace Infragistics.Win
 			this.DrawElement(ref drawParams);
 		}
 
-		/// <summary>Runs the drawing steps, then draws the children (clipped to this element when <see cref="ClipChildren"/>).</summary>
-		protected virtual void DrawElement(ref UIElementDrawParams drawParams)
+		/// <summary>Draws the element into another surface (an off-screen bitmap, for example) at the rectangle.</summary>
+		public void Draw(Graphics graphics, Rectangle invalidRect, bool doubleBuffer, AlphaBlendMode alphaBlendMode)
 		{
+			this.Draw(graphics, invalidRect, 1.0);
+		}
+
+		/// <summary>Runs the drawing steps, then draws the children (clipped to this element when <see cref="ClipChildren"/>).
+		/// Draw params of another element (a parent drawing its children) are replaced by this element's own.</summary>
+		public virtual void DrawElement(ref UIElementDrawParams drawParams)
+		{
+			if (drawParams.Element != this)
+			{
+				this.Draw(drawParams.Graphics, drawParams.InvalidRect, drawParams.ZoomFactor);
+				return;
+			}
 			IUIElementDrawFilter filter = this.DrawFilter;
 			DrawPhase phases = filter == null ? DrawPhase.None : filter.GetPhasesToFilter(ref drawParams);
 			Graphics g = drawParams.Graphics;

@@ -271,7 +271,7 @@ namespace Infragistics.Win
 		private AppearanceHolder appearanceHolder;
 		private ComponentRole componentRole;
 		private DefaultableBoolean useOsThemes = DefaultableBoolean.Default;
-		private bool gesturesEnabled = true;
+		private static bool gesturesEnabled = true;
 		private IUIElementDrawFilter drawFilter;
 		private IUIElementCreationFilter creationFilter;
 		private IUIElementCursorFilter cursorFilter;
@@ -608,11 +608,11 @@ namespace Infragistics.Win
 
 		#region Gestures
 
-		/// <summary>Whether the control takes touch gestures.</summary>
-		public bool GesturesEnabled
+		/// <summary>Whether the suite's controls take touch gestures (the application-wide default).</summary>
+		public static bool GesturesEnabled
 		{
-			get { return this.gesturesEnabled; }
-			set { this.gesturesEnabled = value; }
+			get { return gesturesEnabled; }
+			set { gesturesEnabled = value; }
 		}
 
 		public event EventHandler<WinTouch.GestureStartingEventArgs> GestureStarting;

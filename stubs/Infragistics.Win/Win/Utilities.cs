@@ -7,6 +7,16 @@ namespace Infragistics.Win
 {
 	public static class Utilities
 	{
+		/// <summary>Focuses the control without letting a scrollable parent scroll it into view.</summary>
+		public static void FocusControlWithoutScrollingIntoView(System.Windows.Forms.Control control)
+		{
+			System.Windows.Forms.ScrollableControl parent = control.Parent as System.Windows.Forms.ScrollableControl;
+			System.Drawing.Point scroll = parent == null ? System.Drawing.Point.Empty : parent.AutoScrollPosition;
+			control.Focus();
+			if (parent != null && parent.AutoScroll && parent.AutoScrollPosition != scroll)
+				parent.AutoScrollPosition = new System.Drawing.Point(-scroll.X, -scroll.Y);
+		}
+
 		/// <summary>The value scaled by the zoom factor (rounded up when asked).</summary>
 		public static int GetZoomedValue(int value, double zoomFactor, bool roundUp)
 		{

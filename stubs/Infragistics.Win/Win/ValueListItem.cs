@@ -33,6 +33,21 @@ namespace Infragistics.Win
 			}
 		}
 
+		[NonSerialized]
+		private Appearance appearance;
+
+		/// <summary>The item's appearance, created when first asked for.</summary>
+		public Appearance Appearance
+		{
+			get
+			{
+				if (this.appearance == null)
+					this.appearance = new Appearance();
+				return this.appearance;
+			}
+			set { this.appearance = value; }
+		}
+
 		public object DataValue
 		{
 			get { return this.dataValue; }

@@ -110,12 +110,6 @@ namespace Infragistics.UltraChart.Resources.Appearance
 	/// <summary>The X, Y and Z axes of a chart.</summary>
 	public class ChartGridAppearance : ChartAppearance
 	{
-		public ChartGridAppearance()
-		{
-			foreach ( AxisAppearance axis in new[] { this.X, this.Y, this.Z, this.X2, this.Y2, this.Z2 } )
-				axis.ChartComponent = this.ChartComponent;
-		}
-
 		public AxisAppearance X { get; } = new AxisAppearance { Key = "X", OrientationType = AxisNumber.X_Axis };
 		public AxisAppearance Y { get; } = new AxisAppearance { Key = "Y", OrientationType = AxisNumber.Y_Axis };
 		public AxisAppearance Z { get; } = new AxisAppearance { Key = "Z", OrientationType = AxisNumber.Z_Axis, Visible = false };

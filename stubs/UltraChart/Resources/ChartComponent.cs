@@ -16,6 +16,10 @@ namespace Infragistics.UltraChart.Resources
 		object GetProperty( string path );
 		void SetProperty( string path, object value );
 		ArrayList GetComponentInfo();
+		ISite Site { get; }
+		Infragistics.UltraChart.Data.Series.SeriesCollection Series { get; }
+		object GetChartAppearance( ChartAppearanceTypes type );
+		void OnUpdated();
 	}
 
 	/// <summary>An object that belongs to a chart component.</summary>
@@ -23,6 +27,9 @@ namespace Infragistics.UltraChart.Resources
 	{
 		IChartComponent ChartComponent { get; set; }
 	}
+
+	/// <summary>The appearance objects a chart hands out by kind.</summary>
+	public enum ChartAppearanceTypes { Preset, Composite, Axis, Legend }
 
 	/// <summary>A collection of chart items that the collection editors edit.</summary>
 	public interface IChartCollection : IList
@@ -64,6 +71,29 @@ namespace Infragistics.UltraChart.Resources
 			if ( destinationType == typeof( string ) && value is ICollection collection )
 				return "(Collection: " + collection.Count + ")";
 			return base.ConvertTo( context, culture, value, destinationType );
+		}
+	}
+}
+
+namespace Infragistics.UltraChart.Resources
+{
+	/// <summary>Reads chart settings by their dotted property path.</summary>
+	public static class DVS
+	{
+		/// <summary>The value at the path ("Axis.X"), or null when a step names no property.</summary>
+		public static object DigAndGetProperty( string path, object root )
+		{
+			object current = root;
+			foreach ( string name in path.Split( '.' ) )
+			{
+				if ( current == null )
+					return null;
+				System.Reflection.PropertyInfo property = current.GetType().GetProperty( name );
+				if ( property == null )
+					return null;
+				current = property.GetValue( current, null );
+			}
+			return current;
 		}
 	}
 }

@@ -49,18 +49,6 @@ namespace Infragistics.UltraChart.Shared.Styles
 
 	public enum SetLabelAxisType { Automatic, ContinuousData, GroupBySeries, DateData }
 
-	/// <summary>Marks a chart type that the composite chart's layers can or can't use.</summary>
-	[System.AttributeUsage( System.AttributeTargets.Field )]
-	public sealed class CompositeChartBrowsableAttribute : System.Attribute
-	{
-		public CompositeChartBrowsableAttribute( bool browsable )
-		{
-			this.Browsable = browsable;
-		}
-
-		public bool Browsable { get; }
-	}
-
 	/// <summary>Marks a property that the chart wizard shows.</summary>
 	[System.AttributeUsage( System.AttributeTargets.All )]
 	public sealed class WizardBrowsableAttribute : System.Attribute
@@ -73,6 +61,21 @@ namespace Infragistics.UltraChart.Shared.Styles
 		public bool Browsable { get; }
 	}
 
-	/// <summary>The appearance objects a chart hands out by kind.</summary>
-	public enum ChartAppearanceTypes { Preset, Composite, Axis, Legend }
+
+}
+
+namespace Infragistics.UltraChart
+{
+	/// <summary>Marks a chart type that the composite chart's layers can or can't use.</summary>
+	[System.AttributeUsage( System.AttributeTargets.Field )]
+	public sealed class CompositeChartBrowsableAttribute : System.Attribute
+	{
+		public CompositeChartBrowsableAttribute( bool browsable )
+		{
+			this.Browsable = browsable;
+		}
+
+		public bool Browsable { get; }
+	}
+
 }

@@ -26,9 +26,7 @@ namespace Infragistics.Win.UltraWinChart
 		/// <summary>The value at the path, or null when the path names no property.</summary>
 		public static object Get( object root, string path )
 		{
-			object owner;
-			PropertyInfo property = Resolve( root, path, out owner );
-			return property == null ? null : property.GetValue( owner, null );
+			return Infragistics.UltraChart.Resources.DVS.DigAndGetProperty( path, root );
 		}
 
 		public static void Set( object root, string path, object value )

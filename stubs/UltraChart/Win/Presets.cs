@@ -1,21 +1,13 @@
-// Plain stand-in for the UltraChart control's preset types (Infragistics.Win.UltraWinChart): the
-// preset categories and the XML serializer that reads preset files.
+// Plain stand-in for the UltraChart control's preset types: the XML serializer that reads preset
+// files (Infragistics.Win.UltraWinChart), the preset categories (…WinChartHelper.PresetType; it sits
+// here, not in part 027 beside PresetInfo, because the chart's SavePreset takes it and 027 builds on
+// this assembly) and the assembly attribute naming markup tag prefixes.
 using System;
 using System.IO;
 using System.Xml;
 
 namespace Infragistics.Win.UltraWinChart
 {
-	/// <summary>What a preset sets, for filtering preset lists.</summary>
-	[Flags]
-	public enum PresetType
-	{
-		Appearance = 1,
-		Behavior = 2,
-		Data = 4,
-		All = Appearance | Behavior | Data
-	}
-
 	/// <summary>Reads and writes a chart's settings as XML.</summary>
 	public class Serializer
 	{
@@ -54,5 +46,37 @@ namespace Infragistics.Win.UltraWinChart
 			}
 			return document;
 		}
+	}
+}
+
+namespace Infragistics.Win.UltraWinChart.WinChartHelper
+{
+	/// <summary>What a preset sets, for filtering preset lists.</summary>
+	[Flags]
+	public enum PresetType
+	{
+		None = 0,
+		Appearance = 1,
+		Behavior = 2,
+		Data = 4,
+		All = Appearance | Behavior | Data
+	}
+}
+
+namespace Infragistics.Win.UltraWinChart
+{
+	/// <summary>Names the markup tag prefix of an assembly's controls.</summary>
+	[AttributeUsage( AttributeTargets.Assembly, AllowMultiple = true )]
+	public sealed class TagPrefixAttribute : Attribute
+	{
+		public TagPrefixAttribute( string namespaceName, string tagPrefix )
+		{
+			this.NamespaceName = namespaceName;
+			this.TagPrefix = tagPrefix;
+		}
+
+		public string NamespaceName { get; }
+
+		public string TagPrefix { get; }
 	}
 }

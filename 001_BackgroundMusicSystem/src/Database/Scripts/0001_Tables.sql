@@ -116,12 +116,12 @@ CREATE TABLE channel (
     dayRestrictions_breakable bit NOT NULL DEFAULT 0,
     timeRestrictions_breakable bit NOT NULL DEFAULT 0,
     last_play_song_rule_on bit NOT NULL DEFAULT 0,
-    last_play_song_rule_days int NOT NULL DEFAULT 0,
-    last_play_song_rule_mins int NOT NULL DEFAULT 0,
+    last_play_song_rule_days int NOT NULL DEFAULT 10,
+    last_play_song_rule_mins int NOT NULL DEFAULT 10,
     yesterday_artist_rule_on bit NOT NULL DEFAULT 0,
-    yesterday_artist_rule_mins int NOT NULL DEFAULT 0,
+    yesterday_artist_rule_mins int NOT NULL DEFAULT 10,
     yesterday_song_rule_on bit NOT NULL DEFAULT 0,
-    yesterday_song_rule_mins int NOT NULL DEFAULT 0,
+    yesterday_song_rule_mins int NOT NULL DEFAULT 10,
     ChannelType tinyint NOT NULL DEFAULT 0
 )
 GO

@@ -1,15 +1,9 @@
 using System;
-using Infragistics.Collections;
 using Infragistics.Shared;
-using Infragistics.Attributes;
 using Infragistics.Controls.Charts;
-using Infragistics.Collections.Serialization;
 using System.ComponentModel;
-using Infragistics.Shared.Serialization;
 using Infragistics.Win;
-using Infragistics.Win.Util;
 using Infragistics.Win.DataVisualization;
-using Infragistics.Win.DataVisualization.Design;
 using System.Drawing.Design;
 using Infragistics.Win.DataVisualization.UltraWinDataChart.Design;
 

@@ -1,13 +1,7 @@
 using System;
 using System.ComponentModel;
-using System.Windows;
-using Infragistics.Collections;
 using Infragistics.Controls.Charts;
-using Infragistics.Collections.Serialization;
-using Infragistics.Shared.Serialization;
-using Infragistics.Controls.Shared;
 using Infragistics.Shared;
-using Infragistics.Attributes;
 using Infragistics.Controls;
 
 namespace Infragistics.Win.DataVisualization

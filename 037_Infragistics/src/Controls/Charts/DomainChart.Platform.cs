@@ -8,8 +8,6 @@ using System.ComponentModel;
 using Infragistics.Portable;
 using Infragistics.Portable.Components.UI;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Portable.DataSources;
-using Infragistics.Portable.AppStyling;
 
 namespace Infragistics.Controls.Charts
 {

@@ -8,21 +8,16 @@ namespace Infragistics.Controls.Charts
 	using System.ComponentModel;
 
 	using System.Diagnostics;
-	using Infragistics.Controls.Charts.DataAdapters.Implementation;
 	using Infragistics.Win.DataVisualization;
-	using Infragistics.Win.DataVisualization.DataAdapters;
 	using Infragistics.Portable.Runtime;
 	using Infragistics.Portable;
 	using Infragistics.Portable.Components.UI;
 	using Infragistics.Portable.Graphics.Media;
 	using Infragistics.Portable.Charts;
 	using Infragistics.Portable.Charts.VisualData;
-	using Infragistics.Portable.DataSources;
-	using Infragistics.Portable.DataSources.Validation;
-	using Infragistics.Algorithms;
-	using Infragistics.RefactoringInterim;
 	using Rect = Infragistics.Portable.Rect;
-	using Infragistics.Portable.AppStyling;
+	using Color = Infragistics.Portable.Graphics.Color;
+	using Brush = Infragistics.Portable.Graphics.Media.Brush;
 
 	/// <summary>
 	/// Abstract class which represents a chart supporting domain data.

@@ -1,23 +1,11 @@
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Infragistics.Collections;
-using Infragistics.Controls.Charts.Util;
-using Infragistics.Portable.Core;
-using Infragistics.Portable.Core.Util;
 using Infragistics.Portable.Graphics;
-using Infragistics.Portable.Graphics.Core;
-using Infragistics.Portable.Charts.Util;
 using Infragistics.Portable.Graphics.Shapes;
-using Infragistics.UI;
-using Infragistics.Shared.Serialization;
 using Infragistics.Portable.Components.Data;
-using Infragistics.Portable.Graphics.Core.Animations;
 using Infragistics.Portable.Components.UI;
-using Infragistics.Portable.Graphics.Core.Text;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Portable.Core.Framework;
-using Infragistics.Portable.Core.Collections;
 using Infragistics.Portable.Charts.VisualData;
 
 namespace Infragistics.Controls.Charts

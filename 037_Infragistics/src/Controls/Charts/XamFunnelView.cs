@@ -8,8 +8,6 @@ using Infragistics.Portable.Graphics.Media;
 using Infragistics.Portable.Controls;
 using Infragistics.Portable.Runtime;
 using Infragistics.Controls.Charts.Messaging;
-using Infragistics.Controls.Charts.Util;
-
 namespace Infragistics.Controls.Charts
 {
     /// <summary>

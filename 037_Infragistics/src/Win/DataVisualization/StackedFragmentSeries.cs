@@ -3,24 +3,12 @@ using System.ComponentModel;
 using Infragistics.Controls.Charts;
 using Infragistics.Portable.Runtime;
 using Infragistics.Portable.Controls;
-using Infragistics.Controls.Charts.Annotations;
-using Infragistics.Portable.Components.Layers;
 using Infragistics.Portable.Components.UI;
-using Infragistics.Portable.Collections;
 using Infragistics.Portable.Components;
 using Infragistics.Portable.Graphics;
-using Infragistics.Portable.UIEvents;
-using Infragistics.Portable.Navigation;
-using Infragistics.Controls.Charts.Util;
-using Infragistics.Portable.Graphics.Imaging;
-using Infragistics.Portable.Graphics.Events;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Controls.Charts.Interactions;
-using Infragistics.Windows.DataVisualization;
-using Infragistics.Windows.DataVisualization.Primitives;
 using ChartType = Infragistics.Controls.Charts.ChartType;
 using System.ComponentModel.Design;
-using System.Windows;
 using System.Drawing;
 
 namespace Infragistics.Win.DataVisualization

@@ -2,10 +2,7 @@ using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using System.Collections.Specialized;
 using Infragistics;
-using Infragistics.Portable.Behaviors;
 using Infragistics.Controls.Charts;
-using Infragistics.Controls.Charts.Util;
-
 namespace Infragistics.Win.DataVisualization
 {
 	/// <summary>

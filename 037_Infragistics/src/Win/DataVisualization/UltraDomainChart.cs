@@ -2,7 +2,9 @@ using Infragistics.Controls.Charts;
 using Infragistics.Portable.Runtime;
 using System;
 using System.ComponentModel;
+using Infragistics.Shared;
 using System.Diagnostics.CodeAnalysis;
+using Rectangle = System.Drawing.Rectangle;
 
 namespace Infragistics.Win.DataVisualization
 {

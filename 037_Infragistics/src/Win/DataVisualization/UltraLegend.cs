@@ -8,6 +8,7 @@ using Infragistics.Win.DataVisualization;
 
 using ChartType = Infragistics.Controls.Charts.ChartType;
 using Infragistics.Portable;
+using Infragistics.Shared;
 
 namespace Infragistics.Win.DataVisualization
 {

@@ -1,10 +1,8 @@
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using Infragistics;
-using Infragistics.Portable.Behaviors;
 using Infragistics.Controls.Charts;
 using System.Runtime.InteropServices;
-using Infragistics.Controls.Charts.Util;
 using System;
 
 namespace Infragistics.Win.DataVisualization

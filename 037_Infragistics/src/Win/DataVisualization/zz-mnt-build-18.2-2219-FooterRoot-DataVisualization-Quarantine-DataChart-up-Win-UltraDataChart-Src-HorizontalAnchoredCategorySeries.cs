@@ -1,7 +1,5 @@
 using System;
 using Infragistics.Controls.Charts;
-using Infragistics.Controls.Charts.Util;
-using Infragistics.Controls.Charts.Series_Common;
 using System.ComponentModel;
 using System.Drawing.Design;
 using Infragistics.Win.DataVisualization.UltraWinDataChart.Design;

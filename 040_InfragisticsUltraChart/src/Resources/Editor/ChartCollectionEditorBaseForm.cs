@@ -20,7 +20,7 @@ namespace Infragistics.UltraChart.Resources.Editor
 		private readonly PropertyDescriptor property;
 
 		protected System.Windows.Forms.PropertyGrid propertyGrid;
-		protected System.Windows.Forms.ListBox listBox;
+		protected RoundBorderListBox listBox;
 		protected System.Windows.Forms.Panel panel1;
 		protected System.Windows.Forms.Button okButton;
 		protected System.Windows.Forms.Button cancelButton;
@@ -37,7 +37,7 @@ namespace Infragistics.UltraChart.Resources.Editor
 			this.property = property;
 
 			this.propertyGrid = new System.Windows.Forms.PropertyGrid();
-			this.listBox = new System.Windows.Forms.ListBox();
+			this.listBox = new RoundBorderListBox();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.okButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
@@ -49,8 +49,7 @@ namespace Infragistics.UltraChart.Resources.Editor
 
 			this.listBox.Dock = DockStyle.Left;
 			this.listBox.Width = 200;
-			this.listBox.IntegralHeight = false;
-			this.listBox.SelectedIndexChanged += delegate { this.propertyGrid.SelectedObject = this.listBox.SelectedItem; };
+			this.listBox.L.SelectedIndexChanged += delegate { this.propertyGrid.SelectedObject = this.listBox.SelectedItem; };
 			this.propertyGrid.Dock = DockStyle.Fill;
 			this.propertyGrid.PropertyValueChanged += delegate { this.RefreshChart(); };
 

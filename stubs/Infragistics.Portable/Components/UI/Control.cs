@@ -10,6 +10,32 @@ namespace Infragistics.Portable.Components.UI
 		Collapsed = 1,
 	}
 
+	public enum HorizontalAlignment
+	{
+		Left,
+		Center,
+		Right,
+		Stretch,
+	}
+
+	/// <summary>
+	/// A shape's look: fill, stroke, stroke thickness and opacity (NaN thickness or opacity, and
+	/// null brushes, leave the shape's own).
+	/// </summary>
+	public class Style
+	{
+		public Style()
+		{
+			this.StrokeThickness = double.NaN;
+			this.Opacity = double.NaN;
+		}
+
+		public Brush Fill { get; set; }
+		public Brush Stroke { get; set; }
+		public double StrokeThickness { get; set; }
+		public double Opacity { get; set; }
+	}
+
 	public class FrameworkElement : DependencyObject
 	{
 		public FrameworkElement()

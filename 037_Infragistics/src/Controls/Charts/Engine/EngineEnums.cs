@@ -1,0 +1,39 @@
+// Plain stand-in for the data chart engine (Infragistics.Controls.Charts): its enumerations,
+// member for member those of the public wrappers in Infragistics.Win.DataVisualization (the
+// wrappers convert by value).
+namespace Infragistics.Controls.Charts
+{
+	internal enum UnknownValuePlotting { LinearInterpolate, DontPlot, Auto = LinearInterpolate }
+
+	internal enum TrendLineType
+	{
+		None, LinearFit, QuadraticFit, CubicFit, QuarticFit, QuinticFit, LogarithmicFit, ExponentialFit, PowerLawFit,
+		SimpleAverage, ExponentialAverage, ModifiedAverage, CumulativeAverage, WeightedAverage
+	}
+
+	internal enum MarkerOutlineMode { Auto, MatchMarkerBrush, UseOuterSeriesBrush }
+
+	internal enum MarkerFillMode { Auto, MatchMarkerOutline, Normal }
+
+	internal enum LegendHighlightingMode { Auto, None, MatchSeries, Automatic = Auto }
+
+	internal enum CrosshairsDisplayMode { Default, None, Horizontal, Vertical, Both }
+
+	internal enum ComputedPlotAreaMarginMode { Auto, None, Series }
+
+	internal enum MarkerType
+	{
+		Unset, None, Automatic, Circle, Triangle, Pyramid, Square, Diamond, Pentagon, Hexagon, Tetragram, Pentagram, Hexagram, Hidden
+	}
+
+	internal enum ScatterItemSearchMode { Auto, None, NearestPoint, NearestPointOnLine }
+
+	internal enum CategoryMode { Mode0, Mode1, Mode2 }
+
+	/// <summary>
+	/// The kind of series a domain chart creates for its data.
+	/// </summary>
+	internal enum ChartType { Auto, Line, Area, Column, Point, StepLine, StepArea, Spline, SplineArea, Waterfall }
+
+	internal enum DataSeriesType { Unknown, Line, Area, Column, Point, Spline, SplineArea, StepLine, StepArea, Waterfall }
+}
