@@ -28,6 +28,9 @@ for _ in $(seq 100); do
 done
 [ -n "$PORT" ] || { echo "the SQL Server stand-in did not start; see $BMS_DATA/server.log" >&2; exit 1; }
 sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$PORT/g" 001_BackgroundMusicSystem/bin/Debug/BackgroundMusicSystem.exe.config
+# The settings the program saved on an earlier start (user.config) win over the exe.config: point them at this port too.
+find "${XDG_DATA_HOME:-$HOME/.local/share}" -path '*BackgroundMusicSystem.exe_*' -name user.config \
+  -exec sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$PORT/g" {} + 2>/dev/null || true
 # The message bus (override player across workstations): a RabbitMQ node of its own on BMS_QUEUE_PORT
 # (data in BMS_DATA), unless one already answers there, and QueueServer in the built config pointed at it.
 QUEUE_PORT="${BMS_QUEUE_PORT:-5672}"

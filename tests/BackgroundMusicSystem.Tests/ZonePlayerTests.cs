@@ -263,6 +263,7 @@ namespace BackgroundMusicSystem.Tests
                     dialog.comboZone.SelectedValue = zone;
                     dialog.comboDay.SelectedIndex = DayNumber(DateTime.Now) - 1;
                     dialog.comboSet.SelectedValue = channel;
+                    dialog.comboWheel.SelectedIndex = dialog.comboWheel.FindString("None");
                     dialog.btnInsert.PerformClick();
                 };
                 timer.Start();

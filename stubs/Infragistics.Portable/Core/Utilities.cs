@@ -344,4 +344,61 @@ namespace Infragistics.Portable
 			}
 		}
 	}
+
+	/// <summary>
+	/// Recycled elements kept by key (e.g. one marker per data item): taking a key that has none
+	/// reuses an inactive element or creates one.
+	/// </summary>
+	public class HashPool<TKey, TValue>
+	{
+		private readonly Dictionary<TKey, TValue> _active = new Dictionary<TKey, TValue>();
+		private readonly Stack<TValue> _inactive = new Stack<TValue>();
+
+		public Func<TValue> Create { get; set; }
+		public Action<TValue> Destroy { get; set; }
+		public Action<TValue> Activate { get; set; }
+		public Action<TValue> Disactivate { get; set; }
+
+		public TValue this[TKey key]
+		{
+			get
+			{
+				TValue value;
+				if (!_active.TryGetValue(key, out value))
+				{
+					value = _inactive.Count > 0 ? _inactive.Pop() : this.Create();
+					if (this.Activate != null) this.Activate(value);
+					_active[key] = value;
+				}
+				return value;
+			}
+		}
+
+		public IEnumerable<TKey> ActiveKeys
+		{
+			get { return new List<TKey>(_active.Keys); }
+		}
+
+		public int ActiveCount
+		{
+			get { return _active.Count; }
+		}
+
+		public void Remove(TKey key)
+		{
+			TValue value;
+			if (_active.TryGetValue(key, out value))
+			{
+				_active.Remove(key);
+				if (this.Disactivate != null) this.Disactivate(value);
+				_inactive.Push(value);
+			}
+		}
+
+		public void DoToAll(Action<TValue> action)
+		{
+			foreach (TValue value in _active.Values) action(value);
+			foreach (TValue value in _inactive) action(value);
+		}
+	}
 }

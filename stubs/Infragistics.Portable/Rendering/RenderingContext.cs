@@ -117,6 +117,34 @@ namespace Infragistics
 			if (!double.IsNaN(style.Opacity)) shape.Opacity = style.Opacity;
 		}
 
+		/// <summary>
+		/// What the context draws on (this context; data templates draw through it).
+		/// </summary>
+		public object GetUnderlyingContext()
+		{
+			return this;
+		}
+
+		/// <summary>
+		/// Draws an element's content with its template at the element's canvas position.
+		/// </summary>
+		public void RenderContentControl(Infragistics.Portable.Components.Data.DataTemplateRenderInfo renderInfo, FrameworkElement element)
+		{
+			if (renderInfo == null || element == null || element.Visibility != Visibility.Visible)
+			{
+				return;
+			}
+			Infragistics.Portable.Components.Data.DataTemplate template = element.ContentTemplate;
+			if (template == null || template.Render == null)
+			{
+				return;
+			}
+			renderInfo.Data = element.Content;
+			renderInfo.XPosition = element.CanvasLeft;
+			renderInfo.YPosition = element.CanvasTop;
+			template.Render(renderInfo);
+		}
+
 		public void SetFontInfo(FontInfo font)
 		{
 			_font = font ?? new FontInfo();

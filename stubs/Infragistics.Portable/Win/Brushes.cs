@@ -292,3 +292,23 @@ namespace Infragistics.Graphics
 		internal Infragistics.Portable.Components.Data.DataTemplate Template { get; set; }
 	}
 }
+
+namespace Infragistics.Drawing
+{
+	/// <summary>
+	/// The point conversions of Infragistics.Win.DataVisualization.DVAPIConverters, under the
+	/// name some callers use.
+	/// </summary>
+	public static class DVAPIConverters
+	{
+		public static Infragistics.Portable.Point ConvertPoint(System.Drawing.Point point)
+		{
+			return Infragistics.Win.DataVisualization.DVAPIConverters.ConvertPoint(point);
+		}
+
+		public static System.Drawing.Point ConvertPoint(Infragistics.Portable.Point point)
+		{
+			return Infragistics.Win.DataVisualization.DVAPIConverters.ConvertPoint(point);
+		}
+	}
+}

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using Infragistics.Win;
 using Infragistics.Win.DataVisualization;
 using System.Drawing.Design;
+using Point = System.Drawing.Point;
 using Infragistics.Win.DataVisualization.UltraWinDataChart.Design;
 
 namespace Infragistics.Win.DataVisualization

@@ -10,6 +10,12 @@ namespace Infragistics.Portable.Components.Data
 	{
 		public DataTemplateMeasureHandler Measure { get; set; }
 		public DataTemplateRenderHandler Render { get; set; }
+
+		/// <summary>
+		/// Called before and after a pass over several items.
+		/// </summary>
+		public System.Action<DataTemplatePassInfo> PassStarting { get; set; }
+		public System.Action<DataTemplatePassInfo> PassCompleted { get; set; }
 	}
 
 	/// <summary>
@@ -17,6 +23,13 @@ namespace Infragistics.Portable.Components.Data
 	/// </summary>
 	public class DataTemplatePassInfo
 	{
+		public bool IsHitTestRender { get; set; }
+		public object Context { get; set; }
+		public double ViewportTop { get; set; }
+		public double ViewportLeft { get; set; }
+		public double ViewportWidth { get; set; }
+		public double ViewportHeight { get; set; }
+		public string PassID { get; set; }
 	}
 
 	/// <summary>
@@ -36,6 +49,13 @@ namespace Infragistics.Portable.Components.Data
 		public object Data { get; set; }
 		public double Width { get; set; }
 		public double Height { get; set; }
+		public double RenderOffsetX { get; set; }
+		public double RenderOffsetY { get; set; }
+
+		/// <summary>
+		/// Set by Measure when every item has the same size, so the rest need no measuring.
+		/// </summary>
+		public bool IsConstant { get; set; }
 	}
 
 	/// <summary>
@@ -51,5 +71,8 @@ namespace Infragistics.Portable.Components.Data
 		public double YPosition { get; set; }
 		public double AvailableWidth { get; set; }
 		public double AvailableHeight { get; set; }
+		public double RenderOffsetX { get; set; }
+		public double RenderOffsetY { get; set; }
+		public bool IsHitTestRender { get; set; }
 	}
 }

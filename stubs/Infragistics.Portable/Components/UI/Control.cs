@@ -52,6 +52,12 @@ namespace Infragistics.Portable.Components.UI
 		public Transform RenderTransform { get; set; }
 		public object Tag { get; set; }
 		public object DataContext { get; set; }
+
+		/// <summary>
+		/// What the element shows (drawn with ContentTemplate).
+		/// </summary>
+		public object Content { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate ContentTemplate { get; set; }
 	}
 
 	public class Control : FrameworkElement

@@ -17,7 +17,7 @@ namespace Infragistics.Controls.Charts
 		Automatic, None, Hidden, Circle, Triangle, Pyramid, Square, Diamond, Pentagon, Hexagon, Tetragram, Pentagram, Hexagram
 	}
 
-	internal class MarkerTypeCollection : ObservableCollection<MarkerType>
+	internal partial class MarkerTypeCollection : ObservableCollection<MarkerType>
 	{
 	}
 
@@ -31,7 +31,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// One series of values the adapter found in the items.
 	/// </summary>
-	internal class DataSeries
+	internal partial class DataSeries
 	{
 		public string Title { get; set; }
 		public int Index { get; set; }
@@ -43,7 +43,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// Turns the items source into data series (one per numeric property).
 	/// </summary>
-	internal class DataSeriesAdapter
+	internal partial class DataSeriesAdapter
 	{
 		public DataSeriesAdapter()
 		{
@@ -75,7 +75,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// Sets the annotation layers' settings (kept on the layer).
 	/// </summary>
-	internal class AnnotationLayerProxy : IAnnotationLayerProxy
+	internal partial class AnnotationLayerProxy : IAnnotationLayerProxy
 	{
 		public bool MatchesType(Series series) { return series is AnnotationLayer; }
 		public void SetTargetSeries(Series series, Series target) { Layer(series).TargetSeries = target; }
@@ -96,7 +96,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// A layer drawn over the series (crosshairs, callouts, tooltips, final values).
 	/// </summary>
-	internal class AnnotationLayer : Series
+	internal partial class AnnotationLayer : Series
 	{
 		public Series TargetSeries { get; set; }
 		public string CollisionChannel { get; set; }
@@ -111,20 +111,20 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// The data chart control: its series, axes, brushes, titles and margins.
 	/// </summary>
-	internal class SeriesViewer : Control, IWidgetInternalObject
+	internal partial class SeriesViewer : Control, IWidgetInternalObject
 	{
 		public object ExternalObject { get; set; }
 	}
 
-	internal class XamDataChart : SeriesViewer
+	internal partial class XamDataChart : SeriesViewer
 	{
 	}
 
-	internal class PieChartBaseView
+	internal partial class PieChartBaseView
 	{
 	}
 
-	internal class StackedFragmentSeries : IWidgetInternalObject
+	internal partial class StackedFragmentSeries : IWidgetInternalObject
 	{
 		public object ExternalObject { get; set; }
 	}

@@ -15,7 +15,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// What a series' legend item or tooltip is drawn for: the series, the item and its brushes.
 	/// </summary>
-	internal class DataContext
+	internal partial class DataContext
 	{
 		public object Series { get; set; }
 		public object Item { get; set; }
@@ -34,7 +34,7 @@ namespace Infragistics.Controls.Charts
 		}
 	}
 
-	internal class PieSliceDataContext : DataContext
+	internal partial class PieSliceDataContext : DataContext
 	{
 		public object Slice { get; set; }
 		public bool IsOthersSlice { get; set; }
@@ -43,7 +43,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// The range of values an axis is to show.
 	/// </summary>
-	internal class AxisRange
+	internal partial class AxisRange
 	{
 		public AxisRange(double minimum, double maximum)
 		{
@@ -58,7 +58,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// The series' items as a list (its Count is the number of items).
 	/// </summary>
-	internal class FastItemsSource
+	internal partial class FastItemsSource
 	{
 		private readonly IList _items;
 
@@ -76,16 +76,16 @@ namespace Infragistics.Controls.Charts
 		public object this[int index] { get { return _items[index]; } }
 	}
 
-	internal class LegendBase : Control, IWidgetInternalObject
+	internal partial class LegendBase : Control, IWidgetInternalObject
 	{
 		public object ExternalObject { get; set; }
 	}
 
-	internal class Legend : LegendBase
+	internal partial class Legend : LegendBase
 	{
 	}
 
-	internal class LegendBaseView
+	internal partial class LegendBaseView
 	{
 		public LegendBaseView(LegendBase model)
 		{
@@ -95,12 +95,12 @@ namespace Infragistics.Controls.Charts
 		public LegendBase Model { get; private set; }
 	}
 
-	internal class FinancialLegendView : LegendBaseView
+	internal partial class FinancialLegendView : LegendBaseView
 	{
 		public FinancialLegendView(LegendBase model) : base(model) { }
 	}
 
-	internal class LegendBaseViewManager
+	internal partial class LegendBaseViewManager
 	{
 		public LegendBaseViewManager(LegendBaseView owner)
 		{

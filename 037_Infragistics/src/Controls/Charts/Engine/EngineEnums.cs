@@ -37,3 +37,18 @@ namespace Infragistics.Controls.Charts
 
 	internal enum DataSeriesType { Unknown, Line, Area, Column, Point, Spline, SplineArea, StepLine, StepArea, Waterfall }
 }
+
+namespace Infragistics.Controls.Charts
+{
+	internal enum SeriesHighlightingBehavior { Auto, DirectlyOver, NearestItems, NearestItemsRetainMainShapes, NearestItemsAndSeries }
+
+	internal enum SeriesHighlightingMode { Auto, None, BrightenSpecific, Brighten, FadeOthersSpecific, FadeOthers }
+
+	internal enum SeriesHitTestMode { Auto, Computational, ColorEncoded }
+
+	internal enum SeriesOutlineMode { Auto, Visible, Collapsed }
+
+	internal enum SeriesVisibleRangeMode { Auto, ValuesOnly, IncludeReferenceValue }
+
+	internal enum TransitionInSpeedType { Auto, Normal, ValueScaled, IndexScaled, Random }
+}

@@ -19,7 +19,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// A column of values (e.g. the slices' labels).
 	/// </summary>
-	internal class ObjectColumn
+	internal partial class ObjectColumn
 	{
 		public ObjectColumn()
 		{
@@ -47,7 +47,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// How a funnel slice is drawn: its outline points, offset, look and labels.
 	/// </summary>
-	internal class SliceAppearance
+	internal partial class SliceAppearance
 	{
 		public SliceAppearance()
 		{
@@ -67,7 +67,7 @@ namespace Infragistics.Controls.Charts
 		public object InnerLabel { get; set; }
 	}
 
-	internal class SliceInfo
+	internal partial class SliceInfo
 	{
 		public SliceInfo()
 		{
@@ -80,7 +80,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// The funnel chart model its view reads: its public wrapper and pixel scaling.
 	/// </summary>
-	internal class XamFunnelChart
+	internal partial class XamFunnelChart
 	{
 		public XamFunnelChart()
 		{
@@ -94,7 +94,7 @@ namespace Infragistics.Controls.Charts
 	/// <summary>
 	/// The brushes, outlines and fonts of a pie chart's slices and labels.
 	/// </summary>
-	internal class PieChartStyleInfo
+	internal partial class PieChartStyleInfo
 	{
 		public BrushCollection Brushes { get; set; }
 		public BrushCollection Outlines { get; set; }
