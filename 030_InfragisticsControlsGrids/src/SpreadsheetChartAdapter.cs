@@ -7,6 +7,7 @@ using Infragistics.Documents.Excel;
 using Infragistics.Documents.Excel.CalcEngine;
 using Infragistics.Documents.Excel.Charts;
 using Axis = Infragistics.Documents.Excel.Charts.Axis;
+using Series = Infragistics.Documents.Excel.Charts.Series;
 using Infragistics.Controls.Grids.Core;
 using Infragistics.Win.Description;
 using Infragistics.Portable.Runtime;

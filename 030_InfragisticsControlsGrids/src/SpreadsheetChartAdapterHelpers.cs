@@ -2,6 +2,7 @@ using Infragistics.Documents.Excel;
 using Infragistics.Documents.Excel.CalcEngine;
 using Infragistics.Documents.Excel.Charts;
 using Axis = Infragistics.Documents.Excel.Charts.Axis;
+using Series = Infragistics.Documents.Excel.Charts.Series;
 using Infragistics.Win.DataVisualization;
 using Infragistics.Win.Description;
 using System;

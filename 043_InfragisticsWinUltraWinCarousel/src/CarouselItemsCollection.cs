@@ -313,6 +313,9 @@ namespace Infragistics.Win.UltraWinCarousel
         {
             if (this.control != null)
                 this.control.ResetPropertyDescriptorManager();
+            if (this.descriptorManager != null)
+                this.descriptorManager.Dispose();
+            this.descriptorManager = null;
             this.dataListVersion++;
             this.NotifyPropChange(propId);
         }
@@ -337,18 +340,20 @@ namespace Infragistics.Win.UltraWinCarousel
             List<KeyValuePair<CarouselItem, bool>> initialize = new List<KeyValuePair<CarouselItem, bool>>();
             foreach (object listObject in this.dataList)
             {
-                CarouselItem item;
-                bool reinitialize = listObject != null && existing.TryGetValue(listObject, out item) && existing.Remove(listObject);
-                if (!reinitialize)
-                    item = new CarouselItem(this, null);
+                CarouselItem item = null;
+                bool reinitialize = listObject != null && existing.TryGetValue(listObject, out item);
+                if (reinitialize)
+                    existing.Remove(listObject);
                 else
-                    item = items.Count >= 0 ? FindItem(this.boundItems, listObject) : null;
+                    item = new CarouselItem(this, null);
                 item.listObject = listObject;
                 items.Add(item);
                 initialize.Add(new KeyValuePair<CarouselItem, bool>(item, reinitialize));
             }
 
             // The list is replaced without the add and remove notifications of every item.
+            foreach (CarouselItem old in this.List)
+                old.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
             foreach (CarouselItem removed in existing.Values)
                 removed.OnRemoved();
             this.List.Clear();
@@ -356,6 +361,7 @@ namespace Infragistics.Win.UltraWinCarousel
             {
                 this.List.Add(item);
                 item.InitCollection(this);
+                item.SubObjectPropChanged += this.SubObjectPropChangeHandler;
             }
             this.boundItems = items;
             this.dataListVersion++;
@@ -369,26 +375,31 @@ namespace Infragistics.Win.UltraWinCarousel
             }
         }
 
-        private static CarouselItem FindItem(List<CarouselItem> items, object listObject)
+        private Internal.PropertyDescriptorManager DescriptorManager
         {
-            foreach (CarouselItem item in items)
-                if (object.Equals(item.listObject, listObject))
-                    return item;
-            return null;
+            get
+            {
+                if (this.control != null)
+                    return this.control.PropertyDescriptorManager;
+                if (this.descriptorManager == null)
+                    this.descriptorManager = new Internal.PropertyDescriptorManager();
+                return this.descriptorManager;
+            }
         }
+
+        [NonSerialized]
+        private Internal.PropertyDescriptorManager descriptorManager;
 
         private PropertyDescriptor GetDisplayDescriptor()
         {
-            if (this.dataList == null || this.control == null)
-                return null;
-            return this.control.PropertyDescriptorManager.GetPropertyDescriptor(this.dataList, this.displayMember);
+            return this.dataList == null ? null : this.DescriptorManager.GetPropertyDescriptor(this.dataList, this.displayMember);
         }
 
         private PropertyDescriptor GetImageDescriptor()
         {
-            if (this.dataList == null || this.control == null)
+            if (this.dataList == null)
                 return null;
-            Internal.PropertyDescriptorManager manager = this.control.PropertyDescriptorManager;
+            Internal.PropertyDescriptorManager manager = this.DescriptorManager;
             return manager.GetPropertyDescriptor(this.dataList, this.imageMember) ?? manager.FindImageProperty(this.dataList);
         }
 

@@ -20,7 +20,6 @@ using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Formatters.Soap;
 using Infragistics.Shared.Serialization;
-using Infragistics.Win.UltraImageEditor;
 using System.IO;
 using Infragistics.Win.UltraWinCarousel.Serialization;
 using Infragistics.Win.UltraWinCarousel.Pathing;

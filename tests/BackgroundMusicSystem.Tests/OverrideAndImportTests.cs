@@ -128,6 +128,7 @@ namespace BackgroundMusicSystem.Tests
             try
             {
                 // This workstation (remote) listens from its main window.
+                TestAudio.FreeAudioEngine();
                 using (var main = new frmMDI())
                 {
                     main.Show();
@@ -183,6 +184,7 @@ namespace BackgroundMusicSystem.Tests
             Execute("INSERT INTO import_folders (Id, FolderPath, fk_message_categories_id) VALUES (@folderId, @importFolder, @category)", new { folderId, importFolder, category });
             try
             {
+                TestAudio.FreeAudioEngine();
                 using (var main = new frmMDI())
                 {
                     main.Show();

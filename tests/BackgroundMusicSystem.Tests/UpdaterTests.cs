@@ -52,6 +52,12 @@ namespace BackgroundMusicSystem.Tests
             }
         }
 
+        /// <summary>A main window starts the audio engine itself; one another test left running would stop it with a message box.</summary>
+        public static void FreeAudioEngine()
+        {
+            while (Un4seen.Bass.Bass.BASS_Free()) { }
+        }
+
         public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -189,6 +195,7 @@ namespace BackgroundMusicSystem.Tests
             Execute("INSERT INTO updateConfig (id, Name, Expression, Include) VALUES (@id, 'Soon', @expression, 0)",
                 new { id = Guid.NewGuid(), expression = $"{at.Second} {at.Minute} {at.Hour} * * ?" });
 
+            TestAudio.FreeAudioEngine();
             using (var main = new frmMDI())
             {
                 main.Show();

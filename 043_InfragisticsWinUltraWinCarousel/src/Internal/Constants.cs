@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using Infragistics.Win.ValueLists;
 using System.Collections.Generic;
 
 namespace Infragistics.Win.UltraWinCarousel.Internal

@@ -1,8 +1,9 @@
 using System.Drawing;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.UltraWinCarousel.Internal;
+using Infragistics.Win.UltraWinCarousel.Resolvers;
 
-namespace Infragistics.Win.UltraWinCarousel.Resolvers
+namespace Infragistics.Win.UltraWinCarousel
 {
     /// <summary>
     /// The settings an item ends up with: its own settings, else the control's item settings, else the
@@ -42,7 +43,10 @@ namespace Infragistics.Win.UltraWinCarousel.Resolvers
             }
         }
     }
+}
 
+namespace Infragistics.Win.UltraWinCarousel.Resolvers
+{
     /// <summary>
     /// Resolves an item's appearance. For each state the item is in, most important first (pressed,
     /// hot-tracked, active, selected) and then the plain appearance: the style's role, the item's

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.FormattedLinkLabel;
+using Infragistics.Shared;
 using Infragistics.Win.UltraWinCarousel.Internal;
 
 namespace Infragistics.Win.UltraWinCarousel.UIElements

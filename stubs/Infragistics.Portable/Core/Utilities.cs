@@ -83,10 +83,26 @@ namespace Infragistics.Portable
 			return result;
 		}
 
+		/// <summary>
+		/// The font in string form (null for no font).
+		/// </summary>
+		public static string GetFontString(FontInfo info)
+		{
+			return info == null ? null : ToFontString(info);
+		}
+
 		public static string ToFontString(FontInfo info)
 		{
 			return "FontFamily;" + info.FontFamily + ";FontSize;" + info.FontSize.ToString(CultureInfo.InvariantCulture) +
 				";FontStyle;" + info.FontStyle + ";FontWeight;" + info.FontWeight;
+		}
+
+		/// <summary>
+		/// The platform's default font.
+		/// </summary>
+		public static FontInfo GetDefaultFont()
+		{
+			return new FontInfo();
 		}
 
 		/// <summary>

@@ -67,6 +67,26 @@ namespace Infragistics.Portable.Graphics.Media
 			};
 		}
 
+		public static Brush FromArgb(byte a, byte r, byte g, byte b)
+		{
+			return new Brush { Color = Color.FromArgb(a, r, g, b) };
+		}
+
+		/// <summary>
+		/// The brush in grey of the same brightness (luma 0.3 R + 0.59 G + 0.11 B), keeping its
+		/// alpha; null stays null.
+		/// </summary>
+		public static Brush ToGrayscale(Brush brush)
+		{
+			if (brush == null)
+			{
+				return null;
+			}
+			Color c = brush.Color;
+			byte y = (byte)Math.Max(0, Math.Min(255, Math.Round(0.3 * c.R + 0.59 * c.G + 0.11 * c.B)));
+			return new Brush { Color = Color.FromArgb(c.A, y, y, y) };
+		}
+
 		private static Color Transparent(Color c)
 		{
 			return Color.FromArgb(0, c.R, c.G, c.B);
@@ -122,6 +142,23 @@ namespace Infragistics.Portable
 	public static class ColorUtil
 	{
 		/// <summary>
+		/// The brush's colour (transparent black without one).
+		/// </summary>
+		public static Infragistics.Portable.Graphics.Color FromBrush(Infragistics.Portable.Graphics.Media.Brush brush)
+		{
+			return brush == null ? Infragistics.Portable.Graphics.Color.FromArgb(0, 0, 0, 0) : brush.Color;
+		}
+
+		/// <summary>
+		/// The colour moved towards white by amount (0 keeps it, 1 gives white), alpha kept.
+		/// </summary>
+		public static Infragistics.Portable.Graphics.Color GetLightened(Infragistics.Portable.Graphics.Color color, double amount)
+		{
+			System.Func<byte, byte> up = v => (byte)System.Math.Max(0, System.Math.Min(255, System.Math.Round(v + (255 - v) * amount)));
+			return Infragistics.Portable.Graphics.Color.FromArgb(color.A, up(color.R), up(color.G), up(color.B));
+		}
+
+		/// <summary>
 		/// "#aarrggbb", or "rgba(r, g, b, a)" with a from 0 to 1 when useRgba.
 		/// </summary>
 		public static string ColorToString(Infragistics.Portable.Graphics.Color color, bool useRgba)
@@ -136,6 +173,42 @@ namespace Infragistics.Portable
 		public static Infragistics.Portable.Graphics.Color FromString(string value)
 		{
 			return Infragistics.Portable.Graphics.Color.FromString(value);
+		}
+	}
+}
+
+namespace Infragistics.Portable
+{
+	public static class BrushCollectionUtil
+	{
+		/// <summary>
+		/// A palette of solid brushes of the colours, in order.
+		/// </summary>
+		public static Infragistics.BrushCollection From(System.Collections.Generic.IEnumerable<Infragistics.Portable.Graphics.Color> colors)
+		{
+			Infragistics.BrushCollection brushes = new Infragistics.BrushCollection();
+			foreach (Infragistics.Portable.Graphics.Color c in colors)
+			{
+				brushes.Add(new Infragistics.Portable.Graphics.Media.Brush { Color = c });
+			}
+			return brushes;
+		}
+	}
+
+	public static class ArrayUtil
+	{
+		/// <summary>
+		/// The item at index, wrapping round the list (index 5 of 3 items gives item 2); an empty
+		/// or missing list gives the default.
+		/// </summary>
+		public static T GetModulus<T>(System.Collections.Generic.IList<T> list, int index)
+		{
+			if (list == null || list.Count == 0)
+			{
+				return default(T);
+			}
+			int i = index % list.Count;
+			return list[i < 0 ? i + list.Count : i];
 		}
 	}
 }

@@ -118,6 +118,13 @@ namespace Infragistics.Portable.Graphics.Media
 
 	public class LineSegment : PathSegment
 	{
+		public LineSegment() { }
+
+		public LineSegment(Point point)
+		{
+			this.Point = point;
+		}
+
 		public Point Point { get; set; }
 
 		internal override Point AddPoints(Point start, List<Point> points)

@@ -32,6 +32,14 @@ namespace Infragistics.Portable.Runtime
 		/// <summary>
 		/// The platform object behind a public wrapper; other objects are returned as they are.
 		/// </summary>
+		/// <summary>
+		/// ToInternalObject, under the name the chart wrappers use.
+		/// </summary>
+		public static object FromExternalObject(this object externalObject)
+		{
+			return ToInternalObject(externalObject);
+		}
+
 		public static object ToInternalObject(this object externalObject)
 		{
 			IWidgetExternalObject widget = externalObject as IWidgetExternalObject;

@@ -171,6 +171,24 @@ namespace Infragistics.Win.DataVisualization
 	/// </summary>
 	public static class DVAPIConverters
 	{
+		// The font-string helpers of APIConverters, as the chart wrappers call them.
+		public static string GetFontFamily(string font, string defaultFamily) { return Infragistics.APIConverters.GetFontFamily(font, defaultFamily); }
+		public static double GetFontSize(string font, double defaultSize) { return Infragistics.APIConverters.GetFontSize(font, defaultSize); }
+		public static System.Drawing.FontStyle GetFontStyle(string font, System.Drawing.FontStyle defaultStyle) { return Infragistics.APIConverters.GetFontStyle(font, defaultStyle); }
+		public static string SetFontFamily(string font, string family, double defaultSize, System.Drawing.FontStyle defaultStyle) { return Infragistics.APIConverters.SetFontFamily(font, family, defaultSize, defaultStyle); }
+		public static string SetFontSize(string font, double size, string defaultFamily, System.Drawing.FontStyle defaultStyle) { return Infragistics.APIConverters.SetFontSize(font, size, defaultFamily, defaultStyle); }
+		public static string SetFontStyle(string font, System.Drawing.FontStyle style, string defaultFamily, double defaultSize) { return Infragistics.APIConverters.SetFontStyle(font, style, defaultFamily, defaultSize); }
+
+		// The same for fonts held as FontInfo (null reads as the defaults).
+		private static string S(Infragistics.Portable.FontInfo font) { return Infragistics.Portable.FontUtil.GetFontString(font); }
+		private static Infragistics.Portable.FontInfo F(string font) { return Infragistics.Portable.FontUtil.ToFontInfo(font); }
+		public static string GetFontFamily(Infragistics.Portable.FontInfo font, string defaultFamily) { return GetFontFamily(S(font), defaultFamily); }
+		public static double GetFontSize(Infragistics.Portable.FontInfo font, double defaultSize) { return GetFontSize(S(font), defaultSize); }
+		public static System.Drawing.FontStyle GetFontStyle(Infragistics.Portable.FontInfo font, System.Drawing.FontStyle defaultStyle) { return GetFontStyle(S(font), defaultStyle); }
+		public static Infragistics.Portable.FontInfo SetFontFamily(Infragistics.Portable.FontInfo font, string family, double defaultSize, System.Drawing.FontStyle defaultStyle) { return F(SetFontFamily(S(font), family, defaultSize, defaultStyle)); }
+		public static Infragistics.Portable.FontInfo SetFontSize(Infragistics.Portable.FontInfo font, double size, string defaultFamily, System.Drawing.FontStyle defaultStyle) { return F(SetFontSize(S(font), size, defaultFamily, defaultStyle)); }
+		public static Infragistics.Portable.FontInfo SetFontStyle(Infragistics.Portable.FontInfo font, System.Drawing.FontStyle style, string defaultFamily, double defaultSize) { return F(SetFontStyle(S(font), style, defaultFamily, defaultSize)); }
+
 		public static Infragistics.Portable.Point ConvertPoint(System.Drawing.Point point)
 		{
 			return new Infragistics.Portable.Point(point.X, point.Y);
@@ -189,15 +207,23 @@ namespace Infragistics.Win.DataVisualization
 			return new System.Drawing.Point((int)System.Math.Round(point.X), (int)System.Math.Round(point.Y));
 		}
 
-		public static Infragistics.Portable.Rect ConvertRect(System.Drawing.RectangleF rect)
+		public static Infragistics.Portable.Rect ConvertRect(System.Drawing.Rectangle rect)
 		{
 			return new Infragistics.Portable.Rect(rect.X, rect.Y, rect.Width, rect.Height);
 		}
 
-		public static System.Drawing.RectangleF ConvertRect(Infragistics.Portable.Rect rect)
+		/// <summary>
+		/// The rectangle in whole pixels (rounded); an empty one gives Rectangle.Empty.
+		/// </summary>
+		public static System.Drawing.Rectangle ConvertRect(Infragistics.Portable.Rect rect)
 		{
-			return rect.IsEmpty ? System.Drawing.RectangleF.Empty : new System.Drawing.RectangleF((float)rect.X, (float)rect.Y, (float)rect.Width, (float)rect.Height);
+			if (rect.IsEmpty || double.IsNaN(rect.X) || double.IsNaN(rect.Width))
+			{
+				return System.Drawing.Rectangle.Empty;
+			}
+			return new System.Drawing.Rectangle((int)System.Math.Round(rect.X), (int)System.Math.Round(rect.Y), (int)System.Math.Round(rect.Width), (int)System.Math.Round(rect.Height));
 		}
+
 	}
 }
 
@@ -209,6 +235,19 @@ namespace Infragistics
 	/// </summary>
 	public static class APIConverters
 	{
+		/// <summary>
+		/// A colour of the platform as a System.Drawing colour.
+		/// </summary>
+		public static System.Drawing.Color ConvertColor(Infragistics.Portable.Graphics.Color color)
+		{
+			return System.Drawing.Color.FromArgb(color.A, color.R, color.G, color.B);
+		}
+
+		public static Infragistics.Portable.Graphics.Color ConvertColor(System.Drawing.Color color)
+		{
+			return Infragistics.Portable.Graphics.Color.FromArgb(color.A, color.R, color.G, color.B);
+		}
+
 		/// <summary>
 		/// The Windows Forms form of a platform data template (null stays null).
 		/// </summary>

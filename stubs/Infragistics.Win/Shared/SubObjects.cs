@@ -38,6 +38,19 @@ namespace Infragistics.Shared
 			return null;
 		}
 
+		/// <summary>The first change in the chain whose source is the object.</summary>
+		public PropChangeInfo FindTrigger(object source)
+		{
+			if (source is Type)
+				return this.FindTrigger((Type)source);
+			for (PropChangeInfo p = this; p != null; p = p.trigger)
+			{
+				if (source != null && object.ReferenceEquals(p.source, source))
+					return p;
+			}
+			return null;
+		}
+
 		/// <summary>The first change in the chain whose property id equals the given one.</summary>
 		public PropChangeInfo FindPropId(object propId)
 		{
@@ -560,7 +573,7 @@ namespace Infragistics.Shared
 		protected object GetItem(object keyOrIndex)
 		{
 			string key = keyOrIndex as string;
-			return key != null ? this.GetItem(key) : this.GetItem(Convert.ToInt32(keyOrIndex));
+			return key != null ? this.GetItem(key) : this.List[Convert.ToInt32(keyOrIndex)];
 		}
 
 		internal void ValidateKey(IKeyedSubObject item, string key)

@@ -208,6 +208,7 @@ namespace Infragistics.Win
 		public override UIElementBorderStyle BorderStyle
 		{
 			get { return this.IsPressed ? UIElementBorderStyle.Inset : UIElementBorderStyle.Raised; }
+			set { base.BorderStyle = value; }
 		}
 
 		/// <summary>A colour remap table that turns the image's transparent colour into transparency.</summary>

@@ -493,6 +493,9 @@ namespace Infragistics.Win
 
 		public virtual bool Contains(Point point, bool ignoreClipping)
 		{
+			System.Drawing.Drawing2D.GraphicsPath path = this.Path;
+			if (path != null)
+				return path.IsVisible(point);
 			Region region = this.Region;
 			if (region != null)
 				return region.IsVisible(point);
@@ -565,9 +568,19 @@ namespace Infragistics.Win
 
 		#region Drawing
 
+		private UIElementBorderStyle borderStyle = UIElementBorderStyle.None;
+
+		/// <summary>The style of the element's borders (None unless set or overridden).</summary>
 		public virtual UIElementBorderStyle BorderStyle
 		{
-			get { return UIElementBorderStyle.None; }
+			get { return this.borderStyle; }
+			set { this.borderStyle = value; }
+		}
+
+		/// <summary>The outline of an element that isn't a rectangle (a wedge, a ring), or null: it hit-tests the element.</summary>
+		public virtual System.Drawing.Drawing2D.GraphicsPath Path
+		{
+			get { return null; }
 		}
 
 		private Border3DSide borderSides = Border3DSide.All;

@@ -221,9 +221,9 @@ CREATE TABLE seasonal_mixins (
     name nvarchar(100) NULL,
     fk_channel_Id uniqueidentifier NULL,
     fk_zone_Id uniqueidentifier NULL,
-    interval int NOT NULL DEFAULT 0,
-    mmdd_start int NOT NULL DEFAULT 101,
-    mmdd_end int NOT NULL DEFAULT 1231,
+    interval int NULL DEFAULT 0,
+    mmdd_start int NULL DEFAULT 101,
+    mmdd_end int NULL DEFAULT 1231,
     specific_start_date datetime NULL,
     specific_end_date datetime NULL
 )
@@ -263,7 +263,7 @@ CREATE TABLE updateConfig (
     id uniqueidentifier NOT NULL PRIMARY KEY,
     Name nvarchar(100) NULL,
     Expression nvarchar(100) NULL,
-    Include bit NOT NULL DEFAULT 1
+    Include int NULL DEFAULT 0
 )
 GO
 CREATE TABLE updateLog (

@@ -245,7 +245,7 @@ namespace Infragistics.Win.DataVisualization
 			}
 			set
 			{
-				this.Implementation.TrendLineType = ( Infragistics.Controls.Charts.TrendLineType )value;
+				this.Implementation.TrendLineType = ( Win.DataVisualization.TrendLineType )value;
 			}
 		}
 

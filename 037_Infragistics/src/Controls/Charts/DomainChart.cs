@@ -18,6 +18,7 @@ namespace Infragistics.Controls.Charts
 	using Rect = Infragistics.Portable.Rect;
 	using Color = Infragistics.Portable.Graphics.Color;
 	using Brush = Infragistics.Portable.Graphics.Media.Brush;
+	using BrushCollection = Infragistics.BrushCollection;
 
 	/// <summary>
 	/// Abstract class which represents a chart supporting domain data.

@@ -59,6 +59,14 @@ namespace Infragistics.Win.DataVisualization
 			_owner = owner;
 		}
 
+		/// <summary>
+		/// Series.AxisFromId, for the stacked series whose Series property names this collection.
+		/// </summary>
+		internal Axis AxisFromId(AxesCollection axes, Guid id, Axis current)
+		{
+			return Series.AxisFromId(axes, id, current);
+		}
+
 		protected override void InsertItem(int index, StackedFragmentSeries item)
 		{
 			base.InsertItem(index, item);
@@ -202,9 +210,22 @@ namespace Infragistics.Win.DataVisualization.UltraWinDataChart.Design
 namespace Infragistics.Win.DataVisualization
 {
 	/// <summary>
+	/// A chart showing series on axes.
+	/// </summary>
+	public abstract class SeriesViewer : DVBaseControl
+	{
+		internal SeriesViewer()
+		{
+			this.Axes = new AxesCollection(this);
+		}
+
+		public AxesCollection Axes { get; private set; }
+	}
+
+	/// <summary>
 	/// The data chart control (the public wrapper of the engine's chart).
 	/// </summary>
-	public class UltraDataChart : DVBaseControl, IWidgetExternalObject
+	public class UltraDataChart : SeriesViewer, IWidgetExternalObject
 	{
 		internal readonly Infragistics.Controls.Charts.XamDataChart _implementation;
 

@@ -127,11 +127,44 @@ namespace Infragistics.Win.DataVisualization
 		public Guid Id { get; set; }
 
 		public string Name { get; set; }
+
+		/// <summary>
+		/// The chart the axis belongs to (set when it is added to the chart's axes).
+		/// </summary>
+		public SeriesViewer SeriesViewer { get; internal set; }
 	}
 
+	/// <summary>
+	/// A numeric axis: the range set on it, and the actual range it shows (the set range, else the
+	/// one its data gives it).
+	/// </summary>
 	public abstract class NumericAxisBase : Axis
 	{
 		internal NumericAxisBase(Infragistics.Controls.Charts.NumericAxisBase impl) : base(impl) { }
+
+		internal new Infragistics.Controls.Charts.NumericAxisBase Implementation { get { return (Infragistics.Controls.Charts.NumericAxisBase)this._implementation; } }
+
+		public double MinimumValue
+		{
+			get { return this.Implementation.MinimumValue; }
+			set { this.Implementation.MinimumValue = value; }
+		}
+
+		public double MaximumValue
+		{
+			get { return this.Implementation.MaximumValue; }
+			set { this.Implementation.MaximumValue = value; }
+		}
+
+		public double Interval
+		{
+			get { return this.Implementation.Interval; }
+			set { this.Implementation.Interval = value; }
+		}
+
+		public double ActualMinimumValue { get { return this.Implementation.ActualMinimumValue; } }
+		public double ActualMaximumValue { get { return this.Implementation.ActualMaximumValue; } }
+		public double ActualInterval { get { return this.Implementation.ActualInterval; } }
 	}
 
 	public class NumericXAxis : NumericAxisBase
@@ -182,9 +215,37 @@ namespace Infragistics.Win.DataVisualization
 	}
 
 	/// <summary>
-	/// The axes of a chart.
+	/// The axes of a chart; an axis added here belongs to the chart.
 	/// </summary>
 	public class AxesCollection : ObservableCollection<Axis>
 	{
+		private readonly SeriesViewer _owner;
+
+		public AxesCollection()
+		{
+		}
+
+		internal AxesCollection(SeriesViewer owner)
+		{
+			_owner = owner;
+		}
+
+		protected override void InsertItem(int index, Axis item)
+		{
+			if (_owner != null)
+			{
+				item.SeriesViewer = _owner;
+			}
+			base.InsertItem(index, item);
+		}
+
+		protected override void RemoveItem(int index)
+		{
+			if (_owner != null && this[index].SeriesViewer == _owner)
+			{
+				this[index].SeriesViewer = null;
+			}
+			base.RemoveItem(index);
+		}
 	}
 }

@@ -36,8 +36,15 @@ namespace Infragistics.Controls.Charts
 
 	internal partial class PieSliceDataContext : DataContext
 	{
-		public object Slice { get; set; }
+		public PieSliceDataContext()
+		{
+			this.Opacity = double.NaN;
+		}
+
+		public Slice Slice { get; set; }
 		public bool IsOthersSlice { get; set; }
+		public object LegendLabel { get; set; }
+		public double Opacity { get; set; }
 	}
 
 	/// <summary>

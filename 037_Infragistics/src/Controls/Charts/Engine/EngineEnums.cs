@@ -1,15 +1,9 @@
 // Plain stand-in for the data chart engine (Infragistics.Controls.Charts): its enumerations,
 // member for member those of the public wrappers in Infragistics.Win.DataVisualization (the
-// wrappers convert by value).
+// wrappers convert by value). UnknownValuePlotting and TrendLineType are the public ones.
 namespace Infragistics.Controls.Charts
 {
-	internal enum UnknownValuePlotting { LinearInterpolate, DontPlot, Auto = LinearInterpolate }
-
-	internal enum TrendLineType
-	{
-		None, LinearFit, QuadraticFit, CubicFit, QuarticFit, QuinticFit, LogarithmicFit, ExponentialFit, PowerLawFit,
-		SimpleAverage, ExponentialAverage, ModifiedAverage, CumulativeAverage, WeightedAverage
-	}
+	internal enum ToolTipType { Default, Item, Category, None }
 
 	internal enum MarkerOutlineMode { Auto, MatchMarkerBrush, UseOuterSeriesBrush }
 

@@ -7,6 +7,18 @@ using Infragistics.Portable;
 using Infragistics.Portable.Components.Data;
 using Infragistics.Portable.Components.UI;
 using Infragistics.Portable.Graphics.Media;
+using Infragistics.Win.DataVisualization;
+using Brush = Infragistics.Portable.Graphics.Media.Brush;
+using ScatterItemSearchMode = Infragistics.Controls.Charts.ScatterItemSearchMode;
+using MarkerType = Infragistics.Controls.Charts.MarkerType;
+using SeriesOutlineMode = Infragistics.Controls.Charts.SeriesOutlineMode;
+using NumericYAxis = Infragistics.Controls.Charts.NumericYAxis;
+using NumericXAxis = Infragistics.Controls.Charts.NumericXAxis;
+using NumericAngleAxis = Infragistics.Controls.Charts.NumericAngleAxis;
+using NumericRadiusAxis = Infragistics.Controls.Charts.NumericRadiusAxis;
+using CategoryAxisBase = Infragistics.Controls.Charts.CategoryAxisBase;
+using CategoryYAxis = Infragistics.Controls.Charts.CategoryYAxis;
+using CategoryAngleAxis = Infragistics.Controls.Charts.CategoryAngleAxis;
 
 namespace Infragistics.Controls.Charts
 {
@@ -39,7 +51,7 @@ namespace Infragistics.Controls.Charts
 		public int TrendLinePeriod { get; set; }
 		public double TrendLineThickness { get; set; }
 		public Brush ActualTrendLineBrush { get; set; }
-		public TrendLineType TrendLineType { get; set; }
+		public Infragistics.Win.DataVisualization.TrendLineType TrendLineType { get; set; }
 		public int TrendLineZIndex { get; set; }
 		public bool UseCartesianInterpolation { get; set; }
 	}
@@ -56,7 +68,7 @@ namespace Infragistics.Controls.Charts
 		public Brush TrendLineBrush { get; set; }
 		public int TrendLinePeriod { get; set; }
 		public double TrendLineThickness { get; set; }
-		public TrendLineType TrendLineType { get; set; }
+		public Infragistics.Win.DataVisualization.TrendLineType TrendLineType { get; set; }
 		public int TrendLineZIndex { get; set; }
 		public NumericXAxis XAxis { get; set; }
 		public string XMemberPath { get; set; }

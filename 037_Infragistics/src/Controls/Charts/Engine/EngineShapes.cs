@@ -80,8 +80,6 @@ namespace Infragistics.Controls.Charts
 	/// </summary>
 	internal abstract partial class ShapeSeriesBase : MarkerSeries
 	{
-		public Brush ActualBrush { get; set; }
-		public Brush ActualOutline { get; set; }
 	}
 
 	internal partial class ScatterPolygonSeries : ShapeSeriesBase
@@ -93,12 +91,6 @@ namespace Infragistics.Controls.Charts
 
 		internal AxisInfoCache AxisInfoCache { get; private set; }
 		public CollisionAvoidanceType MarkerCollisionAvoidance { get; set; }
-		public DataTemplate MarkerTemplate { get; set; }
-		public DataTemplate ActualMarkerTemplate { get; set; }
-		public Brush MarkerBrush { get; set; }
-		public Brush ActualMarkerBrush { get; set; }
-		public Brush MarkerOutline { get; set; }
-		public Brush ActualMarkerOutline { get; set; }
 
 		/// <summary>
 		/// Lets go of the markers of items no longer shown.

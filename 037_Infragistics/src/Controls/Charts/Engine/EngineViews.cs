@@ -65,6 +65,9 @@ namespace Infragistics.Controls.Charts
 		public Rect OuterLabelBounds { get; set; }
 		public bool HasInnerLabel { get; set; }
 		public object InnerLabel { get; set; }
+		public Point InnerLabelPosition { get; set; }
+		public Rect InnerLabelBounds { get; set; }
+		public Visibility Visibility { get; set; }
 	}
 
 	internal partial class SliceInfo

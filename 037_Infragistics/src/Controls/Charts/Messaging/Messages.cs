@@ -30,11 +30,31 @@ namespace Infragistics.Controls.Charts.Messaging
 			_targets.Remove(target);
 		}
 
+		private MessageChannel _next;
+
+		/// <summary>
+		/// Passes every message sent here on to the next channel as well.
+		/// </summary>
+		public MessageChannel ConnectTo(MessageChannel next)
+		{
+			_next = next;
+			return next;
+		}
+
+		public void DetachFromNext()
+		{
+			_next = null;
+		}
+
 		public void SendMessage(Message message)
 		{
 			foreach (MessageEventHandler target in _targets.ToArray())
 			{
 				target(message);
+			}
+			if (_next != null)
+			{
+				_next.SendMessage(message);
 			}
 		}
 	}
