@@ -170,6 +170,44 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
+        public void AnImportFolderAddedInTheSettingsIsStoredChangedAndRemoved()
+        {
+            Guid category = Guid.NewGuid(), other = Guid.NewGuid();
+            Execute("INSERT INTO message_categories (Id, Name, VolumeOffset) VALUES (@category, 'Deli', 0), (@other, 'Butcher', 0)", new { category, other });
+            Func<Guid, string> stored = id =>
+            {
+                using (var connection = DatabaseConnection.GetConnection())
+                {
+                    connection.Open();
+                    return connection.Query<string>("SELECT FolderPath + '|' + CAST(fk_message_categories_id AS nvarchar(36)) FROM import_folders WHERE Id = @id", new { id }).SingleOrDefault();
+                }
+            };
+
+            using (var settings = new frmSettings())
+            {
+                settings.Show();
+                Application.DoEvents();
+                var grid = settings.IGridImportFolders;
+                settings.ToolStripButtonAddImportFolder_Click(null, EventArgs.Empty);
+                int row = grid.Rows.Count - 1;
+                grid.Cells[row, "FolderPath"].Value = "/srv/import/deli";
+                grid.Cells[row, "fk_message_categories_id"].Value = category;
+                settings.IGridImportFolders_AfterCommitEdit(grid, new iGAfterCommitEditEventArgs(row, grid.Cols["fk_message_categories_id"].Index));
+                var id = (Guid)grid.Cells[row, "id"].Value;
+                Assert.NotEqual(Guid.Empty, id);
+                Assert.Equal(("/srv/import/deli|" + category).ToUpperInvariant(), stored(id)?.ToUpperInvariant());
+
+                grid.Cells[row, "fk_message_categories_id"].Value = other;
+                settings.IGridImportFolders_AfterCommitEdit(grid, new iGAfterCommitEditEventArgs(row, grid.Cols["fk_message_categories_id"].Index));
+                Assert.Equal(("/srv/import/deli|" + other).ToUpperInvariant(), stored(id)?.ToUpperInvariant());
+
+                grid.Rows[row].Selected = true;
+                settings.ToolStripButton2_Click(null, EventArgs.Empty);
+                Assert.Null(stored(id));
+            }
+        }
+
+        [Fact]
         public void AnAnnouncementDroppedIntoAnImportFolderIsStoredAndQueuedFirstInTheZone()
         {
             RegisterWorkstation("IMPORT-" + Guid.NewGuid().ToString("N").Substring(0, 8), 81);

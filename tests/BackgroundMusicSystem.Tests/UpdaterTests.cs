@@ -104,7 +104,7 @@ namespace BackgroundMusicSystem.Tests
             File.WriteAllBytes(Path.Combine(serverFolder, "sale.wav"), messageAudio);
             File.WriteAllBytes(Path.Combine(serverFolder, "closing.wav"), messageAudio);
             Serve("Characteristic", new[] { new { ID = characteristic, Name = "Upbeat", attributeNumber = 1 } });
-            Serve("Channel", new[] { new { ID = channel, Name = "Morning", setAttrib_1_amount = 2 } });
+            Serve("Channel", new[] { new { ID = channel, Name = "Morning", setAttrib_1_amount = 2, last_play_song_rule_days = 1, last_play_song_rule_mins = 60, yesterday_artist_rule_mins = 60, yesterday_song_rule_mins = 60 } });
             Serve("Song", new[] { Song(song1, "Blue Harbour", "harbour.wav"), Song(song2, "Low Tides", "tides.wav") });
             Serve("MessageCategory", new[] { new { ID = category, Name = "Offers", VolumeOffset = -3.0 } });
             Serve("Message", new[] { Message(message1, "Summer sale", "sale.wav"), Message(message2, "Closing soon", "closing.wav") });

@@ -167,6 +167,40 @@ namespace Infragistics.UltraChart.Design
 			this.tabControl1.TabPages.Add(this.legend);
 			this.Controls.Add(this.tabControl1);
 
+			// The axes page's tab control: the axes list first, the grid settings second.
+			this.axisWizardTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.listBox4.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.axisWizardTabControl.Tabs.Add("axes", "").TabPage.Controls.Add(this.listBox4);
+			this.axisWizardTabControl.Tabs.Add("grid", "").TabPage.Controls.Add(this.gridControl1);
+			this.axisWizardTabControl.SelectedTabChanged += new Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventHandler(this.axisWizardTabControl_SelectedTabChanged);
+
+			// The row labels column: -1 while no column holds the row labels.
+			this.numericUpDown1.Minimum = -1;
+			this.numericUpDown1.Maximum = 1000;
+
+			this.tabControl1.SelectedIndexChanged += new EventHandler(this.tabControl1_SelectedIndexChanged);
+			this.colorBeginEditor.ColorChanged += new EventHandler(this.ultraColorPicker1_ColorChanged);
+			this.colorEndEditor.ColorChanged += new EventHandler(this.ultraColorPicker2_ColorChanged);
+			this.ultraButton1.Click += new EventHandler(this.ultraButton1_Click_1);
+			this.cmdUnbindFromDataSource2.Click += new EventHandler(this.cmdUnbindFromDataSource2_Click);
+			this.numericUpDown1.ValueChanged += new EventHandler(this.numericUpDown1_ValueChanged);
+			this.showLegend.CheckedChanged += new EventHandler(this.showLegend_CheckedChanged);
+			this.checkBox1.CheckedChanged += new EventHandler(this.checkBox1_CheckedChanged);
+			this.checkBox2.CheckedChanged += new EventHandler(this.checkBox2_CheckedChanged);
+			this.checkBox4.CheckedChanged += new EventHandler(this.checkBox4_CheckedChanged);
+			this.checkBox5.CheckedChanged += new EventHandler(this.checkBox5_CheckedChanged);
+			this.checkBox7.CheckedChanged += new EventHandler(this.checkBox7_CheckedChanged);
+			this.checkBox8.CheckedChanged += new EventHandler(this.checkBox8_CheckedChanged);
+			this.checkBox9.CheckedChanged += new EventHandler(this.checkBox9_CheckedChanged);
+			this.checkBox10.CheckedChanged += new EventHandler(this.checkBox10_CheckedChanged);
+			this.checkBox11.CheckedChanged += new EventHandler(this.checkBox11_CheckedChanged);
+			this.checkBox12.CheckedChanged += new EventHandler(this.checkBox12_CheckedChanged);
+			this.radioButton1.CheckedChanged += new EventHandler(this.radioButton1_CheckedChanged);
+			this.radioButton2.CheckedChanged += new EventHandler(this.radioButton2_CheckedChanged);
+			this.radioButton3.CheckedChanged += new EventHandler(this.radioButton3_CheckedChanged);
+			this.radioButton4.CheckedChanged += new EventHandler(this.radioButton4_CheckedChanged);
+
 			this.Load += new EventHandler(this.ChartWizardPane_Load);
 			this.Name = "ChartWizardPane";
 			this.Size = new System.Drawing.Size(640, 480);

@@ -6,14 +6,12 @@ namespace Infragistics.UltraGauge.Design
 
 	using Infragistics.Win;
 	using Infragistics.Win.AppStyling;
-	using Infragistics.Win.AppStyling.Runtime;
 	using Infragistics.Shared;
 	using Infragistics.UltraGauge.Resources;
 	using Infragistics.Win.UltraWinGauge;
 	using Infragistics.Win.UltraWinEditors;
 	using Infragistics.Win.Misc;
 	using Infragistics.Win.UltraWinTree;
-	using Infragistics.Win.UltraWinListView;
 	using Infragistics.Win.UltraWinTabControl;
 
 	[ToolboxItem(false)]

@@ -87,4 +87,21 @@ namespace Infragistics.Portable
 		public override int GetHashCode() { return _x.GetHashCode() ^ _y.GetHashCode() ^ _width.GetHashCode() ^ _height.GetHashCode(); }
 		public override string ToString() { return _x + "," + _y + "," + _width + "," + _height; }
 	}
+
+	public delegate void RectChangedEventHandler(object sender, RectChangedEventArgs e);
+
+	/// <summary>
+	/// A rectangle (a chart's window, say) changed from OldRect to NewRect.
+	/// </summary>
+	public class RectChangedEventArgs : System.EventArgs
+	{
+		public RectChangedEventArgs(Rect oldRect, Rect newRect)
+		{
+			this.OldRect = oldRect;
+			this.NewRect = newRect;
+		}
+
+		public Rect OldRect { get; private set; }
+		public Rect NewRect { get; private set; }
+	}
 }

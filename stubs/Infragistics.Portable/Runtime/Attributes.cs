@@ -26,7 +26,7 @@ namespace Infragistics.Portable.Runtime
 	public sealed class UwpWidgetAttribute : WidgetMarkerAttribute { public UwpWidgetAttribute() { } public UwpWidgetAttribute(string a) { } public UwpWidgetAttribute(bool a) { } public UwpWidgetAttribute(double a) { } }
 	public sealed class WFSuppressWidgetMemberAttribute : WidgetMarkerAttribute { public WFSuppressWidgetMemberAttribute() { } public WFSuppressWidgetMemberAttribute(string a) { } public WFSuppressWidgetMemberAttribute(bool a) { } public WFSuppressWidgetMemberAttribute(double a) { } }
 	public sealed class WFWidgetAttribute : WidgetMarkerAttribute { public WFWidgetAttribute() { } public WFWidgetAttribute(string a) { } public WFWidgetAttribute(bool a) { } public WFWidgetAttribute(double a) { } public bool IsLicensed { get; set; } }
-	public sealed class WFWidgetCategoryAttribute : WidgetMarkerAttribute { public WFWidgetCategoryAttribute() { } public WFWidgetCategoryAttribute(string a) { } public WFWidgetCategoryAttribute(bool a) { } public WFWidgetCategoryAttribute(double a) { } }
+	public sealed class WFWidgetCategoryAttribute : WidgetMarkerAttribute { public WFWidgetCategoryAttribute() { } public WFWidgetCategoryAttribute(string a) { } public WFWidgetCategoryAttribute(bool a) { } public WFWidgetCategoryAttribute(double a) { } public WFWidgetCategoryAttribute(WidgetPropertyCategory a) { } }
 	public sealed class WFWidgetDesignTimeHiddenAttribute : WidgetMarkerAttribute { public WFWidgetDesignTimeHiddenAttribute() { } public WFWidgetDesignTimeHiddenAttribute(string a) { } public WFWidgetDesignTimeHiddenAttribute(bool a) { } public WFWidgetDesignTimeHiddenAttribute(double a) { } }
 	public sealed class WeakAttribute : WidgetMarkerAttribute { public WeakAttribute() { } public WeakAttribute(string a) { } public WeakAttribute(bool a) { } public WeakAttribute(double a) { } }
 	public sealed class WfWidgetDescriptionAttribute : WidgetMarkerAttribute { public WfWidgetDescriptionAttribute() { } public WfWidgetDescriptionAttribute(string a) { } public WfWidgetDescriptionAttribute(bool a) { } public WfWidgetDescriptionAttribute(double a) { } }
@@ -70,4 +70,11 @@ namespace Infragistics.Portable.Runtime
 	public sealed class TSImportModuleAttribute : WidgetMarkerAttribute { public TSImportModuleAttribute(string a, string b) { } }
 	public sealed class JAVAClientNameAttribute : WidgetMarkerAttribute { public JAVAClientNameAttribute(string a) { } }
 	public sealed class WidgetCreatableNonLeafAttribute : WidgetMarkerAttribute { public WidgetCreatableNonLeafAttribute() { } }
+	public sealed class TSWidgetIncludeDependsAttribute : WidgetMarkerAttribute { public TSWidgetIncludeDependsAttribute() { } public TSWidgetIncludeDependsAttribute(string a) { } }
+	public sealed class TSIncludeBasePropertyAttribute : WidgetMarkerAttribute { public TSIncludeBasePropertyAttribute() { } public TSIncludeBasePropertyAttribute(string a) { } }
+	public sealed class SwiftSuppressWidgetMemberAttribute : WidgetMarkerAttribute { public SwiftSuppressWidgetMemberAttribute() { } public SwiftSuppressWidgetMemberAttribute(string a) { } }
+	public sealed class XamiOSSuppressWidgetMemberAttribute : WidgetMarkerAttribute { public XamiOSSuppressWidgetMemberAttribute() { } public XamiOSSuppressWidgetMemberAttribute(string a) { } }
+
+	/// <summary>The property-grid category a WFWidgetCategory attribute names.</summary>
+	public enum WidgetPropertyCategory { Misc, Appearance, Behavior, Data }
 }

@@ -310,11 +310,22 @@ namespace Infragistics.Shared
 
 		void IKeyedSubObject.OnAddedToCollection(KeyedSubObjectsCollectionBase collection)
 		{
+			this.OnAddedToCollection(collection);
+		}
+
+		void IKeyedSubObject.OnRemovedFromCollection(KeyedSubObjectsCollectionBase collection)
+		{
+			this.OnRemovedFromCollection(collection);
+		}
+
+		/// <summary>Called when the object is added to a collection; the first collection becomes its primary collection.</summary>
+		protected virtual void OnAddedToCollection(KeyedSubObjectsCollectionBase collection)
+		{
 			if (this.primaryCollection == null)
 				this.primaryCollection = collection;
 		}
 
-		void IKeyedSubObject.OnRemovedFromCollection(KeyedSubObjectsCollectionBase collection)
+		protected virtual void OnRemovedFromCollection(KeyedSubObjectsCollectionBase collection)
 		{
 			if (this.primaryCollection == collection)
 				this.primaryCollection = null;

@@ -23,6 +23,21 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>The key the button is found by in its collection.</summary>
 		public string Key { get; set; }
 
+		private bool visible = true;
+
+		/// <summary>A hidden button is neither shown nor clicked.</summary>
+		public bool Visible
+		{
+			get { return this.visible; }
+			set
+			{
+				if (this.visible == value)
+					return;
+				this.visible = value;
+				this.OnChanged();
+			}
+		}
+
 		public string Text
 		{
 			get { return this.text; }

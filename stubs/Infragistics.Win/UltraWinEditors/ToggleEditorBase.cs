@@ -18,7 +18,7 @@ namespace Infragistics.Win
 			this.NewCheckState = newCheckState;
 		}
 
-		/// <summary>The state the editor is about to take.</summary>
-		public CheckState NewCheckState { get; private set; }
+		/// <summary>The state the editor is about to take (a handler may change it).</summary>
+		public CheckState NewCheckState { get; set; }
 	}
 }

@@ -62,6 +62,11 @@ namespace Infragistics.Win.UltraWinEditors
 				}
 				if (args.Cancel)
 					return;
+				if (args.NewCheckState != next)
+				{
+					this.CheckState = args.NewCheckState;
+					return;
+				}
 			}
 			base.OnClick(e);
 		}

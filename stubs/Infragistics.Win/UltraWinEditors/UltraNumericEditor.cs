@@ -1,11 +1,51 @@
 // Stand-in for the suite's numeric editor (Infragistics.Win.UltraWinEditors.UltraNumericEditor): a
-// NumericUpDown.
+// NumericUpDown whose value and limits are taken as any number.
+using System;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
 {
 	public class UltraNumericEditor : NumericUpDown
 	{
+		public UltraNumericEditor()
+		{
+			this.Minimum = decimal.MinValue;
+			this.Maximum = decimal.MaxValue;
+		}
+
+		/// <summary>
+		/// The value (set as any number, kept within MinValue and MaxValue): an int while the editor
+		/// shows no decimal places, as the suite's default integer editor gives, else a double.
+		/// </summary>
+		public new object Value
+		{
+			get { return this.DecimalPlaces == 0 ? (object)(int)Math.Max(int.MinValue, Math.Min(int.MaxValue, base.Value)) : (double)base.Value; }
+			set { base.Value = Math.Max(this.Minimum, Math.Min(this.Maximum, Convert.ToDecimal(value))); }
+		}
+
+		public object MinValue
+		{
+			get { return this.Minimum; }
+			set { this.Minimum = Convert.ToDecimal(value); }
+		}
+
+		public object MaxValue
+		{
+			get { return this.Maximum; }
+			set { this.Maximum = Convert.ToDecimal(value); }
+		}
+
+		/// <summary>The character shown for empty mask positions.</summary>
+		public char PromptChar { get; set; }
+
+		/// <summary>The format of the value shown when not editing (e.g. "###").</summary>
+		public string FormatString { get; set; }
+
+		/// <summary>The input mask ("nnn", "-nnn"): its 'n' count gives the digits taken.</summary>
+		public string MaskInput { get; set; }
+
+		public bool AlwaysInEditMode { get; set; }
+
 		/// <summary>Selects the whole text.</summary>
 		public void SelectAll()
 		{

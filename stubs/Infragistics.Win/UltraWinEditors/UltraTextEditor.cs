@@ -47,6 +47,10 @@ namespace Infragistics.Win.UltraWinEditors
 			foreach (EditorButton editorButton in this.buttonsRight)
 			{
 				EditorButton current = editorButton;
+				current.Changed -= this.OnButtonChanged;
+				current.Changed += this.OnButtonChanged;
+				if (!current.Visible)
+					continue;
 				Button button = new Button();
 				button.Tag = current;
 				button.Text = current.Text;
@@ -57,6 +61,11 @@ namespace Infragistics.Win.UltraWinEditors
 				button.Click += (s, e) => this.OnEditorButtonClick(new EditorButtonEventArgs(current));
 				this.Controls.Add(button);
 			}
+		}
+
+		private void OnButtonChanged(object sender, System.EventArgs e)
+		{
+			this.CreateButtons();
 		}
 
 		protected virtual void OnEditorButtonClick(EditorButtonEventArgs e)

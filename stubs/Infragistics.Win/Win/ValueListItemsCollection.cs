@@ -22,21 +22,21 @@ namespace Infragistics.Win
 		public ValueListItem Add(object dataValue, string displayText)
 		{
 			ValueListItem item = new ValueListItem(dataValue, displayText);
-			this.Add(item);
+			base.Add(item);
 			return item;
 		}
 
 		public ValueListItem Add(object dataValue)
 		{
 			ValueListItem item = new ValueListItem(dataValue);
-			this.Add(item);
+			base.Add(item);
 			return item;
 		}
 
 		public ValueListItem Insert(int index, object dataValue, string displayText)
 		{
 			ValueListItem item = new ValueListItem(dataValue, displayText);
-			this.Insert(index, item);
+			base.Insert(index, item);
 			return item;
 		}
 

@@ -3,7 +3,6 @@ namespace Infragistics.Controls.Maps
     using Infragistics.Portable.Runtime;
     using System;
     using System.Linq;
-    using Infragistics.Portable.Runtime.Serialization;
 
 	using Infragistics.Portable.Components.UI;
 	using Infragistics.Portable.Components;

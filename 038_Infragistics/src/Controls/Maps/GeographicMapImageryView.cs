@@ -1,6 +1,5 @@
 using Infragistics.Portable;
 using Infragistics.Portable.Graphics;
-using Infragistics.Portable.Graphics.Imaging;
 
 namespace Infragistics.Controls.Maps  
 {																																					

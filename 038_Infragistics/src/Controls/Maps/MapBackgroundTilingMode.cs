@@ -1,10 +1,7 @@
 using Infragistics.Shared;
 using Infragistics.Portable.Runtime;
-using Infragistics.Collections;
 using Infragistics.Portable.Components.UI;
 using Infragistics.Portable.Components;
-using Infragistics.Portable.Components.UI.Internal;
-using Infragistics.Portable.Share;
 
 namespace Infragistics.Controls.Maps
 {

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using Infragistics;
 using Infragistics.Controls.Charts;
-using Infragistics.Controls.Charts.Util;
 using Infragistics.Portable;
 using Infragistics.Portable.Graphics.Media;
-using Infragistics.Portable.Input;
 using Infragistics.Portable.Runtime;
 using Infragistics.Controls;
 using Infragistics.Shared;
-using Infragistics.Controls.Maps.Util;
 
 namespace Infragistics.Controls.Maps
 {

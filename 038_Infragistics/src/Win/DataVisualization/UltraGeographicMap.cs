@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using Infragistics.Controls.Maps;
 using Infragistics.Controls.Charts;
 using Infragistics.Shared;
-using Infragistics.Win.DataVisualization.Internal;
 
 namespace Infragistics.Win.DataVisualization {
     /// <summary>

@@ -1,14 +1,11 @@
 using Infragistics.Controls.Charts;
 using Infragistics.Portable;
-using Infragistics.Portable.ExpressionTrees;
 using Infragistics.Portable.Runtime;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Infragistics.Portable.Components;
 using Infragistics.Portable.Components.UI;
-using Infragistics.Controls.Charts.Shared;
-using Infragistics.Portable.Components.Core;
 
 namespace Infragistics.Controls.Maps
 {

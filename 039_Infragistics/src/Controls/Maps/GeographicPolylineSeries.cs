@@ -1,6 +1,5 @@
 using Infragistics.Controls.Charts;
 using Infragistics.Portable.Components;
-using Infragistics.Controls.Charts.Shared;
 using Infragistics.Portable.Components.UI;
 using Infragistics.Portable.Runtime;
 

@@ -1,14 +1,6 @@
 using Infragistics.Portable.Runtime;
 using Infragistics.Portable.Runtime;
-using Infragistics.Portable.Primitives;
-using Infragistics.Portable.Primitives.Collections;
-using Infragistics.Portable.Primitives.Collections.ObjectModel;
-using Infragistics.Portable.Primitives.Xml;
-using Infragistics.Portable.Component;
 using Infragistics.Controls.Charts;
-using Infragistics.Services.Application;
-using Infragistics.Services.Application;
-using Infragistics.Portable.Primitives;
 using Controls = Infragistics.Controls;
 using Infragistics.Graphics;
 

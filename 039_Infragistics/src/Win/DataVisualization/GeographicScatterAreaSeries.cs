@@ -1,17 +1,9 @@
 using Infragistics.Portable.Runtime;
 using System.ComponentModel;
 using Infragistics.Portable.Runtime;
-using Infragistics.Portable.Primitives;
-using Infragistics.Portable.Primitives.Collections;
-using Infragistics.Portable.Primitives.Collections.ObjectModel;
-using Infragistics.Portable.Primitives.Xml;
-using Infragistics.Portable.Component;
 using Controls = Infragistics.Controls;
 using Infragistics.Controls.Charts;
 using Infragistics.Graphics;
-using Infragistics.Services.Application;
-using Infragistics.Services.Application;
-using Infragistics.Portable.Primitives;
 
 namespace Infragistics.Win.DataVisualization
 {

@@ -1,18 +1,8 @@
 using System.Windows.Forms;
 using Infragistics.Controls.Charts;
-using Infragistics.Portable.Component;
-using Infragistics.Portable.Component.LimitControl;
-using Infragistics.Portable.Component.PropertyNotifications;
-using Infragistics.Portable.Component.Properties;
-using Infragistics.Portable.Component.Props;
-using Infragistics.Portable.DataSources.MetaData;
-using Infragistics.Portable.DataSources;
-using Infragistics.Portable.Events;
 using Infragistics.Portable.Runtime;
 using Infragistics.Shared;
-using Infragistics.UnitTestAPIBridge;
 using _Ref = Infragistics.Controls.Charts;
-using Infragistics.Graphics.Brushes;
 
 namespace Infragistics.Win.DataVisualization
 {

@@ -4,16 +4,12 @@ namespace Infragistics.Win.DataVisualization
     using System.ComponentModel;
     using System.Collections;
     using System.Collections.Generic;
-    using System.Windows.Media;
     using Infragistics.Graphics;
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
-    using System.Windows.Threading;
-    using System.Windows.Media.Animation;
     using Infragistics.Controls.Maps;
     using Infragistics.Controls.Charts;
-    using Infragistics.Controls.Charts.Util;
     using Infragistics;
     using System.Diagnostics.CodeAnalysis;
 

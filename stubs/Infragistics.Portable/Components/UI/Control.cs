@@ -36,7 +36,14 @@ namespace Infragistics.Portable.Components.UI
 		public double Opacity { get; set; }
 	}
 
-	public class FrameworkElement : DependencyObject
+	/// <summary>
+	/// Any visual element (the base of FrameworkElement).
+	/// </summary>
+	public class UIElement : DependencyObject
+	{
+	}
+
+	public class FrameworkElement : UIElement
 	{
 		public FrameworkElement()
 		{

@@ -121,30 +121,6 @@ namespace Infragistics.Controls.Charts
 		public string YMemberPath { get; set; }
 	}
 
-	/// <summary>
-	/// The data chart control: its series, axes, brushes, titles and margins.
-	/// </summary>
-	internal partial class SeriesViewer : Control, IWidgetInternalObject
-	{
-		public object ExternalObject { get; set; }
-
-		public LegendBase Legend { get; set; }
-
-		/// <summary>
-		/// The templates markers of each shape are drawn with (set by the chart's theme).
-		/// </summary>
-		public Infragistics.Portable.Components.Data.DataTemplate CircleMarkerTemplate { get; set; }
-		public Infragistics.Portable.Components.Data.DataTemplate TriangleMarkerTemplate { get; set; }
-		public Infragistics.Portable.Components.Data.DataTemplate PyramidMarkerTemplate { get; set; }
-		public Infragistics.Portable.Components.Data.DataTemplate SquareMarkerTemplate { get; set; }
-		public Infragistics.Portable.Components.Data.DataTemplate DiamondMarkerTemplate { get; set; }
-		public Infragistics.Portable.Components.Data.DataTemplate PentagonMarkerTemplate { get; set; }
-		public Infragistics.Portable.Components.Data.DataTemplate HexagonMarkerTemplate { get; set; }
-		public Infragistics.Portable.Components.Data.DataTemplate TetragramMarkerTemplate { get; set; }
-		public Infragistics.Portable.Components.Data.DataTemplate PentagramMarkerTemplate { get; set; }
-		public Infragistics.Portable.Components.Data.DataTemplate HexagramMarkerTemplate { get; set; }
-	}
-
 	internal partial class XamDataChart : SeriesViewer
 	{
 	}
@@ -357,19 +333,6 @@ namespace Infragistics.Controls.Charts
 	internal delegate void DataChartMouseEventHandler(object sender, DataChartMouseButtonEventArgs e);
 
 	/// <summary>
-	/// The chart's view: the container it draws on.
-	/// </summary>
-	internal class SeriesViewerView
-	{
-		public object Container { get; private set; }
-
-		public void EnsureContainerPropagated(object container)
-		{
-			this.Container = container;
-		}
-	}
-
-	/// <summary>
 	/// The default palette of a chart (the pie chart's ten colours).
 	/// </summary>
 	internal class DefaultPaletteInfo
@@ -400,7 +363,6 @@ namespace Infragistics.Controls.Charts
 	internal partial class XamDataChart : IWidgetInternalObject
 	{
 		private readonly SeriesCollection _series = new SeriesCollection();
-		private readonly SeriesViewerView _view = new SeriesViewerView();
 		private object _container;
 
 		public XamDataChart()
@@ -422,7 +384,6 @@ namespace Infragistics.Controls.Charts
 		}
 
 		public SeriesCollection Series { get { return _series; } }
-		public SeriesViewerView View { get { return _view; } }
 		public bool IsHosted { get; set; }
 		public string TitleTextStyle { get; set; }
 		public string SubtitleTextStyle { get; set; }

@@ -52,30 +52,30 @@ namespace Infragistics.Controls.Charts
 		}
 
 		public Rect GetEffectiveViewport() { return this.Viewport; }
-		public double GetExactItemIndexFromSeriesPixel(Point mouse) { return double.NaN; }
-		public object GetItem(Point world) { return null; }
-		public object GetItemFromSeriesPixel(Point mouse) { return null; }
+		public virtual double GetExactItemIndexFromSeriesPixel(Point mouse) { return double.NaN; }
+		public virtual object GetItem(Point world) { return null; }
+		public virtual object GetItemFromSeriesPixel(Point mouse) { return null; }
 		public int GetItemIndex(Point world) { return -1; }
-		public int GetItemIndexFromSeriesPixel(Point mouse) { return -1; }
-		public double GetItemSpan() { return 0; }
-		public int GetNextOrExactIndex(Point world, bool skipUnknowns) { return -1; }
-		public int GetPreviousOrExactIndex(Point world, bool skipUnknowns) { return -1; }
-		public double GetSeriesHighValue(Point world, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
-		public double GetSeriesHighValueFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
-		public Point GetSeriesHighValuePosition(Point world, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
-		public Point GetSeriesHighValuePositionFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
-		public double GetSeriesLowValue(Point world, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
-		public double GetSeriesLowValueFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
-		public Point GetSeriesLowValuePosition(Point world, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
-		public Point GetSeriesLowValuePositionFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
-		public double GetSeriesValue(Point world, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
-		public Rect GetSeriesValueBoundingBox(Point world) { return Rect.Empty; }
-		public Rect GetSeriesValueBoundingBoxFromSeriesPixel(Point pixelPosition) { return Rect.Empty; }
-		public double GetSeriesValueFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
-		public Rect GetSeriesValueMarkerBoundingBox(Point world) { return Rect.Empty; }
-		public Rect GetSeriesValueMarkerBoundingBoxFromSeriesPixel(Point pixelPosition) { return Rect.Empty; }
-		public Point GetSeriesValuePosition(Point world, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
-		public Point GetSeriesValuePositionFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
+		public virtual int GetItemIndexFromSeriesPixel(Point mouse) { return -1; }
+		public virtual double GetItemSpan() { return 0; }
+		public virtual int GetNextOrExactIndex(Point world, bool skipUnknowns) { return -1; }
+		public virtual int GetPreviousOrExactIndex(Point world, bool skipUnknowns) { return -1; }
+		public virtual double GetSeriesHighValue(Point world, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
+		public virtual double GetSeriesHighValueFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
+		public virtual Point GetSeriesHighValuePosition(Point world, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
+		public virtual Point GetSeriesHighValuePositionFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
+		public virtual double GetSeriesLowValue(Point world, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
+		public virtual double GetSeriesLowValueFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
+		public virtual Point GetSeriesLowValuePosition(Point world, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
+		public virtual Point GetSeriesLowValuePositionFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
+		public virtual double GetSeriesValue(Point world, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
+		public virtual Rect GetSeriesValueBoundingBox(Point world) { return Rect.Empty; }
+		public virtual Rect GetSeriesValueBoundingBoxFromSeriesPixel(Point pixelPosition) { return Rect.Empty; }
+		public virtual double GetSeriesValueFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return double.NaN; }
+		public virtual Rect GetSeriesValueMarkerBoundingBox(Point world) { return Rect.Empty; }
+		public virtual Rect GetSeriesValueMarkerBoundingBoxFromSeriesPixel(Point pixelPosition) { return Rect.Empty; }
+		public virtual Point GetSeriesValuePosition(Point world, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
+		public virtual Point GetSeriesValuePositionFromSeriesPixel(Point mouse, bool useInterpolation, bool skipUnknowns) { return new Point(double.NaN, double.NaN); }
 
 		/// <summary>
 		/// Where the pointer is (for the hover behaviour); nothing hovers in this stand-in.

@@ -122,7 +122,7 @@ namespace Infragistics.Controls.Charts
 		/// <summary>
 		/// Draws the series again (nothing is drawn by this stand-in).
 		/// </summary>
-		internal void RenderSeries(bool animate)
+		public virtual void RenderSeries(bool animate)
 		{
 		}
 

@@ -1,0 +1,429 @@
+// Plain stand-in for the data chart engine: the parts the geographic map builds on (scalers,
+// scales, style selectors, scatter series and their events). They keep what is set on them and
+// map values linearly; nothing is laid out or drawn.
+using System;
+using System.Collections.Generic;
+using Infragistics.Portable;
+using Infragistics.Portable.Components.UI;
+using Infragistics.Portable.Runtime;
+
+namespace Infragistics.Controls.Charts
+{
+	internal enum ZoomCoercionMode { Auto, None, Strict }
+
+	internal enum ShapeItemSearchMode { Auto, ClosestBoundingBox, ClosestShape, ClosestPointOnClosestShape, None }
+
+	internal enum InteractionState { Auto, None, DragZoom, DragPan }
+
+	/// <summary>
+	/// The window and viewport a scaler maps between.
+	/// </summary>
+	internal class ScalerParams
+	{
+		public ScalerParams(Rect windowRect, Rect viewportRect, bool isInverted)
+		{
+			this.WindowRect = windowRect;
+			this.ViewportRect = viewportRect;
+			this.IsInverted = isInverted;
+			this.EffectiveViewportRect = viewportRect;
+		}
+
+		public Rect WindowRect { get; set; }
+		public Rect ViewportRect { get; set; }
+		public Rect EffectiveViewportRect { get; set; }
+		public bool IsInverted { get; set; }
+	}
+
+	/// <summary>
+	/// Maps values linearly between the axis range and the viewport.
+	/// </summary>
+	internal abstract class NumericScaler
+	{
+		private double _min;
+		private double _max;
+
+		public double ActualMinimumValue
+		{
+			get { return _min; }
+			set { double old = _min; _min = value; this.OnPropertyChanged("ActualMinimumValue", old, value); }
+		}
+
+		public double ActualMaximumValue
+		{
+			get { return _max; }
+			set { double old = _max; _max = value; this.OnPropertyChanged("ActualMaximumValue", old, value); }
+		}
+
+		protected double CachedActualMinimumValue { get { return _min; } }
+		protected double CachedActualMaximumValue { get { return _max; } }
+
+		public double ActualRange
+		{
+			get { return this.ActualMaximumValue - this.ActualMinimumValue; }
+		}
+
+		protected virtual void OnPropertyChanged(string propertyName, object oldValue, object newValue) { }
+
+		/// <summary>
+		/// The range the axis shows for data between the two values (by default the data's).
+		/// </summary>
+		public virtual void CalculateRange(NumericAxisBase target, double minimumValue, double maximumValue, out double actualMinimumValue, out double actualMaximumValue)
+		{
+			actualMinimumValue = minimumValue;
+			actualMaximumValue = maximumValue;
+		}
+
+		public abstract double GetScaledValue(double unscaledValue, ScalerParams p);
+		public abstract double GetUnscaledValue(double scaledValue, ScalerParams p);
+
+		public virtual void GetScaledValueList(IList<double> unscaledValues, int startIndex, int count, ScalerParams p)
+		{
+			for (int i = startIndex; i < startIndex + count; i++)
+			{
+				unscaledValues[i] = this.GetScaledValue(unscaledValues[i], p);
+			}
+		}
+	}
+
+	internal class HorizontalLinearScaler : NumericScaler
+	{
+		public override double GetScaledValue(double unscaledValue, ScalerParams p)
+		{
+			double u = this.ActualRange == 0 ? 0 : (unscaledValue - this.ActualMinimumValue) / this.ActualRange;
+			if (p.IsInverted) u = 1 - u;
+			return p.ViewportRect.Left + p.ViewportRect.Width * (u - p.WindowRect.Left) / p.WindowRect.Width;
+		}
+
+		public override double GetUnscaledValue(double scaledValue, ScalerParams p)
+		{
+			double u = p.WindowRect.Left + p.WindowRect.Width * (scaledValue - p.ViewportRect.Left) / p.ViewportRect.Width;
+			if (p.IsInverted) u = 1 - u;
+			return this.ActualMinimumValue + u * this.ActualRange;
+		}
+	}
+
+	internal class VerticalLinearScaler : NumericScaler
+	{
+		public override double GetScaledValue(double unscaledValue, ScalerParams p)
+		{
+			double u = this.ActualRange == 0 ? 0 : (unscaledValue - this.ActualMinimumValue) / this.ActualRange;
+			if (!p.IsInverted) u = 1 - u;
+			return p.ViewportRect.Top + p.ViewportRect.Height * (u - p.WindowRect.Top) / p.WindowRect.Height;
+		}
+
+		public override double GetUnscaledValue(double scaledValue, ScalerParams p)
+		{
+			double u = p.WindowRect.Top + p.WindowRect.Height * (scaledValue - p.ViewportRect.Top) / p.ViewportRect.Height;
+			if (!p.IsInverted) u = 1 - u;
+			return this.ActualMinimumValue + u * this.ActualRange;
+		}
+	}
+
+	/// <summary>
+	/// A scale the proportional symbol series sizes its bubbles by.
+	/// </summary>
+	internal class SizeScale : DependencyObjectWidget
+	{
+		public double MinimumValue { get; set; }
+		public double MaximumValue { get; set; }
+		public bool IsLogarithmic { get; set; }
+		public int LogarithmBase { get; set; }
+
+		protected override object CreateExternalObject()
+		{
+			return new Infragistics.Win.DataVisualization.SizeScale(this);
+		}
+	}
+
+	internal class BrushScale : DependencyObjectWidget
+	{
+		public BrushCollection Brushes { get; set; }
+
+		protected override object CreateExternalObject()
+		{
+			return new Infragistics.Win.DataVisualization.BrushScale(this);
+		}
+	}
+
+	internal class ValueBrushScale : BrushScale
+	{
+		public double MinimumValue { get; set; }
+		public double MaximumValue { get; set; }
+
+		protected override object CreateExternalObject()
+		{
+			return new Infragistics.Win.DataVisualization.ValueBrushScale(this);
+		}
+	}
+
+	internal class ColorScale : DependencyObjectWidget
+	{
+		protected override object CreateExternalObject()
+		{
+			return new Infragistics.Win.DataVisualization.ColorScale(this);
+		}
+	}
+
+	/// <summary>
+	/// Picks a style for an item (none unless a derived selector says so).
+	/// </summary>
+	internal class StyleSelector : DependencyObjectWidget
+	{
+		public virtual Style SelectStyle(object item, Infragistics.Portable.Components.DependencyObject container)
+		{
+			return null;
+		}
+
+		protected override object CreateExternalObject()
+		{
+			return new Infragistics.Win.DataVisualization.StyleSelector(this);
+		}
+	}
+
+	/// <summary>
+	/// An engine object with a public wrapper made on first use.
+	/// </summary>
+	internal abstract class DependencyObjectWidget : Infragistics.Portable.Components.DependencyObject, IWidgetInternalObject
+	{
+		private object _external;
+
+		public object ExternalObject
+		{
+			get { return _external ?? (_external = this.CreateExternalObject()); }
+			set { _external = value; }
+		}
+
+		protected abstract object CreateExternalObject();
+	}
+
+	internal class SeriesPointOfInterest
+	{
+		public Point Point { get; set; }
+		public object Value { get; set; }
+		public string Label { get; set; }
+		public Infragistics.Portable.Graphics.Media.Brush Brush { get; set; }
+		public Series Series { get; set; }
+	}
+
+	internal class HighlightingInfo
+	{
+		public int StartIndex { get; set; }
+		public int EndIndex { get; set; }
+		public bool IsMarker { get; set; }
+		public bool IsFullRange { get; set; }
+		public Series Series { get; set; }
+	}
+
+	internal enum TriangulationStatus { Started, Finished }
+
+	/// <summary>
+	/// How far the triangulation of a scatter area or contour series has got (the map's public
+	/// events hand these on as they are).
+	/// </summary>
+	public delegate void TriangulationStatusEventHandler(object sender, TriangulationStatusEventArgs e);
+
+	public class TriangulationStatusEventArgs : EventArgs
+	{
+		public TriangulationStatusEventArgs(int currentStatus)
+		{
+			this.CurrentStatus = currentStatus;
+		}
+
+		public int CurrentStatus { get; private set; }
+	}
+
+	internal delegate void AssigningScatterStyleEventHandler(object sender, AssigningScatterStyleEventArgs e);
+	internal delegate void AssigningScatterMarkerStyleEventHandler(object sender, AssigningScatterMarkerStyleEventArgs e);
+	internal delegate void AssigningShapeStyleEventHandler(object sender, AssigningShapeStyleEventArgs e);
+	internal delegate void AssigningShapeMarkerStyleEventHandler(object sender, AssigningShapeMarkerStyleEventArgs e);
+
+	/// <summary>
+	/// The style of a range of items a series is about to draw; handlers may change it.
+	/// </summary>
+	internal abstract class AssigningSeriesStyleEventArgsBase : EventArgs, IWidgetInternalObject
+	{
+		private object _external;
+
+		public int StartIndex { get; set; }
+		public int EndIndex { get; set; }
+		public object Item { get; set; }
+		public object Fill { get; set; }
+		public object Stroke { get; set; }
+		public double Opacity { get; set; }
+
+		public object ExternalObject
+		{
+			get { return _external ?? (_external = this.CreateExternalObject()); }
+		}
+
+		protected abstract object CreateExternalObject();
+	}
+
+	internal class AssigningScatterStyleEventArgs : AssigningSeriesStyleEventArgsBase
+	{
+		protected override object CreateExternalObject() { return new Infragistics.Win.DataVisualization.AssigningScatterStyleEventArgs(this); }
+	}
+
+	internal class AssigningScatterMarkerStyleEventArgs : AssigningSeriesStyleEventArgsBase
+	{
+		protected override object CreateExternalObject() { return new Infragistics.Win.DataVisualization.AssigningScatterMarkerStyleEventArgs(this); }
+	}
+
+	internal class AssigningShapeStyleEventArgs : AssigningSeriesStyleEventArgsBase
+	{
+		protected override object CreateExternalObject() { return new Infragistics.Win.DataVisualization.AssigningShapeStyleEventArgs(this); }
+	}
+
+	internal class AssigningShapeMarkerStyleEventArgs : AssigningSeriesStyleEventArgsBase
+	{
+		protected override object CreateExternalObject() { return new Infragistics.Win.DataVisualization.AssigningShapeMarkerStyleEventArgs(this); }
+	}
+
+	/// <summary>
+	/// What a series drawn into another surface (an alternate view) draws on.
+	/// </summary>
+	internal class RenderSurface
+	{
+		public RenderingContext Surface { get; set; }
+	}
+
+	/// <summary>
+	/// The series members the map's series override or call: hit testing and value lookup give
+	/// "nothing here" (no layout is done), property changes go to PropertyUpdatedOverride.
+	/// </summary>
+	internal abstract partial class Series : System.ComponentModel.INotifyPropertyChanged
+	{
+		private SeriesView _view;
+		private bool _viewMade;
+
+		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+		/// <summary>
+		/// The series' view, made on first use through CreateView.
+		/// </summary>
+		public SeriesView View
+		{
+			get
+			{
+				if (!_viewMade)
+				{
+					_viewMade = true;
+					_view = this.CreateView();
+					if (_view != null)
+					{
+						this.OnViewCreated(_view);
+					}
+				}
+				return _view;
+			}
+		}
+
+		protected virtual SeriesView CreateView() { return null; }
+		protected internal virtual void OnViewCreated(SeriesView view) { }
+
+		public void RaisePropertyChanged(string propertyName, object oldValue, object newValue)
+		{
+			if (this.PropertyChanged != null)
+			{
+				this.PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			}
+			this.RaisePropertyUpdated(propertyName, oldValue, newValue);
+			this.PropertyUpdatedOverride(this, propertyName, oldValue, newValue);
+		}
+
+		protected virtual void PropertyUpdatedOverride(object sender, string propertyName, object oldValue, object newValue) { }
+
+		public virtual bool IsGeographic { get { return false; } }
+		public virtual bool HasMarkers { get { return false; } }
+		public virtual object CoercionMethods { get; set; }
+		protected virtual bool UseDeferredMouseEnterAndLeave { get { return false; } }
+		protected virtual bool IsHighlightingSupported { get { return false; } }
+		protected internal virtual bool HasIndividualElements { get { return false; } }
+
+		/// <summary>
+		/// The value of the item's property that the named member path names.
+		/// </summary>
+		public virtual object GetItemValue(object item, string memberPathName)
+		{
+			if (item == null || memberPathName == null)
+			{
+				return null;
+			}
+			System.Reflection.PropertyInfo pathProperty = this.GetType().GetProperty(memberPathName);
+			string path = pathProperty != null ? pathProperty.GetValue(this, null) as string : memberPathName;
+			if (path == null)
+			{
+				return null;
+			}
+			System.Reflection.PropertyInfo property = item.GetType().GetProperty(path);
+			return property != null ? property.GetValue(item, null) : null;
+		}
+
+		public virtual bool GetVisiblePointsOfInterest(List<SeriesPointOfInterest> points, bool useValueAsLabel, int labelPrecision) { return false; }
+		public virtual Axis[] GetAxes() { return new Axis[0]; }
+		protected internal virtual Series ResolveHostedSeries() { return this; }
+		protected internal virtual HighlightingInfo GetHighlightingInfo(object item, Point world, bool forceFullRange) { return null; }
+		protected internal virtual HighlightingInfo GetMarkerHighlightingInfo(object item, Point world, bool forceFullRange) { return null; }
+		public virtual Rect[] GetSeriesValueFineGrainedBoundingBoxes(Point world) { return new Rect[0]; }
+		public virtual Rect[] GetSeriesValueFineGrainedBoundingBoxesFromSeriesPixel(Point pixelPosition) { return new Rect[0]; }
+		public virtual void RenderAlternateView(Rect viewportRect, Rect windowRect, RenderSurface surface, string viewIdentifier, double effectiveScalingRatio) { }
+		public virtual DataContext GetHitDataContext(Point position, bool isFinger) { return null; }
+		public virtual void StyleUpdated() { }
+		protected virtual void ExportVisualDataOverride(object svd) { }
+
+		/// <summary>
+		/// The series' visual data (what it would draw; empty, since nothing is laid out).
+		/// </summary>
+		public object ExportVisualData()
+		{
+			Infragistics.Portable.Charts.VisualData.SeriesVisualData svd = new Infragistics.Portable.Charts.VisualData.SeriesVisualData();
+			this.ExportVisualDataOverride(svd);
+			return svd;
+		}
+
+		internal virtual Infragistics.Win.DataVisualization.DefaultTooltipInfo GetDefaultTooltipInfo(DataContext context)
+		{
+			return new Infragistics.Win.DataVisualization.DefaultTooltipInfo();
+		}
+	}
+
+	internal abstract partial class MarkerSeries
+	{
+		protected virtual double ResolveDefaultMarkerFillOpacity() { return 1; }
+		protected internal virtual double GetResolvedMarkerThickness() { return 1; }
+	}
+
+	internal partial class SeriesView
+	{
+		protected internal virtual void OnContextProvided(RenderingContext context, RenderingContext hitContext)
+		{
+			this.Context = context;
+		}
+	}
+
+	internal partial class ScatterSeries : ScatterBase { }
+
+	internal partial class BubbleSeries : ScatterBase { }
+
+	internal partial class ScatterPolylineSeries : ShapeSeriesBase { }
+
+	/// <summary>
+	/// A series over the triangles of its points (area or contour): keeps its settings.
+	/// </summary>
+	internal abstract partial class ScatterTriangulationSeries : Series
+	{
+		public event TriangulationStatusEventHandler TriangulationStatusChanged;
+
+		internal void RaiseTriangulationStatusChanged(int status)
+		{
+			if (this.TriangulationStatusChanged != null)
+			{
+				this.TriangulationStatusChanged(this, new TriangulationStatusEventArgs(status));
+			}
+		}
+	}
+
+	internal partial class ScatterAreaSeries : ScatterTriangulationSeries { }
+
+	internal partial class ScatterContourSeries : ScatterTriangulationSeries { }
+}

@@ -1,0 +1,171 @@
+// Plain stand-in for the data chart engine: the chart control (SeriesViewer) and its view, which
+// the suite keeps in Infragistics.Controls (the map derives from them there). They keep what is
+// set on them; nothing is laid out or drawn.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Infragistics.Controls.Charts;
+using Infragistics.Portable;
+using Infragistics.Portable.Components.UI;
+using Infragistics.Portable.Graphics.Media;
+using Infragistics.Portable.Runtime;
+
+namespace Infragistics.Controls
+{
+	/// <summary>
+	/// The data chart control: its series, axes, brushes, titles and margins.
+	/// </summary>
+	internal partial class SeriesViewer : Control, IWidgetInternalObject
+	{
+		public object ExternalObject { get; set; }
+
+		public LegendBase Legend { get; set; }
+
+		/// <summary>
+		/// The templates markers of each shape are drawn with (set by the chart's theme).
+		/// </summary>
+		public Infragistics.Portable.Components.Data.DataTemplate CircleMarkerTemplate { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate TriangleMarkerTemplate { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate PyramidMarkerTemplate { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate SquareMarkerTemplate { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate DiamondMarkerTemplate { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate PentagonMarkerTemplate { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate HexagonMarkerTemplate { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate TetragramMarkerTemplate { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate PentagramMarkerTemplate { get; set; }
+		public Infragistics.Portable.Components.Data.DataTemplate HexagramMarkerTemplate { get; set; }
+	}
+
+	/// <summary>
+	/// The chart's view: the container it draws on.
+	/// </summary>
+	internal partial class SeriesViewerView
+	{
+		public object Container { get; private set; }
+
+		public void EnsureContainerPropagated(object container)
+		{
+			this.Container = container;
+		}
+	}
+
+	/// <summary>
+	/// The chart members the map overrides or calls: the window, zoom and wrapping rules, the
+	/// default palette and fonts. The stand-in lays nothing out: the viewport stays as set.
+	/// </summary>
+	internal partial class SeriesViewer : System.ComponentModel.INotifyPropertyChanged
+	{
+		private SeriesViewerView _viewerView;
+		private Rect _actualWindowRect = new Rect(0, 0, 1, 1);
+
+		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+		public event PropertyUpdatedEventHandler PropertyUpdated;
+		public event RectChangedEventHandler ActualWindowRectChanged;
+
+		/// <summary>
+		/// The chart's view, made on first use through CreateView.
+		/// </summary>
+		public SeriesViewerView View
+		{
+			get
+			{
+				if (_viewerView == null)
+				{
+					_viewerView = this.CreateView();
+					this.OnViewCreated(_viewerView);
+				}
+				return _viewerView;
+			}
+		}
+
+		protected virtual SeriesViewerView CreateView() { return new SeriesViewerView(this); }
+		protected virtual void OnViewCreated(SeriesViewerView view) { }
+
+		/// <summary>
+		/// The part of the world (0 to 1 each way) that is shown.
+		/// </summary>
+		public Rect ActualWindowRect
+		{
+			get { return _actualWindowRect; }
+			set
+			{
+				Rect old = _actualWindowRect;
+				_actualWindowRect = value;
+				if (this.ActualWindowRectChanged != null && !old.Equals(value))
+				{
+					this.ActualWindowRectChanged(this, new RectChangedEventArgs(old, value));
+				}
+				this.RaisePropertyChanged("ActualWindowRect", old, value);
+			}
+		}
+
+		public void RaisePropertyChanged(string propertyName, object oldValue, object newValue)
+		{
+			if (this.PropertyChanged != null)
+			{
+				this.PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			}
+			if (this.PropertyUpdated != null)
+			{
+				this.PropertyUpdated(this, new PropertyUpdatedEventArgs(propertyName, oldValue, newValue));
+			}
+			this.PropertyUpdatedOverride(this, propertyName, oldValue, newValue);
+		}
+
+		protected virtual void PropertyUpdatedOverride(object sender, string propertyName, object oldValue, object newValue) { }
+
+		internal virtual Infragistics.Win.DataVisualization.SeriesViewer CreateExternalObject() { return null; }
+		protected internal virtual void InitializeScalingRatio() { }
+		public virtual bool IsZoomingHorizontallyEnabled() { return true; }
+		public virtual bool IsZoomingVerticallyEnabled() { return true; }
+		public virtual bool UseFixedAspectZoom() { return false; }
+		public virtual bool IsMap { get { return false; } }
+		protected virtual Rect CalculateActualWindowRect() { return this.ActualWindowRect; }
+		protected virtual void UpdateAcutalWindowProperties() { }
+		protected virtual Rect ComputeEffectiveViewport(Rect viewportRect) { return viewportRect; }
+		protected internal virtual Tuple<bool, double> GetHorizontalWrapInfo(Rect windowRect, ScalerParams xParams) { return Tuple.Create(false, 0.0); }
+		protected internal virtual Rect ScaleTilesetRect() { return new Rect(0, 0, 1, 1); }
+		protected internal virtual void ProcessPlotAreaSizeChanged(Rect oldGridAreaRect, Rect newGridAreaRect) { }
+		public virtual double GetActualWindowScaleHorizontal() { return this.ActualWindowRect.Width; }
+		public virtual double GetActualWindowScaleVertical() { return this.ActualWindowRect.Height; }
+		protected internal virtual bool ShouldHorizontalWrap() { return false; }
+		protected internal virtual ZoomCoercionMode ResolveZoomCoercionMode() { return ZoomCoercionMode.Auto; }
+		protected internal virtual Rect GetCurrentContentViewport(Rect viewportRect, Rect effectiveViewportRect, Rect windowRect) { return viewportRect; }
+		protected internal virtual FontInfo GetFontInfo() { return null; }
+		protected internal virtual Brush GetAxisLineBrush() { return null; }
+		protected internal virtual Brush GetFontBrush() { return null; }
+
+		/// <summary>
+		/// The palette brushes by index (the default palette, round).
+		/// </summary>
+		protected internal virtual Brush GetBrushByIndex(int index) { return PaletteBrush(SeriesViewerViewManager.GetDefaultPalette().Brushes, index); }
+		protected internal virtual Brush GetOutlineByIndex(int index) { return PaletteBrush(SeriesViewerViewManager.GetDefaultPalette().Outlines, index); }
+		public virtual Brush GetMarkerBrushByIndex(int index) { return PaletteBrush(SeriesViewerViewManager.GetDefaultPalette().MarkerBrushes, index); }
+		public virtual Brush GetMarkerOutlineByIndex(int index) { return PaletteBrush(SeriesViewerViewManager.GetDefaultPalette().MarkerOutlines, index); }
+
+		private static Brush PaletteBrush(IList<Brush> brushes, int index)
+		{
+			return brushes == null || brushes.Count == 0 || index < 0 ? null : brushes[index % brushes.Count];
+		}
+	}
+
+	internal partial class SeriesViewerView
+	{
+		public SeriesViewerView() { }
+
+		public SeriesViewerView(SeriesViewer model)
+		{
+			this.Model = model;
+		}
+
+		public SeriesViewer Model { get; private set; }
+
+		protected internal virtual void SetDefaultBrushes() { }
+		protected internal virtual void ProvideBackgroundContext(RenderingContext context) { }
+		protected virtual void ProvideBackgroundViewport(Rect viewport) { }
+		protected virtual void RenderOverride() { }
+		protected internal virtual InteractionState ResolveDefaultInteraction(bool isFinger) { return InteractionState.DragPan; }
+		protected internal virtual void ActualMobileModeChanged(bool actualMobileMode) { }
+		protected internal virtual bool RequiresBackground { get { return false; } }
+	}
+}
