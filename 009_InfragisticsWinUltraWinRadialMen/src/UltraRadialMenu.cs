@@ -21,10 +21,8 @@ using Infragistics.Win;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.Serialization;
 using Infragistics.Win.KeyTips;
-using Infragistics.Win.LayeredForm;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinRadialMenu;
-using Infragistics.Win.UltraWinRadialMenu.Design;
 using Infragistics.Win.UltraWinRadialMenu.Internal;
 using Infragistics.Win.UltraWinToolbars;
 

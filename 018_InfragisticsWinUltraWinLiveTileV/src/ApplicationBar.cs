@@ -9,7 +9,6 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinLiveTileView.UIElements;
 
-using Infragistics.Win.Layout;
 using Infragistics.Win;
 using Infragistics.Win.UIActionNotification;
 

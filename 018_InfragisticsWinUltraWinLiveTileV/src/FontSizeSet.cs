@@ -7,7 +7,6 @@ namespace Infragistics.Win.UltraWinLiveTileView
     using System.Text;
     using Infragistics.Shared;
     using Infragistics.Shared.Serialization;
-    using Infragistics.Win.Layout;
     using System.Runtime.Serialization;
     using System.Security.Permissions;
 

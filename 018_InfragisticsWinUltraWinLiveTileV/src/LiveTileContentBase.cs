@@ -218,7 +218,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
                     badge.IsEmpty)
                     return LogoType.None;
 
-                if (badge.Glyph != Glyph.None)
+                if (badge.Glyph != TileBadgeGlyph.None)
                     return LogoType.Image;
 
                 return LogoType.Text;

@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinLiveTileView.Internal;
 
 namespace Infragistics.Win.UltraWinLiveTileView
 {

@@ -6,6 +6,7 @@ using Infragistics.Shared.Serialization;
 using Resources = Infragistics.Shared.SR;
 using System.Runtime.Serialization;
 using System.ComponentModel;
+using Infragistics.Win.UltraWinLiveTileView.Internal;
 
 namespace Infragistics.Win.UltraWinLiveTileView
 {

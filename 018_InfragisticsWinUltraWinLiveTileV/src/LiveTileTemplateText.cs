@@ -150,7 +150,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
                 if (count > 1)
                 {
                     LiveTileContentBase content = this.notify as LiveTileContentBase;
-                    if (content != null && content.LogoType != TileLogoType.None)
+                    if (content != null && content.LogoType != Internal.LogoType.None)
                         count--;
                 }
 

@@ -10,7 +10,6 @@ namespace Infragistics.Win.UltraWinLiveTileView
     using Infragistics.Shared.Serialization;
     using Infragistics.Win;
     using Infragistics.Win.AppStyling;
-    using Infragistics.Win.AppStyling.Runtime;
     using Infragistics.Win.UltraWinLiveTileView.Designer;
     using Infragistics.Win.UltraWinLiveTileView.UIElements;
 

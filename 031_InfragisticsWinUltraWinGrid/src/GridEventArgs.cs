@@ -38,4 +38,44 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
+
+	/// <summary>The cell an event is about.</summary>
+	public class CellEventArgs : EventArgs
+	{
+		private readonly UltraGridCell cell;
+
+		public CellEventArgs(UltraGridCell cell)
+		{
+			this.cell = cell;
+		}
+
+		public UltraGridCell Cell
+		{
+			get { return this.cell; }
+		}
+	}
+
+	public delegate void CellEventHandler(object sender, CellEventArgs e);
+
+	/// <summary>The rows about to be deleted; Cancel keeps them.</summary>
+	public class BeforeRowsDeletedEventArgs : System.ComponentModel.CancelEventArgs
+	{
+		private readonly UltraGridRow[] rows;
+
+		public BeforeRowsDeletedEventArgs(UltraGridRow[] rows, bool displayPromptMsg)
+		{
+			this.rows = rows;
+			this.DisplayPromptMsg = displayPromptMsg;
+		}
+
+		public UltraGridRow[] Rows
+		{
+			get { return this.rows; }
+		}
+
+		/// <summary>Whether the grid asks the user to confirm the deletion.</summary>
+		public bool DisplayPromptMsg { get; set; }
+	}
+
+	public delegate void BeforeRowsDeletedEventHandler(object sender, BeforeRowsDeletedEventArgs e);
 }

@@ -23,6 +23,21 @@ namespace Infragistics.Win.UltraWinGrid
 		/// </summary>
 		public event AfterSelectChangeEventHandler AfterSelectChange;
 
+		/// <summary>Raised before the user's deletion of rows; Cancel keeps them.</summary>
+		public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
+
+		/// <summary>Raised after rows were deleted.</summary>
+		public event EventHandler AfterRowsDeleted;
+
+		/// <summary>Raised after a cell's value was changed.</summary>
+		public event CellEventHandler AfterCellUpdate;
+
+		/// <summary>Raised after a row became the active row.</summary>
+		public event EventHandler AfterRowActivate;
+
+		/// <summary>The style set of the app style library the grid is drawn with.</summary>
+		public string StyleSetName { get; set; }
+
 		public UltraGrid()
 		{
 			this.rows = new RowsCollection(this);
@@ -159,6 +174,40 @@ namespace Infragistics.Win.UltraWinGrid
 			base.OnSelectionChanged(e);
 			if (!this.binding)
 				this.OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+		}
+
+		protected override void OnUserDeletingRow(DataGridViewRowCancelEventArgs e)
+		{
+			base.OnUserDeletingRow(e);
+			if (this.BeforeRowsDeleted == null || e.Cancel)
+				return;
+			BeforeRowsDeletedEventArgs args = new BeforeRowsDeletedEventArgs(new[] { new UltraGridRow(this, e.Row) }, true);
+			this.BeforeRowsDeleted(this, args);
+			e.Cancel = args.Cancel;
+		}
+
+		protected override void OnUserDeletedRow(DataGridViewRowEventArgs e)
+		{
+			base.OnUserDeletedRow(e);
+			if (this.AfterRowsDeleted != null)
+				this.AfterRowsDeleted(this, EventArgs.Empty);
+		}
+
+		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+		{
+			base.OnCellValueChanged(e);
+			if (this.AfterCellUpdate != null && e.RowIndex >= 0 && e.ColumnIndex >= 0)
+			{
+				UltraGridRow row = new UltraGridRow(this, base.Rows[e.RowIndex]);
+				this.AfterCellUpdate(this, new CellEventArgs(row.Cells[KeyOf(base.Columns[e.ColumnIndex])]));
+			}
+		}
+
+		protected override void OnRowEnter(DataGridViewCellEventArgs e)
+		{
+			base.OnRowEnter(e);
+			if (this.AfterRowActivate != null)
+				this.AfterRowActivate(this, EventArgs.Empty);
 		}
 
 		protected virtual void OnAfterSelectChange(AfterSelectChangeEventArgs e)

@@ -35,6 +35,12 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.cells; }
 		}
 
+		/// <summary>The row's position among the grid's rows.</summary>
+		public int Index
+		{
+			get { return this.gridRow.Index; }
+		}
+
 		/// <summary>True for the grid's row for adding a new record.</summary>
 		public bool IsAddRow
 		{
@@ -52,11 +58,19 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class UltraGridCell
 	{
+		private readonly UltraGridRow row;
 		private readonly DataGridViewCell gridCell;
 
-		internal UltraGridCell(DataGridViewCell gridCell)
+		internal UltraGridCell(UltraGridRow row, DataGridViewCell gridCell)
 		{
+			this.row = row;
 			this.gridCell = gridCell;
+		}
+
+		/// <summary>The row the cell is in.</summary>
+		public UltraGridRow Row
+		{
+			get { return this.row; }
 		}
 
 		public object Value
@@ -82,7 +96,7 @@ namespace Infragistics.Win.UltraWinGrid
 				DataGridViewColumn column = this.row.Grid.FindGridColumn(key);
 				if (column == null)
 					throw new ArgumentException("No column with the key '" + key + "'.", "key");
-				return new UltraGridCell(this.row.GridRow.Cells[column.Index]);
+				return new UltraGridCell(this.row, this.row.GridRow.Cells[column.Index]);
 			}
 		}
 	}

@@ -3,7 +3,6 @@ namespace Infragistics.UltraGauge.Design
     /// <summary>
     /// A user control to serve as a tab for the design form
     /// </summary>
-    [System.ComponentModel.ToolboxItem(false)]
     public partial class SelectionTab : System.Windows.Forms.UserControl
     {
         #region UpdateTabs

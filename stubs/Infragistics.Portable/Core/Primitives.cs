@@ -64,6 +64,27 @@ namespace Infragistics.Portable
 		}
 
 		public bool IsEmpty { get { return _width < 0; } }
+
+		/// <summary>
+		/// Becomes the overlap of this and the other rectangle (Empty when they do not overlap).
+		/// </summary>
+		public void Intersect(Rect other)
+		{
+			if (this.IsEmpty || other.IsEmpty)
+			{
+				this = Empty;
+				return;
+			}
+			double left = Math.Max(_x, other._x), top = Math.Max(_y, other._y);
+			double right = Math.Min(_x + _width, other._x + other._width), bottom = Math.Min(_y + _height, other._y + other._height);
+			if (right < left || bottom < top)
+			{
+				this = Empty;
+				return;
+			}
+			_x = left; _y = top; _width = right - left; _height = bottom - top;
+		}
+
 		public double X { get { return _x; } set { _x = value; } }
 		public double Y { get { return _y; } set { _y = value; } }
 		public double Width { get { return _width; } set { _width = value; } }

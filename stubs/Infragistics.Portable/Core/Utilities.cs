@@ -150,6 +150,11 @@ namespace Infragistics.Portable
 
 	public static class MathUtil
 	{
+		public static double Clamp(double value, double minimum, double maximum)
+		{
+			return Math.Min(maximum, Math.Max(minimum, value));
+		}
+
 		public static double Radians(double degrees)
 		{
 			return degrees * Math.PI / 180.0;

@@ -77,6 +77,23 @@ namespace Infragistics.Win.DataVisualization
 		public Color SeriesColor { get; set; }
 
 		public DefaultTooltipSeriesSpecificStyles ContentStyling { get; set; }
+
+		/// <summary>
+		/// Adds the value of the item's property at the member path as a row (under the label, else
+		/// the path); an item without that property adds nothing.
+		/// </summary>
+		public void InterrogateAndAdd(string memberPath, object item, string label = null)
+		{
+			if (string.IsNullOrEmpty(memberPath) || item == null)
+			{
+				return;
+			}
+			System.Reflection.PropertyInfo property = item.GetType().GetProperty(memberPath);
+			if (property != null)
+			{
+				this.DataDictionary[label ?? memberPath] = property.GetValue(item, null);
+			}
+		}
 	}
 
 	/// <summary>

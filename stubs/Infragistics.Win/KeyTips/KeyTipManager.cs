@@ -47,7 +47,7 @@ namespace Infragistics.Win.KeyTips
 	{
 		private readonly IKeyTipOwner owner;
 		private readonly Stack<IKeyTipContainer> containers = new Stack<IKeyTipContainer>();
-		private readonly List<ToolTip> shownTips = new List<ToolTip>();
+		private readonly List<System.Windows.Forms.ToolTip> shownTips = new List<System.Windows.Forms.ToolTip>();
 		private Dictionary<string, IKeyTipProvider> currentTips;
 		private Timer pendingTimer;
 		private string typed = string.Empty;
@@ -211,7 +211,7 @@ namespace Infragistics.Win.KeyTips
 				Control control = pair.Value.OwningControl;
 				if (control == null || !control.IsHandleCreated)
 					continue;
-				ToolTip tip = new ToolTip();
+				System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
 				tip.Show(pair.Key, control, pair.Value.Location);
 				this.shownTips.Add(tip);
 			}
@@ -255,7 +255,7 @@ namespace Infragistics.Win.KeyTips
 
 		private void HideTipWindows()
 		{
-			foreach (ToolTip tip in this.shownTips)
+			foreach (System.Windows.Forms.ToolTip tip in this.shownTips)
 				tip.Dispose();
 			this.shownTips.Clear();
 		}

@@ -62,6 +62,13 @@ namespace Infragistics.Shared
 			return null;
 		}
 
+		/// <summary>The source of the first change in the chain whose source is of the given type (null when none is).</summary>
+		public object FindSource(Type sourceType)
+		{
+			PropChangeInfo p = this.FindTrigger(sourceType);
+			return p == null ? null : p.source;
+		}
+
 		/// <summary>The first change in the chain whose source is the given object.</summary>
 		public PropChangeInfo FindSource(object source)
 		{
@@ -82,10 +89,12 @@ namespace Infragistics.Shared
 
 	public delegate void SubObjectPropChangeEventHandler(PropChangeInfo propChange);
 
+	public delegate void SubObjectDisposedEventHandler(SubObjectBase notifier);
+
 	/// <summary>An object that can be told of a property change of an object it holds.</summary>
 	public interface IPropChangeNotify
 	{
-		void OnPropChange(PropChangeInfo propChange);
+		void RaisePropChange(PropChangeInfo propChange);
 	}
 
 	/// <summary>An object with a Dispose that runs <see cref="OnDispose"/> once and raises <see cref="Disposed"/>.</summary>
@@ -238,9 +247,14 @@ namespace Infragistics.Shared
 				this.NotifyPropChange(propChange.PropId, propChange);
 		}
 
-		void IPropChangeNotify.OnPropChange(PropChangeInfo propChange)
+		void IPropChangeNotify.RaisePropChange(PropChangeInfo propChange)
 		{
 			this.OnSubObjectPropChanged(propChange);
+		}
+
+		/// <summary>A hook for a change of an object this one holds; derived classes route it where they need it.</summary>
+		protected virtual void OnObjectPropChanged(PropChangeInfo propChange)
+		{
 		}
 
 		/// <summary>The handler to hook to a held sub-object's <see cref="SubObjectPropChanged"/>.</summary>
@@ -249,9 +263,16 @@ namespace Infragistics.Shared
 			get { return new SubObjectPropChangeEventHandler(this.OnSubObjectPropChanged); }
 		}
 
+		/// <summary>Raised once when the sub-object is disposed.</summary>
+		public event SubObjectDisposedEventHandler SubObjectDisposed;
+
 		protected override void OnDispose()
 		{
 			this.subObjectPropChanged = null;
+			SubObjectDisposedEventHandler disposed = this.SubObjectDisposed;
+			this.SubObjectDisposed = null;
+			if (disposed != null)
+				disposed(this);
 			base.OnDispose();
 		}
 	}
@@ -524,8 +545,8 @@ namespace Infragistics.Shared
 			base.Reset();
 		}
 
-		bool ICollection.IsSynchronized { get { return false; } }
-		object ICollection.SyncRoot { get { return this; } }
+		public bool IsSynchronized { get { return false; } }
+		public object SyncRoot { get { return this; } }
 
 		protected override void OnDispose()
 		{

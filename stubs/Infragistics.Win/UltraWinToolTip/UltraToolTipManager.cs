@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolTip
 {
-	public class UltraToolTipManager : ToolTip
+	public class UltraToolTipManager : System.Windows.Forms.ToolTip
 	{
 		public UltraToolTipManager()
 		{

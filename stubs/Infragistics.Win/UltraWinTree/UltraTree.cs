@@ -1,6 +1,8 @@
 // Stand-in for the suite's tree (Infragistics.Win.UltraWinTree: UltraTree, UltraTreeNode and their
 // collections, overrides and selection event): a TreeView of keyed nodes.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -212,7 +214,7 @@ namespace Infragistics.Win.UltraWinTree
 	}
 
 	/// <summary>The child nodes of a tree or node.</summary>
-	public class TreeNodesCollection
+	public class TreeNodesCollection : IEnumerable<UltraTreeNode>
 	{
 		private readonly TreeNodeCollection nodes;
 
@@ -243,6 +245,12 @@ namespace Infragistics.Win.UltraWinTree
 			return node;
 		}
 
+		/// <summary>Adds a node whose key is also its text.</summary>
+		public UltraTreeNode Add(string key)
+		{
+			return this.Add(key, key);
+		}
+
 		public void Add(UltraTreeNode node)
 		{
 			this.nodes.Add(node);
@@ -251,6 +259,17 @@ namespace Infragistics.Win.UltraWinTree
 		public void Clear()
 		{
 			this.nodes.Clear();
+		}
+
+		public IEnumerator<UltraTreeNode> GetEnumerator()
+		{
+			foreach (TreeNode node in this.nodes)
+				yield return (UltraTreeNode)node;
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return this.GetEnumerator();
 		}
 	}
 

@@ -587,7 +587,7 @@ namespace Infragistics.Win
 	public class AppearancesCollection : KeyedSubObjectsCollectionBase
 	{
 		[NonSerialized]
-		private readonly object owner;
+		private object owner;
 
 		public AppearancesCollection()
 			: this((object)null)
@@ -607,6 +607,12 @@ namespace Infragistics.Win
 		public object Owner
 		{
 			get { return this.owner; }
+		}
+
+		/// <summary>Hands a deserialized collection its image list provider.</summary>
+		public void Initialize(IImageListProvider owner)
+		{
+			this.owner = owner;
 		}
 
 		public ImageList ImageList

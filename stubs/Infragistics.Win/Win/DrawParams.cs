@@ -24,7 +24,8 @@ namespace Infragistics.Win
 		private readonly Graphics graphics;
 		private readonly Rectangle invalidRect;
 		private readonly double zoomFactor;
-		private AppearanceData appearanceData;
+		/// <summary>The element's resolved appearance (a field, so that drawing code can pass it by reference).</summary>
+		public AppearanceData AppearanceData;
 		private Font font;
 		private Brush textBrush;
 
@@ -34,11 +35,11 @@ namespace Infragistics.Win
 			this.graphics = graphics;
 			this.invalidRect = invalidRect;
 			this.zoomFactor = zoomFactor;
-			this.appearanceData = new AppearanceData();
+			this.AppearanceData = new AppearanceData();
 			this.font = null;
 			this.textBrush = null;
 			AppearancePropFlags requested = AppearancePropFlags.AllRenderFlags;
-			element.ResolveAppearance(ref this.appearanceData, ref requested);
+			element.ResolveAppearance(ref this.AppearanceData, ref requested);
 		}
 
 		public UIElement Element { get { return this.element; } }
@@ -49,11 +50,6 @@ namespace Infragistics.Win
 		public bool Enabled { get { return this.element.Enabled; } }
 
 		/// <summary>The element's resolved appearance.</summary>
-		public AppearanceData AppearanceData
-		{
-			get { return this.appearanceData; }
-			set { this.appearanceData = value; this.font = null; this.textBrush = null; }
-		}
 
 		/// <summary>The control's font with the appearance's font settings.</summary>
 		public Font Font
@@ -64,7 +60,7 @@ namespace Infragistics.Win
 				{
 					Control control = this.element.Control;
 					Font baseFont = control != null ? control.Font : Control.DefaultFont;
-					this.font = this.appearanceData.HasFontData ? this.appearanceData.CreateFont(baseFont) : baseFont;
+					this.font = this.AppearanceData.HasFontData ? this.AppearanceData.CreateFont(baseFont) : baseFont;
 				}
 				return this.font;
 			}
@@ -88,7 +84,7 @@ namespace Infragistics.Win
 		{
 			get
 			{
-				Color c = !this.Enabled && !this.appearanceData.ForeColorDisabled.IsEmpty ? this.appearanceData.ForeColorDisabled : this.appearanceData.ForeColor;
+				Color c = !this.Enabled && !this.AppearanceData.ForeColorDisabled.IsEmpty ? this.AppearanceData.ForeColorDisabled : this.AppearanceData.ForeColor;
 				if (c.IsEmpty)
 					c = this.Enabled ? SystemColors.ControlText : SystemColors.GrayText;
 				return c;
@@ -101,8 +97,8 @@ namespace Infragistics.Win
 			switch (penType)
 			{
 				case PenType.ForeColor: c = this.ForeColor; break;
-				case PenType.BackColor: c = this.appearanceData.BackColor.IsEmpty ? SystemColors.Control : this.appearanceData.BackColor; break;
-				default: c = this.appearanceData.BorderColor.IsEmpty ? SystemColors.ControlDark : this.appearanceData.BorderColor; break;
+				case PenType.BackColor: c = this.AppearanceData.BackColor.IsEmpty ? SystemColors.Control : this.AppearanceData.BackColor; break;
+				default: c = this.AppearanceData.BorderColor.IsEmpty ? SystemColors.ControlDark : this.AppearanceData.BorderColor; break;
 			}
 			return new Pen(c);
 		}
@@ -120,12 +116,55 @@ namespace Infragistics.Win
 		/// <summary>Fills the rectangle with the back colour (and gradient).</summary>
 		public void DrawBackColor(Rectangle rect)
 		{
-			DrawUtility.FillBackground(this.graphics, rect, ref this.appearanceData, this.Enabled);
+			DrawUtility.FillBackground(this.graphics, rect, ref this.AppearanceData, this.Enabled);
+		}
+
+		/// <summary>Fills the path with the appearance's back colour (its gradient, when it has one).</summary>
+		public void DrawBackColor(ref AppearanceData appearance, GraphicsPath path, bool enabled, bool antiAlias)
+		{
+			if (path == null)
+				return;
+			Color back = !enabled && !appearance.BackColorDisabled.IsEmpty ? appearance.BackColorDisabled : appearance.BackColor;
+			if (back.IsEmpty || back.A == 0)
+				return;
+			SmoothingMode mode = this.graphics.SmoothingMode;
+			if (antiAlias)
+				this.graphics.SmoothingMode = SmoothingMode.AntiAlias;
+			RectangleF bounds = path.GetBounds();
+			Brush brush;
+			if (!appearance.BackColor2.IsEmpty && appearance.BackGradientStyle != GradientStyle.None && bounds.Width > 0 && bounds.Height > 0)
+				brush = new LinearGradientBrush(bounds, back, appearance.BackColor2,
+					appearance.BackGradientStyle == GradientStyle.Horizontal ? LinearGradientMode.Horizontal : LinearGradientMode.Vertical);
+			else
+				brush = new SolidBrush(back);
+			using (brush)
+				this.graphics.FillPath(brush, path);
+			this.graphics.SmoothingMode = mode;
+		}
+
+		/// <summary>Outlines the path in the border colour (nothing for a None border style).</summary>
+		public void DrawBorders(UIElementBorderStyle borderStyle, GraphicsPath path, Color borderColor)
+		{
+			if (path == null || borderStyle == UIElementBorderStyle.None)
+				return;
+			if (borderColor.IsEmpty)
+				borderColor = SystemColors.ControlDark;
+			SmoothingMode mode = this.graphics.SmoothingMode;
+			this.graphics.SmoothingMode = SmoothingMode.AntiAlias;
+			using (Pen pen = new Pen(borderColor))
+			{
+				if (borderStyle == UIElementBorderStyle.Dashed)
+					pen.DashStyle = DashStyle.Dash;
+				else if (borderStyle == UIElementBorderStyle.Dotted)
+					pen.DashStyle = DashStyle.Dot;
+				this.graphics.DrawPath(pen, path);
+			}
+			this.graphics.SmoothingMode = mode;
 		}
 
 		public void DrawBorders(UIElementBorderStyle borderStyle, Border3DSide sides, Rectangle rect)
 		{
-			DrawUtility.DrawBorders(this.graphics, rect, borderStyle, sides, this.appearanceData.BorderColor, this.appearanceData.BorderColor3DBase);
+			DrawUtility.DrawBorders(this.graphics, rect, borderStyle, sides, this.AppearanceData.BorderColor, this.AppearanceData.BorderColor3DBase);
 		}
 
 		public void DrawBorders(UIElementBorderStyle borderStyle, Border3DSide sides)
@@ -325,6 +364,28 @@ namespace Infragistics.Win
 				case HAlign.Right: return rect.Right - width;
 				default: return rect.X;
 			}
+		}
+
+		/// <summary>Moves the rectangle horizontally to its alignment within the bounds.</summary>
+		public static void AdjustHAlign(HAlign hAlign, ref Rectangle rect, Rectangle bounds)
+		{
+			rect.X = AdjustHAlign(hAlign, bounds, rect.Width);
+		}
+
+		/// <summary>Moves the rectangle vertically to its alignment within the bounds.</summary>
+		public static void AdjustVAlign(VAlign vAlign, ref Rectangle rect, Rectangle bounds)
+		{
+			rect.Y = AdjustVAlign(vAlign, bounds, rect.Height);
+		}
+
+		public static void AdjustHAlign(HAlign hAlign, ref RectangleF rect, RectangleF bounds)
+		{
+			rect.X = hAlign == HAlign.Center ? bounds.X + (bounds.Width - rect.Width) / 2 : hAlign == HAlign.Right ? bounds.Right - rect.Width : bounds.X;
+		}
+
+		public static void AdjustVAlign(VAlign vAlign, ref RectangleF rect, RectangleF bounds)
+		{
+			rect.Y = vAlign == VAlign.Top ? bounds.Y : vAlign == VAlign.Bottom ? bounds.Bottom - rect.Height : bounds.Y + (bounds.Height - rect.Height) / 2;
 		}
 
 		/// <summary>The top of an item of the height aligned in the rectangle.</summary>

@@ -270,6 +270,24 @@ namespace Infragistics.Win
 			get { return false; }
 		}
 
+		/// <summary>The format the text is drawn with before alignment, wrapping and trimming are applied.</summary>
+		protected virtual StringFormat BaseStringFormat
+		{
+			get { return StringFormat.GenericDefault; }
+		}
+
+		/// <summary>When true, the text uses the whole rectangle inside the borders, with no padding.</summary>
+		protected virtual bool NoPadding
+		{
+			get { return false; }
+		}
+
+		/// <summary>When true, the text is not clipped to the element.</summary>
+		protected virtual bool NoClip
+		{
+			get { return false; }
+		}
+
 		protected override void DrawForeground(ref UIElementDrawParams drawParams)
 		{
 			AppearanceData appearance = drawParams.AppearanceData;
@@ -277,7 +295,20 @@ namespace Infragistics.Win
 				appearance.TextHAlign = this.TextHAlign;
 			if (this.TextVAlign != VAlign.Default)
 				appearance.TextVAlign = this.TextVAlign;
-			DrawUtility.DrawString(drawParams.Graphics, this.Text, drawParams.Font, drawParams.TextBrush, this.RectInsideBorders, ref appearance, this.multiLine && this.wrapText);
+			Rectangle rect = this.RectInsideBorders;
+			if (string.IsNullOrEmpty(this.Text) || rect.Width <= 0 || rect.Height <= 0)
+				return;
+			using (StringFormat aligned = DrawUtility.CreateStringFormat(ref appearance, this.multiLine && this.wrapText))
+			using (StringFormat format = (StringFormat)this.BaseStringFormat.Clone())
+			{
+				format.Alignment = aligned.Alignment;
+				format.LineAlignment = aligned.LineAlignment;
+				format.Trimming = aligned.Trimming;
+				format.FormatFlags |= aligned.FormatFlags;
+				if (this.NoClip)
+					format.FormatFlags |= StringFormatFlags.NoClip;
+				drawParams.Graphics.DrawString(this.Text, drawParams.Font, drawParams.TextBrush, rect, format);
+			}
 		}
 	}
 

@@ -128,6 +128,7 @@ namespace Infragistics.Win
 		Button3DSoft,
 		PopupBorderless,
 		Borderless,
+		WindowsToolbarRadioButton,
 	}
 
 	public enum ButtonDisplayStyle

@@ -27,7 +27,7 @@ namespace Infragistics.Win.UltraWinScrollBar
 	public class ScrollBarLook : SubObjectBase, ISerializable
 	{
 		[NonSerialized]
-		private readonly AppearancesCollection appearances;
+		private AppearancesCollection appearances;
 		private ScrollBarViewStyle viewStyle;
 
 		public ScrollBarLook()
@@ -57,6 +57,12 @@ namespace Infragistics.Win.UltraWinScrollBar
 		public AppearancesCollection Appearances
 		{
 			get { return this.appearances; }
+		}
+
+		/// <summary>Points the look at the owner's appearances collection (null to detach it).</summary>
+		public void InitializeAppearances(AppearancesCollection appearances)
+		{
+			this.appearances = appearances;
 		}
 
 		public ScrollBarViewStyle ViewStyle

@@ -108,7 +108,7 @@ namespace Infragistics.Win
 	/// <summary>One UI element: a rectangle of a control that draws itself and holds child elements.</summary>
 	public abstract class UIElement : IDisposable
 	{
-		private UIElement parent;
+		protected UIElement parentElement;
 		private Rectangle rect;
 		/// <summary>The child elements (null until the first is added); derived elements may swap it while they reposition.</summary>
 		protected UIElementsCollection childElementsCollection;
@@ -119,7 +119,7 @@ namespace Infragistics.Win
 
 		protected UIElement(UIElement parent)
 		{
-			this.parent = parent;
+			this.parentElement = parent;
 		}
 
 		protected UIElement(UIElement parent, object primaryContext)
@@ -132,13 +132,13 @@ namespace Infragistics.Win
 
 		public UIElement Parent
 		{
-			get { return this.parent; }
+			get { return this.parentElement; }
 		}
 
 		/// <summary>Moves the element under another parent (when reused by a new parent).</summary>
 		protected internal void SetParent(UIElement newParent)
 		{
-			this.parent = newParent;
+			this.parentElement = newParent;
 		}
 
 		public UIElementsCollection ChildElements
@@ -168,8 +168,8 @@ namespace Infragistics.Win
 			get
 			{
 				UIElement e = this;
-				while (e.parent != null)
-					e = e.parent;
+				while (e.parentElement != null)
+					e = e.parentElement;
 				return e as ControlUIElementBase;
 			}
 		}
@@ -201,7 +201,7 @@ namespace Infragistics.Win
 		/// <summary>The context of the given type: this element's, or (when asked) the nearest ancestor's.</summary>
 		public virtual object GetContext(Type type, bool checkParentElementContexts)
 		{
-			for (UIElement e = this; e != null; e = checkParentElementContexts ? e.parent : null)
+			for (UIElement e = this; e != null; e = checkParentElementContexts ? e.parentElement : null)
 			{
 				object context = e.PrimaryContext;
 				if (context != null && (type == null || type.IsInstanceOfType(context)))
@@ -222,7 +222,7 @@ namespace Infragistics.Win
 
 		public UIElement GetAncestor(Type type)
 		{
-			for (UIElement e = this.parent; e != null; e = e.parent)
+			for (UIElement e = this.parentElement; e != null; e = e.parentElement)
 			{
 				if (type.IsInstanceOfType(e))
 					return e;
@@ -232,7 +232,7 @@ namespace Infragistics.Win
 
 		public bool IsDescendantOf(UIElement element)
 		{
-			for (UIElement e = this.parent; e != null; e = e.parent)
+			for (UIElement e = this.parentElement; e != null; e = e.parentElement)
 			{
 				if (e == element)
 					return true;
@@ -276,7 +276,7 @@ namespace Infragistics.Win
 			foreach (object c in contexts)
 			{
 				bool found = false;
-				for (UIElement e = this; e != null && !found; e = e.parent)
+				for (UIElement e = this; e != null && !found; e = e.parentElement)
 					found = object.Equals(e.PrimaryContext, c);
 				if (!found)
 					return false;
@@ -501,7 +501,7 @@ namespace Infragistics.Win
 				return region.IsVisible(point);
 			if (!this.rect.Contains(point))
 				return false;
-			if (!ignoreClipping && this.parent != null && this.parent.ClipChildren && !this.parent.Contains(point, false))
+			if (!ignoreClipping && this.parentElement != null && this.parentElement.ClipChildren && !this.parentElement.Contains(point, false))
 				return false;
 			return true;
 		}
@@ -539,7 +539,7 @@ namespace Infragistics.Win
 		/// <summary>False when the element, or an ancestor, is disabled.</summary>
 		public virtual bool Enabled
 		{
-			get { return this.enabled && (this.parent == null || this.parent.Enabled); }
+			get { return this.enabled && (this.parentElement == null || this.parentElement.Enabled); }
 			set
 			{
 				if (this.enabled == value)
@@ -551,7 +551,7 @@ namespace Infragistics.Win
 
 		public virtual ISelectableItem SelectableItem
 		{
-			get { return this.parent == null ? null : this.parent.SelectableItem; }
+			get { return this.parentElement == null ? null : this.parentElement.SelectableItem; }
 		}
 
 		public virtual IToolTipItem ToolTipItem
@@ -619,8 +619,8 @@ namespace Infragistics.Win
 		/// <summary>Fills the appearance the element draws with; the default takes its parent's.</summary>
 		protected virtual void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
-			if (this.parent != null)
-				this.parent.InitAppearance(ref appearance, ref requestedProps);
+			if (this.parentElement != null)
+				this.parentElement.InitAppearance(ref appearance, ref requestedProps);
 		}
 
 		/// <summary>The element's resolved appearance.</summary>
@@ -691,6 +691,7 @@ namespace Infragistics.Win
 						this.DrawForeground(ref drawParams);
 					if (!Filtered(filter, phases, DrawPhase.BeforeDrawChildElements, ref drawParams))
 						this.DrawChildElements(ref drawParams);
+					this.OnAfterDraw(ref drawParams);
 				}
 				Filtered(filter, phases, DrawPhase.AfterDrawElement, ref drawParams);
 			}
@@ -699,6 +700,17 @@ namespace Infragistics.Win
 				if (state != null)
 					g.Restore(state);
 			}
+		}
+
+		/// <summary>Called after the element and its children are drawn.</summary>
+		protected virtual void OnAfterDraw(ref UIElementDrawParams drawParams)
+		{
+		}
+
+		/// <summary>The role the element is styled by.</summary>
+		public UIRole UIRoleResolved
+		{
+			get { return this.UIRole; }
 		}
 
 		private static bool Filtered(IUIElementDrawFilter filter, DrawPhase phases, DrawPhase phase, ref UIElementDrawParams drawParams)

@@ -73,6 +73,12 @@ namespace Infragistics.Win
 			get { return this.ultraControl; }
 		}
 
+		/// <summary>The mouse position in the control's client coordinates.</summary>
+		public Point CurrentMousePosition
+		{
+			get { return this.control == null ? Control.MousePosition : this.control.PointToClient(Control.MousePosition); }
+		}
+
 		public override ControlUIElementBase ControlElement
 		{
 			get { return this; }
@@ -116,6 +122,14 @@ namespace Infragistics.Win
 					return;
 			}
 			this.elementMouseDown = target;
+			if (target != null && this.SupportsSelection(target, e))
+			{
+				ISelectionManager selectionManager = this.ultraControl == null ? null : this.ultraControl.SelectionManager;
+				ISelectableItem item = target.SelectableItem;
+				ISelectionStrategy strategy = selectionManager == null || item == null ? null : selectionManager.GetSelectionStrategy(item);
+				if (strategy != null && strategy.OnMouseMessage(item, ref info))
+					return;
+			}
 			for (UIElement el = this.Target(UIElementInputType.MouseDown, e.Location); el != null; el = el.Parent)
 			{
 				UIElement capture = null;
@@ -161,6 +175,12 @@ namespace Infragistics.Win
 			if (this.elementMouseDown != null && over != null && (over == this.elementMouseDown || over.IsDescendantOf(this.elementMouseDown)))
 				this.elementMouseDown.DoClick();
 			this.elementMouseDown = null;
+		}
+
+		/// <summary>Whether a mouse down on the element goes to the control's selection manager first.</summary>
+		protected virtual bool SupportsSelection(UIElement element, MouseEventArgs mouseDownEventArgs)
+		{
+			return false;
 		}
 
 		public void ProcessMouseLeave()
@@ -689,6 +709,30 @@ namespace Infragistics.Win
 	public abstract class UltraStylableComponent : Component
 	{
 		private ComponentRole componentRole;
+
+		/// <summary>Raised when a property of the component (or of a sub-object it holds) changes.</summary>
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		protected void NotifyPropChange(object propId)
+		{
+			this.NotifyPropChange(propId, null);
+		}
+
+		protected void NotifyPropChange(object propId, Infragistics.Shared.PropChangeInfo trigger)
+		{
+			PropertyChangedEventHandler handler = this.PropertyChanged;
+			if (handler != null)
+				handler(this, new PropertyChangedEventArgs(new Infragistics.Shared.PropChangeInfo(this, propId, trigger)));
+		}
+
+		/// <summary>Tells a designer host, when there is one, that the component changed.</summary>
+		protected void NotifyDesignEnvironmentOfChange()
+		{
+			System.ComponentModel.Design.IComponentChangeService changeService =
+				this.Site == null ? null : this.Site.GetService(typeof(System.ComponentModel.Design.IComponentChangeService)) as System.ComponentModel.Design.IComponentChangeService;
+			if (changeService != null)
+				changeService.OnComponentChanged(this, null, null, null);
+		}
 		private string styleSetName;
 		private string styleLibraryName;
 

@@ -40,6 +40,28 @@ namespace Infragistics.Win
 		{
 			return new Timer();
 		}
+
+		/// <summary>The screen that holds the point (the nearest one when none does).</summary>
+		public static Screen ScreenFromPoint(System.Drawing.Point point)
+		{
+			return Screen.FromPoint(point);
+		}
+
+		/// <summary>Whether the code may assert permissions (always so under full trust).</summary>
+		public static bool CanAssert
+		{
+			get { return true; }
+		}
+
+		public static void AddPreFilterMessageFilter(IMessageFilter filter)
+		{
+			Application.AddMessageFilter(filter);
+		}
+
+		public static void RemoveMessageFilter(IMessageFilter filter)
+		{
+			Application.RemoveMessageFilter(filter);
+		}
 	}
 
 	/// <summary>The drop-downs (popup controls) that controls show.</summary>

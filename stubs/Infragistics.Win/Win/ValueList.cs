@@ -34,6 +34,8 @@ namespace Infragistics.Win
 		bool DropDown(Rectangle bounds, int selectedIndex, string selectedValueKey);
 		void CloseUp();
 		void DeActivate();
+		/// <summary>Lets the owner go, when it is the list's current owner.</summary>
+		void DeActivate(IValueListOwner owner);
 	}
 
 	/// <summary>The owner of a dropped-down value list: what the list shows with and who hears of its choice.</summary>
@@ -156,6 +158,12 @@ namespace Infragistics.Win
 		{
 			this.CloseUp();
 			this.owner = null;
+		}
+
+		public void DeActivate(IValueListOwner owner)
+		{
+			if (this.owner == owner)
+				this.DeActivate();
 		}
 
 		public bool DropDown(Rectangle bounds, int selectedIndex, string selectedValueKey)

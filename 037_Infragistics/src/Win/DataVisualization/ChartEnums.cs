@@ -11,9 +11,9 @@ namespace Infragistics.Win.DataVisualization
 		SimpleAverage, ExponentialAverage, ModifiedAverage, CumulativeAverage, WeightedAverage
 	}
 
-	public enum MarkerOutlineMode { Auto, MatchMarkerBrush, UseOuterSeriesBrush }
+	public enum MarkerOutlineMode { Auto, MatchMarkerBrush, UseOuterSeriesBrush, Solid, UseSeriesOutline }
 
-	public enum MarkerFillMode { Auto, MatchMarkerOutline, Normal }
+	public enum MarkerFillMode { Auto, MatchMarkerOutline, Normal, Solid, UseSeriesFillResolvers }
 
 	public enum LegendHighlightingMode { Auto, None, MatchSeries, Automatic = Auto }
 
@@ -26,6 +26,6 @@ namespace Infragistics.Win.DataVisualization
 		Unset, None, Automatic, Circle, Triangle, Pyramid, Square, Diamond, Pentagon, Hexagon, Tetragram, Pentagram, Hexagram, Hidden
 	}
 
-	public enum ScatterItemSearchMode { Auto, None, NearestPoint, NearestPointOnLine }
+	public enum ScatterItemSearchMode { Auto, None, NearestPoint, NearestPointOnLine, Unknown }
 
 }

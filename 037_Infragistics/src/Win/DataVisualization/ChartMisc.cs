@@ -219,7 +219,36 @@ namespace Infragistics.Win.DataVisualization
 			this.Axes = new AxesCollection(this);
 		}
 
+		/// <summary>
+		/// Wraps the engine's chart; its series are this control's Series.
+		/// </summary>
+		internal SeriesViewer(Infragistics.Controls.SeriesViewer impl) : this()
+		{
+			this._implementation = impl;
+			impl.ExternalObject = this;
+			this.Series = new SeriesCollection(impl.Series);
+		}
+
+		internal readonly Infragistics.Controls.SeriesViewer _implementation;
+
+		internal Infragistics.Controls.SeriesViewer Implementation
+		{
+			get { return this._implementation; }
+		}
+
+		/// <summary>
+		/// The series the chart shows.
+		/// </summary>
+		public SeriesCollection Series { get; private set; }
+
 		public AxesCollection Axes { get; private set; }
+
+		/// <summary>
+		/// Sets every property back to its default.
+		/// </summary>
+		public virtual void Reset()
+		{
+		}
 	}
 
 	/// <summary>

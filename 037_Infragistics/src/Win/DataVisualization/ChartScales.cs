@@ -233,7 +233,8 @@ namespace Infragistics.Win.DataVisualization
 	}
 
 	/// <summary>
-	/// The tooltip content a control shows; raises ProxyTooltipShowing before it shows.
+	/// The tooltip content a control shows; the control relays its ProxyTooltipShowing as
+	/// TooltipShowing (this stand-in shows no tooltip, so nothing raises it).
 	/// </summary>
 	internal class CompositeTooltipProxy : Infragistics.Portable.CompositeCustomContent
 	{
@@ -246,12 +247,13 @@ namespace Infragistics.Win.DataVisualization
 
 		public event TooltipShowingEventHandler ProxyTooltipShowing;
 
-		internal void OnTooltipShowing(object item)
+		/// <summary>
+		/// Closes the tooltip and lets go of the host.
+		/// </summary>
+		public void Destroy()
 		{
-			if (this.ProxyTooltipShowing != null)
-			{
-				this.ProxyTooltipShowing(this, new TooltipShowingEventArgs(item, this));
-			}
+			this.EnsureHidden();
+			this.Host = null;
 		}
 	}
 }

@@ -40,6 +40,14 @@ namespace Infragistics.Win.DataVisualization
 		}
 
 		/// <summary>
+		/// Whether the series is an annotation layer (crosshairs, tooltips, callouts) over the others.
+		/// </summary>
+		public bool IsAnnotationLayer
+		{
+			get { return this._implementation is Infragistics.Controls.Charts.AnnotationLayer; }
+		}
+
+		/// <summary>
 		/// Sets every property back to its default.
 		/// </summary>
 		public virtual void Reset()
@@ -170,12 +178,14 @@ namespace Infragistics.Win.DataVisualization
 	public class NumericXAxis : NumericAxisBase
 	{
 		public NumericXAxis() : base(new Infragistics.Controls.Charts.NumericXAxis()) { }
+		internal NumericXAxis(Infragistics.Controls.Charts.NumericXAxis impl) : base(impl) { }
 		internal new Infragistics.Controls.Charts.NumericXAxis Implementation { get { return (Infragistics.Controls.Charts.NumericXAxis)this._implementation; } }
 	}
 
 	public class NumericYAxis : NumericAxisBase
 	{
 		public NumericYAxis() : base(new Infragistics.Controls.Charts.NumericYAxis()) { }
+		internal NumericYAxis(Infragistics.Controls.Charts.NumericYAxis impl) : base(impl) { }
 		internal new Infragistics.Controls.Charts.NumericYAxis Implementation { get { return (Infragistics.Controls.Charts.NumericYAxis)this._implementation; } }
 	}
 

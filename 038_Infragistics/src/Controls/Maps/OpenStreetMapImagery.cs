@@ -46,10 +46,10 @@ namespace Infragistics.Controls.Maps
 
 		#region Base class overrides
 
-		internal override Win.GeographicMapImagery CreateExternalObject()
+		internal override Win.DataVisualization.GeographicMapImagery CreateExternalObject()
 		{
 			// The Windows Forms wrapper is built around this imagery instance.
-			return new Win.OpenStreetMapImagery(this);
+			return new Win.DataVisualization.OpenStreetMapImagery(this);
 		}
 
 		private void OnPropertyChanged(string propertyName, object oldValue, object newValue)

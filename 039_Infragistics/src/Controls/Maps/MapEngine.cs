@@ -1,6 +1,6 @@
 // Plain stand-in for the map engine's tile machinery (multi-scale image, tile sources, tile
-// generator hook-ups): it keeps its settings and works out which tile addresses a view needs;
-// no tile is downloaded or drawn.
+// generator hook-ups): it keeps its settings and the view it is given; no tile is downloaded or
+// drawn.
 using System;
 using System.Collections.Generic;
 using Infragistics.Portable;
@@ -47,8 +47,7 @@ namespace Infragistics.Controls.Maps
 	internal class DownloadingMultiScaleImageEventArgs : EventArgs
 	{
 		public Uri Uri { get; set; }
-		public Action<Uri, object, byte[]> AlternateDownloadHandler { get; set; }
-		public Action<Uri, object, Action<Uri, object, byte[]>> AlternateDownloadHandlerWithCallback { get; set; }
+		public Action<Uri, object, Action<Uri, object, byte[]>> AlternateDownloadHandler { get; set; }
 	}
 
 	internal class CancellingMultiScaleImageEventArgs : EventArgs
@@ -68,22 +67,16 @@ namespace Infragistics.Controls.Maps
 	}
 
 	/// <summary>
-	/// Where the tiles of a map come from: the address of tile (level, x, y).
+	/// Where the tiles of a map come from.
 	/// </summary>
 	internal abstract class XamMultiScaleTileSource
 	{
 		protected XamMultiScaleTileSource()
 		{
 			this.Opacity = 1;
-			this.TileWidth = 256;
-			this.TileHeight = 256;
 		}
 
 		public double Opacity { get; set; }
-		public int TileWidth { get; set; }
-		public int TileHeight { get; set; }
-
-		public abstract Uri GetTileUri(int level, int x, int y);
 	}
 
 	/// <summary>
@@ -91,19 +84,11 @@ namespace Infragistics.Controls.Maps
 	/// </summary>
 	internal class OpenStreetMapTileSource : XamMultiScaleTileSource
 	{
-		private const string DefaultTilePath = "http://tile.openstreetmap.org/{Z}/{X}/{Y}.png";
-
 		public string TilePath { get; private set; }
 
 		public void SetTilePathUrl(string path)
 		{
 			this.TilePath = path;
-		}
-
-		public override Uri GetTileUri(int level, int x, int y)
-		{
-			string path = (this.TilePath ?? DefaultTilePath).Replace("{Z}", level.ToString()).Replace("{X}", x.ToString()).Replace("{Y}", y.ToString());
-			return new Uri(path, UriKind.RelativeOrAbsolute);
 		}
 	}
 
@@ -115,35 +100,13 @@ namespace Infragistics.Controls.Maps
 		public string TilePath { get; set; }
 		public string CultureName { get; set; }
 		public IList<string> SubDomains { get; set; }
-
-		public override Uri GetTileUri(int level, int x, int y)
-		{
-			if (string.IsNullOrEmpty(this.TilePath))
-			{
-				return null;
-			}
-			char[] quadKey = new char[level];
-			for (int i = level; i > 0; i--)
-			{
-				int mask = 1 << (i - 1);
-				int digit = ((x & mask) != 0 ? 1 : 0) + ((y & mask) != 0 ? 2 : 0);
-				quadKey[level - i] = (char)('0' + digit);
-			}
-			string subDomain = this.SubDomains != null && this.SubDomains.Count > 0 ? this.SubDomains[(x + y) % this.SubDomains.Count] : "";
-			string path = this.TilePath.Replace("{subdomain}", subDomain).Replace("{quadkey}", new string(quadKey)).Replace("{culture}", this.CultureName ?? "");
-			return new Uri(path, UriKind.RelativeOrAbsolute);
-		}
 	}
 
 	/// <summary>
-	/// Tiles a generator makes: addresses only carry (level, x, y) for the imagery to parse.
+	/// Tiles a generator makes.
 	/// </summary>
 	internal class TileGeneratorTileSource : XamMultiScaleTileSource
 	{
-		public override Uri GetTileUri(int level, int x, int y)
-		{
-			return new Uri("http://tilegenerator/" + level + "/" + x + "/" + y + ".png");
-		}
 	}
 
 	/// <summary>
@@ -152,20 +115,10 @@ namespace Infragistics.Controls.Maps
 	internal class CustomMapTileSource : XamMultiScaleTileSource
 	{
 		public event GetTileImageUriEventHandler GetTileImageUri;
-
-		public override Uri GetTileUri(int level, int x, int y)
-		{
-			GetTileImageUriArgs args = new GetTileImageUriArgs { Level = level, X = x, Y = y };
-			if (this.GetTileImageUri != null)
-			{
-				this.GetTileImageUri(this, args);
-			}
-			return args.TileImageUri;
-		}
 	}
 
 	/// <summary>
-	/// The tiled image of a map: works out which tiles the viewport shows; draws nothing.
+	/// The tiled image of a map: keeps the viewport and context it is given; draws nothing.
 	/// </summary>
 	internal class XamMultiScaleImage
 	{
@@ -185,6 +138,11 @@ namespace Infragistics.Controls.Maps
 		public Point ViewportOrigin { get; set; }
 		public double PixelScalingRatio { get; private set; }
 		public RenderingContext Context { get; private set; }
+
+		/// <summary>
+		/// What the map's drawing waits on until the tiles are in.
+		/// </summary>
+		public object TileScheduler { get; private set; } = new object();
 
 		public event EventHandler<EventArgs> ImageTilesReady;
 		public event EventHandler ImagesChanged;
@@ -215,52 +173,6 @@ namespace Infragistics.Controls.Maps
 			{
 				this.ImagesChanged(this, EventArgs.Empty);
 			}
-		}
-
-		/// <summary>
-		/// The addresses of the tiles the viewport shows at the current zoom: each is announced
-		/// through DownloadingImage (a handler may take it over); nothing is fetched.
-		/// </summary>
-		public IList<Uri> RequestTiles()
-		{
-			List<Uri> uris = new List<Uri>();
-			if (this.Source == null || _viewport.IsEmpty || this.ViewportWidth <= 0)
-			{
-				return uris;
-			}
-			double worldPixels = _viewport.Width / this.ViewportWidth;
-			int level = Math.Max(0, (int)Math.Round(Math.Log(worldPixels / this.Source.TileWidth, 2)));
-			int count = 1 << level;
-			double tilesPerUnit = count;
-			int x0 = (int)Math.Floor(this.ViewportOrigin.X * tilesPerUnit);
-			int y0 = (int)Math.Floor(this.ViewportOrigin.Y * tilesPerUnit);
-			int x1 = (int)Math.Floor((this.ViewportOrigin.X + this.ViewportWidth) * tilesPerUnit);
-			int y1 = (int)Math.Floor((this.ViewportOrigin.Y + this.ViewportWidth * _viewport.Height / _viewport.Width) * tilesPerUnit);
-			for (int y = Math.Max(0, y0); y <= Math.Min(count - 1, y1); y++)
-			{
-				for (int x = x0; x <= x1; x++)
-				{
-					if (!this.IsHorizontalTileWrappingEnabled && (x < 0 || x >= count))
-					{
-						continue;
-					}
-					Uri uri = this.Source.GetTileUri(level, ((x % count) + count) % count, y);
-					DownloadingMultiScaleImageEventArgs args = new DownloadingMultiScaleImageEventArgs { Uri = uri };
-					if (this.DownloadingImage != null)
-					{
-						this.DownloadingImage(this, args);
-					}
-					if (uri != null)
-					{
-						uris.Add(uri);
-					}
-				}
-			}
-			if (this.ImageTilesReady != null)
-			{
-				this.ImageTilesReady(this, EventArgs.Empty);
-			}
-			return uris;
 		}
 	}
 }

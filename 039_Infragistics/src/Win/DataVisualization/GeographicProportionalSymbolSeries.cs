@@ -284,11 +284,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			get
 			{
-				return this.Implementation.ItemSearchMode;
+				return (Infragistics.Win.DataVisualization.ScatterItemSearchMode)this.Implementation.ItemSearchMode;
 			}
 			set
 			{
-				this.Implementation.ItemSearchMode = value;
+				this.Implementation.ItemSearchMode = (Infragistics.Controls.Charts.ScatterItemSearchMode)value;
 			}
 		} 
 
@@ -567,11 +567,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			get
 			{
-				return Implementation.MarkerFillMode;
+				return (Infragistics.Win.DataVisualization.MarkerFillMode)Implementation.MarkerFillMode;
 			}
 			set
 			{
-				Implementation.MarkerFillMode = value;
+				Implementation.MarkerFillMode = (Infragistics.Controls.Charts.MarkerFillMode)value;
 			}
 		}
 
@@ -677,11 +677,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			get
 			{
-				return Implementation.MarkerOutlineMode;
+				return (Infragistics.Win.DataVisualization.MarkerOutlineMode)Implementation.MarkerOutlineMode;
 			}
 			set
 			{
-				Implementation.MarkerOutlineMode = value;
+				Implementation.MarkerOutlineMode = (Infragistics.Controls.Charts.MarkerOutlineMode)value;
 			}
 		}
 
@@ -827,11 +827,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			get
 			{
-				return this.Implementation.MarkerType;
+				return (Infragistics.Win.DataVisualization.MarkerType)this.Implementation.MarkerType;
 			}
 			set
 			{
-				this.Implementation.MarkerType = value;
+				this.Implementation.MarkerType = (Infragistics.Controls.Charts.MarkerType)value;
 			}
 		} 
 

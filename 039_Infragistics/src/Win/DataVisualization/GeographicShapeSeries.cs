@@ -130,11 +130,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			get
 			{
-				return this.Implementation.MarkerCollisionAvoidance;
+				return (Infragistics.Win.DataVisualization.CollisionAvoidanceType)this.Implementation.MarkerCollisionAvoidance;
 			}
 			set
 			{
-				this.Implementation.MarkerCollisionAvoidance = value;
+				this.Implementation.MarkerCollisionAvoidance = (Infragistics.Controls.Charts.CollisionAvoidanceType)value;
 			}
 		}
 		/// <summary>
@@ -168,11 +168,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			get
 			{
-				return this.Implementation.MarkerFillMode;
+				return (Infragistics.Win.DataVisualization.MarkerFillMode)this.Implementation.MarkerFillMode;
 			}
 			set
 			{
-				this.Implementation.MarkerFillMode = value;
+				this.Implementation.MarkerFillMode = (Infragistics.Controls.Charts.MarkerFillMode)value;
 			}
 		}
 		/// <summary>
@@ -255,11 +255,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			get
 			{
-				return this.Implementation.MarkerOutlineMode;
+				return (Infragistics.Win.DataVisualization.MarkerOutlineMode)this.Implementation.MarkerOutlineMode;
 			}
 			set
 			{
-				this.Implementation.MarkerOutlineMode = value;
+				this.Implementation.MarkerOutlineMode = (Infragistics.Controls.Charts.MarkerOutlineMode)value;
 			}
 		}
 		/// <summary>
@@ -378,11 +378,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			get
 			{
-				return this.Implementation.MarkerType;
+				return (Infragistics.Win.DataVisualization.MarkerType)this.Implementation.MarkerType;
 			}
 			set
 			{
-				this.Implementation.MarkerType = value;
+				this.Implementation.MarkerType = (Infragistics.Controls.Charts.MarkerType)value;
 			}
 		}
 		/// <summary>

@@ -120,11 +120,11 @@ namespace Infragistics.Win.DataVisualization
 		{
 			get
 			{
-				return this.Implementation.ItemSearchMode;
+				return (Infragistics.Win.DataVisualization.ShapeItemSearchMode)this.Implementation.ItemSearchMode;
 			}
 			set
 			{
-				this.Implementation.ItemSearchMode = value;
+				this.Implementation.ItemSearchMode = (Infragistics.Controls.Charts.ShapeItemSearchMode)value;
 			}
 		}
 		/// <summary>

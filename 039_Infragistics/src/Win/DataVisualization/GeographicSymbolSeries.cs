@@ -187,11 +187,11 @@ namespace Infragistics.Win.DataVisualization
         {
             get
             {
-                return this.Implementation.ItemSearchMode;
+                return (Infragistics.Win.DataVisualization.ScatterItemSearchMode)this.Implementation.ItemSearchMode;
             }
             set
             {
-                this.Implementation.ItemSearchMode = value;
+                this.Implementation.ItemSearchMode = (Infragistics.Controls.Charts.ScatterItemSearchMode)value;
             }
         }
 
@@ -452,11 +452,11 @@ namespace Infragistics.Win.DataVisualization
             get
             {
                 // Read straight from the inner series; nothing is cached on the wrapper.
-                return this.Implementation.MarkerCollisionAvoidance;
+                return (Infragistics.Win.DataVisualization.CollisionAvoidanceType)this.Implementation.MarkerCollisionAvoidance;
             }
             set
             {
-                this.Implementation.MarkerCollisionAvoidance = value;
+                this.Implementation.MarkerCollisionAvoidance = (Infragistics.Controls.Charts.CollisionAvoidanceType)value;
             }
         }
 
@@ -502,11 +502,11 @@ namespace Infragistics.Win.DataVisualization
         {
             get
             {
-                return this.Implementation.MarkerFillMode;
+                return (Infragistics.Win.DataVisualization.MarkerFillMode)this.Implementation.MarkerFillMode;
             }
             set
             {
-                this.Implementation.MarkerFillMode = value;
+                this.Implementation.MarkerFillMode = (Infragistics.Controls.Charts.MarkerFillMode)value;
             }
         }
 
@@ -603,11 +603,11 @@ namespace Infragistics.Win.DataVisualization
         {
             get
             {
-                return this.Implementation.MarkerOutlineMode;
+                return (Infragistics.Win.DataVisualization.MarkerOutlineMode)this.Implementation.MarkerOutlineMode;
             }
             set
             {
-                this.Implementation.MarkerOutlineMode = value;
+                this.Implementation.MarkerOutlineMode = (Infragistics.Controls.Charts.MarkerOutlineMode)value;
             }
         }
 
@@ -742,11 +742,11 @@ namespace Infragistics.Win.DataVisualization
         {
             get
             {
-                return this.Implementation.MarkerType;
+                return (Infragistics.Win.DataVisualization.MarkerType)this.Implementation.MarkerType;
             }
             set
             {
-                this.Implementation.MarkerType = value;
+                this.Implementation.MarkerType = (Infragistics.Controls.Charts.MarkerType)value;
             }
         }
 

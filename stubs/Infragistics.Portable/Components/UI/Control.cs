@@ -47,12 +47,30 @@ namespace Infragistics.Portable.Components.UI
 	{
 		public FrameworkElement()
 		{
-			this.Opacity = 1d;
+			_opacity = 1d;
 			this.Visibility = Visibility.Visible;
 		}
 
 		public Visibility Visibility { get; set; }
-		public double Opacity { get; set; }
+		private double _opacity;
+
+		public double Opacity
+		{
+			get { return _opacity; }
+			set
+			{
+				if (_opacity != value)
+				{
+					_opacity = value;
+					this.OnOpacityChanged();
+				}
+			}
+		}
+
+		/// <summary>
+		/// The opacity was changed (not called for the default).
+		/// </summary>
+		protected virtual void OnOpacityChanged() { }
 		public double CanvasLeft { get; set; }
 		public double CanvasTop { get; set; }
 		public double CanvasZIndex { get; set; }

@@ -298,12 +298,31 @@ namespace Infragistics.Portable.Charts.VisualData
 		public ChartVisualData()
 		{
 			this.SeriesNames = new List<string>();
+			this.Axes = new List<AxisVisualData>();
+			this.Series = new List<SeriesVisualData>();
 		}
+
+		public string Name { get; set; }
+		public List<AxisVisualData> Axes { get; private set; }
+		public List<SeriesVisualData> Series { get; private set; }
+		public Infragistics.Portable.VisualData.RectData ContentArea { get; set; }
+		public Infragistics.Portable.VisualData.RectData CentralArea { get; set; }
+		public Infragistics.Portable.VisualData.RectData PlotArea { get; set; }
 
 		/// <summary>
 		/// The names of the chart's series, in order.
 		/// </summary>
 		public List<string> SeriesNames { get; private set; }
+	}
+
+	/// <summary>
+	/// What an axis shows: its name and range.
+	/// </summary>
+	public class AxisVisualData
+	{
+		public string Name { get; set; }
+		public double MinimumValue { get; set; }
+		public double MaximumValue { get; set; }
 	}
 
 	public class PieChartVisualData
@@ -344,8 +363,25 @@ namespace Infragistics.Controls.Charts
 		public BrushCollection TrendLineBrushes { get; set; }
 	}
 
-	internal static class SeriesViewerViewManager
+	internal class SeriesViewerViewManager
 	{
+		/// <summary>
+		/// Makes the content of the chart's composite tooltip (set by the hosting control).
+		/// </summary>
+		public Func<object> CreateCompositeToolTipContent { get; set; }
+
+		/// <summary>
+		/// The default axis brushes, font brush, font and axis line brush.
+		/// </summary>
+		public void GetDefaultPalette(out BrushCollection axisX, out BrushCollection axisY, out Brush fontBrush, out FontInfo font, out Brush axisLineBrush)
+		{
+			axisX = new BrushCollection();
+			axisY = new BrushCollection();
+			fontBrush = new Brush { Fill = "#ff666666" };
+			font = new FontInfo();
+			axisLineBrush = new Brush { Fill = "#ff999999" };
+		}
+
 		public static DefaultPaletteInfo GetDefaultPalette()
 		{
 			PieChartStyleInfo pie = PieChartViewManager.GetDefaultBrushes(false);
@@ -362,20 +398,10 @@ namespace Infragistics.Controls.Charts
 
 	internal partial class XamDataChart : IWidgetInternalObject
 	{
-		private readonly SeriesCollection _series = new SeriesCollection();
-		private object _container;
 
 		public XamDataChart()
 		{
 			this.PixelScalingRatio = 1;
-			this.ViewportRect = Rect.Empty;
-			_series.CollectionChanged += (s, e) =>
-			{
-				if (e.NewItems != null)
-				{
-					foreach (Series series in e.NewItems) series.SeriesViewer = this;
-				}
-			};
 		}
 
 		object IWidgetInternalObject.ExternalObject
@@ -383,15 +409,10 @@ namespace Infragistics.Controls.Charts
 			get { return this.ExternalObject ?? (this.ExternalObject = new Infragistics.Win.DataVisualization.UltraDataChart(this)); }
 		}
 
-		public SeriesCollection Series { get { return _series; } }
 		public bool IsHosted { get; set; }
 		public string TitleTextStyle { get; set; }
 		public string SubtitleTextStyle { get; set; }
 
-		/// <summary>
-		/// Where the series are drawn (empty until laid out, which this stand-in does not do).
-		/// </summary>
-		public Rect ViewportRect { get; private set; }
 
 		public bool IsAttachedToUI { get; private set; }
 
@@ -415,10 +436,6 @@ namespace Infragistics.Controls.Charts
 			}
 		}
 
-		public void ProvideContainer(object container)
-		{
-			_container = container;
-		}
 
 		public void OnAttachedToUI() { this.IsAttachedToUI = true; }
 		public void OnDetachedFromUI() { this.IsAttachedToUI = false; }
@@ -437,7 +454,7 @@ namespace Infragistics.Controls.Charts
 		public Infragistics.Portable.Charts.VisualData.ChartVisualData ExportVisualData()
 		{
 			Infragistics.Portable.Charts.VisualData.ChartVisualData data = new Infragistics.Portable.Charts.VisualData.ChartVisualData();
-			foreach (Series series in _series)
+			foreach (Series series in this.Series)
 			{
 				data.SeriesNames.Add(series.Name);
 			}
@@ -476,8 +493,8 @@ namespace Infragistics.Controls.Charts
 			get { return true; }
 		}
 
-		public MarkerFillMode MarkerFillMode { get; private set; }
-		public MarkerOutlineMode MarkerOutlineMode { get; private set; }
+		public MarkerFillMode MarkerFillMode { get; set; }
+		public MarkerOutlineMode MarkerOutlineMode { get; set; }
 
 		public void UpdateMarkerFillMode(MarkerFillMode mode) { this.MarkerFillMode = mode; }
 		public void UpdateMarkerOutlineMode(MarkerOutlineMode mode) { this.MarkerOutlineMode = mode; }

@@ -26,7 +26,6 @@ namespace Infragistics.Controls.Charts
 		public double AutoExpandMarginMaximumValue { get; set; }
 		public bool IsHorizontalZoomEnabled { get; set; }
 		public bool IsVerticalZoomEnabled { get; set; }
-		public Rect WindowRect { get; set; }
 		public string Title { get; set; }
 		public string Subtitle { get; set; }
 		public HorizontalAlignment TitleHorizontalAlignment { get; set; }

@@ -5,9 +5,9 @@ namespace Infragistics.Controls.Charts
 {
 	internal enum ToolTipType { Default, Item, Category, None }
 
-	internal enum MarkerOutlineMode { Auto, MatchMarkerBrush, UseOuterSeriesBrush }
+	internal enum MarkerOutlineMode { Auto, MatchMarkerBrush, UseOuterSeriesBrush, Solid, UseSeriesOutline }
 
-	internal enum MarkerFillMode { Auto, MatchMarkerOutline, Normal }
+	internal enum MarkerFillMode { Auto, MatchMarkerOutline, Normal, Solid, UseSeriesFillResolvers }
 
 	internal enum LegendHighlightingMode { Auto, None, MatchSeries, Automatic = Auto }
 
@@ -20,7 +20,7 @@ namespace Infragistics.Controls.Charts
 		Unset, None, Automatic, Circle, Triangle, Pyramid, Square, Diamond, Pentagon, Hexagon, Tetragram, Pentagram, Hexagram, Hidden
 	}
 
-	internal enum ScatterItemSearchMode { Auto, None, NearestPoint, NearestPointOnLine }
+	internal enum ScatterItemSearchMode { Auto, None, NearestPoint, NearestPointOnLine, Unknown }
 
 	internal enum CategoryMode { Mode0, Mode1, Mode2 }
 

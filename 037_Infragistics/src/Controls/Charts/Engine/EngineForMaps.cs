@@ -293,29 +293,25 @@ namespace Infragistics.Controls.Charts
 	/// </summary>
 	internal abstract partial class Series : System.ComponentModel.INotifyPropertyChanged
 	{
-		private SeriesView _view;
-		private bool _viewMade;
+		private readonly SeriesView _view;
 
 		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
+		protected Series()
+		{
+			_view = this.CreateView();
+			if (_view != null)
+			{
+				this.OnViewCreated(_view);
+			}
+		}
+
 		/// <summary>
-		/// The series' view, made on first use through CreateView.
+		/// The series' view (made through CreateView when the series is made).
 		/// </summary>
 		public SeriesView View
 		{
-			get
-			{
-				if (!_viewMade)
-				{
-					_viewMade = true;
-					_view = this.CreateView();
-					if (_view != null)
-					{
-						this.OnViewCreated(_view);
-					}
-				}
-				return _view;
-			}
+			get { return _view; }
 		}
 
 		protected virtual SeriesView CreateView() { return null; }
@@ -335,7 +331,77 @@ namespace Infragistics.Controls.Charts
 
 		public virtual bool IsGeographic { get { return false; } }
 		public virtual bool HasMarkers { get { return false; } }
-		public virtual object CoercionMethods { get; set; }
+		protected internal object _coercionMethods;
+
+		public virtual object CoercionMethods
+		{
+			get { return _coercionMethods; }
+			set { _coercionMethods = value; }
+		}
+
+		public bool ExpectFunctions { get; set; }
+		public int Index { get; set; }
+		public int UniqueIndex { get; set; }
+		public bool MouseOverEnabled { get; set; }
+		public object SyncLink { get; set; }
+		public Infragistics.Portable.Graphics.Media.DoubleCollection DashArray { get; set; }
+		public Infragistics.Portable.Graphics.Media.PenLineCap DashCap { get; set; }
+		public double MiterLimit { get; set; }
+
+		public void ProvideViewport(Rect viewport)
+		{
+			this.Viewport = viewport;
+		}
+
+		/// <summary>
+		/// The name of the member path property a name stands for (a series that renames its paths
+		/// maps them here; by default the name itself).
+		/// </summary>
+		protected virtual string ResolveMemberPath(string memberPathName)
+		{
+			return memberPathName;
+		}
+
+		/// <summary>
+		/// Copies the hosted series' visual data into the host's.
+		/// </summary>
+		protected void CopyVisualData(object target, object source)
+		{
+			Infragistics.Portable.Charts.VisualData.SeriesVisualData to = target as Infragistics.Portable.Charts.VisualData.SeriesVisualData;
+			Infragistics.Portable.Charts.VisualData.SeriesVisualData from = source as Infragistics.Portable.Charts.VisualData.SeriesVisualData;
+			if (to != null && from != null)
+			{
+				to.CopyFrom(from);
+			}
+		}
+
+		/// <summary>
+		/// A hosted series takes no pointer events of its own (its host does).
+		/// </summary>
+		protected void DisableCursorEventsForSeries(Series series)
+		{
+			series.MouseOverEnabled = false;
+		}
+
+		protected void ForceIndexUpdate(Series series)
+		{
+			series.Index = this.Index;
+		}
+
+		protected HighlightingInfo GetSeriesHighlightingInfo(Series series, object item, Point world, bool forceFullRange)
+		{
+			return series.GetHighlightingInfo(item, world, forceFullRange);
+		}
+
+		protected HighlightingInfo GetSeriesMarkerHighlightingInfo(Series series, object item, Point world, bool forceFullRange)
+		{
+			return series.GetMarkerHighlightingInfo(item, world, forceFullRange);
+		}
+
+		protected object GetSeriesItem(Series series, Point world)
+		{
+			return series.GetItem(world);
+		}
 		protected virtual bool UseDeferredMouseEnterAndLeave { get { return false; } }
 		protected virtual bool IsHighlightingSupported { get { return false; } }
 		protected internal virtual bool HasIndividualElements { get { return false; } }
@@ -370,11 +436,13 @@ namespace Infragistics.Controls.Charts
 		public virtual DataContext GetHitDataContext(Point position, bool isFinger) { return null; }
 		public virtual void StyleUpdated() { }
 		protected virtual void ExportVisualDataOverride(object svd) { }
+		protected virtual double ResolveDefaultMarkerFillOpacity() { return 1; }
+		protected internal virtual double GetResolvedMarkerThickness() { return 1; }
 
 		/// <summary>
 		/// The series' visual data (what it would draw; empty, since nothing is laid out).
 		/// </summary>
-		public object ExportVisualData()
+		public Infragistics.Portable.Charts.VisualData.SeriesVisualData ExportVisualData()
 		{
 			Infragistics.Portable.Charts.VisualData.SeriesVisualData svd = new Infragistics.Portable.Charts.VisualData.SeriesVisualData();
 			this.ExportVisualDataOverride(svd);
@@ -387,14 +455,14 @@ namespace Infragistics.Controls.Charts
 		}
 	}
 
-	internal abstract partial class MarkerSeries
-	{
-		protected virtual double ResolveDefaultMarkerFillOpacity() { return 1; }
-		protected internal virtual double GetResolvedMarkerThickness() { return 1; }
-	}
 
 	internal partial class SeriesView
 	{
+		/// <summary>
+		/// Whether this view draws a thumbnail (an overview) rather than the series itself.
+		/// </summary>
+		public bool IsThumbnailView { get; set; }
+
 		protected internal virtual void OnContextProvided(RenderingContext context, RenderingContext hitContext)
 		{
 			this.Context = context;
@@ -413,17 +481,180 @@ namespace Infragistics.Controls.Charts
 	internal abstract partial class ScatterTriangulationSeries : Series
 	{
 		public event TriangulationStatusEventHandler TriangulationStatusChanged;
-
-		internal void RaiseTriangulationStatusChanged(int status)
-		{
-			if (this.TriangulationStatusChanged != null)
-			{
-				this.TriangulationStatusChanged(this, new TriangulationStatusEventArgs(status));
-			}
-		}
 	}
 
 	internal partial class ScatterAreaSeries : ScatterTriangulationSeries { }
 
 	internal partial class ScatterContourSeries : ScatterTriangulationSeries { }
+
+	internal abstract partial class MarkerSeries
+	{
+		public MarkerType MarkerType { get; set; }
+		public double MarkerThickness { get; set; }
+		public CollisionAvoidanceType MarkerCollisionAvoidance { get; set; }
+	}
+
+	internal partial class ScatterBase
+	{
+		public ScatterItemSearchMode ItemSearchMode { get; set; }
+		public int ItemSearchThreshold { get; set; }
+		public bool IsCustomScatterStyleAllowed { get; set; }
+		public bool IsCustomScatterMarkerStyleAllowed { get; set; }
+		public event AssigningScatterStyleEventHandler AssigningScatterStyle;
+		public event AssigningScatterMarkerStyleEventHandler AssigningScatterMarkerStyle;
+	}
+
+	internal partial class BubbleSeries
+	{
+		public string RadiusMemberPath { get; set; }
+		public SizeScale RadiusScale { get; set; }
+		public bool RadiusScaleUseGlobalValues { get; set; }
+		public string FillMemberPath { get; set; }
+		public BrushScale FillScale { get; set; }
+		public bool FillScaleUseGlobalValues { get; set; }
+		public string LabelMemberPath { get; set; }
+		public double MarkerBrushBrightness { get; set; }
+		public double MarkerOutlineBrightness { get; set; }
+		public bool MarkerOutlineUsesFillScale { get; set; }
+	}
+
+	internal abstract partial class ScatterTriangulationSeries
+	{
+		public NumericXAxis XAxis { get; set; }
+		public NumericYAxis YAxis { get; set; }
+		public string XMemberPath { get; set; }
+		public string YMemberPath { get; set; }
+		public System.Collections.IEnumerable TrianglesSource { get; set; }
+		public string TriangleVertexMemberPath1 { get; set; }
+		public string TriangleVertexMemberPath2 { get; set; }
+		public string TriangleVertexMemberPath3 { get; set; }
+	}
+
+	internal partial class ScatterAreaSeries
+	{
+		public string ColorMemberPath { get; set; }
+		public ColorScale ColorScale { get; set; }
+	}
+
+	internal partial class ScatterContourSeries
+	{
+		public string ValueMemberPath { get; set; }
+		public ValueBrushScale FillScale { get; set; }
+		public ContourValueResolver ValueResolver { get; set; }
+	}
+
+	internal abstract partial class ShapeSeriesBase
+	{
+		public NumericXAxis XAxis { get; set; }
+		public NumericYAxis YAxis { get; set; }
+		public string ShapeMemberPath { get; set; }
+		public double ShapeFilterResolution { get; set; }
+		public ShapeItemSearchMode ItemSearchMode { get; set; }
+		public int ItemSearchThreshold { get; set; }
+		public int ItemSearchPointsThreshold { get; set; }
+		public Style ShapeStyle { get; set; }
+		public StyleSelector ShapeStyleSelector { get; set; }
+		public bool IsCustomShapeStyleAllowed { get; set; }
+		public bool IsCustomShapeMarkerStyleAllowed { get; set; }
+		public event AssigningShapeStyleEventHandler AssigningShapeStyle;
+		public event AssigningShapeMarkerStyleEventHandler AssigningShapeMarkerStyle;
+	}
+
+	internal partial class ScatterPolygonSeries
+	{
+		public Style MarkerStyle { get; set; }
+	}
+
+	/// <summary>
+	/// The view of an annotation layer: what it shows can be cleared at once.
+	/// </summary>
+	internal class AnnotationLayerView : SeriesView
+	{
+		public AnnotationLayerView(Series model) : base(model) { }
+
+		public bool IsCleared { get; private set; }
+
+		public void ClearImmediately()
+		{
+			this.IsCleared = true;
+		}
+	}
+
+	internal abstract partial class Axis
+	{
+		public SeriesViewer SeriesViewer { get; set; }
+	}
+
+	/// <summary>
+	/// A numeric axis maps values through its scaler (linear unless one is set) and the window.
+	/// </summary>
+	internal abstract partial class NumericAxisBase
+	{
+		private NumericScaler _scaler;
+
+		public bool IsDisabled { get; set; }
+		public bool IsInverted { get; set; }
+
+		public NumericScaler Scaler
+		{
+			get { return _scaler ?? (_scaler = this is NumericYAxis ? (NumericScaler)new VerticalLinearScaler() : new HorizontalLinearScaler()); }
+			set { _scaler = value; this.UpdateRange(true); }
+		}
+
+		/// <summary>
+		/// Works out the actual range through the scaler and hands it to the scaler.
+		/// </summary>
+		public bool UpdateRange(bool immediate)
+		{
+			double min, max;
+			this.Scaler.CalculateRange(this, this.ActualMinimumValue, this.ActualMaximumValue, out min, out max);
+			bool changed = min != this.Scaler.ActualMinimumValue || max != this.Scaler.ActualMaximumValue;
+			this.Scaler.ActualMinimumValue = min;
+			this.Scaler.ActualMaximumValue = max;
+			return changed;
+		}
+
+		public double GetScaledValue(double unscaledValue, ScalerParams p)
+		{
+			return this.Scaler.GetScaledValue(unscaledValue, p);
+		}
+
+		public double GetUnscaledValue(double scaledValue, ScalerParams p)
+		{
+			return this.Scaler.GetUnscaledValue(scaledValue, p);
+		}
+
+		private ScalerParams ViewerParams
+		{
+			get
+			{
+				Rect window = this.SeriesViewer != null ? this.SeriesViewer.ActualWindowRect : new Rect(0, 0, 1, 1);
+				Rect viewport = this.SeriesViewer != null ? this.SeriesViewer.ViewportRect : Rect.Empty;
+				return new ScalerParams(window, viewport, this.IsInverted);
+			}
+		}
+
+		/// <summary>
+		/// The pixel of a value in the chart's current window and viewport.
+		/// </summary>
+		public double ScaleValue(double value)
+		{
+			return this.GetScaledValue(value, this.ViewerParams);
+		}
+
+		public double UnscaleValue(double value)
+		{
+			return this.GetUnscaledValue(value, this.ViewerParams);
+		}
+
+		public Infragistics.Portable.Charts.VisualData.AxisVisualData ExportVisualData()
+		{
+			return new Infragistics.Portable.Charts.VisualData.AxisVisualData
+			{
+				Name = this.GetType().Name,
+				MinimumValue = this.Scaler.ActualMinimumValue,
+				MaximumValue = this.Scaler.ActualMaximumValue
+			};
+		}
+	}
 }

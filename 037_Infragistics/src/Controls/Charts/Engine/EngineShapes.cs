@@ -255,6 +255,14 @@ namespace Infragistics.Portable.Charts.VisualData
 		}
 
 		public List<MarkerVisualData> MarkerShapes { get; private set; }
+
+		/// <summary>
+		/// Takes the other's markers (a host series shows what its hosted series drew).
+		/// </summary>
+		public void CopyFrom(SeriesVisualData other)
+		{
+			this.MarkerShapes.AddRange(other.MarkerShapes);
+		}
 	}
 
 	/// <summary>

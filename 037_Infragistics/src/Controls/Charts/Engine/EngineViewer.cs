@@ -56,6 +56,115 @@ namespace Infragistics.Controls
 	internal partial class SeriesViewer : System.ComponentModel.INotifyPropertyChanged
 	{
 		private SeriesViewerView _viewerView;
+		private readonly SeriesCollection _series = new SeriesCollection();
+		private readonly List<object> _backgroundContent = new List<object>();
+
+		public SeriesViewer()
+		{
+			this.ActualPixelScalingRatio = 1;
+			this.ViewportRect = Rect.Empty;
+			this.WindowRect = new Rect(0, 0, 1, 1);
+			_series.CollectionChanged += (s, e) =>
+			{
+				if (e.NewItems != null)
+				{
+					foreach (Series series in e.NewItems) series.SeriesViewer = this;
+				}
+			};
+			_viewerView = this.CreateView();
+			this.OnViewCreated(_viewerView);
+		}
+
+		public string Name { get; set; }
+		public SeriesCollection Series { get { return _series; } }
+
+		/// <summary>
+		/// Where the series are drawn (empty until laid out, which this stand-in does not do).
+		/// </summary>
+		public Rect ViewportRect { get; protected internal set; }
+		public Rect WindowRect { get; set; }
+		public double WindowRectMinWidth { get; set; }
+		public double ActualPixelScalingRatio { get; set; }
+		public ZoomCoercionMode ZoomCoercionMode { get; set; }
+		public ZoomCoercionMode CachedZoomCoercionMode { get; set; }
+		public bool SuspendWindowRect { get; set; }
+		public bool IgnoreActualWindowRecalculate { get; set; }
+		public ModifierKeys DragModifier { get; set; }
+		public Infragistics.Portable.CompositeCustomContent ToolTipContainer { get; set; }
+		public RenderScheduler CanvasRenderScheduler { get; private set; } = new RenderScheduler();
+		public object Container { get; private set; }
+
+		public Rect EffectiveViewport
+		{
+			get { return this.ComputeEffectiveViewport(this.ViewportRect); }
+		}
+
+		public Rect ContentViewport
+		{
+			get { return this.GetCurrentContentViewport(this.ViewportRect, this.EffectiveViewport, this.ActualWindowRect); }
+		}
+
+		public void ProvideContainer(object container)
+		{
+			this.Container = container;
+		}
+
+		/// <summary>
+		/// Sets the window (the part of the world shown); the actual window follows it.
+		/// </summary>
+		public void WindowNotify(Rect window, bool animate)
+		{
+			if (this.SuspendWindowRect)
+			{
+				return;
+			}
+			this.WindowRect = window;
+			this.ActualWindowRect = this.CalculateActualWindowRect();
+		}
+
+		protected void UpdateWindowRect(double scaleHorizontal, double scaleVertical)
+		{
+			this.UpdateAcutalWindowProperties();
+		}
+
+		public void AttachSeries(Series series)
+		{
+			series.SeriesViewer = this;
+		}
+
+		public void RemoveSeries(Series series)
+		{
+			if (series.SeriesViewer == this)
+			{
+				series.SeriesViewer = null;
+			}
+		}
+
+		protected void UpdateAxisViewport(Axis axis)
+		{
+			NumericAxisBase numeric = axis as NumericAxisBase;
+			if (numeric != null)
+			{
+				numeric.SeriesViewer = this;
+				numeric.UpdateRange(true);
+			}
+		}
+
+		/// <summary>
+		/// Background content (the map's imagery) that draws when the chart asks it to.
+		/// </summary>
+		public void RegisterBackgroundContent(Infragistics.Portable.Components.DependencyObject source, Action<bool> handler)
+		{
+			_backgroundContent.Add(source);
+		}
+
+		public void UnRegisterBackgroundContent(Infragistics.Portable.Components.DependencyObject source)
+		{
+			_backgroundContent.Remove(source);
+		}
+
+		protected void DeferBackgroundRefresh() { }
+		protected void UpdateOverviewPlusDetailPaneControlPanelVisibility() { }
 		private Rect _actualWindowRect = new Rect(0, 0, 1, 1);
 
 		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -63,19 +172,11 @@ namespace Infragistics.Controls
 		public event RectChangedEventHandler ActualWindowRectChanged;
 
 		/// <summary>
-		/// The chart's view, made on first use through CreateView.
+		/// The chart's view (made through CreateView when the chart is made).
 		/// </summary>
 		public SeriesViewerView View
 		{
-			get
-			{
-				if (_viewerView == null)
-				{
-					_viewerView = this.CreateView();
-					this.OnViewCreated(_viewerView);
-				}
-				return _viewerView;
-			}
+			get { return _viewerView; }
 		}
 
 		protected virtual SeriesViewerView CreateView() { return new SeriesViewerView(this); }
@@ -159,13 +260,28 @@ namespace Infragistics.Controls
 		}
 
 		public SeriesViewer Model { get; private set; }
+		public SeriesViewerViewManager ViewManager { get; private set; } = new SeriesViewerViewManager();
+		public RenderingContext BackgroundContext { get; private set; }
+		public Infragistics.Portable.Graphics.Shapes.Line HorizontalCrosshairLine { get; private set; } = new Infragistics.Portable.Graphics.Shapes.Line();
+		public Infragistics.Portable.Graphics.Shapes.Line VerticalCrosshairLine { get; private set; } = new Infragistics.Portable.Graphics.Shapes.Line();
+
+		public virtual void StyleUpdated() { }
+		protected void UpdateOverviewPlusDetailPaneVisibility() { }
 
 		protected internal virtual void SetDefaultBrushes() { }
-		protected internal virtual void ProvideBackgroundContext(RenderingContext context) { }
+		protected internal virtual void ProvideBackgroundContext(RenderingContext context) { this.BackgroundContext = context; }
 		protected virtual void ProvideBackgroundViewport(Rect viewport) { }
 		protected virtual void RenderOverride() { }
 		protected internal virtual InteractionState ResolveDefaultInteraction(bool isFinger) { return InteractionState.DragPan; }
 		protected internal virtual void ActualMobileModeChanged(bool actualMobileMode) { }
 		protected internal virtual bool RequiresBackground { get { return false; } }
+	}
+
+	/// <summary>
+	/// Drawing that waits on other work (tiles) before it runs.
+	/// </summary>
+	internal class RenderScheduler
+	{
+		public List<object> DependsOn { get; private set; } = new List<object>();
 	}
 }

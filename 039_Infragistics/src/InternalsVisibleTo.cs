@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests work on the map's engine under the control, which refuses without a licence.
+[assembly: InternalsVisibleTo("Library.Tests")]

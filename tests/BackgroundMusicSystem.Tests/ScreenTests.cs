@@ -1,0 +1,337 @@
+// The program's library, playlist, settings and user screens as the main window opens them: each
+// test does one job through the screen's own handlers and checks its result in the database.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using BackgroundMusicSystem.Database;
+using BackgroundMusicSystem.Security;
+using BackgroundMusicSystem.Tools;
+using Dapper;
+using EvteRio.Windows.iGridLib;
+using Xunit;
+
+namespace BackgroundMusicSystem.Tests
+{
+    [Collection("Program database")]
+    public class ScreenTests
+    {
+        readonly DatabaseFixture db;
+        public ScreenTests(DatabaseFixture db) { this.db = db; }
+
+        /// <summary>A 44.1 kHz stereo tone between lead and tail silence, with a RIFF INFO title and artist.</summary>
+        static string Wav(string folder, string name, string title, string artist, double lead, double seconds, double tail)
+        {
+            const int rate = 44100;
+            int a = (int)(rate * lead), b = a + (int)(rate * seconds), total = b + (int)(rate * tail);
+            var info = new MemoryStream();
+            info.Write(Encoding.ASCII.GetBytes("INFO"), 0, 4);
+            foreach (var (id, text) in new[] { ("INAM", title), ("IART", artist) })
+            {
+                var value = Encoding.ASCII.GetBytes(text + "\0");
+                info.Write(Encoding.ASCII.GetBytes(id), 0, 4);
+                info.Write(BitConverter.GetBytes(value.Length), 0, 4);
+                info.Write(value, 0, value.Length);
+                if (value.Length % 2 == 1) info.WriteByte(0);
+            }
+            Directory.CreateDirectory(folder);
+            var path = Path.Combine(folder, name);
+            using (var w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + total * 4 + 8 + (int)info.Length); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)2); w.Write(rate); w.Write(rate * 4); w.Write((short)4); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(total * 4);
+                for (int i = 0; i < total; i++)
+                {
+                    short s = i >= a && i < b ? (short)(16000 * Math.Sin(2 * Math.PI * 440 * i / rate)) : (short)0;
+                    w.Write(s); w.Write(s);
+                }
+                w.Write("LIST".ToCharArray()); w.Write((int)info.Length); w.Write(info.ToArray());
+            }
+            return path;
+        }
+
+        static string NewFolder() => Path.Combine(Path.GetTempPath(), "bms-screens-" + Guid.NewGuid().ToString("N"));
+
+        static object Call(object target, string method, params object[] args) =>
+            target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Single(m => m.Name == method && m.GetParameters().Length == args.Length &&
+                             m.GetParameters().Zip(args, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(ok => ok))
+                .Invoke(target, args);
+
+        static T Field<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+
+        /// <summary>Runs the action on the next modal form of type T that shows (the action closes it).</summary>
+        static void OnModal<T>(Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        static frmMDI OpenMainWindow()
+        {
+            TestAudio.FreeAudioEngine();
+            var main = new frmMDI();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        static T Query<T>(string sql, object param = null)
+        {
+            using (var connection = DatabaseConnection.GetConnection())
+            {
+                connection.Open();
+                return connection.QueryFirstOrDefault<T>(sql, param);
+            }
+        }
+
+        [Fact]
+        public void TheMusicLibraryImportsAFolderFindsEditsAndReportsAMissingSong()
+        {
+            string media = NewFolder(), album = Path.Combine(NewFolder(), "album");
+            Directory.CreateDirectory(media);
+            Properties.Settings.Default.updateBaseDirectory = media;
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            var files = new[]
+            {
+                Wav(album, tag + "harbour.wav", "Harbour " + tag, "The Tides; Neon", 1.0, 3.0, 1.0),
+                Wav(album, tag + "fern.wav", "Fern " + tag, "Greenhouse", 0.5, 2.0, 0.5),
+            };
+
+            using (var main = OpenMainWindow())
+            {
+                main.MusicLibraryToolStripMenuItem.PerformClick();
+                var library = main.MdiChildren.OfType<AudioLibrary>().Single();
+
+                Call(library, "AddFileToDatabase", (IEnumerable<string>)files.ToList());
+                Call(library, "searchText", "Harbour " + tag);
+
+                Assert.Equal(1, library.IGrid1.Rows.Count);
+                var id = (Guid)library.IGrid1.Cells[0, "Id"].Value;
+                var song = DBRoutines.Select_Song(id);
+                Assert.Equal(("The Tides", "Neon"), (song.Artist1, song.Artist2));
+                Assert.InRange(song.CueMarkerStart, 0.95, 1.05);   // the tone starts after 1 s of silence
+                Assert.InRange(song.CueMarkerMix, 3.95, 4.05);     // and ends 3 s later
+                Assert.True(File.Exists(Path.Combine(media, tag + "harbour.wav")));
+
+                using (var editor = new AudioEditor { SongId = id })
+                {
+                    editor.Show();
+                    Application.DoEvents();
+                    editor.txtTitle.Text = "Harbour edited " + tag;
+                    editor.btnSave_Click(editor.btnSave, EventArgs.Empty);
+                }
+                Assert.Equal("Harbour edited " + tag, DBRoutines.Select_Song(id).Title);
+
+                File.Delete(Path.Combine(media, tag + "fern.wav"));
+                Call(library, "scanForMissingSoundfiles");   // ends by opening Explorer, which is not here
+                string report = File.ReadAllText(Application.CommonAppDataPath + @"\reports\" + "Missing Soundfiles " + DateTime.Now.ToString("dd-MM-yyyy") + ".txt");
+                Assert.Contains(tag + "fern.wav", report);
+                Assert.DoesNotContain(tag + "harbour.wav", report);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TheAnnouncementLibraryFilesAMessageInANewCategoryAndAnExactTimeEventCallsIt()
+        {
+            MachineConfiguration.Machine_Name = "MSG-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            MachineConfiguration.Register_Workstation(false, 71, 71);
+            Zones.Zones_Configure_Zones_FirstTime();
+            string media = NewFolder(), category = "Offers " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Directory.CreateDirectory(media);
+            Properties.Settings.Default.updateBaseDirectory = media;
+            string file = Wav(NewFolder(), "offer.wav", category + " spot", "Shop", 0.2, 2.0, 0.2);
+
+            using (var main = OpenMainWindow())
+            {
+                // The licence stand-in keeps the menu item closed, so the screen is opened as its menu would.
+                var library = new MessageLibrary { MdiParent = main };
+                library.Show();
+                using (var manager = new NonMusicCategoryManager())
+                {
+                    manager.Show();
+                    manager.ToolStripButton1_Click(null, EventArgs.Empty);
+                    int row = manager.IGrid1.Rows.Count - 1;
+                    manager.IGrid1.Cells[row, "Name"].Value = category;
+                    manager.IGrid1_AfterCommitEdit(manager.IGrid1, new iGAfterCommitEditEventArgs(row, 1));
+                }
+                var categoryId = Query<Guid>("SELECT Id FROM message_categories WHERE Name = @category", new { category });
+
+                Call(library, "AddFileToDatabase", file, categoryId);
+                Call(library, "searchText", category);
+                var messageId = Query<Guid>("SELECT ID FROM messages WHERE fk_message_categories_id = @categoryId", new { categoryId });
+                Assert.Contains(Enumerable.Range(0, library.IGrid1.Rows.Count), r => Equals(library.IGrid1.Cells[r, "Title"].Value, category + " spot"));
+
+                using (var editor = new frmMessageEditor { MessageId = messageId })
+                {
+                    editor.Show();
+                    Application.DoEvents();
+                    editor.txtTitle.Text = category + " spot, edited";
+                    editor.btnSave_Click(null, EventArgs.Empty);
+                }
+                Assert.Equal(category + " spot, edited", NonMusicItems.Select_Message(messageId).Title);
+
+                using (var exact = new ExactManager())
+                {
+                    exact.Show();
+                    exact.ComboZone.SelectedIndex = exact.ComboZone.Items.Count - 1;
+                    exact.TextName.Text = "Closing call";
+                    exact.ComboDay.SelectedIndex = 5;
+                    exact.ComboCategory.SelectedIndex = exact.ComboCategory.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == category);
+                    exact.ButtonSave_Click(null, EventArgs.Empty);
+                }
+                Assert.Equal(5, Query<int>("SELECT day_of_week FROM exact_timed_events WHERE fk_message_category = @categoryId", new { categoryId }));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void APlaylistGetsSongsFromTheChooserAndItsRulesReadBack()
+        {
+            string title = "Chosen " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var songId = Guid.NewGuid();
+            using (var connection = DatabaseConnection.GetConnection())
+            {
+                connection.Open();
+                connection.Execute("Upsert_Song", new { Id = songId, Title = title, Artist1 = "Owls", AudioFilename = "chosen.wav" }, commandType: System.Data.CommandType.StoredProcedure);
+            }
+
+            using (var main = OpenMainWindow())
+            {
+                main.PlaylistsToolStripMenuItem.PerformClick();
+                var editor = main.MdiChildren.OfType<FrmSetListEditor>().Single();
+                Call(editor, "ToolStripButtonAddChannel_Click_1", null, EventArgs.Empty);
+                var sets = Field<iGrid>(editor, "iGridSets");
+                sets.Rows[sets.Rows.Count - 1].Selected = true;   // a new channel shows its rules as stored
+                var channelId = (Guid)sets.Cells[sets.Rows.Count - 1, 0].Value;
+
+                OnModal<DialogPopupLibrary>(chooser =>
+                {
+                    chooser.TextBoxSearch.Text = title;
+                    chooser.ButtonSearch_Click(null, EventArgs.Empty);
+                    chooser.IGrid1.Rows[0].Selected = true;
+                    chooser.DialogResult = DialogResult.OK;
+                });
+                Call(editor, "toolStripButton1_Click", null, EventArgs.Empty);
+                Call(editor, "toolStripButton2_Click", null, EventArgs.Empty);
+                editor.CharacteristicSettings1.MaxSequence = 2;
+                editor.RuleYesterdayArtistActive.Checked = true;
+                editor.YesterdayArtistMinutes.Value = 70;
+                Call(editor, "ButtonSaveChannel_Click_1", null, EventArgs.Empty);
+                editor.Close();
+
+                Assert.Equal(songId, Query<Guid>("SELECT fk_song_id FROM channel_songs WHERE fk_channel_id = @channelId", new { channelId }));
+                var stored = DBRoutines.Select_Channel(channelId);
+                Assert.Equal((2, true, 70), (stored.setAttrib_1_amount, stored.yesterday_artist_rule_on, stored.yesterday_artist_rule_mins));
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TheSettingsScreenStoresAnUpdateScheduleAMixinAndAnImportFolderAndShowsThemAgain()
+        {
+            MachineConfiguration.Machine_Name = "SET-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            MachineConfiguration.Register_Workstation(false, 81, 81);
+            Zones.Zones_Configure_Zones_FirstTime();
+            string name = "Nightly " + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+            using (var main = OpenMainWindow())
+            {
+                OnModal<frmSettings>(settings =>
+                {
+                    Assert.True(settings.IGrid1.Cols["Setting"].Width > 100);   // fitted to the values it shows
+
+                    settings.ToolStripButtonNewUpdate_Click(null, EventArgs.Empty);
+                    int row = settings.IGridUpdateSchedule.Rows.Count - 1;
+                    settings.IGridUpdateSchedule.Cells[row, "name"].Value = name;
+                    settings.IGridUpdateSchedule_AfterCommitEdit(null, new iGAfterCommitEditEventArgs(row, 1));
+                    settings.IGridUpdateSchedule.Cells[row, "Expression"].Value = "0 0 3 * * ?";
+                    settings.IGridUpdateSchedule.Cells[row, "Include"].Value = 1;
+                    settings.IGridUpdateSchedule_AfterCommitEdit(null, new iGAfterCommitEditEventArgs(row, 2));
+
+                    var zones = Field<iGrid>(settings, "iGridZones");
+                    zones.SetCurRow(zones.Rows.Count - 1);
+                    var mixins = Field<iGrid>(settings, "iGridMixins");
+                    settings.ToolStripButton_AddMixin_Click(null, EventArgs.Empty);
+                    mixins.Cells[mixins.Rows.Count - 1, "name"].Value = name;
+                    settings.iGridMixins_AfterCommitEdit(null, new iGAfterCommitEditEventArgs(mixins.Rows.Count - 1, 1));
+                    settings.Close();
+                });
+                main.SettingsToolStripMenuItem.PerformClick();
+
+                Assert.Equal(1, Query<int>("SELECT Include FROM updateConfig WHERE Name = @name", new { name }));
+                Assert.Equal(1, Query<int>("SELECT COUNT(*) FROM seasonal_mixins WHERE name = @name", new { name }));
+
+                bool shown = false;
+                OnModal<frmSettings>(settings =>
+                {
+                    shown = Enumerable.Range(0, settings.IGridUpdateSchedule.Rows.Count).Any(r => Equals(settings.IGridUpdateSchedule.Cells[r, "Name"].Value, name));
+                    settings.Close();
+                });
+                main.SettingsToolStripMenuItem.PerformClick();
+                Assert.True(shown);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void AUserAddedWithPermissionsAndAPasswordOpensOnlyTheirMenus()
+        {
+            string name = "Shop " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var saved = Current.CurrentUser;
+            using (var main = OpenMainWindow())
+            {
+                OnModal<ManageUsers>(users =>
+                {
+                    OnModal<NewUser>(dialog =>
+                    {
+                        dialog.TextBoxUsername.Text = name;
+                        dialog.AcceptButton.PerformClick();
+                    });
+                    users.UltraToolbarsManager1_ToolClick(null, new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(users.UltraToolbarsManager1.Tools["Add User"]));
+                    var rows = users.UltraGridUsers.Rows;
+                    var row = Enumerable.Range(0, rows.Count).Select(i => rows[i]).Single(r => Equals(r.Cells["Name"].Value, name));
+                    users.UltraGridUsers.ActiveRow = row;
+                    users.UltraGridUsers.Selected.Rows.Add(row);
+                    users.UltraCheckEditor1.Checked = true;   // music library
+                    users.UltraCheckEditor10.Checked = true;  // playlists
+                    OnModal<ChangePassword>(dialog =>
+                    {
+                        dialog.TextBoxPassword.Text = "till-42";
+                        dialog.TextBoxConfirm.Text = "till-42";
+                        dialog.AcceptButton.PerformClick();
+                    });
+                    users.UltraButtonChangePassword_Click(null, EventArgs.Empty);
+                    users.UltraButtonSaveUser_Click(null, EventArgs.Empty);
+                    users.Close();
+                });
+                main.UsersToolStripMenuItem.PerformClick();
+
+                var user = LoadUser.GetUser(name);
+                Assert.True(PasswordHasher.VerifyPassword("till-42", Convert.FromBase64String(user.PasswordSalt), Convert.FromBase64String(user.Password)));
+                Current.CurrentUser = user;
+                main.Apply_Permissions();
+                Assert.True(main.MusicLibraryToolStripMenuItem.Enabled);
+                Assert.True(main.PlaylistsToolStripMenuItem.Enabled);
+                Assert.False(main.SettingsToolStripMenuItem.Enabled);
+                Assert.False(main.UsersToolStripMenuItem.Enabled);
+                main.Close();
+            }
+            Current.CurrentUser = saved;
+        }
+    }
+}
