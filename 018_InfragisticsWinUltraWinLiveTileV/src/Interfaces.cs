@@ -129,7 +129,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
 	}
 
 	/// <summary>Gives the pixel size of a template image at a display scale.</summary>
-	public interface IImageSizeProvider : IPropChangeNotify
+	public interface IImageSizeProvider : IAppearanceSetOwner
 	{
 		/// <summary>The size of the image at the scale.</summary>
 		Size GetImageSize( ResolutionScale resolutionScale, TileImageSize imageSize );
@@ -211,10 +211,10 @@ namespace Infragistics.Win.UltraWinLiveTileView
 
 namespace Infragistics.Win.UltraWinLiveTileView.Internal
 {
-	internal delegate void PanScrollHandler( object sender, PanScrollEventArgs e );
-	internal delegate void PanDragHandler( object sender, PanDragEventArgs e );
-	internal delegate void PanGestureCompletedHandler( object sender, PanGestureCompletedEventArgs e );
-	internal delegate void PressAndHoldReleasedHandler( object sender, PressAndHoldReleasedEventArgs e );
+	internal delegate void PanScrollHandler( GestureManager sender, PanScrollEventArgs e );
+	internal delegate void PanDragHandler( GestureManager sender, PanDragEventArgs e );
+	internal delegate void PanGestureCompletedHandler( GestureManager sender, PanGestureCompletedEventArgs e );
+	internal delegate void PressAndHoldReleasedHandler( GestureManager sender, PressAndHoldReleasedEventArgs e );
 }
 
 namespace Infragistics.Win.UltraWinLiveTileView.Designer

@@ -74,7 +74,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
 				T item;
 
 				if ( !this.TryGetValue( key, out item ) )
-					throw new ArgumentException( SR.GetString( "LE_ArgumentException_13" ), "key" );
+					throw new ArgumentException( SR.GetString( "KeyedCollection_Exception_KeyNotFound", key ), "key" );
 
 				return item;
 			}
@@ -210,7 +210,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
 				key = item.GenerateKey();
 
 			if ( this.keys != null && this.keys.ContainsKey( key ) )
-				throw new ArgumentException( SR.GetString( "LE_ArgumentException_13" ), "key" );
+				throw new ArgumentException( SR.GetString( "KeyedCollection_Exception_DuplicateKey", key ), "key" );
 
 			if ( this.list == null )
 			{
@@ -331,7 +331,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
 			T item;
 
 			if ( newKey != null && this.keys != null && this.keys.ContainsKey( newKey ) )
-				throw new ArgumentException( SR.GetString( "LE_ArgumentException_13" ), "key" );
+				throw new ArgumentException( SR.GetString( "KeyedCollection_Exception_DuplicateKey", newKey ), "key" );
 
 			if ( oldKey != null && this.keys != null && this.keys.TryGetValue( oldKey, out item ) )
 			{

@@ -168,6 +168,11 @@ namespace Infragistics.Win.UltraWinLiveTileView
         public Rectangle Bounds
         {
             get { return new Rectangle(this.Location, this.Size); }
+            set
+            {
+                this.Location = value.Location;
+                this.Size = value.Size;
+            }
         }
 
         /// <summary>

@@ -80,4 +80,10 @@ namespace Infragistics.Win.UltraWinGrid
 		Deferred,
 		Immediate,
 	}
+
+	public enum ViewStyle
+	{
+		SingleBand,
+		MultiBand,
+	}
 }

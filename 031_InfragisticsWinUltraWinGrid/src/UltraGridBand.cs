@@ -121,6 +121,14 @@ namespace Infragistics.Win.UltraWinGrid
 				this.Add((UltraGridColumn)column);
 		}
 
+		/// <summary>Adds an unbound column with the key.</summary>
+		public UltraGridColumn Add(string key)
+		{
+			UltraGridColumn column = new UltraGridColumn(key);
+			this.Add(column);
+			return column;
+		}
+
 		/// <summary>True when a column has the key (case-insensitive).</summary>
 		public bool Exists(string key)
 		{

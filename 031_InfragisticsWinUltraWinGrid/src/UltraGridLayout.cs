@@ -61,6 +61,9 @@ namespace Infragistics.Win.UltraWinGrid
 		public ScrollBounds ScrollBounds { get; set; }
 
 		public ScrollStyle ScrollStyle { get; set; }
+
+		/// <summary>Whether child bands show (the stand-in grid shows the first band only).</summary>
+		public ViewStyle ViewStyle { get; set; }
 	}
 
 	/// <summary>

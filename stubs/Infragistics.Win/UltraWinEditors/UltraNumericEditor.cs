@@ -5,8 +5,18 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
 {
+	/// <summary>The kind of number a numeric editor takes.</summary>
+	public enum NumericType
+	{
+		Integer,
+		Double,
+		Decimal,
+	}
+
 	public class UltraNumericEditor : NumericUpDown
 	{
+		private NumericType numericType;
+
 		public UltraNumericEditor()
 		{
 			this.Minimum = decimal.MinValue;
@@ -45,6 +55,20 @@ namespace Infragistics.Win.UltraWinEditors
 		public string MaskInput { get; set; }
 
 		public bool AlwaysInEditMode { get; set; }
+
+		/// <summary>The kind of number taken: Integer shows no decimal places, Double and Decimal two.</summary>
+		public NumericType NumericType
+		{
+			get { return this.numericType; }
+			set
+			{
+				this.numericType = value;
+				this.DecimalPlaces = value == NumericType.Integer ? 0 : 2;
+			}
+		}
+
+		/// <summary>When the spin buttons show (the NumericUpDown always shows them).</summary>
+		public ButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
 
 		/// <summary>Selects the whole text.</summary>
 		public void SelectAll()

@@ -687,6 +687,16 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>A holder of the same collection with a copy of the appearance (none when this holds none).</summary>
+		public AppearanceHolder Clone()
+		{
+			AppearanceHolder clone = new AppearanceHolder();
+			clone.collection = this.collection;
+			if (this.appearance != null)
+				clone.Appearance = (AppearanceBase)this.appearance.Clone();
+			return clone;
+		}
+
 		public AppearancesCollection Collection
 		{
 			get { return this.collection; }

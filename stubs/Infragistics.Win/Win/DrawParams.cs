@@ -421,6 +421,61 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>Draws the source part of the image into the destination, at the alpha (0-255), clipped to the clip rectangle.</summary>
+		public static void DrawImage(Graphics g, Image image, int alpha, Rectangle dest, Rectangle src, Rectangle clip)
+		{
+			DrawImage(g, image, alpha, dest, src, clip, null, false);
+		}
+
+		public static void DrawImage(Graphics g, Image image, int alpha, Rectangle dest, Rectangle src, Rectangle clip, System.Drawing.Imaging.ImageAttributes attributes)
+		{
+			DrawImage(g, image, alpha, dest, src, clip, attributes, false);
+		}
+
+		/// <summary>As above, with the attributes' colour remapping; a disabled image is drawn greyed.</summary>
+		public static void DrawImage(Graphics g, Image image, int alpha, Rectangle dest, Rectangle src, Rectangle clip, System.Drawing.Imaging.ImageAttributes attributes, bool disabled)
+		{
+			if (image == null || alpha <= 0 || dest.Width <= 0 || dest.Height <= 0)
+				return;
+			System.Drawing.Imaging.ImageAttributes ia = attributes ?? new System.Drawing.Imaging.ImageAttributes();
+			try
+			{
+				float a = Math.Min(255, alpha) / 255f;
+				System.Drawing.Imaging.ColorMatrix matrix = disabled
+					? new System.Drawing.Imaging.ColorMatrix(new float[][] {
+						new float[] { 0.3f, 0.3f, 0.3f, 0, 0 }, new float[] { 0.59f, 0.59f, 0.59f, 0, 0 },
+						new float[] { 0.11f, 0.11f, 0.11f, 0, 0 }, new float[] { 0, 0, 0, a, 0 }, new float[] { 0, 0, 0, 0, 1 } })
+					: new System.Drawing.Imaging.ColorMatrix { Matrix33 = a };
+				if (alpha < 255 || disabled)
+					ia.SetColorMatrix(matrix);
+				GraphicsState state = g.Save();
+				g.SetClip(clip, CombineMode.Intersect);
+				g.DrawImage(image, dest, src.X, src.Y, src.Width, src.Height, GraphicsUnit.Pixel, ia);
+				g.Restore(state);
+			}
+			finally
+			{
+				if (attributes == null)
+					ia.Dispose();
+			}
+		}
+
+		/// <summary>The widths of the border style's lines on each side.</summary>
+		public static UIElementBorderWidths CalculateBorderWidths(UIElementBorderStyle borderStyle)
+		{
+			int width;
+			switch (borderStyle)
+			{
+				case UIElementBorderStyle.None: width = 0; break;
+				case UIElementBorderStyle.Inset:
+				case UIElementBorderStyle.Raised:
+				case UIElementBorderStyle.TwoColor:
+				case UIElementBorderStyle.Rounded4Thick: width = 2; break;
+				default: width = 1; break;
+			}
+			return new UIElementBorderWidths(width, width, width, width);
+		}
+
 		public static void DrawImage(Graphics g, Image image, Rectangle rect)
 		{
 			DrawImage(g, image, rect, Color.Empty, true);
@@ -546,6 +601,40 @@ namespace Infragistics.Win
 				default: format.Trimming = StringTrimming.EllipsisCharacter; break;
 			}
 			return format;
+		}
+	}
+
+	/// <summary>The widths of an element's border on each side.</summary>
+	public struct UIElementBorderWidths
+	{
+		public int Left;
+		public int Top;
+		public int Right;
+		public int Bottom;
+
+		public UIElementBorderWidths(int left, int top, int right, int bottom)
+		{
+			this.Left = left;
+			this.Top = top;
+			this.Right = right;
+			this.Bottom = bottom;
+		}
+	}
+
+	/// <summary>Plays animated images (GIFs) in the elements that show them.</summary>
+	public static class AnimatedImageManager
+	{
+		/// <summary>Starts animating the image, invalidating the element at each frame; images with one frame are left alone.</summary>
+		public static void AnimateImage(Image image, UIElement element)
+		{
+			if (image == null || element == null || !ImageAnimator.CanAnimate(image))
+				return;
+			ImageAnimator.Animate(image, (s, e) =>
+			{
+				Control control = element.Control;
+				if (control != null && !control.IsDisposed && control.IsHandleCreated)
+					control.BeginInvoke((MethodInvoker)(() => { ImageAnimator.UpdateFrames(image); element.Invalidate(); }));
+			});
 		}
 	}
 }

@@ -322,6 +322,16 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>Image attributes that remap the colours (null when there are none).</summary>
+		protected static ImageAttributes GetImageAttributes(ColorMap[] colorMaps)
+		{
+			if (colorMaps == null || colorMaps.Length == 0)
+				return null;
+			ImageAttributes attributes = new ImageAttributes();
+			attributes.SetRemapTable(colorMaps);
+			return attributes;
+		}
+
 		public ColorMap[] ColorMaps
 		{
 			get { return this.colorMaps; }

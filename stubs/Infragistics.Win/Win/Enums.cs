@@ -70,6 +70,7 @@ namespace Infragistics.Win
 		EllipsisCharacter,
 		EllipsisWord,
 		EllipsisPath,
+		LetterCharacterEllipsis,
 	}
 
 	public enum UIElementBorderStyle
@@ -88,6 +89,9 @@ namespace Infragistics.Win
 		Single,
 		/// <summary>Rounded corners with a thick line.</summary>
 		Rounded4Thick,
+		/// <summary>A line of the border colour inside one of the second border colour.</summary>
+		TwoColor,
+		WindowsVista,
 	}
 
 	/// <summary>The direction a glow gradient fades in.</summary>
@@ -188,5 +192,6 @@ namespace Infragistics.Win
 		Optimized = 0,
 		Standard,
 		Disabled,
+		NonPremultipled,
 	}
 }

@@ -146,6 +146,8 @@ namespace Infragistics.Win.UltraWinScrollBar
 		public int Minimum { get { return this.minimum; } set { this.Initialize(value, Math.Max(value, this.maximum), this.smallChange, this.largeChange); } }
 		public int Maximum { get { return this.maximum; } set { this.Initialize(Math.Min(this.minimum, value), value, this.smallChange, this.largeChange); } }
 		public int SmallChange { get { return this.smallChange; } set { this.smallChange = Math.Max(0, value); } }
+		/// <summary>The largest value a drag of the thumb reaches: the maximum less a page.</summary>
+		public int MaximumDragValue { get { return Math.Max(this.minimum, this.maximum - Math.Max(1, this.largeChange) + 1); } }
 		public int LargeChange { get { return this.largeChange; } set { this.largeChange = Math.Max(0, value); this.Value = this.value; } }
 
 		public bool Enabled

@@ -86,6 +86,13 @@ namespace Infragistics.Win
 		public Type Type { get; set; }
 		public bool Enabled { get; set; }
 		public int AutoPopDelay { get; set; }
+		/// <summary>The widest the tip grows before its text wraps (0 for no limit).</summary>
+		public int MaxWidth { get; set; }
+	}
+
+	/// <summary>An element that stands for a design-time item (the tiles' text and image elements look for it on their parent).</summary>
+	public interface IDesignerElement
+	{
 	}
 
 	/// <summary>An element that shows a tool tip.</summary>

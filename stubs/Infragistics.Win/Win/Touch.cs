@@ -44,6 +44,26 @@ namespace Infragistics.Win.Touch
 		Drag = 0x8,
 	}
 
+	/// <summary>The gestures a control asks for at a point.</summary>
+	[Flags]
+	public enum GestureModes
+	{
+		None = 0,
+		Pan = 0x1,
+		Zoom = 0x2,
+		Rotate = 0x4,
+		TwoFingerTap = 0x8,
+		PressAndTap = 0x10,
+		PressAndHold = 0x20,
+	}
+
+	public delegate void GestureStartingHandler(object sender, GestureStartingEventArgs e);
+	public delegate void GestureQueryStatusHandler(object sender, GestureQueryStatusEventArgs e);
+	public delegate void GestureCompletedHandler(object sender, GestureCompletedEventArgs e);
+	public delegate void PanGestureHandler(object sender, PanGestureEventArgs e);
+	public delegate void PressAndHoldGestureHandler(object sender, PressAndHoldGestureEventArgs e);
+	public delegate void ZoomGestureHandler(object sender, ZoomGestureEventArgs e);
+
 	/// <summary>What a control tells the gesture engine about the point a gesture starts at.</summary>
 	public class GestureInfo
 	{
@@ -78,8 +98,12 @@ namespace Infragistics.Win.Touch
 
 	public class GestureQueryStatusEventArgs : GestureEventArgs
 	{
-		public GestureQueryStatusEventArgs(Gesture gesture, Point location) : base(gesture, location) { }
+		public GestureQueryStatusEventArgs(Gesture gesture, Point location) : base(gesture, location) { this.PressAndHoldDelay = 500; }
 		public bool Enabled { get; set; }
+		/// <summary>The gestures the control takes at the location.</summary>
+		public GestureModes Mode { get; set; }
+		/// <summary>How long (ms) a press must last to be a press-and-hold.</summary>
+		public int PressAndHoldDelay { get; set; }
 	}
 
 	public class GestureCompletedEventArgs : GestureEventArgs
@@ -97,11 +121,17 @@ namespace Infragistics.Win.Touch
 
 		public Size Delta { get; private set; }
 		public bool IsInertia { get; private set; }
+		public bool IsInertial { get { return this.IsInertia; } }
 	}
 
 	public class PressAndHoldGestureEventArgs : GestureEventArgs
 	{
 		public PressAndHoldGestureEventArgs(Point location) : base(Gesture.PressAndHold, location) { }
+		public PressAndHoldGestureEventArgs(Point location, bool timeElapsed) : base(Gesture.PressAndHold, location) { this.TimeElapsed = timeElapsed; }
+		/// <summary>True when the press lasted the whole press-and-hold delay.</summary>
+		public bool TimeElapsed { get; private set; }
+		/// <summary>Set to let a pan follow the press.</summary>
+		public bool EnablePanning { get; set; }
 	}
 
 	public class PressAndTapGestureEventArgs : GestureEventArgs
@@ -132,6 +162,8 @@ namespace Infragistics.Win.Touch
 		}
 
 		public double ZoomFactor { get; private set; }
+		/// <summary>The distance between the two touch points, in pixels.</summary>
+		public int Distance { get; set; }
 	}
 
 	/// <summary>A control that takes gestures.</summary>

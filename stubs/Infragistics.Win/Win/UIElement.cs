@@ -40,16 +40,33 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>The mouse message an element sees before the mouse down is dispatched.</summary>
+	public enum MouseMessageType
+	{
+		Down,
+		Up,
+		Move,
+		DoubleClick,
+	}
+
 	public struct MouseMessageInfo
 	{
 		public MouseEventArgs MouseEventArgs;
 		public bool Handled;
+		public MouseMessageType MouseMessageType;
 
 		public MouseMessageInfo(MouseEventArgs e)
+			: this(e, MouseMessageType.Down)
+		{
+		}
+
+		public MouseMessageInfo(MouseEventArgs e, MouseMessageType type)
 		{
 			this.MouseEventArgs = e;
 			this.Handled = false;
+			this.MouseMessageType = type;
 		}
+
+		public MouseButtons Buttons { get { return this.MouseEventArgs == null ? MouseButtons.None : this.MouseEventArgs.Button; } }
 
 		public Point Location { get { return this.MouseEventArgs == null ? Point.Empty : this.MouseEventArgs.Location; } }
 		public MouseButtons Button { get { return this.MouseEventArgs == null ? MouseButtons.None : this.MouseEventArgs.Button; } }

@@ -635,15 +635,15 @@ namespace Infragistics.Win
 			set { gesturesEnabled = value; }
 		}
 
-		public event EventHandler<WinTouch.GestureStartingEventArgs> GestureStarting;
-		public event EventHandler<WinTouch.GestureQueryStatusEventArgs> GestureQueryStatus;
-		public event EventHandler<WinTouch.GestureCompletedEventArgs> GestureCompleted;
-		public event EventHandler<WinTouch.PanGestureEventArgs> PanGesture;
-		public event EventHandler<WinTouch.PressAndHoldGestureEventArgs> PressAndHoldGesture;
+		public event WinTouch.GestureStartingHandler GestureStarting;
+		public event WinTouch.GestureQueryStatusHandler GestureQueryStatus;
+		public event WinTouch.GestureCompletedHandler GestureCompleted;
+		public event WinTouch.PanGestureHandler PanGesture;
+		public event WinTouch.PressAndHoldGestureHandler PressAndHoldGesture;
 		public event EventHandler<WinTouch.PressAndTapGestureEventArgs> PressAndTapGesture;
 		public event EventHandler<WinTouch.RotateGestureEventArgs> RotateGesture;
 		public event EventHandler<WinTouch.TwoFingerTapGestureEventArgs> TwoFingerTapGesture;
-		public event EventHandler<WinTouch.ZoomGestureEventArgs> ZoomGesture;
+		public event WinTouch.ZoomGestureHandler ZoomGesture;
 
 		protected virtual void OnGestureStarting(WinTouch.GestureStartingEventArgs e) { if (this.GestureStarting != null) this.GestureStarting(this, e); }
 		protected virtual void OnGestureQueryStatus(WinTouch.GestureQueryStatusEventArgs e) { if (this.GestureQueryStatus != null) this.GestureQueryStatus(this, e); }

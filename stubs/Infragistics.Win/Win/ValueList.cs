@@ -36,6 +36,10 @@ namespace Infragistics.Win
 		void DeActivate();
 		/// <summary>Lets the owner go, when it is the list's current owner.</summary>
 		void DeActivate(IValueListOwner owner);
+		/// <summary>Selects the next item (the previous one when asked).</summary>
+		void MoveNextItemPreviousItem(bool previous);
+		/// <summary>Selects the first item (the last one when asked).</summary>
+		void MoveFirstItemLastItem(bool last);
 	}
 
 	/// <summary>The owner of a dropped-down value list: what the list shows with and who hears of its choice.</summary>
@@ -164,6 +168,22 @@ namespace Infragistics.Win
 		{
 			if (this.owner == owner)
 				this.DeActivate();
+		}
+
+		public void MoveNextItemPreviousItem(bool previous)
+		{
+			int count = this.ValueListItems.Count;
+			if (count == 0)
+				return;
+			int index = this.SelectedIndex < 0 ? (previous ? count - 1 : 0) : this.SelectedIndex + (previous ? -1 : 1);
+			this.SelectedIndex = Math.Max(0, Math.Min(count - 1, index));
+		}
+
+		public void MoveFirstItemLastItem(bool last)
+		{
+			int count = this.ValueListItems.Count;
+			if (count > 0)
+				this.SelectedIndex = last ? count - 1 : 0;
 		}
 
 		public bool DropDown(Rectangle bounds, int selectedIndex, string selectedValueKey)

@@ -444,6 +444,9 @@ namespace Infragistics.Win.AppStyling.Definitions
 		UseFlatMode = 0x1,
 		UseOsThemes = 0x2,
 		ButtonStyle = 0x4,
-		All = 0x7,
+		Cursor = 0x8,
+		Font = 0x10,
+		Padding = 0x20,
+		All = 0x3F,
 	}
 }

@@ -80,6 +80,17 @@ namespace Infragistics.Win.UltraWinTabControl
 
 		public Appearance Appearance { get; set; } = new Appearance();
 
+		/// <summary>Whether the tab is its control's selected tab; setting true selects it.</summary>
+		public bool Selected
+		{
+			get { return this.control != null && this.control.SelectedTab == this; }
+			set
+			{
+				if (value && this.control != null)
+					this.control.SelectedTab = this;
+			}
+		}
+
 		/// <summary>The tab's position among the control's tabs, or -1.</summary>
 		public int Index
 		{
