@@ -13,29 +13,53 @@ namespace Infragistics.Win.UltraWinRadialMenu
 	/// are passed on to the collection's listeners as <see cref="ToolPropertyIds.Tools"/> changes.
 	/// </summary>
 	[Serializable]
-	public class RadialMenuToolsCollection : KeyedSubObjectsCollectionBase, ISerializable
+	public class RadialMenuToolsCollection : KeyedSubObjectsCollectionBase, ISerializable, IDeserializationCallback
 	{
 		[NonSerialized]
 		private RadialMenuTool parentTool;
+		[NonSerialized]
+		private List<RadialMenuTool> deserializedTools;
 
 		internal RadialMenuToolsCollection(RadialMenuTool parentTool)
 		{
 			this.parentTool = parentTool;
 		}
 
-		/// <summary>Constructor for deserialization: the tools are stored under their index.</summary>
+		/// <summary>
+		/// Constructor for deserialization: the tools are stored under their index. They are added once the
+		/// whole graph is read (their keys are not read yet here).
+		/// </summary>
 		protected RadialMenuToolsCollection(SerializationInfo info, StreamingContext context)
 		{
+			SortedList<int, RadialMenuTool> tools = new SortedList<int, RadialMenuTool>();
 			foreach (SerializationEntry entry in info)
 			{
-				if (typeof(RadialMenuTool).IsAssignableFrom(entry.ObjectType))
+				int index;
+				if (int.TryParse(entry.Name, out index))
 				{
-					RadialMenuTool tool = (RadialMenuTool)Utils.DeserializeProperty(entry, typeof(RadialMenuTool), null);
+					RadialMenuTool tool = entry.Value as RadialMenuTool;
 					if (tool != null)
-						base.InternalAdd(tool);
+						tools[index] = tool;
 				}
 				else if (entry.Name == "Tag")
 					this.DeserializeTag(entry);
+			}
+			this.deserializedTools = new List<RadialMenuTool>(tools.Values);
+		}
+
+		void IDeserializationCallback.OnDeserialization(object sender)
+		{
+			this.AddDeserializedTools();
+		}
+
+		private void AddDeserializedTools()
+		{
+			List<RadialMenuTool> tools = this.deserializedTools;
+			this.deserializedTools = null;
+			if (tools != null)
+			{
+				foreach (RadialMenuTool tool in tools)
+					base.InternalAdd(tool);
 			}
 		}
 
@@ -51,7 +75,8 @@ namespace Infragistics.Win.UltraWinRadialMenu
 		internal void Initialize(int count, RadialMenuTool parentTool)
 		{
 			this.parentTool = parentTool;
-			for (int i = 0; i < Math.Min(count, this.Count); i++)
+			this.AddDeserializedTools();
+			for (int i = 0; i < this.Count; i++)
 				this[i].SubObjectPropChanged += this.SubObjectPropChangeHandler;
 		}
 
