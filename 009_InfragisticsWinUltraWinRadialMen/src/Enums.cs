@@ -112,7 +112,7 @@ namespace Infragistics.Win.UltraWinRadialMenu
 		None, Checkable, Checked, ChildToolCheckBehavior, ChildToolDisplayStyle, ChildToolRelativeOrigin, Color,
 		ColorToolReplaceableColor, DrillDownButtonEnabled, Enabled, KeyTip, Text, Tickmarks, ToolTipText, Tools,
 		UseAppearanceOfLastToggledChildTool, UseToolTipTextOfLastToggledChildTool, Visible, VisiblePosition, WedgeSpan,
-		Value, MinValue, MaxValue, SelectedValue,
+		Value,
 	}
 
 	public enum NumericGaugeTickmarkPropertyIds

@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinRadialMenu
 {
 	/// <summary>
 	/// A tool whose children are offered in a value list: when it is the center tool of the expanded menu
-	/// the list drops down over the menu, and choosing an item raises the list tool events.
+	/// the list of its child tools drops down over the menu, and choosing an item raises the list tool events.
 	/// </summary>
 	[Serializable]
 	public class RadialMenuListTool : RadialMenuTool, IValueListOwner
@@ -52,7 +52,13 @@ namespace Infragistics.Win.UltraWinRadialMenu
 			Control control = radialMenu == null ? null : radialMenu.RadialMenuForm as Control;
 			if (control == null || !control.IsHandleCreated)
 				return;
+			// the list offers the tool's visible child tools, by their text
 			ValueList list = this.ValueList;
+			int selected = list.SelectedIndex;
+			list.ValueListItems.Clear();
+			foreach (RadialMenuTool child in this.Tools.OrderedTools)
+				list.ValueListItems.Add(child, child.Text);
+			list.SelectedIndex = Math.Min(selected, list.ValueListItems.Count - 1);
 			list.Activate(this);
 			Rectangle client = control.ClientRectangle;
 			int width = Math.Max(80, client.Width / 2);

@@ -33,6 +33,7 @@ namespace Infragistics.Win
 		DescriptionAbove,
 		ImageRight,
 		ImageBelow,
+		Right,
 	}
 
 	/// <summary>

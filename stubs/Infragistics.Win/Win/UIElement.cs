@@ -120,6 +120,7 @@ namespace Infragistics.Win
 		BeforeDrawForeground = 0x20,
 		BeforeDrawChildElements = 0x40,
 		AfterDrawElement = 0x80,
+		AfterDrawFocus = 0x100,
 	}
 
 	/// <summary>One UI element: a rectangle of a control that draws itself and holds child elements.</summary>

@@ -47,6 +47,11 @@ namespace Infragistics.Win
 			return Screen.FromPoint(point);
 		}
 
+		/// <summary>Makes the message filters see every message; the filters here are WinForms' own, which already do.</summary>
+		public static void ForceNativeMessageFilter()
+		{
+		}
+
 		/// <summary>Whether the code may assert permissions (always so under full trust).</summary>
 		public static bool CanAssert
 		{

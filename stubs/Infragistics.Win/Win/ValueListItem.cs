@@ -11,6 +11,10 @@ namespace Infragistics.Win
 		private object dataValue;
 		private string displayText;
 
+		public ValueListItem()
+		{
+		}
+
 		public ValueListItem(object dataValue)
 		{
 			this.dataValue = dataValue;

@@ -26,6 +26,12 @@ namespace Infragistics.Win
 			return item;
 		}
 
+		public void AddRange(ValueListItem[] items)
+		{
+			foreach (ValueListItem item in items)
+				base.Add(item);
+		}
+
 		public ValueListItem Add(object dataValue)
 		{
 			ValueListItem item = new ValueListItem(dataValue);

@@ -116,7 +116,7 @@ CREATE TABLE channel (
     dayRestrictions_breakable bit NOT NULL DEFAULT 0,
     timeRestrictions_breakable bit NOT NULL DEFAULT 0,
     last_play_song_rule_on bit NOT NULL DEFAULT 0,
-    last_play_song_rule_days int NOT NULL DEFAULT 0,
+    last_play_song_rule_days int NOT NULL DEFAULT 10,
     last_play_song_rule_mins int NOT NULL DEFAULT 10,
     yesterday_artist_rule_on bit NOT NULL DEFAULT 0,
     yesterday_artist_rule_mins int NOT NULL DEFAULT 10,
@@ -263,7 +263,7 @@ CREATE TABLE updateConfig (
     id uniqueidentifier NOT NULL PRIMARY KEY,
     Name nvarchar(100) NULL,
     Expression nvarchar(100) NULL,
-    Include bit NOT NULL DEFAULT 1
+    Include int NULL DEFAULT 0
 )
 GO
 CREATE TABLE updateLog (
