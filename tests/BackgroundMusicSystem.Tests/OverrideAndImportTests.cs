@@ -162,6 +162,7 @@ namespace BackgroundMusicSystem.Tests
                     received.Dispose();
                     main.Close();
                 }
+                TestAudio.FreeAudioEngine();
             }
             finally
             {
@@ -248,6 +249,7 @@ namespace BackgroundMusicSystem.Tests
                     }
                     main.Close();
                 }
+                TestAudio.FreeAudioEngine();
             }
             finally
             {

@@ -52,7 +52,7 @@ namespace BackgroundMusicSystem.Tests
             }
         }
 
-        /// <summary>A main window starts the audio engine itself; one another test left running would stop it with a message box.</summary>
+        /// <summary>A main window starts the audio engine itself and stops at a message box when it already runs, so windows are opened and left with it free.</summary>
         public static void FreeAudioEngine()
         {
             while (Un4seen.Bass.Bass.BASS_Free()) { }
@@ -212,6 +212,7 @@ namespace BackgroundMusicSystem.Tests
                 Thread.Sleep(500);
                 main.Close();
             }
+            TestAudio.FreeAudioEngine();
 
             Assert.Equal(new[] { "Blue Harbour", "Low Tides" }, Query<string>("SELECT Title FROM songs WHERE Id IN @ids ORDER BY Title", new { ids = new[] { song1, song2 } }));
             Assert.Equal(new[] { "Closing soon", "Summer sale" }, Query<string>("SELECT Title FROM messages WHERE ID IN @ids ORDER BY Title", new { ids = new[] { message1, message2 } }));
