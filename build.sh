@@ -11,9 +11,12 @@ if [ -z "${DISPLAY:-}" ]; then
   sleep 1
 fi
 dotnet build BackgroundMusicSystem.slnx -nologo -v q
-dotnet test BackgroundMusicSystem.slnx --no-build -nologo --logger "console;verbosity=normal" 2>&1 | tee /tmp/bms-test.log
+log=$(mktemp)
+set +e
+dotnet test BackgroundMusicSystem.slnx --no-build -nologo 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
-passed=$(grep -oE 'Passed: +[0-9]+' /tmp/bms-test.log | awk '{s+=$2} END {print s+0}')
-failed=$(grep -oE 'Failed: +[0-9]+' /tmp/bms-test.log | awk '{s+=$2} END {print s+0}')
+set -e
+passed=$(grep -oE 'Passed: +[0-9]+' "$log" | awk '{s+=$2} END {print s+0}')
+failed=$(grep -oE 'Failed: +[0-9]+' "$log" | awk '{s+=$2} END {print s+0}')
 echo "$passed passed, $failed failed"
 exit $status

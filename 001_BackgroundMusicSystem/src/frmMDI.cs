@@ -105,7 +105,6 @@ namespace BackgroundMusicSystem
             if (ZonePlayerForm != null && !ZonePlayerForm.IsDisposed)
             {
                 ZonePlayerForm.Close();
-                ZonePlayerForm.Dispose();
             }
 
             Open_Zone_Players();

@@ -17,10 +17,13 @@ using Xunit;
 namespace BackgroundMusicSystem.Tests
 {
     [Collection("Program database")]
-    public class ScreenTests
+    public class ScreenTests : IDisposable
     {
         readonly DatabaseFixture db;
         public ScreenTests(DatabaseFixture db) { this.db = db; }
+
+        /// <summary>The next test's main window starts the audio engine again.</summary>
+        public void Dispose() => TestAudio.FreeAudioEngine();
 
         /// <summary>A 44.1 kHz stereo tone between lead and tail silence, with a RIFF INFO title and artist.</summary>
         static string Wav(string folder, string name, string title, string artist, double lead, double seconds, double tail)
