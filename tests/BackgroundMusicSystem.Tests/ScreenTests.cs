@@ -28,32 +28,9 @@ namespace BackgroundMusicSystem.Tests
         /// <summary>A 44.1 kHz stereo tone between lead and tail silence, with a RIFF INFO title and artist.</summary>
         static string Wav(string folder, string name, string title, string artist, double lead, double seconds, double tail)
         {
-            const int rate = 44100;
-            int a = (int)(rate * lead), b = a + (int)(rate * seconds), total = b + (int)(rate * tail);
-            var info = new MemoryStream();
-            info.Write(Encoding.ASCII.GetBytes("INFO"), 0, 4);
-            foreach (var (id, text) in new[] { ("INAM", title), ("IART", artist) })
-            {
-                var value = Encoding.ASCII.GetBytes(text + "\0");
-                info.Write(Encoding.ASCII.GetBytes(id), 0, 4);
-                info.Write(BitConverter.GetBytes(value.Length), 0, 4);
-                info.Write(value, 0, value.Length);
-                if (value.Length % 2 == 1) info.WriteByte(0);
-            }
             Directory.CreateDirectory(folder);
             var path = Path.Combine(folder, name);
-            using (var w = new BinaryWriter(File.Create(path)))
-            {
-                w.Write("RIFF".ToCharArray()); w.Write(36 + total * 4 + 8 + (int)info.Length); w.Write("WAVEfmt ".ToCharArray());
-                w.Write(16); w.Write((short)1); w.Write((short)2); w.Write(rate); w.Write(rate * 4); w.Write((short)4); w.Write((short)16);
-                w.Write("data".ToCharArray()); w.Write(total * 4);
-                for (int i = 0; i < total; i++)
-                {
-                    short s = i >= a && i < b ? (short)(16000 * Math.Sin(2 * Math.PI * 440 * i / rate)) : (short)0;
-                    w.Write(s); w.Write(s);
-                }
-                w.Write("LIST".ToCharArray()); w.Write((int)info.Length); w.Write(info.ToArray());
-            }
+            TestAudio.WriteTone(path, lead, seconds, tail, 16000, title, artist);
             return path;
         }
 

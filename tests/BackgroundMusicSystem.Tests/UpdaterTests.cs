@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -38,6 +39,42 @@ namespace BackgroundMusicSystem.Tests
                     writer.Write((short)(Math.Sin(2 * Math.PI * frequency * i / rate) * 12000));
                 writer.Flush();
                 return stream.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// Writes a 44.1 kHz stereo 440 Hz tone between lead and tail silence; with a title and artist
+        /// it carries them in a RIFF INFO list.
+        /// </summary>
+        public static void WriteTone(string path, double lead, double seconds, double tail, short amplitude, string title = null, string artist = null)
+        {
+            const int rate = 44100;
+            int a = (int)(rate * lead), b = a + (int)(rate * seconds), total = b + (int)(rate * tail);
+            var info = new MemoryStream();
+            if (title != null)
+            {
+                info.Write(Encoding.ASCII.GetBytes("INFO"), 0, 4);
+                foreach (var (id, text) in new[] { ("INAM", title), ("IART", artist) })
+                {
+                    var value = Encoding.ASCII.GetBytes(text + "\0");
+                    info.Write(Encoding.ASCII.GetBytes(id), 0, 4);
+                    info.Write(BitConverter.GetBytes(value.Length), 0, 4);
+                    info.Write(value, 0, value.Length);
+                    if (value.Length % 2 == 1) info.WriteByte(0);
+                }
+            }
+            int list = info.Length > 0 ? 8 + (int)info.Length : 0;
+            using (var w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + total * 4 + list); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)2); w.Write(rate); w.Write(rate * 4); w.Write((short)4); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(total * 4);
+                for (int i = 0; i < total; i++)
+                {
+                    short s = i >= a && i < b ? (short)(amplitude * Math.Sin(2 * Math.PI * 440 * i / rate)) : (short)0;
+                    w.Write(s); w.Write(s);
+                }
+                if (list > 0) { w.Write("LIST".ToCharArray()); w.Write((int)info.Length); w.Write(info.ToArray()); }
             }
         }
 

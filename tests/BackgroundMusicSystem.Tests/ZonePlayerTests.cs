@@ -47,20 +47,8 @@ namespace BackgroundMusicSystem.Tests
         /// </summary>
         string Tone(double seconds, double silence = 0)
         {
-            const int rate = 44100;
-            int frames = (int)(rate * seconds), total = frames + (int)(rate * silence);
             string plain = Path.Combine(audioDir, "plain.wav"), name = Guid.NewGuid().ToString("N") + ".wav";
-            using (var w = new BinaryWriter(File.Create(plain)))
-            {
-                w.Write("RIFF".ToCharArray()); w.Write(36 + total * 4); w.Write("WAVEfmt ".ToCharArray());
-                w.Write(16); w.Write((short)1); w.Write((short)2); w.Write(rate); w.Write(rate * 4); w.Write((short)4); w.Write((short)16);
-                w.Write("data".ToCharArray()); w.Write(total * 4);
-                for (int i = 0; i < total; i++)
-                {
-                    short s = i < frames ? (short)(12000 * Math.Sin(2 * Math.PI * 440 * i / rate)) : (short)0;
-                    w.Write(s); w.Write(s);
-                }
-            }
+            TestAudio.WriteTone(plain, 0, seconds, silence, 12000);
             Encryption.File.EncryptFile(plain, Path.Combine(audioDir, name));
             File.Delete(plain);
             return name;
