@@ -23,6 +23,9 @@ namespace BackgroundMusicSystem.Tests
 
         public DatabaseFixture()
         {
+            // The in-process server, the zone players' starts and their BASS syncs all run on pool
+            // threads: enough of them from the start that one slow test machine doesn't queue them.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             server = new SqlServer.Server(0, Path.Combine(Path.GetTempPath(), "bms-db-tests-" + Guid.NewGuid().ToString("N")));
             server.Start();
             Properties.Settings.Default.Database_Connection_String = ConnectionString("bms");

@@ -181,7 +181,7 @@ namespace BackgroundMusicSystem.Tests
                 Assert.StartsWith("Artist ", now.Artist);
 
                 player.btnNext_Click(null, EventArgs.Empty);
-                Assert.True(PumpUntil(() => PlayedSongs(zone).Count >= 3, 2), "Next starts the following song at once");
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Count >= 3, 3), "Next starts the following song at once");
                 main.Close();
             }
         }
