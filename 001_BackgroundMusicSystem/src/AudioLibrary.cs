@@ -71,6 +71,8 @@ namespace BackgroundMusicSystem
                         // With no @searchValue parameter this loads the full song list; searchText
                         // runs the same procedure with a filter.
                         IGrid1.FillWithData(dbCommand, true);                        
+                        // The fill keeps the restored or clicked sort order but does not apply it.
+                        IGrid1.Sort();
                     }
                 }
             }
@@ -608,6 +610,7 @@ namespace BackgroundMusicSystem
                         dbCommand.CommandType = CommandType.StoredProcedure;
                         DatabaseConnection.AddParameter(dbCommand, "@searchValue", stext);
                         IGrid1.FillWithData(dbCommand, true);
+                        IGrid1.Sort();
                     }
                 }
 

@@ -716,6 +716,7 @@ namespace BackgroundMusicSystem
                             "SELECT Id, Name FROM channel WHERE ID <> '00000000-0000-0000-0000-000000000000' ORDER BY Name ASC";
 
                         iGridSets.FillWithData(command, true);
+                        iGridSets.Sort();
                     }
                 }
             }
@@ -784,6 +785,7 @@ namespace BackgroundMusicSystem
                         try
                         {
                             iGridResults.FillWithData(command, true);
+                            iGridResults.Sort();
                             toolStripButtonSave.Enabled = true;
                             toolStripButton1.Enabled = true;
                         }

@@ -225,6 +225,7 @@ namespace BackgroundMusicSystem
                         try
                         {
                             _ = IGridUpdateSchedule.FillWithData(cmd, true);
+                            IGridUpdateSchedule.Sort();
                         }
                         catch (Exception ex)
                         {
@@ -804,6 +805,7 @@ namespace BackgroundMusicSystem
             GridLayout.Save_Grid_Settings(IGridZoneConfig);
             GridLayout.Save_Grid_Settings(IGridUpdateSchedule);
             GridLayout.Save_Grid_Settings(IGridImportFolders);
+            GridLayout.Save_Grid_Settings(iGridMixins);
         }
 
         // ==============================================================
@@ -1316,6 +1318,7 @@ namespace BackgroundMusicSystem
                         try
                         {
                             _ = iGridMixins.FillWithData(cmd, true);
+                            iGridMixins.Sort();
                         }
                         catch (Exception ex)
                         {

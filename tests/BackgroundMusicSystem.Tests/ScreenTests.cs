@@ -126,6 +126,30 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
+        public void TheMusicLibraryReopensSortedAsItWasClosed()
+        {
+            string media = NewFolder(), album = NewFolder(), tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Directory.CreateDirectory(media);
+            Properties.Settings.Default.updateBaseDirectory = media;
+            using (var main = OpenMainWindow())
+            {
+                main.MusicLibraryToolStripMenuItem.PerformClick();
+                var library = main.MdiChildren.OfType<AudioLibrary>().Single();
+                Call(library, "AddFileToDatabase", (IEnumerable<string>)new List<string> {
+                    Wav(album, tag + "a.wav", "Aa " + tag, "Sorter", 0.1, 0.5, 0.1), Wav(album, tag + "z.wav", "Zz " + tag, "Sorter", 0.1, 0.5, 0.1) });
+                library.IGrid1.SortObject.Add("Title", iGSortOrder.Descending);
+                library.Close();   // saves the grid's layout
+
+                main.MusicLibraryToolStripMenuItem.PerformClick();
+                var grid = main.MdiChildren.OfType<AudioLibrary>().Single().IGrid1;
+                var titles = grid.Rows.Cast<iGRow>().Select(r => (string)r.Cells["Title"].Value).ToList();
+                Assert.True(titles.IndexOf("Zz " + tag) < titles.IndexOf("Aa " + tag));
+                grid.SortObject.Clear();   // the next screens open unsorted
+                main.Close();
+            }
+        }
+
+        [Fact]
         public void TheAnnouncementLibraryFilesAMessageInANewCategoryAndAnExactTimeEventCallsIt()
         {
             MachineConfiguration.Machine_Name = "MSG-" + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -42,7 +42,7 @@ CREATE PROCEDURE View_Songs
     @searchValue nvarchar(255) = NULL
 AS
 BEGIN
-    SELECT Id, Title, Artist1, Artist2, Artist3, AudioFilename, Priority, Year, commenceDate, expireDate, Active, CreationDate
+    SELECT Id, Title, Artist1, Artist2, Artist3, CueMarkerMix - CueMarkerStart AS Duration, AudioFilename, Priority, Year, commenceDate, expireDate, Active, CreationDate
     FROM songs
     WHERE @searchValue IS NULL
        OR Title LIKE '%' + @searchValue + '%'
