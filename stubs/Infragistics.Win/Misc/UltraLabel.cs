@@ -9,6 +9,9 @@ namespace Infragistics.Win.Misc
 	{
 		private Appearance appearance;
 
+		/// <summary>The style set of the app style library the label is drawn with.</summary>
+		public string StyleSetName { get; set; }
+
 		public Appearance Appearance
 		{
 			get

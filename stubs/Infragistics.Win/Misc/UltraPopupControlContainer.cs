@@ -69,6 +69,16 @@ namespace Infragistics.Win.Misc
 				this.dropDown.Show(owner, new Point(0, owner.Height));
 		}
 
+		/// <summary>Shows the popup at a point in screen coordinates.</summary>
+		public void Show(Control owner, Point location)
+		{
+			if (this.PrepareDropDown())
+				this.dropDown.Show(location);
+		}
+
+		/// <summary>Raised when the shown popup closes.</summary>
+		public event System.EventHandler Closed;
+
 		public void Close()
 		{
 			if (this.IsDisplayed)
@@ -92,10 +102,13 @@ namespace Infragistics.Win.Misc
 				this.dropDown.AutoSize = false;
 				this.dropDown.Padding = Padding.Empty;
 				this.dropDown.Items.Add(this.host);
+				this.dropDown.Closed += (sender, e) => this.Closed?.Invoke(this, System.EventArgs.Empty);
 			}
 			Size size = this.preferredDropDownSize.IsEmpty ? this.popupControl.Size : this.preferredDropDownSize;
 			this.host.Size = size;
 			this.dropDown.Size = size;
+			// The control fills the popup from its corner, wherever it stood on its form.
+			this.popupControl.Bounds = new Rectangle(Point.Empty, size);
 			return true;
 		}
 

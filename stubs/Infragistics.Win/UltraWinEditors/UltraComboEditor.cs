@@ -18,6 +18,15 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <summary>Raised when <see cref="Value"/> changes, by the user or in code.</summary>
 		public event EventHandler ValueChanged;
 
+		/// <summary>Raised when the chosen item changes.</summary>
+		public event EventHandler SelectionChanged;
+
+		/// <summary>Raised before the list drops down; setting Cancel closes it again.</summary>
+		public event CancelEventHandler BeforeDropDown;
+
+		/// <summary>Raised after the list has closed.</summary>
+		public event EventHandler AfterCloseUp;
+
 		public UltraComboEditor()
 		{
 			base.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -43,6 +52,22 @@ namespace Infragistics.Win.UltraWinEditors
 
 		/// <summary>The text shown when no item is chosen.</summary>
 		public string NullText { get; set; }
+
+		/// <summary>Whether only listed items are taken (a typed text that no item shows is dropped on leaving).</summary>
+		public bool LimitToList { get; set; }
+
+		/// <summary>Whether the editor may be left with no item chosen.</summary>
+		public bool Nullable { get; set; } = true;
+
+		/// <summary>Whether the chosen item follows the bound list's current position (kept; the list is not bound to a currency manager).</summary>
+		public bool SyncWithCurrencyManager { get; set; }
+
+		/// <summary>The width of the dropped-down list (0: the editor's width).</summary>
+		public int DropDownListWidth
+		{
+			get { return this.DropDownWidth == this.Width ? 0 : this.DropDownWidth; }
+			set { this.DropDownWidth = value > 0 ? value : this.Width; }
+		}
 
 		/// <summary>The images the items' appearances index.</summary>
 		public ImageList ImageList { get; set; }
@@ -111,9 +136,35 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 		}
 
+		protected override void OnDropDown(EventArgs e)
+		{
+			base.OnDropDown(e);
+			CancelEventArgs args = new CancelEventArgs();
+			if (this.BeforeDropDown != null)
+				this.BeforeDropDown(this, args);
+			if (args.Cancel)
+				this.DroppedDown = false;
+		}
+
+		protected override void OnDropDownClosed(EventArgs e)
+		{
+			base.OnDropDownClosed(e);
+			if (this.AfterCloseUp != null)
+				this.AfterCloseUp(this, EventArgs.Empty);
+		}
+
+		protected override void OnValidating(CancelEventArgs e)
+		{
+			base.OnValidating(e);
+			if (this.LimitToList && base.DropDownStyle != ComboBoxStyle.DropDownList && this.FindStringExact(this.Text) < 0)
+				this.SelectedIndex = this.Nullable || base.Items.Count == 0 ? -1 : 0;
+		}
+
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
 			base.OnSelectedIndexChanged(e);
+			if (!this.binding && this.SelectionChanged != null)
+				this.SelectionChanged(this, EventArgs.Empty);
 			if (!this.binding && this.ValueChanged != null)
 				this.ValueChanged(this, EventArgs.Empty);
 		}

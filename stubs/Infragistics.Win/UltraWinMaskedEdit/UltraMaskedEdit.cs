@@ -1,6 +1,7 @@
 // Stand-in for the suite's masked editor (Infragistics.Win.UltraWinMaskedEdit.UltraMaskedEdit): a
 // MaskedTextBox whose text is read in sections, the runs of digits and of the literals between them
-// (so "1:2:5:0" has the sections "1", ":", "2", ":", "5", ":", "0").
+// (so "1:2:5:0" has the sections "1", ":", "2", ":", "5", ":", "0"). With a numeric input mask ("nnn.nn")
+// its Value is the number typed.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Text;
@@ -10,9 +11,19 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 {
 	public class UltraMaskedEdit : MaskedTextBox
 	{
+		/// <summary>The input mask: one 'n' or '#' per digit, with '-', '.' and ',' (a numeric mask), or none.</summary>
+		public string InputMask { get; set; }
+
+		/// <summary>The text, or the number it holds (a double, or null when empty) under a numeric input mask.</summary>
 		public object Value
 		{
-			get { return this.Text; }
+			get
+			{
+				if (string.IsNullOrEmpty(this.InputMask) || this.InputMask.Trim('n', '#', '-', '.', ',').Length != 0)
+					return this.Text;
+				double number;
+				return double.TryParse(this.Text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out number) ? (object)number : null;
+			}
 			set { this.Text = value == null ? string.Empty : value.ToString(); }
 		}
 

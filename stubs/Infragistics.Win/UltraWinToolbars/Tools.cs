@@ -1,5 +1,6 @@
 // Stand-in for the suite's toolbar tools (Infragistics.Win.UltraWinToolbars.ToolBase, ButtonTool,
-// ControlContainerTool, their shared properties and the tool collections).
+// StateButtonTool, ComboBoxTool, ControlContainerTool, their shared and instance properties and the tool
+// collections).
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,6 +10,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	public abstract class ToolBase
 	{
 		private readonly SharedProps sharedProps = new SharedProps();
+		private readonly InstanceProps instanceProps = new InstanceProps();
 
 		protected ToolBase(string key)
 		{
@@ -29,6 +31,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			get { return this.sharedProps; }
 		}
 
+		/// <summary>The properties of this copy of the tool alone (on one toolbar or menu).</summary>
+		public InstanceProps InstanceProps
+		{
+			get { return this.instanceProps; }
+		}
+
 		/// <summary>The names of the properties that resources were applied to (kept for the designer).</summary>
 		public string ForceApplyResources { get; set; }
 
@@ -44,9 +52,22 @@ namespace Infragistics.Win.UltraWinToolbars
 			item.Visible = props.Visible;
 			Appearance appearance = props.AppearancesSmall.Appearance;
 			item.Image = appearance != null ? appearance.ImageValue : null;
-			item.Click += (s, e) => manager.OnToolClick(new ToolClickEventArgs(this));
+			item.Click += (s, e) => this.OnClick(manager);
 			return item;
 		}
+
+		/// <summary>What a click on the tool does: raises the manager's ToolClick.</summary>
+		internal virtual void OnClick(UltraToolbarsManager manager)
+		{
+			manager.OnToolClick(new ToolClickEventArgs(this));
+		}
+	}
+
+	/// <summary>The properties of one copy of a tool.</summary>
+	public class InstanceProps
+	{
+		/// <summary>True: a separator goes before the tool, when it isn't the first.</summary>
+		public bool IsFirstInGroup { get; set; }
 	}
 
 	public class ButtonTool : ToolBase
@@ -79,8 +100,139 @@ namespace Infragistics.Win.UltraWinToolbars
 					button.DisplayStyle = button.Image != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
 					break;
 			}
-			button.Click += (s, e) => manager.OnToolClick(new ToolClickEventArgs(this));
+			button.Click += (s, e) => this.OnClick(manager);
 			return button;
+		}
+	}
+
+	/// <summary>
+	/// A button that stays down or up: a click toggles it. State buttons whose option set key names one of
+	/// the manager's option sets are down one at a time. The copies of a tool share the state of the
+	/// manager's root tool with its key.
+	/// </summary>
+	public class StateButtonTool : ButtonTool
+	{
+		private readonly System.Collections.Generic.List<ToolStripItem> items = new System.Collections.Generic.List<ToolStripItem>();
+		private UltraToolbarsManager manager;
+		private bool isChecked;
+
+		public StateButtonTool(string key, string optionSetKey) : base(key)
+		{
+			this.OptionSetKey = optionSetKey;
+		}
+
+		public string OptionSetKey { get; private set; }
+
+		/// <summary>Whether the button is down (on a copy: whether the root tool is).</summary>
+		public bool Checked
+		{
+			get
+			{
+				StateButtonTool root = this.Root;
+				return root == this ? this.isChecked : root.Checked;
+			}
+			set
+			{
+				StateButtonTool root = this.Root;
+				if (root != this)
+				{
+					root.Checked = value;
+					return;
+				}
+				this.isChecked = value;
+				OptionSet set = this.manager != null ? this.manager.OptionSets.Find(this.OptionSetKey) : null;
+				if (value && set != null)
+					foreach (ToolBase tool in this.manager.Tools)
+					{
+						StateButtonTool other = tool as StateButtonTool;
+						if (other != null && other != this && other.OptionSetKey == this.OptionSetKey)
+							other.Checked = false;
+					}
+				this.items.RemoveAll(i => i.IsDisposed);
+				foreach (ToolStripItem item in this.items)
+				{
+					if (item is ToolStripButton)
+						((ToolStripButton)item).Checked = value;
+					else if (item is ToolStripMenuItem)
+						((ToolStripMenuItem)item).Checked = value;
+				}
+			}
+		}
+
+		private StateButtonTool Root
+		{
+			get { return this.manager != null ? this.manager.GetRootTool(this) as StateButtonTool ?? this : this; }
+		}
+
+		internal override ToolStripItem CreateItem(UltraToolbarsManager manager)
+		{
+			this.manager = manager;
+			ToolStripButton button = (ToolStripButton)base.CreateItem(manager);
+			this.Root.Track(button, manager);
+			return button;
+		}
+
+		internal override ToolStripItem CreateMenuItem(UltraToolbarsManager manager)
+		{
+			this.manager = manager;
+			ToolStripMenuItem item = (ToolStripMenuItem)base.CreateMenuItem(manager);
+			this.Root.Track(item, manager);
+			return item;
+		}
+
+		private void Track(ToolStripItem item, UltraToolbarsManager manager)
+		{
+			this.manager = manager;
+			this.items.Add(item);
+			if (item is ToolStripButton)
+				((ToolStripButton)item).Checked = this.isChecked;
+			else
+				((ToolStripMenuItem)item).Checked = this.isChecked;
+		}
+
+		internal override void OnClick(UltraToolbarsManager manager)
+		{
+			this.manager = manager;
+			OptionSet set = manager.OptionSets.Find(this.OptionSetKey);
+			// In an option set that allows no "all up", the button that is down stays down.
+			if (!(this.Checked && set != null && !set.AllowAllUp))
+				this.Checked = !this.Checked;
+			base.OnClick(manager);
+		}
+	}
+
+	/// <summary>A tool that shows a drop-down list of the items of its value list.</summary>
+	public class ComboBoxTool : ToolBase
+	{
+		public ComboBoxTool(string key) : base(key)
+		{
+		}
+
+		/// <summary>The items the list offers.</summary>
+		public ValueList ValueList { get; set; }
+
+		/// <summary>The value of the chosen item, or null.</summary>
+		public object Value { get; set; }
+
+		internal override ToolStripItem CreateItem(UltraToolbarsManager manager)
+		{
+			ComboBoxTool root = manager.GetRootTool(this) as ComboBoxTool ?? this;
+			ToolStripComboBox combo = new ToolStripComboBox();
+			combo.DropDownStyle = ComboBoxStyle.DropDownList;
+			combo.ToolTipText = root.SharedProps.ToolTipText;
+			if (root.ValueList != null)
+				foreach (ValueListItem item in root.ValueList.ValueListItems)
+				{
+					combo.Items.Add(item);
+					if (object.Equals(item.DataValue, root.Value))
+						combo.SelectedItem = item;
+				}
+			combo.SelectedIndexChanged += (s, e) =>
+			{
+				ValueListItem chosen = combo.SelectedItem as ValueListItem;
+				root.Value = chosen != null ? chosen.DataValue : null;
+			};
+			return combo;
 		}
 	}
 
@@ -122,8 +274,11 @@ namespace Infragistics.Win.UltraWinToolbars
 			foreach (ToolBase tool in this.tools)
 			{
 				ToolStripItem item = tool.CreateMenuItem(manager);
-				if (item != null)
-					menu.Items.Add(item);
+				if (item == null)
+					continue;
+				if (tool.InstanceProps.IsFirstInGroup && menu.Items.Count > 0)
+					menu.Items.Add(new ToolStripSeparator());
+				menu.Items.Add(item);
 			}
 			return menu;
 		}

@@ -14,6 +14,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.Dock = DockStyle.Top;
 		}
 
+		/// <summary>Whether the application's style library styles the dock area.</summary>
+		public bool UseAppStyling { get; set; } = true;
+
 		public DockedPosition DockedPosition
 		{
 			get { return this.dockedPosition; }

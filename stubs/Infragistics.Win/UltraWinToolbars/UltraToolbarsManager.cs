@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		private readonly RootToolsCollection tools;
 		private readonly MiniToolbar miniToolbar = new MiniToolbar();
 		private readonly List<UltraToolbarsDockArea> dockAreas = new List<UltraToolbarsDockArea>();
+		private readonly OptionSetCollection optionSets = new OptionSetCollection();
 		private bool initializing;
 
 		/// <summary>Raised when a tool on a toolbar is clicked.</summary>
@@ -53,6 +54,42 @@ namespace Infragistics.Win.UltraWinToolbars
 		public Type DockWithinContainerBaseType { get; set; }
 
 		public int DesignerFlags { get; set; }
+
+		/// <summary>The size the toolbars show their images at.</summary>
+		public System.Drawing.Size ImageSizeSmall { get; set; } = new System.Drawing.Size(16, 16);
+
+		/// <summary>True: the toolbars show no grab handle and can't be moved.</summary>
+		public bool LockToolbars { get; set; }
+
+		/// <summary>What the user may customize at run time (kept; the toolbars offer no customizing).</summary>
+		public RuntimeCustomizationOptions RuntimeCustomizationOptions { get; set; }
+
+		/// <summary>The delay in milliseconds before menus show their rarely used tools (kept; menus show all tools).</summary>
+		public int ShowFullMenusDelay { get; set; }
+
+		/// <summary>Whether toolbars show the quick customize button (kept; none is shown).</summary>
+		public bool ShowQuickCustomizeButton { get; set; } = true;
+
+		/// <summary>Whether the application's style library styles the toolbars.</summary>
+		public bool UseAppStyling { get; set; } = true;
+
+		/// <summary>True draws the toolbars in the system theme, otherwise in the manager's own colours.</summary>
+		public DefaultableBoolean UseOsThemes { get; set; }
+
+		/// <summary>The groups of state button tools of which only one is down at a time.</summary>
+		public OptionSetCollection OptionSets
+		{
+			get { return this.optionSets; }
+		}
+
+		/// <summary>Shows the popup menu tool with the key at the mouse position.</summary>
+		public void ShowPopup(string popupMenuKey)
+		{
+			PopupMenuTool menu = this.tools[popupMenuKey] as PopupMenuTool;
+			if (menu == null)
+				throw new ArgumentException("No popup menu tool has the key " + popupMenuKey + ".", "popupMenuKey");
+			menu.ShowPopup();
+		}
 
 		private readonly ToolbarsManagerSettings menuSettings = new ToolbarsManagerSettings();
 		private readonly ToolbarsManagerSettings toolbarSettings = new ToolbarsManagerSettings();
@@ -148,11 +185,73 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 	}
 
-	/// <summary>Settings of the manager's menus or toolbars.</summary>
+	/// <summary>Settings of the manager's menus or toolbars, or of one toolbar (Default: the manager's setting).</summary>
 	public class ToolbarsManagerSettings
 	{
 		/// <summary>Whether the designer writes the settings even when they hold their defaults.</summary>
 		public bool ForceSerialization { get; set; }
+
+		/// <summary>Whether the user may customize the toolbar (kept; the toolbars offer no customizing).</summary>
+		public DefaultableBoolean AllowCustomize { get; set; }
+
+		/// <summary>Whether the toolbar may be floated (kept; toolbars stay docked).</summary>
+		public DefaultableBoolean AllowFloating { get; set; }
+
+		/// <summary>Whether the user may hide the toolbar (kept; toolbars stay shown).</summary>
+		public DefaultableBoolean AllowHiding { get; set; }
+
+		/// <summary>True: the toolbar takes the whole width of its row.</summary>
+		public DefaultableBoolean FillEntireRow { get; set; }
+
+		/// <summary>The grab handle the toolbar shows at its start.</summary>
+		public GrabHandleStyle GrabHandleStyle { get; set; }
+
+		/// <summary>Where a tool's caption is placed beside its image.</summary>
+		public TextPlacement CaptionPlacement { get; set; }
+
+		/// <summary>Whether the tools show their tooltips.</summary>
+		public DefaultableBoolean ShowToolTips { get; set; }
+
+		/// <summary>How the tools whose own display style is Default show their image and caption.</summary>
+		public ToolDisplayStyle ToolDisplayStyle { get; set; }
+
+		/// <summary>Whether the tools show large images (kept; tools show their small image).</summary>
+		public DefaultableBoolean UseLargeImages { get; set; }
+
+		/// <summary>This setting's value, or the other's when this one is Default.</summary>
+		internal static DefaultableBoolean Resolve(DefaultableBoolean own, DefaultableBoolean manager)
+		{
+			return own != DefaultableBoolean.Default ? own : manager;
+		}
+	}
+
+	/// <summary>A group of state button tools of which only one is down at a time.</summary>
+	public class OptionSet
+	{
+		public OptionSet(string key)
+		{
+			this.Key = key;
+			this.AllowAllUp = true;
+		}
+
+		public string Key { get; private set; }
+
+		/// <summary>Whether the tool that is down may be released, leaving none down.</summary>
+		public bool AllowAllUp { get; set; }
+	}
+
+	public class OptionSetCollection : System.Collections.ObjectModel.KeyedCollection<string, OptionSet>
+	{
+		protected override string GetKeyForItem(OptionSet item)
+		{
+			return item.Key;
+		}
+
+		/// <summary>The option set with the key, or null (also for a null or empty key).</summary>
+		internal OptionSet Find(string key)
+		{
+			return !string.IsNullOrEmpty(key) && this.Contains(key) ? this[key] : null;
+		}
 	}
 
 	/// <summary>The settings of the mini toolbar (kept; no mini toolbar is shown).</summary>
@@ -195,6 +294,24 @@ namespace Infragistics.Win.UltraWinToolbars
 		ImageAndText,
 		TextOnlyAlways,
 		TextOnlyInMenus,
+	}
+
+	public enum GrabHandleStyle
+	{
+		Default = 0,
+		Standard,
+		None,
+		Hidden,
+	}
+
+	[Flags]
+	public enum RuntimeCustomizationOptions
+	{
+		None = 0,
+		AllowCustomizeDialog = 1,
+		AllowAltClickToolDragging = 2,
+		AllowToolbarsListMenu = 4,
+		Default = AllowCustomizeDialog | AllowAltClickToolDragging | AllowToolbarsListMenu,
 	}
 
 	public enum MiniToolbarAutoShow

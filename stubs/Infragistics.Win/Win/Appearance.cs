@@ -30,6 +30,15 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>The names of the properties that resources were applied to (kept for the designer).</summary>
+		public string ForceApplyResources { get; set; }
+
+		/// <summary>How <see cref="AppearanceBase.ImageBackground"/> fills the area it is drawn in.</summary>
+		public ImageBackgroundStyle ImageBackgroundStyle { get; set; }
+
+		/// <summary>The edges of the background image that keep their size when it is stretched.</summary>
+		public ImageBackgroundStretchMargins ImageBackgroundStretchMargins { get; set; }
+
 		/// <summary>The text alignment by name ("Left", "Center", "Right"), as designers and resources write it.</summary>
 		public string TextHAlignAsString
 		{
@@ -141,6 +150,41 @@ namespace Infragistics.Win
 			}
 		}
 
+		/// <summary>Draws the background image: tiled, centred, or stretched with its margins kept at their size.</summary>
+		internal void PaintImageBackground(Graphics g, Rectangle rect)
+		{
+			Image image = this.ImageBackground;
+			if (image == null || rect.Width <= 0 || rect.Height <= 0)
+				return;
+			switch (this.ImageBackgroundStyle)
+			{
+				case ImageBackgroundStyle.Centered:
+					g.DrawImage(image, rect.X + (rect.Width - image.Width) / 2, rect.Y + (rect.Height - image.Height) / 2, image.Width, image.Height);
+					return;
+				case ImageBackgroundStyle.Tiled:
+					using (TextureBrush brush = new TextureBrush(image))
+					{
+						brush.TranslateTransform(rect.X, rect.Y);
+						g.FillRectangle(brush, rect);
+					}
+					return;
+			}
+			ImageBackgroundStretchMargins m = this.ImageBackgroundStretchMargins ?? new ImageBackgroundStretchMargins(0, 0, 0, 0);
+			// Nine parts: the corners keep their size, the edges stretch along one side, the middle both ways.
+			int[] sx = { 0, m.Left, image.Width - m.Right, image.Width };
+			int[] sy = { 0, m.Top, image.Height - m.Bottom, image.Height };
+			int[] dx = { rect.Left, rect.Left + m.Left, rect.Right - m.Right, rect.Right };
+			int[] dy = { rect.Top, rect.Top + m.Top, rect.Bottom - m.Bottom, rect.Bottom };
+			for (int row = 0; row < 3; row++)
+				for (int col = 0; col < 3; col++)
+				{
+					Rectangle src = Rectangle.FromLTRB(sx[col], sy[row], sx[col + 1], sy[row + 1]);
+					Rectangle dst = Rectangle.FromLTRB(dx[col], dy[row], dx[col + 1], dy[row + 1]);
+					if (src.Width > 0 && src.Height > 0 && dst.Width > 0 && dst.Height > 0)
+						g.DrawImage(image, dst, src, GraphicsUnit.Pixel);
+				}
+		}
+
 		/// <summary>Draws a one pixel border in BorderColor, when one is set.</summary>
 		internal void PaintBorder(Graphics g, Rectangle rect, UIElementBorderStyle style)
 		{
@@ -159,4 +203,31 @@ namespace Infragistics.Win
 		#endregion
 	}
 
+
+	/// <summary>How a background image fills its area.</summary>
+	public enum ImageBackgroundStyle
+	{
+		Default = 0,
+		Centered,
+		Tiled,
+		Stretched,
+	}
+
+	/// <summary>The edges of a background image that keep their size when it is stretched.</summary>
+	[Serializable]
+	public class ImageBackgroundStretchMargins
+	{
+		public ImageBackgroundStretchMargins(int left, int top, int right, int bottom)
+		{
+			this.Left = left;
+			this.Top = top;
+			this.Right = right;
+			this.Bottom = bottom;
+		}
+
+		public int Left { get; set; }
+		public int Top { get; set; }
+		public int Right { get; set; }
+		public int Bottom { get; set; }
+	}
 }

@@ -530,6 +530,15 @@ namespace Infragistics.Win
 		public bool RotateText { get; set; }
 	}
 
+	/// <summary>A drop-down button in two parts: its image-and-text button and the arrow that drops it down.</summary>
+	public class SplitButtonUIElement : ImageAndTextButtonUIElement
+	{
+		public SplitButtonUIElement(UIElement parent)
+			: base(parent)
+		{
+		}
+	}
+
 	/// <summary>A button showing an image and a text.</summary>
 	public class ImageAndTextButtonUIElement : ButtonUIElementBase
 	{

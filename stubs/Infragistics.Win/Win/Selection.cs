@@ -79,6 +79,14 @@ namespace Infragistics.Win
 			this.ToolTipText = toolTipText;
 		}
 
+		/// <summary>A tip shown at the point (in the control's coordinates).</summary>
+		public ToolTipInfo(Point location)
+		{
+			this.Location = location;
+		}
+
+		public Point Location { get; set; }
+
 		public string ToolTipText { get; set; }
 		public string ToolTipTitle { get; set; }
 		public object DataContext { get; set; }

@@ -127,9 +127,9 @@ namespace Infragistics.Win.Touch
 	public class PressAndHoldGestureEventArgs : GestureEventArgs
 	{
 		public PressAndHoldGestureEventArgs(Point location) : base(Gesture.PressAndHold, location) { }
-		public PressAndHoldGestureEventArgs(Point location, bool timeElapsed) : base(Gesture.PressAndHold, location) { this.TimeElapsed = timeElapsed; }
-		/// <summary>True when the press lasted the whole press-and-hold delay.</summary>
-		public bool TimeElapsed { get; private set; }
+		public PressAndHoldGestureEventArgs(Point location, int timeElapsed) : base(Gesture.PressAndHold, location) { this.TimeElapsed = timeElapsed; }
+		/// <summary>The milliseconds the press has been held (0 when the press begins).</summary>
+		public int TimeElapsed { get; private set; }
 		/// <summary>Set to let a pan follow the press.</summary>
 		public bool EnablePanning { get; set; }
 	}

@@ -572,9 +572,13 @@ namespace Infragistics.Win
 			get { return this.parentElement == null ? null : this.parentElement.SelectableItem; }
 		}
 
+		private IToolTipItem toolTipItem;
+
+		/// <summary>What shows the element's tool tip (null: none).</summary>
 		public virtual IToolTipItem ToolTipItem
 		{
-			get { return null; }
+			get { return this.toolTipItem; }
+			set { this.toolTipItem = value; }
 		}
 
 		public virtual Cursor Cursor

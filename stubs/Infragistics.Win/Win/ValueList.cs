@@ -85,6 +85,11 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>A list with no key, as designers write it (the number is the designer's own id for it).</summary>
+		public ValueList(int designerId)
+		{
+		}
+
 		public ValueListItemsCollection ValueListItems
 		{
 			get { return this.items; }

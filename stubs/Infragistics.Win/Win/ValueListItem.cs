@@ -40,6 +40,9 @@ namespace Infragistics.Win
 		[NonSerialized]
 		private Appearance appearance;
 
+		/// <summary>The names of the properties that resources were applied to (kept for the designer).</summary>
+		public string ForceApplyResources { get; set; }
+
 		/// <summary>The item's appearance, created when first asked for.</summary>
 		public Appearance Appearance
 		{
