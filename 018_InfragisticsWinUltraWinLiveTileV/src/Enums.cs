@@ -206,4 +206,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 
 	/// <summary>The medium (square) tile templates.</summary>
 	public enum TileTemplateMedium { TileMediumBlock, TileMediumImage, TileMediumText01 }
+
+	/// <summary>The stock images of the default application bar buttons, embedded as Images.&lt;name&gt;.png.</summary>
+	internal enum StockImages { Customize, Resize, ClearSelection, TurnLiveTileOn, TurnLiveTileOff }
 }

@@ -183,13 +183,13 @@ namespace Infragistics.Win.UltraWinLiveTileView
 	public interface IStateProvider
 	{
 		/// <summary>The current state flags.</summary>
-		int State { get; }
+		TileStates State { get; }
 
 		/// <summary>The app styling role.</summary>
 		UIRole Role { get; }
 
 		/// <summary>Resolves the appearance for the state.</summary>
-		void ResolveAppearance( int state, ref AppearanceData appearance, ref AppearancePropFlags flags );
+		void ResolveAppearance( TileStates state, ref AppearanceData appearance, ref AppearancePropFlags flags );
 
 		/// <summary>Turns hot tracking on or off.</summary>
 		void SetHotTracking( bool value );

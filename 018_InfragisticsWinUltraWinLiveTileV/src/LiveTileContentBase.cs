@@ -873,7 +873,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
                 return;
 
             // resolve the appearance for the specified state, hot tracking
-            ltv.AppearanceManager.ResolveTileAppearance(ref appearance, ref flags, tile, this, tile.State, ltv.ComponentRole, tile.UIRole);
+            ltv.AppearanceManager.ResolveTileAppearance(ref appearance, ref flags, tile, this, (UIStates)tile.State, ltv.ComponentRole, tile.UIRole);
         }
 
         LogoType ITileContent.LogoType { get { return this.LogoType; } }

@@ -162,7 +162,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
                 // Clearing goes through Transition with a null tile, so handlers receive Tile ==
                 // null for a full clear.
                 this.Transition(null, false, true, Infragistics.Win.UIActionNotification.UIAction.Unspecified);
-                this.Notify();
+                this.NotifyPropChange();
             }
         }
 

@@ -302,7 +302,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
                 var text = this.Text;
                 // The caption is limited to two lines of small text with a fixed height, so its
                 // height matches the area reserved in GetTextAndImageBounds.
-                var txtElement = new LiveTileContentTextElement(text, maxAllowedLines: 2, TileTemplateTextSize.Small);
+                var txtElement = new LiveTileContentTextElement(text, maxLines: 2, TileTemplateTextSize.Small);
                 txtElement.FixedHeight = true;
                 txtElement.Bounds = textArea;
 

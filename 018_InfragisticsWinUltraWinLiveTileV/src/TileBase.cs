@@ -585,7 +585,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
 
                 // LiveTile instances get their own style role; every other tile type shares the
                 // generic Tile role.
-                return StyleUtils.GetRole(control, this is LiveTile ? StyleUtils.Role.LiveTile : StyleUtils.Role.Tile);
+                return StyleUtils.GetRole(control, this is LiveTile ? StyleUtils.Role.LiveTileViewLiveTile : StyleUtils.Role.LiveTileViewTile);
             }
         }
 
@@ -1280,9 +1280,9 @@ namespace Infragistics.Win.UltraWinLiveTileView
 
         #region IStateProvider Members
 
-        int IStateProvider.State
+        TileStates IStateProvider.State
         {
-            get { return (int)this.State; }
+            get { return this.State; }
         }
 
         UIRole IStateProvider.Role
@@ -1290,7 +1290,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
             get { return this.UIRole; }
         }
 
-        void IStateProvider.ResolveAppearance( int state, ref AppearanceData appearance, ref AppearancePropFlags flags )
+        void IStateProvider.ResolveAppearance( TileStates state, ref AppearanceData appearance, ref AppearancePropFlags flags )
         {
             UltraLiveTileView control = this.Control;
             Infragistics.Win.UltraWinLiveTileView.Internal.AppearanceManager appMgr = control != null ? control.AppearanceManager : null;

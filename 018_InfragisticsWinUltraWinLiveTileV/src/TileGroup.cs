@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
     /// </summary>
     [Serializable]
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class TileGroup : KeyedObjectBase, ISerializable, IAppearanceSetOwner, IStateProvider
+    public class TileGroup : KeyedObjectBase, ISerializable, IAppearanceSetOwner, IStateProvider, ISelectableItem
     {
         #region Member Variables
 
@@ -413,9 +413,10 @@ namespace Infragistics.Win.UltraWinLiveTileView
                 collection.RaisePropChange(new PropChangeInfo(this, propId, trigger));
         }
 
-        int IStateProvider.State
+        TileStates IStateProvider.State
         {
-            get { return (int)this.State; }
+            // The hot tracking flag has the same value in both enums.
+            get { return (TileStates)(int)this.State; }
         }
 
         UIRole IStateProvider.Role
@@ -423,7 +424,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
             get { return this.UIRole; }
         }
 
-        void IStateProvider.ResolveAppearance(int state, ref AppearanceData appearance, ref AppearancePropFlags flags)
+        void IStateProvider.ResolveAppearance(TileStates state, ref AppearanceData appearance, ref AppearancePropFlags flags)
         {
             UltraLiveTileView control = this.Control;
             AppearanceManager appMgr = control != null ? control.AppearanceManager : null;
@@ -446,6 +447,32 @@ namespace Infragistics.Win.UltraWinLiveTileView
                 this.State |= GroupStates.HotTracking;
             else
                 this.State &= ~GroupStates.HotTracking;
+        }
+
+        bool ISelectableItem.IsDraggable
+        {
+            get { return false; }
+        }
+
+        bool ISelectableItem.IsSelectable
+        {
+            get
+            {
+                // Groups are picked only while the control is collapsed.
+                UltraLiveTileView control = this.Control;
+                return control != null && control.Collapsed;
+            }
+        }
+
+        bool ISelectableItem.IsSelected
+        {
+            // A group has no selected state of its own.
+            get { return false; }
+        }
+
+        bool ISelectableItem.IsTabStop
+        {
+            get { return false; }
         }
 
         #endregion // Interfaces

@@ -1198,7 +1198,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 		/// </summary>
 		internal static Tilt? TiltFromPoint( UltraLiveTileView control, TileBase tile, Rectangle bounds, Point point )
 		{
-			if ( tile == null || tile.CurrentSizeResolved == LiveTileViewSize.None )
+			if ( tile == null || !Enum.IsDefined( typeof( TileSize ), tile.CurrentSizeResolved ) )
 			{
 				return null;
 			}

@@ -989,16 +989,16 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 
 		/// <summary>
 		/// Gate used by every default below. It returns true only when the caller asked for the
-		/// property and no earlier layer has set it. With stripBit left true it also clears the bit
+		/// property and no earlier layer has set it. With global left true it also clears the bit
 		/// from flags, so once a layer or state fills a property no later layer or state can
 		/// overwrite it. The first writer wins, which is why the order of calls matters throughout
 		/// this class.
 		/// </summary>
-		internal static bool ShouldResolve(AppearancePropFlags property, ref AppearanceData appearance, ref AppearancePropFlags flags, bool stripBit = true)
+		internal static bool ShouldResolve(AppearancePropFlags property, ref AppearanceData appearance, ref AppearancePropFlags flags, bool global = true)
 		{
 			if ((property & flags) == property && !appearance.HasPropertyBeenSet(property))
 			{
-				if (stripBit)
+				if (global)
 					flags &= ~property;
 
 				return true;

@@ -859,9 +859,9 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
         private void GenerateDragImage(IDragItem dragItem)
         {
             if (dragItem.Item is TileBase)
-                this.dragImage = AnimationManager.CreateBitmap(this.control, dragItem.Item as TileBase);
+                this.dragImage = AnimationManager.CreateBitmap(this.control, dragItem.Item as TileBase, true);
             else if (dragItem.Item is TileGroup)
-                this.dragImage = AnimationManager.CreateBitmap(this.control, dragItem.Item as TileGroup);
+                this.dragImage = AnimationManager.CreateBitmap(this.control, dragItem.Item as TileGroup, true);
         }
 
         public bool ShowAddGroupElement(out int index, out Rectangle bounds)

@@ -186,7 +186,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.UIElements
 
             // A collapsed group shows its state over the tile area without inflation, so the frame
             // stays inside the group.
-            if (isCollapsed && group.State != TileStates.Normal)
+            if (isCollapsed && group.State != GroupStates.None)
             {
                 StateDepictionUIElement.AddStateDepictionElement(this, group, rectTiles, control, recycled, false);
             }

@@ -303,7 +303,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.UIElements
 
                     this.ChildElements.Add(elem);
 
-                    if (seledtedGroup.State != TileStates.None)
+                    if (seledtedGroup.State != GroupStates.None)
                     {
                         StateDepictionUIElement.AddStateDepictionElement(this, seledtedGroup, rect, control, recycled, false); 
                     }
