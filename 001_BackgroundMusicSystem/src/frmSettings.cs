@@ -1775,7 +1775,7 @@ namespace BackgroundMusicSystem
         {
             switch (IGridUpdateSchedule.Cols[e.ColIndex].Key)
             {
-                case "Name":
+                case "name":
                     {
                         if (e.NewText.Length > 100)
                         {

@@ -185,6 +185,8 @@ namespace BackgroundMusicSystem {
 		}
 
 		public void frmChannels_FormClosed(object sender, FormClosedEventArgs e) {
+			// Mono disposes a closed MDI child's controls, the players with them, before FormClosed.
+			if (FlowPanel1.IsDisposed) return;
 			DrawingControl.SuspendDrawing(this.FlowPanel1);
 
 			FlowPanel1.SuspendLayout();

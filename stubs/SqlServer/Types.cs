@@ -95,7 +95,7 @@ namespace SqlServer
             {
                 case long l: return l;
                 case double d: return d;
-                case string s: return double.Parse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture);
+                case string s: return s.Trim().Length == 0 ? 0 : double.Parse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture);   // as SQL Server, '' converts to 0
                 default: throw new FormatException("not a number");
             }
         }

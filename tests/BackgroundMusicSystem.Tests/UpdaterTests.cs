@@ -1,6 +1,6 @@
 // The content updater (Updater/Updater.cs) against the update server stand-in (stubs/UpdateServer)
 // started here on a folder this test writes: the run the main window schedules from updateConfig,
-// a repeated run, items removed on the server, and a server error.
+// a repeated run, items removed on the server, a server error, and a schedule name too long for the settings screen.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -279,6 +279,26 @@ namespace BackgroundMusicSystem.Tests
             RunUpdate();
             Assert.Equal(new[] { song1 }, Query<Guid>("SELECT Id FROM songs WHERE Id IN @ids", new { ids = new[] { song1, song2 } }));
             Assert.Equal(new[] { message1 }, Query<Guid>("SELECT ID FROM messages WHERE ID IN @ids", new { ids = new[] { message1, message2 } }));
+        }
+
+        [Fact]
+        public void AnUpdateScheduleNameOverAHundredCharactersIsRefused()
+        {
+            using (var settings = new frmSettings())
+            {
+                settings.Show();
+                settings.ToolStripButtonNewUpdate_Click(null, EventArgs.Empty);
+                var grid = settings.IGridUpdateSchedule;
+                var edit = new EvteRio.Windows.iGridLib.iGBeforeCommitEditEventArgs(grid.Rows.Count - 1, grid.Cols["name"].Index, null, new string('x', 101));
+                // The refusal's message box is closed as soon as it shows.
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal)?.Close();
+                timer.Start();
+                settings.IGridUpdateSchedule_BeforeCommitEdit(grid, edit);
+                timer.Dispose();
+                Assert.Equal(EvteRio.Windows.iGridLib.iGEditResult.Cancel, edit.Result);
+                settings.Close();
+            }
         }
 
         [Fact]

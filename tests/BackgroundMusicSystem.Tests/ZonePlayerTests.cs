@@ -130,7 +130,7 @@ namespace BackgroundMusicSystem.Tests
             return main;
         }
 
-        static bool PumpUntil(Func<bool> done, int seconds)
+        static bool PumpUntil(Func<bool> done, double seconds)
         {
             var until = DateTime.Now.AddSeconds(seconds);
             while (DateTime.Now < until)
@@ -180,8 +180,12 @@ namespace BackgroundMusicSystem.Tests
                 Assert.Contains(now.Title, new[] { "Morning", "Harbour", "Lights" });
                 Assert.StartsWith("Artist ", now.Artist);
 
+                // The start logs the song as played a moment before it is done, and a Next in that
+                // moment is ignored by the player's re-entry guard: a user's click comes later.
+                PumpUntil(() => false, 0.3);
                 player.btnNext_Click(null, EventArgs.Empty);
-                Assert.True(PumpUntil(() => PlayedSongs(zone).Count >= 3, 3), "Next starts the following song at once");
+                // well before the song's own mix point, 2 s after it started
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Count >= 3, 1.5), "Next starts the following song at once");
                 main.Close();
             }
         }
@@ -264,6 +268,49 @@ namespace BackgroundMusicSystem.Tests
 
                 Assert.True(PumpUntil(() => player.LabelCurrentlyScheduled.Text == "Evening set" && PlayedSongs(zone).Count > 0, 20), "the player follows the new row");
                 main.Close();
+            }
+        }
+
+        [Fact]
+        public void TheManualChannelPopupShowsTheChannelsAndThePickedOnePlays()
+        {
+            var zone = AddWorkstationZone(87);
+            var song = AddSong("Picked", "Chooser", Tone(4), 0.2, 3);
+            var channel = AddChannel("Picked set", new[] { song });
+
+            using (var main = OpenMainWindow())
+            {
+                var player = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single();
+                player.btnSelectChannel.PerformClick();
+                Application.DoEvents();
+                var grid = (EvteRio.Windows.iGridLib.iGrid)player.PopupSetList.PopupControl;
+                Assert.True(player.PopupSetList.IsDisplayed);
+                // the first row lies inside the popup, where it is seen
+                var first = grid.Cells[0, 1].Bounds;
+                first.Offset(grid.Location);
+                Assert.True(grid.Parent.ClientRectangle.Contains(first), $"row {first} inside the popup {grid.Parent.ClientRectangle}");
+
+                int row = Enumerable.Range(0, grid.Rows.Count).Single(r => channel.Equals(grid.Cells[r, 0].Value));
+                player.iGridSetList_CellClick(grid, new EvteRio.Windows.iGridLib.iGCellClickEventArgs(row, 1, grid.Cells[row, 1].Bounds, Keys.None, EvteRio.Windows.iGridLib.iGElemControl.None));
+                player.Button15Minutes.PerformClick();
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Any(s => (Guid)s.fk_song_Id == song), 20), "the picked channel plays");
+                Assert.StartsWith("Picked set until ", player.LabelCurrentlyScheduled.Text);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void TheCountdownClockDigitsFillMostOfItsHeightAndTheUnlitOnesAreAFaintGhost()
+        {
+            // the zone player's clock cell: wide and low
+            using (var clock = new BackgroundMusicSystem.UI.DigitalClock { Size = new System.Drawing.Size(586, 39), ForeColor = System.Drawing.Color.Red, TimeSpanValue = TimeSpan.FromHours(88) })
+            using (var bitmap = new System.Drawing.Bitmap(586, 39))
+            {
+                clock.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 586, 39));
+                var litRows = Enumerable.Range(0, 39).Where(y => Enumerable.Range(0, 586).Any(x => bitmap.GetPixel(x, y).ToArgb() == System.Drawing.Color.Red.ToArgb())).ToList();
+                Assert.True(litRows.Count > 0 && litRows.Last() - litRows.First() >= 39 / 2, $"lit rows {litRows.FirstOrDefault()}..{litRows.LastOrDefault()}");
+                // the unlit segments (the zeros' middle bars) are a faint ghost, well apart from the lit ones
+                Assert.DoesNotContain(Enumerable.Range(0, 586 * 39).Select(i => bitmap.GetPixel(i % 586, i / 586).R), r => r > 100 && r < 255);
             }
         }
 
