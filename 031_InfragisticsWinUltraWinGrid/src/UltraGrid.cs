@@ -129,12 +129,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal UltraGridBand FirstBand
 		{
-			get
-			{
-				if (this.displayLayout.Bands.Count == 0)
-					this.displayLayout.Bands.Add(new UltraGridBand("Band 0", -1));
-				return this.displayLayout.Bands[0];
-			}
+			get { return this.displayLayout.Bands[0]; }
 		}
 
 		internal DataGridViewColumn FindGridColumn(string key)

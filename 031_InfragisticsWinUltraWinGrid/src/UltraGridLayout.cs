@@ -25,9 +25,18 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return this.appearance; }
 		}
 
+		/// <summary>
+		/// The bands; an unbound grid has its root band, to which columns can be added before the
+		/// data source is set (they are matched to its fields by key).
+		/// </summary>
 		public BandsCollection Bands
 		{
-			get { return this.bands; }
+			get
+			{
+				if (this.bands.Count == 0)
+					this.bands.Add(new UltraGridBand("Band 0", -1));
+				return this.bands;
+			}
 		}
 
 		/// <summary>

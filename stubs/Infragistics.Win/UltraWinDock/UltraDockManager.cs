@@ -27,7 +27,7 @@ namespace Infragistics.Win.UltraWinDock
 		LayeredWindow,
 	}
 
-	public class UltraDockManager : Component
+	public class UltraDockManager : Component, ISupportInitialize
 	{
 		private readonly DockAreasCollection dockAreas = new DockAreasCollection();
 		private readonly PaneSettings defaultPaneSettings = new PaneSettings();
@@ -64,6 +64,14 @@ namespace Infragistics.Win.UltraWinDock
 		}
 
 		public bool ShowCloseButton { get; set; } = true;
+
+		void ISupportInitialize.BeginInit()
+		{
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+		}
 	}
 
 	/// <summary>Settings of the panes.</summary>

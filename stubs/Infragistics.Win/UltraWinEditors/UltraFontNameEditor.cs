@@ -1,12 +1,13 @@
 // Stand-in for the suite's font name editor (Infragistics.Win.UltraWinEditors.UltraFontNameEditor): a
 // combo box listing the installed font families.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
 {
-	public class UltraFontNameEditor : ComboBox
+	public class UltraFontNameEditor : ComboBox, ISupportInitialize
 	{
 		public UltraFontNameEditor()
 		{
@@ -35,6 +36,14 @@ namespace Infragistics.Win.UltraWinEditors
 			base.OnTextChanged(e);
 			if (this.ValueChanged != null)
 				this.ValueChanged(this, EventArgs.Empty);
+		}
+
+		void ISupportInitialize.BeginInit()
+		{
+		}
+
+		void ISupportInitialize.EndInit()
+		{
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal virtual ToolStripItem CreateMenuItem(UltraToolbarsManager manager)
 		{
 			SharedProps props = manager.GetRootTool(this).SharedProps;
-			ToolStripMenuItem item = new ToolStripMenuItem(props.Caption ?? this.Key);
+			ToolStripMenuItem item = props.Track(new ToolStripMenuItem(props.Caption ?? this.Key));
 			item.Enabled = props.Enabled;
 			item.Visible = props.Visible;
 			Appearance appearance = props.AppearancesSmall.Appearance;
@@ -79,7 +79,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal override ToolStripItem CreateItem(UltraToolbarsManager manager)
 		{
 			SharedProps props = manager.GetRootTool(this).SharedProps;
-			ToolStripButton button = new ToolStripButton();
+			ToolStripButton button = props.Track(new ToolStripButton());
 			button.Text = props.Caption ?? this.Key;
 			button.ToolTipText = props.ToolTipText;
 			button.Enabled = props.Enabled;
@@ -285,7 +285,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal override ToolStripItem CreateItem(UltraToolbarsManager manager)
 		{
-			ToolStripDropDownButton button = new ToolStripDropDownButton(manager.GetRootTool(this).SharedProps.Caption ?? this.Key);
+			SharedProps props = manager.GetRootTool(this).SharedProps;
+			ToolStripDropDownButton button = props.Track(new ToolStripDropDownButton(props.Caption ?? this.Key));
 			button.DropDown = this.CreateContextMenu(manager);
 			return button;
 		}
@@ -338,6 +339,8 @@ namespace Infragistics.Win.UltraWinToolbars
 	public class SharedProps
 	{
 		private readonly AppearancesSmall appearancesSmall = new AppearancesSmall();
+		private readonly System.Collections.Generic.List<ToolStripItem> items = new System.Collections.Generic.List<ToolStripItem>();
+		private string caption;
 
 		public SharedProps()
 		{
@@ -345,7 +348,18 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.Visible = true;
 		}
 
-		public string Caption { get; set; }
+		/// <summary>The caption; a new caption shows at once on the items that show the tool.</summary>
+		public string Caption
+		{
+			get { return this.caption; }
+			set
+			{
+				this.caption = value;
+				this.items.RemoveAll(i => i.IsDisposed);
+				foreach (ToolStripItem item in this.items)
+					item.Text = value;
+			}
+		}
 
 		public string ToolTipText { get; set; }
 
@@ -358,6 +372,13 @@ namespace Infragistics.Win.UltraWinToolbars
 		public AppearancesSmall AppearancesSmall
 		{
 			get { return this.appearancesSmall; }
+		}
+
+		/// <summary>Keeps the item that shows the tool, so later captions reach it.</summary>
+		internal T Track<T>(T item) where T : ToolStripItem
+		{
+			this.items.Add(item);
+			return item;
 		}
 	}
 

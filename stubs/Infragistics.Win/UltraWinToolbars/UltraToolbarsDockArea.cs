@@ -12,6 +12,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public UltraToolbarsDockArea()
 		{
 			this.Dock = DockStyle.Top;
+			this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 		}
 
 		/// <summary>Whether the application's style library styles the dock area.</summary>

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -45,10 +46,11 @@ namespace Infragistics.Win.UltraWinTree
 		public SelectType SelectionType { get; set; }
 	}
 
-	public class UltraTree : TreeView
+	public class UltraTree : TreeView, ISupportInitialize
 	{
 		private readonly TreeNodesCollection nodes;
 		private Override treeOverride = new Override();
+		private readonly List<Image> nodeImages = new List<Image>();
 
 		/// <summary>Raised after a node is selected.</summary>
 		public new event AfterNodeSelectEventHandler AfterSelect;
@@ -119,13 +121,23 @@ namespace Infragistics.Win.UltraWinTree
 			Image image = node.Override.NodeAppearance == null ? null : node.Override.NodeAppearance.Image as Image;
 			if (image == null)
 				return;
-			int index = this.ImageList.Images.IndexOf(image);
+			// ImageList.Images cannot look an image up, so the tree keeps the images it has added.
+			int index = this.nodeImages.IndexOf(image);
 			if (index < 0)
 			{
 				this.ImageList.Images.Add(image);
+				this.nodeImages.Add(image);
 				index = this.ImageList.Images.Count - 1;
 			}
 			node.ImageIndex = node.SelectedImageIndex = index;
+		}
+
+		void ISupportInitialize.BeginInit()
+		{
+		}
+
+		void ISupportInitialize.EndInit()
+		{
 		}
 	}
 
