@@ -37,11 +37,33 @@ namespace SqlServer
 
         public const byte CmdSelect = 0xC1, CmdInsert = 0xC3, CmdDelete = 0xC4, CmdUpdate = 0xC5, CmdOther = 0;
 
+        /// <summary>
+        /// Tables that the program writes beside another connection's open transaction: the
+        /// updater's log, and the zone players' play history and audio errors. SQL Server locks rows
+        /// and tables, so such a write goes through at once; SQLite locks a whole file, so each of
+        /// these tables is created in a file of its own, attached to every session, and a
+        /// transaction holding the main file does not hold them. (In WAL mode a commit that spans
+        /// files is atomic in each file, not across them; the program writes none.) SQLite binds a
+        /// view's tables to the view's own file, so a view may not name them.
+        /// </summary>
+        static readonly string[] OwnFileTables = { "updateLog", "song_history", "artist_history", "message_history", "audio_error_log" };
+
+        static string OwnFile(string table) => OwnFileTables.FirstOrDefault(t => t.Equals(table, StringComparison.OrdinalIgnoreCase));
+
         public Engine(string file, string database)
         {
             Database = database;
             Db = new SqliteDb(file);
+            // __objects: the tables, views and indexes of every file, with the file that holds them
+            var objects = new StringBuilder("SELECT 'main' AS file, type, name, rowid AS object_id FROM main.sqlite_master");
+            for (int i = 0; i < OwnFileTables.Length; i++)
+            {
+                string t = OwnFileTables[i];
+                Db.Query($"ATTACH @f AS \"{t}\"", n => System.IO.Path.ChangeExtension(file, t + ".sqlite"), null);
+                objects.Append($" UNION ALL SELECT '{t}', type, name, rowid + {(i + 1) * 100000} FROM \"{t}\".sqlite_master");
+            }
             Db.Execute("PRAGMA journal_mode=WAL");
+            Db.Execute("CREATE TEMP VIEW __objects AS " + objects);
             Db.Execute("CREATE TABLE IF NOT EXISTS __procs (name TEXT NOT NULL COLLATE NOCASE PRIMARY KEY, text TEXT NOT NULL)");
             Functions.Register(Db);
         }
@@ -53,12 +75,15 @@ namespace SqlServer
         {
             if (columnCache.TryGetValue(table, out var cols)) return cols;
             var list = new List<Column>();
-            Db.Query("SELECT name, type, pk FROM pragma_table_info(@t)", n => table, row =>
-            {
-                var type = SqlType.Parse((string)row[1]);
-                if ((string)row[1] == "INTEGER" && (long)row[2] == 1) type = new SqlType(Kind.Int, 255);
-                list.Add(new Column((string)row[0], type));
-            });
+            // read from the table's own file, else main: a transaction takes no snapshot of the other files
+            foreach (var file in new[] { OwnFile(table), "main" })
+                if (file != null && list.Count == 0)
+                    Db.Query("SELECT name, type, pk FROM pragma_table_info(@t, @f)", n => n == "@t" ? table : file, row =>
+                    {
+                        var type = SqlType.Parse((string)row[1]);
+                        if ((string)row[1] == "INTEGER" && (long)row[2] == 1) type = new SqlType(Kind.Int, 255);
+                        list.Add(new Column((string)row[0], type));
+                    });
             if (list.Count == 0) return null;
             columnCache[table] = list;
             return list;
@@ -203,7 +228,7 @@ namespace SqlServer
                 case NoopStmt _: break;
                 case CreateTableStmt ct:
                     if (TableColumns(ct.Name) != null) throw new SqlError(2714, 16, $"There is already an object named '{ct.Name}' in the database.");
-                    Db.Execute(new Translator(this).CreateTable(ct));
+                    Db.Execute(new Translator(this).CreateTable(ct, OwnFile(ct.Name)));
                     columnCache.Clear();
                     break;
                 case AlterTableStmt at:
@@ -212,12 +237,12 @@ namespace SqlServer
                         foreach (var c in at.AddColumns) Db.Execute($"ALTER TABLE \"{at.Name}\" ADD COLUMN {tr.ColumnSql(c)}");
                         foreach (var c in at.DropColumns) Db.Execute($"ALTER TABLE \"{at.Name}\" DROP COLUMN \"{c}\"");
                         if (at.AddConstraint is var ac && ac != null && (ac.Value.kind == "UNIQUE" || ac.Value.kind == "PRIMARY KEY"))
-                            Db.Execute($"CREATE UNIQUE INDEX \"{ac.Value.name ?? "UQ_" + at.Name + "_" + string.Join("_", ac.Value.cols)}\" ON \"{at.Name}\" ({string.Join(", ", ac.Value.cols.Select(x => "\"" + x + "\""))})");
+                            Db.Execute($"CREATE UNIQUE INDEX {FileOf(at.Name)}\"{ac.Value.name ?? "UQ_" + at.Name + "_" + string.Join("_", ac.Value.cols)}\" ON \"{at.Name}\" ({string.Join(", ", ac.Value.cols.Select(x => "\"" + x + "\""))})");
                         columnCache.Clear();
                         break;
                     }
                 case CreateIndexStmt ci:
-                    Db.Execute($"CREATE {(ci.Unique ? "UNIQUE " : "")}INDEX \"{ci.Name}\" ON \"{ci.Table}\" ({string.Join(", ", ci.Columns.Select(x => "\"" + x + "\""))})");
+                    Db.Execute($"CREATE {(ci.Unique ? "UNIQUE " : "")}INDEX {FileOf(ci.Table)}\"{ci.Name}\" ON \"{ci.Table}\" ({string.Join(", ", ci.Columns.Select(x => "\"" + x + "\""))})");
                     break;
                 case CreateViewStmt cv:
                     {
@@ -254,6 +279,14 @@ namespace SqlServer
                     }
                 default: throw new SqlError(40000, 16, "Unsupported statement.");
             }
+        }
+
+        /// <summary>"file". naming the file that holds <paramref name="table"/> (an index goes into its table's file), or "" when there is no such table.</summary>
+        string FileOf(string table)
+        {
+            string f = null;
+            Db.Query("SELECT file FROM __objects WHERE type = 'table' AND name = @t COLLATE NOCASE", n => table, row => f = (string)row[0]);
+            return f == null ? "" : "\"" + f + "\".";
         }
 
         static int IndexOfProc(string text)

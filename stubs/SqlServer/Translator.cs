@@ -45,15 +45,15 @@ namespace SqlServer
         const string UserTables = "m.type IN ('table','view') AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!' AND m.name NOT LIKE '!_!_%' ESCAPE '!'";
         static readonly Dictionary<string, (string sql, string[] cols)> SystemViews = new Dictionary<string, (string, string[])>(StringComparer.OrdinalIgnoreCase)
         {
-            ["information_schema.tables"] = ("SELECT 'BMS' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, CASE m.type WHEN 'view' THEN 'VIEW' ELSE 'BASE TABLE' END AS TABLE_TYPE FROM sqlite_master m WHERE " + UserTables,
+            ["information_schema.tables"] = ("SELECT 'BMS' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, CASE m.type WHEN 'view' THEN 'VIEW' ELSE 'BASE TABLE' END AS TABLE_TYPE FROM __objects m WHERE " + UserTables,
                 new[] { "TABLE_CATALOG", "TABLE_SCHEMA", "TABLE_NAME", "TABLE_TYPE" }),
-            ["information_schema.columns"] = ("SELECT 'BMS' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, c.name AS COLUMN_NAME, c.cid + 1 AS ORDINAL_POSITION, CASE c.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE, c.type AS DATA_TYPE FROM sqlite_master m JOIN pragma_table_info(m.name) c WHERE " + UserTables,
+            ["information_schema.columns"] = ("SELECT 'BMS' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name AS TABLE_NAME, c.name AS COLUMN_NAME, c.cid + 1 AS ORDINAL_POSITION, CASE c.\"notnull\" WHEN 1 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE, c.type AS DATA_TYPE FROM __objects m JOIN pragma_table_info(m.name) c WHERE " + UserTables,
                 new[] { "TABLE_CATALOG", "TABLE_SCHEMA", "TABLE_NAME", "COLUMN_NAME", "ORDINAL_POSITION:int", "IS_NULLABLE", "DATA_TYPE" }),
             ["information_schema.routines"] = ("SELECT 'dbo' AS ROUTINE_SCHEMA, name AS ROUTINE_NAME, 'PROCEDURE' AS ROUTINE_TYPE FROM __procs",
                 new[] { "ROUTINE_SCHEMA", "ROUTINE_NAME", "ROUTINE_TYPE" }),
-            ["sys.objects"] = ("SELECT m.rowid AS object_id, m.name AS name, 1 AS schema_id, CASE m.type WHEN 'view' THEN 'V' ELSE 'U' END AS type FROM sqlite_master m WHERE " + UserTables + " UNION ALL SELECT rowid + 1000000, name, 1, 'P' FROM __procs",
+            ["sys.objects"] = ("SELECT m.object_id, m.name AS name, 1 AS schema_id, CASE m.type WHEN 'view' THEN 'V' ELSE 'U' END AS type FROM __objects m WHERE " + UserTables + " UNION ALL SELECT rowid + 1000000, name, 1, 'P' FROM __procs",
                 new[] { "object_id:int", "name", "schema_id:int", "type" }),
-            ["sys.tables"] = ("SELECT m.rowid AS object_id, m.name AS name, 1 AS schema_id, 'U' AS type FROM sqlite_master m WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!' AND m.name NOT LIKE '!_!_%' ESCAPE '!'",
+            ["sys.tables"] = ("SELECT m.object_id, m.name AS name, 1 AS schema_id, 'U' AS type FROM __objects m WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite!_%' ESCAPE '!' AND m.name NOT LIKE '!_!_%' ESCAPE '!'",
                 new[] { "object_id:int", "name", "schema_id:int", "type" }),
             ["sys.procedures"] = ("SELECT rowid + 1000000 AS object_id, name AS name, 1 AS schema_id, 'P' AS type FROM __procs",
                 new[] { "object_id:int", "name", "schema_id:int", "type" }),
@@ -490,7 +490,7 @@ namespace SqlServer
                 case "ISJSON": Args("json_valid"); return new SqlType(Kind.Int);
                 case "ISNUMERIC": Args("tsql_isnumeric"); return new SqlType(Kind.Int);
                 case "OBJECT_ID":
-                    sb.Append("(SELECT 1 FROM sqlite_master WHERE name = tsql_objname("); Arg(0);
+                    sb.Append("(SELECT 1 FROM __objects WHERE name = tsql_objname("); Arg(0);
                     sb.Append(") COLLATE NOCASE UNION ALL SELECT 1 FROM __procs WHERE name = tsql_objname("); Arg(0);
                     sb.Append(") COLLATE NOCASE LIMIT 1)");
                     return new SqlType(Kind.Int);
@@ -674,9 +674,9 @@ namespace SqlServer
         /// result types); text and uniqueidentifier columns compare without case, as SQL Server's
         /// default collation does; an IDENTITY column becomes SQLite's INTEGER PRIMARY KEY.
         /// </summary>
-        public string CreateTable(CreateTableStmt s)
+        public string CreateTable(CreateTableStmt s, string file = null)
         {
-            var sb = new StringBuilder("CREATE TABLE ").Append(Q(s.Name)).Append(" (");
+            var sb = new StringBuilder("CREATE TABLE ").Append(file == null ? "" : Q(file) + ".").Append(Q(s.Name)).Append(" (");
             var pk = s.Constraints.FirstOrDefault(c => c.kind == "PRIMARY KEY");
             var identity = s.Columns.FirstOrDefault(c => c.Identity);
             for (int i = 0; i < s.Columns.Count; i++)
