@@ -22,11 +22,7 @@ namespace Infragistics.Win.Misc
 			}
 			set
 			{
-				if (this.appearance != null)
-					this.appearance.PropertyChanged -= this.OnAppearanceChanged;
-				this.appearance = value;
-				if (this.appearance != null)
-					this.appearance.PropertyChanged += this.OnAppearanceChanged;
+				this.appearance = AppearanceBase.Rehook(this.appearance, value, this.OnAppearanceChanged);
 				this.ApplyAppearance();
 			}
 		}
@@ -40,10 +36,7 @@ namespace Infragistics.Win.Misc
 		{
 			if (this.appearance == null)
 				return;
-			if (!this.appearance.ForeColor.IsEmpty)
-				this.ForeColor = this.appearance.ForeColor;
-			if (!this.appearance.BackColor.IsEmpty)
-				this.BackColor = this.appearance.BackColor;
+			this.appearance.ApplyColors(this);
 			this.TextAlign = this.appearance.GetTextAlign(ContentAlignment.TopLeft);
 			this.Image = this.appearance.ImageValue;
 			this.ImageAlign = this.appearance.GetImageAlign(ContentAlignment.MiddleLeft);

@@ -34,11 +34,7 @@ namespace Infragistics.Win.Misc
 			}
 			set
 			{
-				if (this.appearance != null)
-					this.appearance.PropertyChanged -= this.OnAppearanceChanged;
-				this.appearance = value;
-				if (this.appearance != null)
-					this.appearance.PropertyChanged += this.OnAppearanceChanged;
+				this.appearance = AppearanceBase.Rehook(this.appearance, value, this.OnAppearanceChanged);
 				this.ApplyAppearance();
 			}
 		}

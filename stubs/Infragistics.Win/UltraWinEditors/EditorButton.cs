@@ -63,11 +63,7 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 			set
 			{
-				if (this.appearance != null)
-					this.appearance.PropertyChanged -= this.OnAppearanceChanged;
-				this.appearance = value;
-				if (this.appearance != null)
-					this.appearance.PropertyChanged += this.OnAppearanceChanged;
+				this.appearance = AppearanceBase.Rehook(this.appearance, value, this.OnAppearanceChanged);
 				this.OnChanged();
 			}
 		}

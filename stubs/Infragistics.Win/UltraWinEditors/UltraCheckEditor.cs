@@ -82,11 +82,7 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 			set
 			{
-				if (this.appearance != null)
-					this.appearance.PropertyChanged -= this.OnAppearanceChanged;
-				this.appearance = value;
-				if (this.appearance != null)
-					this.appearance.PropertyChanged += this.OnAppearanceChanged;
+				this.appearance = AppearanceBase.Rehook(this.appearance, value, this.OnAppearanceChanged);
 				this.ApplyAppearance();
 			}
 		}
@@ -100,10 +96,7 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			if (this.appearance == null)
 				return;
-			if (!this.appearance.ForeColor.IsEmpty)
-				this.ForeColor = this.appearance.ForeColor;
-			if (!this.appearance.BackColor.IsEmpty)
-				this.BackColor = this.appearance.BackColor;
+			this.appearance.ApplyColors(this);
 			this.TextAlign = this.appearance.GetTextAlign(System.Drawing.ContentAlignment.MiddleLeft);
 			System.Drawing.Font font = this.appearance.GetFont(this.Font);
 			if (font != this.Font)

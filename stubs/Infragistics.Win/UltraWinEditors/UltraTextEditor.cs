@@ -100,11 +100,7 @@ namespace Infragistics.Win.UltraWinEditors
 			}
 			set
 			{
-				if (this.appearance != null)
-					this.appearance.PropertyChanged -= this.OnAppearanceChanged;
-				this.appearance = value;
-				if (this.appearance != null)
-					this.appearance.PropertyChanged += this.OnAppearanceChanged;
+				this.appearance = AppearanceBase.Rehook(this.appearance, value, this.OnAppearanceChanged);
 				this.ApplyAppearance();
 			}
 		}
@@ -118,10 +114,7 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			if (this.appearance == null)
 				return;
-			if (!this.appearance.ForeColor.IsEmpty)
-				this.ForeColor = this.appearance.ForeColor;
-			if (!this.appearance.BackColor.IsEmpty)
-				this.BackColor = this.appearance.BackColor;
+			this.appearance.ApplyColors(this);
 			HAlign align = this.appearance.TextHAlign;
 			this.TextAlign = align == HAlign.Center ? HorizontalAlignment.Center : align == HAlign.Right ? HorizontalAlignment.Right : HorizontalAlignment.Left;
 			System.Drawing.Font font = this.appearance.GetFont(this.Font);

@@ -60,6 +60,15 @@ namespace Infragistics.Win
 			get { return this.Image as Image; }
 		}
 
+		/// <summary>Gives the control the fore and back colours that are set here.</summary>
+		internal void ApplyColors(Control control)
+		{
+			if (!this.ForeColor.IsEmpty)
+				control.ForeColor = this.ForeColor;
+			if (!this.BackColor.IsEmpty)
+				control.BackColor = this.BackColor;
+		}
+
 		internal ContentAlignment GetTextAlign(ContentAlignment defaultAlign)
 		{
 			return ToContentAlignment(this.TextHAlign, this.TextVAlign, defaultAlign);

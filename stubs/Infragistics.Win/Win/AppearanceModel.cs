@@ -394,6 +394,19 @@ namespace Infragistics.Win
 		[field: NonSerialized]
 		public event EventHandler PropertyChanged;
 
+		/// <summary>
+		/// Moves a control's change handler from the appearance it showed to the one it shows now and
+		/// returns the new one.
+		/// </summary>
+		public static T Rehook<T>(T old, T value, EventHandler changed) where T : AppearanceBase
+		{
+			if (old != null)
+				old.PropertyChanged -= changed;
+			if (value != null)
+				value.PropertyChanged += changed;
+			return value;
+		}
+
 		protected AppearanceBase()
 		{
 		}
