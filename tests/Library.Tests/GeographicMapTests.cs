@@ -43,5 +43,30 @@ namespace Library.Tests
 			Assert.Equal(13.4, back.X, 6);
 			Assert.Equal(52.5, back.Y, 6);
 		}
+
+		[Fact]
+		public void ZoomingToARegionMovesPointsAsTheProjectionSays()
+		{
+			var map = new XamGeographicMap();
+			map.ViewportRect = new Rect(0, 0, 1000, 1000);
+
+			// The window shown scales the whole world's pixels: Paris moves from (506, 344) to (296, 698).
+			var paris = new Point(2.35, 48.86);
+			Point whole = map.GetPixelPoint(paris);
+
+			// Europe, from 10 degrees west to 40 east and from 35 to 70 north.
+			map.ZoomToGeographic(new Rect(-10, 35, 50, 35));
+			Rect window = map.ActualWindowRect;
+			Assert.True(window.Width < 0.2);
+			Point zoomed = map.GetPixelPoint(paris);
+			Assert.Equal((whole.X / 1000 - window.Left) / window.Width * 1000, zoomed.X, 6);
+			Assert.Equal((whole.Y / 1000 - window.Top) / window.Height * 1000, zoomed.Y, 6);
+
+			// Zooming out to the whole world puts Paris back where it was.
+			map.ZoomToGeographic(new Rect(-180, -85, 360, 170));
+			Point back = map.GetPixelPoint(paris);
+			Assert.Equal(whole.X, back.X, 6);
+			Assert.Equal(whole.Y, back.Y, 6);
+		}
 	}
 }

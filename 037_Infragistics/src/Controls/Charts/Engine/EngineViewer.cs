@@ -221,7 +221,7 @@ namespace Infragistics.Controls
 		public virtual bool IsZoomingVerticallyEnabled() { return true; }
 		public virtual bool UseFixedAspectZoom() { return false; }
 		public virtual bool IsMap { get { return false; } }
-		protected virtual Rect CalculateActualWindowRect() { return this.ActualWindowRect; }
+		protected virtual Rect CalculateActualWindowRect() { return this.WindowRect; }
 		protected virtual void UpdateAcutalWindowProperties() { }
 		protected virtual Rect ComputeEffectiveViewport(Rect viewportRect) { return viewportRect; }
 		protected internal virtual Tuple<bool, double> GetHorizontalWrapInfo(Rect windowRect, ScalerParams xParams) { return Tuple.Create(false, 0.0); }
