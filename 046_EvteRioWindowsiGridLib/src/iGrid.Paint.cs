@@ -524,10 +524,11 @@ namespace EvteRio.Windows.iGridLib
 			iGRowData rowData = GetRowDataInternal(rowIndex);
 			if (IsGroupRow(rowData))
 			{
-				// A group row is one cell over the whole width.
+				// A group row is one cell over the whole width, after its level indent as drawn.
 				Rectangle cells = GetCellsAreaBoundsNoRowHdr();
 				colOrder = 0;
-				cellBounds = new Rectangle(cells.X, rowY, Math.Min(cells.Width, fVisibleColsWidthPlusGroupObjectLevelArea), rowHeight);
+				int indent = rowData.Level * fLevelIndent;
+				cellBounds = new Rectangle(RightToLeft == RightToLeft.Yes ? cells.X : cells.X + indent, rowY, Math.Min(cells.Width, fVisibleColsWidthPlusGroupObjectLevelArea) - indent, rowHeight);
 				return true;
 			}
 			if (!GetColFromXInternal(x, 0, true, out colOrder, out colX, out colWidth))
@@ -538,7 +539,7 @@ namespace EvteRio.Windows.iGridLib
 				IfMergedCellSetRowColToRoot(ref rowIndex, ref colOrder);
 				return true;
 			}
-			cellBounds = new Rectangle(colX, rowY, colWidth, rowHeight);
+			cellBounds = GetCellBounds(rowIndex, colOrder, false);
 			return true;
 		}
 

@@ -242,6 +242,45 @@ namespace iGridLib.Tests
 		}
 
 		[Fact]
+		public void ClickOnTheTreeButtonOfANestedRow_TogglesItAndTheIndentLeftOfItDoesNot()
+		{
+			MouseGrid tree = new MouseGrid();
+			tree.Size = new Size(400, 300);
+			tree.Cols.Add("Name", "Name", 120);
+			for (int i = 0; i < 3; i++)
+				tree.Rows.Add().Cells[0].Value = "Row " + i;
+			tree.Rows[1].Level = 1;
+			tree.Rows[2].Level = 2;
+			tree.Rows[1].TreeButton = iGTreeButtonState.Visible;
+			AssertTreeButtonClicks(tree, 1);
+
+			// A group row inside a group.
+			MouseGrid grouped = new MouseGrid();
+			grouped.Size = new Size(400, 300);
+			grouped.Cols.Add("Length", "Length", 60);
+			grouped.Cols.Add("Artist", "Artist", 100);
+			grouped.Cols.Add("Title", "Title", 100);
+			grouped.Rows.Add().Cells[1].Value = "A";
+			grouped.Cells[0, 2].Value = "t";
+			grouped.GroupObject.Add("Artist");
+			grouped.GroupObject.Add("Title");
+			grouped.Group();
+			Assert.Equal(iGRowType.AutoGroupRow, grouped.Rows[1].Type);
+			AssertTreeButtonClicks(grouped, 1);
+		}
+
+		static void AssertTreeButtonClicks(MouseGrid grid, int rowIndex)
+		{
+			Assert.Equal(1, grid.Rows[rowIndex].Level);
+			Rectangle cell = grid.Cells[rowIndex, 0].Bounds;
+			int y = cell.Y + cell.Height / 2;
+			grid.Click(cell.X - 5, y);
+			Assert.True(grid.Rows[rowIndex].Expanded);
+			grid.Click(cell.X + grid.Rows[rowIndex].TreeButtonIndent + 2, y);
+			Assert.False(grid.Rows[rowIndex].Expanded);
+		}
+
+		[Fact]
 		public void MouseWheel_ScrollsByRows()
 		{
 			MouseGrid grid = new MouseGrid();
