@@ -32,7 +32,8 @@ namespace EvteRio.Windows.iGridLib
 		/// <summary>
 		/// Determines the search-as-type behavior: None, Seek (moves to the row whose cell in the
 		/// search column matches), Cell (moves to the matching cell of the search column),
-		/// MultiColumn (moves to the first matching cell of any visible column) or Filter.
+		/// MultiColumn (moves to the first matching cell of any visible column) or Filter (moves as
+		/// Seek and shows only the rows that match).
 		/// </summary>
 		[DefaultValue(iGSearchAsTypeMode.None)]
 		[Description("Determines the search-as-type behavior.")]
@@ -338,9 +339,7 @@ namespace EvteRio.Windows.iGridLib
 			List<int> cols = GetSearchCols();
 			if (cols.Count == 0)
 				return false;
-			iGMatchRule[] rules = new iGMatchRule[cols.Count];
-			for (int k = 0; k < cols.Count; k++)
-				rules[k] = grid.DoRequestSearchAsTypeMatchRule(cols[k] + 1, fOwner.MatchRule);
+			iGMatchRule[] rules = GetMatchRules(cols);
 			int count = fOwner.LoopSearch ? rowCount : (forward ? rowCount - startRow : startRow + 1);
 			for (int n = 0; n < count; n++)
 			{
@@ -348,20 +347,63 @@ namespace EvteRio.Windows.iGridLib
 				row = ((row % rowCount) + rowCount) % rowCount;
 				if (!grid.Rows[row].Visible)
 					continue;
-				for (int k = 0; k < cols.Count; k++)
+				colIndex = MatchingCol(row, cols, rules, text);
+				if (colIndex >= 0)
 				{
-					bool match = rules[k] == iGMatchRule.Custom
-						? grid.DoSearchAsTypeCustomCompare(row, cols[k] + 1, text)
-						: Matches(grid.Cells[row, cols[k]].Text, text, rules[k]);
-					if (match)
-					{
-						rowIndex = row;
-						colIndex = cols[k];
-						return true;
-					}
+					rowIndex = row;
+					return true;
 				}
 			}
 			return false;
+		}
+
+		iGMatchRule[] GetMatchRules(List<int> cols)
+		{
+			iGMatchRule[] rules = new iGMatchRule[cols.Count];
+			for (int k = 0; k < cols.Count; k++)
+				rules[k] = Grid.DoRequestSearchAsTypeMatchRule(cols[k] + 1, fOwner.MatchRule);
+			return rules;
+		}
+
+		/// <summary>
+		/// The first of the search columns whose cell in the row matches the text, or -1.
+		/// </summary>
+		int MatchingCol(int row, List<int> cols, iGMatchRule[] rules, string text)
+		{
+			for (int k = 0; k < cols.Count; k++)
+			{
+				bool match = rules[k] == iGMatchRule.Custom
+					? Grid.DoSearchAsTypeCustomCompare(row, cols[k] + 1, text)
+					: Matches(Grid.Cells[row, cols[k]].Text, text, rules[k]);
+				if (match)
+					return cols[k];
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// In Filter mode only the rows that match the search text are shown while it stands, and
+		/// every row again once it is cleared; the host hears of each change of the row set.
+		/// </summary>
+		void Filter()
+		{
+			iGrid grid = Grid;
+			List<int> cols = GetSearchCols();
+			iGMatchRule[] rules = GetMatchRules(cols);
+			bool changed = false;
+			grid.BeginUpdate();
+			for (int row = 0; row < grid.Rows.Count; row++)
+			{
+				bool show = fSearchText.Length == 0 || MatchingCol(row, cols, rules, fSearchText) >= 0;
+				if (grid.Rows[row].Visible != show)
+				{
+					grid.Rows[row].Visible = show;
+					changed = true;
+				}
+			}
+			grid.EndUpdate();
+			if (changed)
+				grid.DoSearchAsTypeRowSetChanged();
 		}
 
 		internal static bool Matches(string cellText, string searchText, iGMatchRule rule)
@@ -385,6 +427,8 @@ namespace EvteRio.Windows.iGridLib
 		void SetSearchText(string text)
 		{
 			fSearchText = text;
+			if (Mode == iGSearchAsTypeMode.Filter)
+				Filter();
 			UpdateHint();
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using EvteRio.Windows.iGridLib;
 using Xunit;
@@ -248,6 +249,35 @@ namespace iGridLib.Tests
 				Assert.Equal(1, grid.CurRow.Index);
 				grid.Key(Keys.Control | Keys.Down);
 				Assert.Equal(3, grid.CurRow.Index);
+			}
+		}
+
+		[Fact]
+		public void SearchAsTypeInFilterModeShowsOnlyTheMatchingRowsWhileTheTextStands()
+		{
+			using (KeyGrid grid = CreateGrid("title"))
+			{
+				string[] titles = { "Alpha", "Beta", "Charlie", "Chorus" };
+				AddRows(grid, 4);
+				for (int r = 0; r < 4; r++)
+					grid.Cells[r, 0].Value = titles[r];
+				Func<string> shown = () => string.Join(" ", titles.Where((t, r) => grid.Rows[r].Visible));
+				int rowSetChanges = 0;
+				grid.SearchAsTypeRowSetChanged += delegate { rowSetChanges++; };
+				grid.SearchAsType.Mode = iGSearchAsTypeMode.Filter;
+				grid.SetCurCell(0, 0);
+
+				grid.Type("ch");
+				Assert.Equal("Charlie Chorus", shown());
+				Assert.Equal(2, grid.CurRow.Index);
+				grid.Type("o");
+				Assert.Equal("Chorus", shown());
+				// Backspace widens the filter again; Escape clears it and shows every row.
+				grid.Type("\b");
+				Assert.Equal("Charlie Chorus", shown());
+				grid.Key(Keys.Escape);
+				Assert.Equal("Alpha Beta Charlie Chorus", shown());
+				Assert.Equal(4, rowSetChanges);
 			}
 		}
 
