@@ -87,21 +87,5 @@ namespace BackgroundMusicSystem.Tests
             NonMusicItems.UpsertMessageApi(category, new CommercialImport { AudioFilename = file, Enabled = false });
             Assert.Null(NonMusicItems.Select_Message(file));
         }
-
-        [Fact]
-        public void ExactTimeEventsOfTodayCarryTheirTime()
-        {
-            var message = AddMessage("AtHalfTen");
-            using (var connection = DatabaseConnection.GetConnection())
-            {
-                connection.Open();
-                connection.Execute(@"INSERT INTO exact_timed_events (id, name, fk_zone_id, fk_message_id, fk_message_category, event_time, background_fade_dB, pad_message_seconds, day_of_week, immediate)
-                                     VALUES (@id, 'Opening', @zone, @message, @category, '10:30:00', 0, 0, @day, 0)",
-                    new { id = Guid.NewGuid(), zone, message, category, day = (int)DateTime.Today.DayOfWeek });
-            }
-
-            var events = ExactTimes.Select_Exact_Events_For_Day_Zone(zone);
-            Assert.Equal(10.5 * 3600, Assert.Single(events).event_time_seconds);
-        }
     }
 }

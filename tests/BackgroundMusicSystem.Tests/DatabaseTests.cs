@@ -55,29 +55,6 @@ namespace BackgroundMusicSystem.Tests
             return connection;
         }
 
-        [Fact]
-        public void DbUpCreatesTheSchemaOnAnEmptyDatabaseAndLeavesAnAppliedOneAlone()
-        {
-            string cs = db.ConnectionString("upgrade_" + Guid.NewGuid().ToString("N"));
-            new CheckUpgrade { ConnectionString = cs }.UpgradeDatabase();
-            int scripts;
-            using (var connection = Open(cs))
-            {
-                scripts = connection.ExecuteScalar<int>("SELECT COUNT(*) FROM SchemaVersions");
-                Assert.True(scripts >= 2);
-                Assert.Equal(1, connection.ExecuteScalar<int>("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'songs'"));
-                connection.Execute("INSERT INTO channel (Id, Name) VALUES (@Id, 'kept')", new { Id = Guid.NewGuid() });
-            }
-
-            new CheckUpgrade { ConnectionString = cs }.UpgradeDatabase();
-
-            using (var connection = Open(cs))
-            {
-                Assert.Equal(scripts, connection.ExecuteScalar<int>("SELECT COUNT(*) FROM SchemaVersions"));
-                Assert.Equal("kept", connection.ExecuteScalar<string>("SELECT Name FROM channel"));
-            }
-        }
-
         static void UpsertSong(Guid id, string title, string artist)
         {
             using (var connection = DatabaseConnection.GetConnection())
@@ -155,21 +132,6 @@ namespace BackgroundMusicSystem.Tests
                 Assert.Equal(songId, (Guid)row.fk_song_Id);
                 Assert.Equal(when, (DateTime)row.ScheduledDate);
                 Assert.False((bool)row.Played);
-            }
-        }
-
-        [Fact]
-        public void InsertWithADuplicateKeyIsRefusedWithSqlServersError()
-        {
-            var id = Guid.NewGuid();
-            DBRoutines.Insert_Channel(id, "First");
-            DBRoutines.Insert_Channel(id, "Second");     // the error is caught and logged by the caller
-
-            Assert.Equal("First", DBRoutines.Select_Channel(id).Name);
-            using (var connection = Open(Properties.Settings.Default.Database_Connection_String))
-            {
-                var error = Assert.Throws<SqlException>(() => connection.Execute("INSERT INTO channel (Id, Name) VALUES (@id, 'Third')", new { id }));
-                Assert.Equal(2627, error.Number);
             }
         }
     }

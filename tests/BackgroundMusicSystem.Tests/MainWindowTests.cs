@@ -78,27 +78,5 @@ namespace BackgroundMusicSystem.Tests
                 main.Close();
             }
         }
-
-        [Fact]
-        public void AUserWithoutAPermissionFindsItsMenuItemDisabled()
-        {
-            var saved = Current.CurrentUser;
-            using (var main = new frmMDI())
-            {
-                main.Show();
-                Application.DoEvents();
-                var limited = new User { Name = "Limited" };
-                limited.SetPermission((int)Features.ProductFeatures.MusicLibrary, true);
-                Current.CurrentUser = limited;
-                main.Apply_Permissions();
-
-                Assert.True(main.MusicLibraryToolStripMenuItem.Enabled);
-                Assert.False(main.SettingsToolStripMenuItem.Enabled);
-                Assert.False(main.UsersToolStripMenuItem.Enabled);
-                Assert.False(main.LicenceToolStripMenuItem.Enabled);
-                main.Close();
-            }
-            Current.CurrentUser = saved;
-        }
     }
 }

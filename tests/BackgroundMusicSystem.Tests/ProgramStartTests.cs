@@ -85,7 +85,7 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
-        public void ZoneSettingsSavedFromTheSettingsScreenReadBack()
+        public void SavedZoneSettingsReadBackAndAZoneThatDoesNotSynchroniseIsLeftOutOfTheSync()
         {
             MachineConfiguration.Machine_Name = "ZONES-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             MachineConfiguration.Register_Workstation(false, 51, 51);

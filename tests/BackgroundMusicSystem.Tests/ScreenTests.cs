@@ -143,7 +143,9 @@ namespace BackgroundMusicSystem.Tests
                 main.MusicLibraryToolStripMenuItem.PerformClick();
                 var grid = main.MdiChildren.OfType<AudioLibrary>().Single().IGrid1;
                 var titles = grid.Rows.Cast<iGRow>().Select(r => (string)r.Cells["Title"].Value).ToList();
-                Assert.True(titles.IndexOf("Zz " + tag) < titles.IndexOf("Aa " + tag));
+                int zz = titles.IndexOf("Zz " + tag), aa = titles.IndexOf("Aa " + tag);
+                Assert.True(zz >= 0 && aa >= 0, "both songs are listed");
+                Assert.True(zz < aa);
                 grid.SortObject.Clear();   // the next screens open unsorted
                 main.Close();
             }
@@ -246,7 +248,7 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
-        public void TheSettingsScreenStoresAnUpdateScheduleAMixinAndAnImportFolderAndShowsThemAgain()
+        public void TheSettingsScreenStoresAnUpdateScheduleAndAMixinAndShowsTheScheduleAgain()
         {
             MachineConfiguration.Machine_Name = "SET-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             MachineConfiguration.Register_Workstation(false, 81, 81);

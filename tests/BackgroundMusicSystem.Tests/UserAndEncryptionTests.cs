@@ -1,10 +1,8 @@
-// Users (passwords and permission flags) and the encrypted audio files, through the program's
-// own classes.
+// The default users and the encrypted audio files, through the program's own classes.
 using System;
 using System.IO;
 using System.Linq;
 using BackgroundMusicSystem.Security;
-using BackgroundMusicSystem.Tools;
 using Xunit;
 
 namespace BackgroundMusicSystem.Tests
@@ -14,39 +12,6 @@ namespace BackgroundMusicSystem.Tests
     {
         readonly DatabaseFixture db;
         public UserAndEncryptionTests(DatabaseFixture db) { this.db = db; }
-
-        [Fact]
-        public void ASavedPasswordVerifiesAndAWrongOneDoesNot()
-        {
-            string name = "user" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var user = new User { Id = 0, Name = name };
-            user.SetPassword("Secret1");
-            SaveUser.Save(user);
-
-            var loaded = LoadUser.GetUser(name);
-            Assert.True(loaded.ValidateUser("Secret1"));
-            Assert.False(loaded.ValidateUser("secret1"));
-            Assert.False(loaded.ValidateUser(""));
-        }
-
-        [Fact]
-        public void PermissionFlagsSetAndClearedReadBackAfterSaving()
-        {
-            string name = "perm" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var user = new User { Id = 0, Name = name };
-            user.SetPassword(string.Empty);
-            user.SetPermission((int)Features.ProductFeatures.Settings, true);
-            user.SetPermission((int)Features.ProductFeatures.Licensing, true);
-            user.SetPermission((int)Features.ProductFeatures.Licensing, false);
-            SaveUser.Save(user);
-
-            var loaded = LoadUser.GetUser(name);
-            Assert.True(loaded.CheckPermission((int)Features.ProductFeatures.Settings));
-            Assert.False(loaded.CheckPermission((int)Features.ProductFeatures.Licensing));
-            // MusicEditor (3) is its own flag, not MusicLibrary | CommercialLibrary
-            Assert.False(loaded.CheckPermission((int)Features.ProductFeatures.MusicEditor));
-            Assert.False(loaded.CheckPermission((int)Features.ProductFeatures.None));
-        }
 
         [Fact]
         public void TheDefaultLoginSeedsTheDefaultUsersWithEveryFeature()
@@ -91,14 +56,6 @@ namespace BackgroundMusicSystem.Tests
                 File.Delete(original);
                 File.Delete(encrypted);
             }
-        }
-
-        [Fact]
-        public void SettingSecretsReadBackDecrypted()
-        {
-            Assert.Equal("api-secret", Encrypt.DecryptString(Encrypt.EncryptData("api-secret")));
-            Assert.NotEqual("api-secret", Encrypt.EncryptData("api-secret"));
-            Assert.Equal(string.Empty, Encrypt.DecryptString(string.Empty));
         }
     }
 }

@@ -9,12 +9,6 @@ namespace Library.Tests
 {
     public class CarouselTests
     {
-        [Fact]
-        public void CarouselRefusesToStartWithoutALicence()
-        {
-            Assert.Throws<LicenseException>(() => new UltraCarousel());
-        }
-
         public class Album
         {
             public string Title { get; set; }

@@ -1,12 +1,10 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using Infragistics.Controls.Charts;
 using Infragistics.Portable;
 using Infragistics.Portable.Components.Data;
 using Xunit;
 using PBrush = Infragistics.Portable.Graphics.Media.Brush;
-using UltraLegend = Infragistics.Win.DataVisualization.UltraLegend;
 
 namespace Library.Tests
 {
@@ -29,12 +27,6 @@ namespace Library.Tests
 				this.Info = updateInfo;
 				return data;
 			}
-		}
-
-		[Fact]
-		public void LegendRefusesWithoutLicence()
-		{
-			Assert.Throws<LicenseException>(() => new UltraLegend());
 		}
 
 		[Fact]

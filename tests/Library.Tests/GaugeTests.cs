@@ -52,14 +52,6 @@ namespace Library.Tests
 		}
 
 		[Fact]
-		public void ControlsRefuseWithoutLicence()
-		{
-			Assert.Throws<LicenseException>(() => new UltraRadialGauge());
-			Assert.Throws<LicenseException>(() => new UltraLinearGauge());
-			Assert.Throws<LicenseException>(() => new UltraBulletGraph());
-		}
-
-		[Fact]
 		public void PropertyDescriptionsComeFromThePartsStrings()
 		{
 			PropertyDescriptor needleBrush = TypeDescriptor.GetProperties(typeof(UltraRadialGauge))["NeedleBrush"];

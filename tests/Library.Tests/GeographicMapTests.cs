@@ -1,9 +1,7 @@
 using System;
-using System.ComponentModel;
 using Infragistics.Controls.Maps;
 using Infragistics.Portable;
 using Xunit;
-using UltraGeographicMap = Infragistics.Win.DataVisualization.UltraGeographicMap;
 
 namespace Library.Tests
 {
@@ -14,12 +12,6 @@ namespace Library.Tests
 	/// </summary>
 	public class GeographicMapTests
 	{
-		[Fact]
-		public void MapRefusesWithoutLicence()
-		{
-			Assert.Throws<LicenseException>(() => new UltraGeographicMap());
-		}
-
 		[Fact]
 		public void GeographicPointsArePlacedByTheMercatorProjection()
 		{

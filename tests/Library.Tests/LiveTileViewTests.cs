@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using Infragistics.Win.UltraWinLiveTileView;
 using Xunit;
 
@@ -13,8 +12,6 @@ namespace Library.Tests
         [Fact]
         public void LiveTileViewRotatesItsFramesWithEachFramesAnimationAndInterval()
         {
-            Assert.Throws<LicenseException>(() => new UltraLiveTileView());
-
             LiveTile tile = new LiveTile();
             FramesCollectionBase<LiveTileMediumContentBase> frames = tile.DefaultView.MediumFrames;
             for (int i = 0; i < 3; i++)

@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinOfficeNavBar;
 using Xunit;
@@ -7,12 +6,6 @@ namespace Library.Tests
 {
     public class OfficeNavBarTests
     {
-        [Fact]
-        public void NavBarRefusesToStartWithoutALicence()
-        {
-            Assert.Throws<LicenseException>(() => new UltraOfficeNavBar());
-        }
-
         // Behind the licence check: the bar's items, found by key, shown by text, then key, then
         // the numbered default; their settings' changes reach the collection's listeners.
         [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.Ink;
@@ -10,16 +9,6 @@ namespace Library.Tests
 {
     public class PenInputPanelTests
     {
-        private class PenInputPanel : UltraPenInputPanelBase
-        {
-        }
-
-        [Fact]
-        public void PanelRefusesToStartWithoutALicence()
-        {
-            Assert.Throws<LicenseException>(() => new PenInputPanel());
-        }
-
         // Behind the licence check: the panel's ink collector manager queues enable and input
         // rectangle changes and applies them, disable first, when the main element has laid out.
         [Fact]

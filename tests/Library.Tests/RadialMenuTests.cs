@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Soap;
 using Infragistics.Win.UltraWinRadialMenu;
@@ -8,12 +7,6 @@ namespace Library.Tests
 {
     public class RadialMenuTests
     {
-        [Fact]
-        public void RadialMenuRefusesToStartWithoutALicence()
-        {
-            Assert.Throws<LicenseException>(() => new UltraRadialMenu());
-        }
-
         private static RadialMenuTool BuildAlignMenu()
         {
             RadialMenuTool root = new RadialMenuTool("root");

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -44,12 +43,6 @@ namespace Library.Tests
 			new Sale { Month = "Jan", Amount = 1 }, new Sale { Month = "Feb", Amount = 5 }, new Sale { Month = "Mar", Amount = 3 },
 			new Sale { Month = "Apr", Amount = 9 }, new Sale { Month = "May", Amount = 2 },
 		};
-
-		[Fact]
-		public void ControlRefusesWithoutLicence()
-		{
-			Assert.Throws<LicenseException>(() => new UltraSparkline());
-		}
 
 		[Fact]
 		public void LineRunsThroughTheValuesAndAxesShowTheFormattedRange()

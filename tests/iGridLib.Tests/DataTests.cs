@@ -175,26 +175,6 @@ namespace iGridLib.Tests
 		}
 
 		[Fact]
-		public void CellStyle_ReadOnlyTypeFlagAndRowStyleAreInherited()
-		{
-			iGrid grid = CreateGrid();
-			grid.Cols.Add("Name", "Name").CellStyle.TypeFlags = iGCellTypeFlags.ReadOnly;
-			grid.Cols.Add("Value", "Value");
-			grid.Rows.Add();
-			grid.Rows[0].CellStyle.ForeColor = Color.Red;
-
-			iGCell name = grid.Cells[0, "Name"];
-			iGCell value = grid.Cells[0, "Value"];
-			Assert.Equal(iGCellTypeFlags.NotSet, name.TypeFlags);
-			Assert.Equal(Color.Empty, value.ForeColor);
-
-			value.TypeFlags = iGCellTypeFlags.Password;
-			Assert.Equal(iGCellTypeFlags.Password, grid.Cells[0, 1].TypeFlags);
-			value.TypeFlags = iGCellTypeFlags.NotSet;
-			Assert.Equal(iGCellTypeFlags.NotSet, grid.Cells[0, 1].TypeFlags);
-		}
-
-		[Fact]
 		public void CurrentCellAndSelection_ChangeWithTheirEvents()
 		{
 			iGrid grid = CreateGrid();

@@ -38,7 +38,7 @@ namespace BackgroundMusicSystem.Database.Model
             }
         }
         /// <summary>
-        /// Read-only. Its value is 0 until EventTime has been parsed successfully.
+        /// Read-only. Its value is 0 until event_time has been parsed successfully.
         /// </summary>
         public double event_time_seconds
         {
