@@ -1,1 +1,2 @@
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Library.Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("PenInputPanel")]
