@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.UltraChart.Design;
@@ -10,8 +11,9 @@ using Xunit;
 
 namespace Library.Tests
 {
-	// UltraChart design (040+041): the designer gives a new chart the embedded default preset, and
-	// the preset selector previews a chosen preset, keeps it on OK and undoes it on Cancel. The
+	// UltraChart design (040+041): the designer gives a new chart the embedded default preset, the
+	// preset selector previews a chosen preset, keeps it on OK and undoes it on Cancel, and the chart
+	// wizard's pages hold the controls their code reads and Finish gives the chart their settings. The
 	// chart is the plain object-model stand-in (no licence of its own); the suite's licensed
 	// controls stay behind their check.
 	public class ChartDesignTests
@@ -36,6 +38,54 @@ namespace Library.Tests
 			Assert.Equal( ChartType.PieChart, chart.ChartType );
 			Assert.True( ChooseDefaultPreset( chart, "ultraButton1" ) );		// OK
 			Assert.Equal( ChartType.ColumnChart, chart.ChartType );
+		}
+
+		[Fact]
+		public void WizardPagesHoldTheirControlsAndFinishAppliesThem()
+		{
+			string[][] pageControls =
+			{
+				new[] { "charttype", "listBox1" },
+				new[] { "chartdata", "propertyGrid1", "checkBox1", "checkBox2", "checkBox4", "numericUpDown1" },
+				new[] { "charttitle", "titleWithFont1", "titleWithFont2", "titleWithFont3", "titleWithFont4" },
+				new[] { "colormodel", "listBox2", "listBox3", "colorBeginEditor", "colorEndEditor" },
+				new[] { "axes", "listBox4", "checkBox5", "checkBox7", "checkBox8", "roundRectTextBox1" },
+				new[] { "datalabels", "checkBox9" },
+				new[] { "legend", "showLegend", "radioButton1", "radioButton2", "radioButton3", "radioButton4" },
+			};
+			UltraChart chart = new UltraChart();
+			Exception failure = null;
+			// As the designer's Chart Wizard verb opens it.
+			using ( ChartWizard wizard = new ChartWizard() )
+			{
+				wizard.Component = chart;
+				wizard.Shown += delegate
+				{
+					try
+					{
+						TabControl pages = (TabControl)wizard.Controls.Find( "tabControl1", true ).Single();
+						foreach ( string[] page in pageControls )
+							foreach ( string name in page.Skip( 1 ) )
+								Assert.Single( pages.TabPages[ page[ 0 ] ].Controls.Find( name, true ) );
+
+						ListBox types = ( (RoundBorderListBox)wizard.Controls.Find( "listBox1", true ).Single() ).L;
+						types.SelectedIndex = types.Items.IndexOf( "LineChart" );
+						wizard.Controls.Find( "titleWithFont1", true ).Single().Controls.OfType<TextBox>().Single().Text = "Sales";
+						( (CheckBox)wizard.Controls.Find( "showLegend", true ).Single() ).Checked = true;
+						( (Button)wizard.AcceptButton ).PerformClick();
+					}
+					catch ( Exception e )
+					{
+						failure = e;
+						wizard.Close();
+					}
+				};
+				wizard.ShowDialog();
+			}
+			Assert.True( failure == null, failure?.ToString() );
+			Assert.Equal( ChartType.LineChart, chart.ChartType );
+			Assert.Equal( "Sales", chart.TitleTop.Text );
+			Assert.True( chart.Legend.Visible );
 		}
 
 		// Opens the selector on the chart, picks "Default", and closes it with the named button;
