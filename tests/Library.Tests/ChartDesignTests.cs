@@ -67,6 +67,8 @@ namespace Library.Tests
 						foreach ( string[] page in pageControls )
 							foreach ( string name in page.Skip( 1 ) )
 								Assert.Single( pages.TabPages[ page[ 0 ] ].Controls.Find( name, true ) );
+						// The chart's colour model (CustomLinear) runs from a begin to an end colour, so their editors are on.
+						Assert.True( wizard.Controls.Find( "roundRectGroupBox4", true ).Single().Enabled );
 
 						ListBox types = ( (RoundBorderListBox)wizard.Controls.Find( "listBox1", true ).Single() ).L;
 						types.SelectedIndex = types.Items.IndexOf( "LineChart" );

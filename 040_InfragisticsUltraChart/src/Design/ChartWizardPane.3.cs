@@ -348,9 +348,9 @@ namespace Infragistics.UltraChart.Design
 
 			ultraChart1.ColorModel.ModelStyle = m ;
 
-			// This is true for the range, custom and shade models named in the switch above; those
-			// keep the colour group enabled. All other models disable it.
-			bool deletecolor = !doesnothaverange;
+			// This is true for the models with fixed colours (the switch's default), which disable the
+			// colour group; the range, custom and shade models named in the switch keep it enabled.
+			bool deletecolor = doesnothaverange;
 			if ( deletecolor )
 			{
                 newLabelControl8.Text2 =   SR.GetString("DS_ColorModel_Text4_1_1");
