@@ -1,5 +1,9 @@
+using System.ComponentModel;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Soap;
+using System.Windows.Forms;
 using Infragistics.Win.UltraWinRadialMenu;
 using Xunit;
 
@@ -59,6 +63,32 @@ namespace Library.Tests
             Assert.Equal("right", align.Tools[2].Key);
             Assert.Same(align, align.Tools[0].ParentTool);
             Assert.True(loaded.FindToolByKey("center").Checked);
+        }
+
+        // A menu made as designer code makes it shows the tool tip of the tool the keyboard moves to;
+        // the font it gives the tool tip is disposed once it is shown, and the tip still paints its text.
+        [Fact]
+        public void ToolTipOfTheFocusedToolPaintsItsText()
+        {
+            using (Container components = new Container())
+            using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(100, 100) })
+            {
+                UltraRadialMenu menu = new UltraRadialMenu(components);
+                menu.CenterTool.Tools.Add(new RadialMenuTool("cut") { ToolTipText = "Cut the selection" });
+                form.Show();
+                menu.Show(form, form.PointToScreen(new Point(0, 60)));
+                menu.Expanded = true;
+                menu.PerformAction(UltraRadialMenuAction.NextItem);
+
+                Form toolTip = form.OwnedForms.Single().OwnedForms.Single();
+                Assert.True(toolTip.Visible);
+                using (Bitmap bitmap = new Bitmap(toolTip.Width, toolTip.Height))
+                {
+                    toolTip.DrawToBitmap(bitmap, new Rectangle(Point.Empty, toolTip.Size));
+                    Assert.Contains(Enumerable.Range(2, bitmap.Width - 4), x => bitmap.GetPixel(x, bitmap.Height / 2).GetBrightness() < 0.5f);
+                }
+                menu.Hide();
+            }
         }
     }
 }

@@ -28,6 +28,7 @@ namespace Infragistics.Win
 		private readonly ComponentRole componentRole;
 		private ToolTipWindow window;
 		private Form owner;
+		private Font font;
 
 		public ToolTip(Control ownerControl)
 			: this(ownerControl, null)
@@ -58,7 +59,19 @@ namespace Infragistics.Win
 		public Color BackColor { get; set; }
 		public Color ForeColor { get; set; }
 		public Color BorderColor { get; set; }
-		public Font Font { get; set; }
+
+		/// <summary>The font of the text; the tooltip keeps a copy of it, since its caller may dispose the one it gives.</summary>
+		public Font Font
+		{
+			get { return this.font; }
+			set
+			{
+				if (this.font != null)
+					this.font.Dispose();
+				this.font = value == null ? null : (Font)value.Clone();
+			}
+		}
+
 		public bool UseAppStyling { get; set; }
 
 		public ComponentRole ComponentRole
@@ -162,6 +175,7 @@ namespace Infragistics.Win
 				this.window.Dispose();
 				this.window = null;
 			}
+			this.Font = null;
 		}
 
 		private void Paint(Graphics g, Rectangle bounds)
