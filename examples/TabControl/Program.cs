@@ -28,7 +28,7 @@ namespace TabControlExample
 			tabs.SharedControlsPage = new UltraTabSharedControlsPage { Dock = DockStyle.Bottom, Height = 30 };
 			tabs.SharedControlsPage.Controls.Add(new Label { Text = "Shown on every tab", Location = new Point(12, 6), AutoSize = true });
 			tabs.SelectedTabChanged += (sender, e) =>
-				Console.WriteLine("selected {0} (was {1})", e.Tab.Key, e.PreviousSelectedTab == null ? "none" : e.PreviousSelectedTab.Key);
+				Console.WriteLine("selected {0}", e.Tab.Key);
 
 			Form form = new Form { Text = "Tab control", ClientSize = new Size(400, 200) };
 			form.Controls.Add(tabs);
