@@ -217,7 +217,7 @@ namespace BackgroundMusicSystem
 
             // The lookup runs in the same transaction, so a file imported earlier in the same
             // batch counts as existing and is skipped.
-            if (DBRoutines.doesFileExist(sFilename, connection, transaction) == true)
+            if (DBRoutines.doesFileExist(Path.GetFileName(sFilename), connection, transaction) == true)
             {
                 Logger.Debug("{0} already exists in the database, it won't be imported again", sFilename);
                 return;

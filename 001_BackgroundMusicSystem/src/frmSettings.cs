@@ -1467,8 +1467,8 @@ namespace BackgroundMusicSystem
         public void iGridMixins_BeforeCommitEdit(object sender,
                                                   iGBeforeCommitEditEventArgs e)
         {
-            // The column keys checked here must match the keys used in Setup_Mixins_Grid. Only
-            // name, mmdd_start and mmdd_end match. Every column not handled below is accepted.
+            // The column keys checked here must match the keys used in Setup_Mixins_Grid. Every
+            // column not handled below is accepted.
             switch (iGridMixins.Cols[e.ColIndex].Key)
             {
                 case "name":
@@ -1485,9 +1485,9 @@ namespace BackgroundMusicSystem
                         break;
                     }
 
-                case "fk_mixin_setID":
+                case "fk_channel_id":
                     {
-                        if ((Guid)e.NewValue == Guid.Empty)
+                        if (e.NewValue is not Guid channel || channel == Guid.Empty)
                         {
                             _ = MessageBox.Show("Invalid mixin channel", "Validation Error", MessageBoxButtons.OK,
                                  MessageBoxIcon.Information,
@@ -1499,9 +1499,9 @@ namespace BackgroundMusicSystem
                         break;
                     }
 
-                case "every":
+                case "interval":
                     {
-                        if ((int)e.NewValue <= 0)
+                        if (!int.TryParse(e.NewText, out int every) || every <= 0)
                         {
                             _ = MessageBox.Show("Frequency of mixing should be greater than 0", "Validation Error", MessageBoxButtons.OK,
                                  MessageBoxIcon.Information,

@@ -59,6 +59,18 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
+        public void AMessageChosenAndStillWaitingInThePlaylistIsNotChosenAgain()
+        {
+            var first = AddMessage("First");
+            var second = AddMessage("Second");
+            // the zone player fills its playlist ahead: both are chosen, then the first plays
+            NonMusicItems.logMessageSelected(first, zone);
+            NonMusicItems.logMessageSelected(second, zone);
+            NonMusicItems.logMessagePlayed(first, zone);
+            Assert.Equal(first, NonMusicItems.GetNonMusicItem(category, zone, Monday));
+        }
+
+        [Fact]
         public void AMessageOutsideItsDaysHoursSeasonOrDatesIsNotChosen()
         {
             AddMessage("NotOnMondays", "Monday = 0");

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using BackgroundMusicSystem.Database;
+using BackgroundMusicSystem.File_Handling;
 using BackgroundMusicSystem.Security;
 using BackgroundMusicSystem.Tools;
 using Dapper;
@@ -121,6 +122,25 @@ namespace BackgroundMusicSystem.Tests
                 string report = File.ReadAllText(Application.CommonAppDataPath + @"\reports\" + "Missing Soundfiles " + DateTime.Now.ToString("dd-MM-yyyy") + ".txt");
                 Assert.Contains(tag + "fern.wav", report);
                 Assert.DoesNotContain(tag + "harbour.wav", report);
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ReimportingAMusicFolderAddsNoSongTwice()
+        {
+            string media = NewFolder(), album = NewFolder(), title = "Reed " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Directory.CreateDirectory(media);
+            Properties.Settings.Default.updateBaseDirectory = media;
+            Wav(album, "reed.wav", title, "Marsh", 0.1, 0.5, 0.1);
+            using (var main = OpenMainWindow())
+            {
+                main.MusicLibraryToolStripMenuItem.PerformClick();
+                var library = main.MdiChildren.OfType<AudioLibrary>().Single();
+                // as the library's folder import passes on the folder's files, twice
+                Call(library, "AddFileToDatabase", (IEnumerable<string>)FileHelper.GetFilesRecursive(album));
+                Call(library, "AddFileToDatabase", (IEnumerable<string>)FileHelper.GetFilesRecursive(album));
+                Assert.Equal(1, Query<int>("SELECT COUNT(*) FROM songs WHERE Title = @title", new { title }));
                 main.Close();
             }
         }
@@ -292,6 +312,52 @@ namespace BackgroundMusicSystem.Tests
                 Assert.True(shown);
                 main.Close();
             }
+        }
+
+        [Fact]
+        public void TheMixinsGridRefusesAFrequencyOfZeroAndAnEmptyChannel()
+        {
+            MachineConfiguration.Machine_Name = "MIX-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            MachineConfiguration.Register_Workstation(false, 82, 82);
+            Zones.Zones_Configure_Zones_FirstTime();
+            string name = "Carols " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var shown = new List<string>();
+            // each message box that shows (a form of its own on Mono) is read and closed with OK
+            var boxes = new Timer { Interval = 50 };
+            boxes.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                shown.Add(Field<string>(box, "msgbox_text"));
+                box.DialogResult = DialogResult.OK;
+            };
+
+            using (var main = OpenMainWindow())
+            {
+                OnModal<frmSettings>(settings =>
+                {
+                    var zones = Field<iGrid>(settings, "iGridZones");
+                    zones.SetCurRow(zones.Rows.Count - 1);
+                    var mixins = Field<iGrid>(settings, "iGridMixins");
+                    settings.ToolStripButton_AddMixin_Click(null, EventArgs.Empty);
+                    int row = mixins.Rows.Count - 1;
+                    // typed into the cells' editors and committed as Enter does
+                    foreach (var (column, text) in new[] { ("name", name), ("interval", "0"), ("interval", "4"), ("fk_channel_id", "") })
+                    {
+                        mixins.SetCurCell(row, column);
+                        mixins.RequestEditCurCell();
+                        mixins.TextBox.Text = text;
+                        mixins.CommitEditCurCell();
+                    }
+                    settings.Close();
+                });
+                boxes.Start();
+                main.SettingsToolStripMenuItem.PerformClick();
+                boxes.Dispose();
+                main.Close();
+            }
+            Assert.Equal(new[] { "Frequency of mixing should be greater than 0", "Invalid mixin channel" }, shown);
+            Assert.Equal(4, Query<int>("SELECT interval FROM seasonal_mixins WHERE name = @name", new { name }));
         }
 
         [Fact]

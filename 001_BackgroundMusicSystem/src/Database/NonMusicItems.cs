@@ -18,11 +18,13 @@ namespace BackgroundMusicSystem.Database
         private static readonly NLog.Logger Logger = NLog.LogManager.GetLogger("Database");
 
         /// <summary>
-        /// A message row with the last time it was chosen or played in the zone (null when never).
+        /// A message row with the last time it was chosen or played in the zone (null when never)
+        /// and the number of its choices there that have not played yet.
         /// </summary>
         private class MessageCandidate : CommercialMessage
         {
             public DateTime? LastPlayed { get; set; }
+            public int Waiting { get; set; }
         }
 
         #region --Select Message--
@@ -49,13 +51,16 @@ namespace BackgroundMusicSystem.Database
         /// ticked, the time of day (HHMM) lies between todStart and todEnd, the day of the year
         /// (MMDD) between seasonalDateStart and seasonalDateEnd (both ranges may wrap round), and
         /// the date between commenceDate and expireDate where set. Of those, the one least
-        /// recently chosen or played in the zone wins. Guid.Empty when none may play.
+        /// recently chosen or played in the zone wins, one chosen and still waiting in the playlist
+        /// counting as the most recent. Guid.Empty when none may play.
         /// </summary>
         public static Guid GetNonMusicItem(Guid categoryId, Guid zoneId, DateTime time)
         {
             const string sql = @"SELECT messages.*,
                                     (SELECT MAX(COALESCE(message_history.playdate, message_history.ScheduledDate)) FROM message_history
-                                     WHERE message_history.fk_message_id = messages.ID AND message_history.fk_zone_id = @zoneId) AS LastPlayed
+                                     WHERE message_history.fk_message_id = messages.ID AND message_history.fk_zone_id = @zoneId) AS LastPlayed,
+                                    (SELECT COUNT(*) FROM message_history
+                                     WHERE message_history.fk_message_id = messages.ID AND message_history.fk_zone_id = @zoneId AND message_history.Played = @played) AS Waiting
                                  FROM messages WHERE fk_message_categories_id = @categoryId";
 
             List<MessageCandidate> candidates;
@@ -65,7 +70,7 @@ namespace BackgroundMusicSystem.Database
                     return Guid.Empty;
                 try
                 {
-                    candidates = conn.Query<MessageCandidate>(sql, new { categoryId, zoneId }).ToList();
+                    candidates = conn.Query<MessageCandidate>(sql, new { categoryId, zoneId, played = false }).ToList();
                 }
                 catch (Exception ex)
                 {
@@ -76,7 +81,8 @@ namespace BackgroundMusicSystem.Database
 
             var chosen = candidates
                 .Where(message => Is_Allowed(message, time))
-                .OrderBy(message => message.LastPlayed ?? DateTime.MinValue)
+                .OrderBy(message => message.Waiting > 0)
+                .ThenBy(message => message.LastPlayed ?? DateTime.MinValue)
                 .FirstOrDefault();
 
             return chosen?.ID ?? Guid.Empty;
