@@ -50,6 +50,7 @@ namespace Infragistics.Win.UltraWinCarousel
                 {
                     item.InitCollection(this);
                     this.InternalAdd(item);
+                    item.SubObjectPropChanged += this.SubObjectPropChangeHandler;
                 }
                 else if (entry.Name == "Tag")
                     this.DeserializeTag(entry);
@@ -95,7 +96,9 @@ namespace Infragistics.Win.UltraWinCarousel
             if (item.ParentCollection != null && item.ParentCollection != this)
                 throw new ArgumentException(SR.GetString("LE_ItemInOtherCollection"), "item");
             item.InitCollection(this);
-            return this.InternalAdd(item);
+            int index = this.InternalAdd(item);
+            item.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+            return index;
         }
 
         /// <summary>Adds a new item with the key and text.</summary>
@@ -120,6 +123,7 @@ namespace Infragistics.Win.UltraWinCarousel
                 throw new ArgumentNullException("item");
             item.InitCollection(this);
             this.InternalInsert(index, item);
+            item.SubObjectPropChanged += this.SubObjectPropChangeHandler;
         }
 
         public void Remove(CarouselItem item)
@@ -134,6 +138,7 @@ namespace Infragistics.Win.UltraWinCarousel
         {
             this.VerifyNotBound();
             CarouselItem item = this[index];
+            item.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
             this.InternalRemove(index);
             item.OnRemoved();
         }
@@ -149,6 +154,8 @@ namespace Infragistics.Win.UltraWinCarousel
         {
             CarouselItem[] items = new CarouselItem[this.Count];
             this.List.CopyTo(items, 0);
+            foreach (CarouselItem item in items)
+                item.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
             this.InternalClear();
             foreach (CarouselItem item in items)
                 item.OnRemoved();

@@ -386,7 +386,7 @@ namespace Infragistics.Shared
 		public abstract int Count { get; }
 	}
 
-	/// <summary>A collection of sub-objects; changes to it and to its items reach its listeners.</summary>
+	/// <summary>A collection of sub-objects; changes to it reach its listeners (a derived collection subscribes to its items itself).</summary>
 	[Serializable]
 	public abstract class SubObjectsCollectionBase : DisposableObjectCollectionBase, ICollection, IEnumerable
 	{
@@ -455,7 +455,6 @@ namespace Infragistics.Shared
 		protected virtual int InternalAdd(object item)
 		{
 			int index = this.List.Add(item);
-			this.Hook(item);
 			this.NotifyPropChange(PropertyIds.Add);
 			return index;
 		}
@@ -463,7 +462,6 @@ namespace Infragistics.Shared
 		protected virtual void InternalInsert(int index, object item)
 		{
 			this.List.Insert(index, item);
-			this.Hook(item);
 			this.NotifyPropChange(PropertyIds.Insert);
 		}
 
@@ -477,9 +475,7 @@ namespace Infragistics.Shared
 
 		protected virtual void InternalRemove(int index)
 		{
-			object item = this.List[index];
 			this.List.RemoveAt(index);
-			this.Unhook(item);
 			this.NotifyPropChange(PropertyIds.Remove);
 		}
 
@@ -487,24 +483,8 @@ namespace Infragistics.Shared
 		{
 			if (this.list == null || this.list.Count == 0)
 				return;
-			foreach (object item in this.list)
-				this.Unhook(item);
 			this.list.Clear();
 			this.NotifyPropChange(PropertyIds.Clear);
-		}
-
-		private void Hook(object item)
-		{
-			SubObjectBase sub = item as SubObjectBase;
-			if (sub != null)
-				sub.SubObjectPropChanged += this.SubObjectPropChangeHandler;
-		}
-
-		private void Unhook(object item)
-		{
-			SubObjectBase sub = item as SubObjectBase;
-			if (sub != null)
-				sub.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 		}
 
 		public bool Contains(object item)
@@ -547,16 +527,6 @@ namespace Infragistics.Shared
 
 		public bool IsSynchronized { get { return false; } }
 		public object SyncRoot { get { return this; } }
-
-		protected override void OnDispose()
-		{
-			if (this.list != null)
-			{
-				foreach (object item in this.list)
-					this.Unhook(item);
-			}
-			base.OnDispose();
-		}
 	}
 
 	/// <summary>A collection of keyed sub-objects whose keys are unique (ignoring case).</summary>

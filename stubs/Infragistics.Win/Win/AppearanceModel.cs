@@ -660,22 +660,28 @@ namespace Infragistics.Win
 		public Appearance Add(string key)
 		{
 			Appearance appearance = new Appearance(key);
-			this.InternalAdd(appearance);
+			this.Add(appearance);
 			return appearance;
 		}
 
 		public int Add(Appearance appearance)
 		{
-			return this.InternalAdd(appearance);
+			int index = this.InternalAdd(appearance);
+			appearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+			return index;
 		}
 
 		public void Remove(Appearance appearance)
 		{
+			if (this.Contains(appearance))
+				appearance.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 			this.InternalRemove(appearance);
 		}
 
 		public void Clear()
 		{
+			foreach (Appearance appearance in this)
+				appearance.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 			this.InternalClear();
 		}
 
