@@ -1,12 +1,16 @@
 // The start's own steps (BMS.Main up to the licence check and the registration after it), run
 // through the program's code against the SQL Server stand-in.
 using System;
+using System.CodeDom.Compiler;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using BackgroundMusicSystem.Database;
 using BackgroundMusicSystem.Database.Model;
 using BackgroundMusicSystem.Tools;
 using Dapper;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace BackgroundMusicSystem.Tests
@@ -22,24 +26,76 @@ namespace BackgroundMusicSystem.Tests
             typeof(BMS).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
 
-        [Fact]
-        public void SettingsUpgradeRecordsTheProgramVersion()
+        /// <summary>
+        /// One start of the program, in an application domain whose config is the program's built
+        /// BackgroundMusicSystem.exe.config, its connection strings pointed at the database's port as
+        /// start.sh points them. Mono's settings provider reads the config beside the domain's entry
+        /// assembly, so the entry is an empty program with that file beside it.
+        /// </summary>
+        public class ProgramStart : MarshalByRefObject
         {
-            // Upgrade reloads the stored settings, so the test database's connection is set again after it.
-            string connection = Properties.Settings.Default.Database_Connection_String;
-            Properties.Settings.Default.ApplicationVersion = "an earlier version";
+            public static ProgramStart Run(string folder, int port)
+            {
+                string entry = Path.Combine(folder, "start.exe");
+                if (!File.Exists(entry))
+                {
+                    Directory.CreateDirectory(folder);
+                    new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateExecutable = true, OutputAssembly = entry }, "static class Start { static void Main() { } }");
+                    string config = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BackgroundMusicSystem.exe.config"));
+                    File.WriteAllText(entry + ".config", config.Replace("127.0.0.1,1433", "127.0.0.1," + port));
+                }
+                var domain = AppDomain.CreateDomain("BackgroundMusicSystem.exe", null,
+                    new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = entry + ".config" });
+                domain.ExecuteAssembly(entry);
+                return (ProgramStart)domain.CreateInstanceAndUnwrap(typeof(ProgramStart).Assembly.FullName, typeof(ProgramStart).FullName);
+            }
+
+            /// <summary>The start's settings step; returns the version that the saved settings held before it.</summary>
+            public string UpgradeSettings()
+            {
+                string saved = Properties.Settings.Default.ApplicationVersion;
+                RunStartStep("UpgradeSettings");
+                return saved;
+            }
+
+            /// <summary>Opens the Settings screen, reads the rows' values, enters the new ones (if any) and closes it.</summary>
+            public object[] SettingsScreen(string[] rows, object[] values)
+            {
+                using (var settings = new frmSettings())
+                {
+                    settings.Show();
+                    Application.DoEvents();
+                    var shown = rows.Select(row => settings.IGrid1.Cells[row, 1].Value).ToArray();
+                    for (int i = 0; values != null && i < rows.Length; i++)
+                        settings.IGrid1.Cells[rows[i], 1].Value = values[i];
+                    settings.Close();
+                    return shown;
+                }
+            }
+        }
+
+        [Fact]
+        public void SettingsChangedInTheSettingsScreenAreThereAtTheNextStart()
+        {
+            // The saved user.config goes under XDG_DATA_HOME.
+            string folder = Path.Combine(Path.GetTempPath(), "bms-settings-" + Guid.NewGuid().ToString("N"));
+            string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
             try
             {
-                RunStartStep("UpgradeSettings");
-                Assert.Equal(typeof(BMS).Assembly.GetName().Version.ToString(), Properties.Settings.Default.ApplicationVersion);
-                Properties.Settings.Default.Reload();
-                Assert.Equal(typeof(BMS).Assembly.GetName().Version.ToString(), Properties.Settings.Default.ApplicationVersion);
-                Assert.False(string.IsNullOrEmpty(Properties.Settings.Default.Database_Connection_String));
+                var rows = new[] { "fadeoutonstopseconds", "audiodirectory", "messagequeue", "proxyserver" };
+                var values = new object[] { 5.5, "/srv/audio", "host=127.0.0.1;port=5799", "proxy.example" };
+                var first = ProgramStart.Run(folder, db.Port);
+                first.UpgradeSettings();
+                first.SettingsScreen(rows, values);
+
+                var second = ProgramStart.Run(folder, db.Port);
+                Assert.Equal(typeof(BMS).Assembly.GetName().Version.ToString(), second.UpgradeSettings());
+                Assert.Equal(values, second.SettingsScreen(rows, null));
             }
             finally
             {
-                Properties.Settings.Default.Database_Connection_String = connection;
-                Properties.Settings.Default.Standby_Connection_String = connection;
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
             }
         }
 
