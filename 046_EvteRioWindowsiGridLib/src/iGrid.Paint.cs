@@ -1785,7 +1785,8 @@ namespace EvteRio.Windows.iGridLib
 			rect = GetTreeButtonBounds(bx, by, bw, bh, RightToLeft == RightToLeft.Yes);
 			Rectangle hit = rect;
 			hit.Inflate(2, 2);
-			return hit.Contains(x, y);
+			// The button is drawn only in the tree column's cell and in a group row.
+			return hit.Contains(x, y) && (IsGroupRow(rowType) || colOrder == GetTreeColOrderShown());
 		}
 
 		/// <summary>Whether a point lies on the level indent of a row; level gives the indent's level.</summary>

@@ -269,6 +269,20 @@ namespace iGridLib.Tests
 			AssertTreeButtonClicks(grouped, 1);
 		}
 
+		[Fact]
+		public void ClickNearTheLeftEdgeOfAnotherColumnsCellOfATreeRow_DoesNotToggleIt()
+		{
+			MouseGrid tree = new MouseGrid();
+			tree.Size = new Size(400, 300);
+			tree.Cols.Add("Name", "Name", 120);
+			tree.Cols.Add("Plays", "Plays", 80);
+			tree.Rows.Add().TreeButton = iGTreeButtonState.Visible;
+			tree.Rows.Add().Level = 1;
+			Rectangle cell = tree.Cells[0, 1].Bounds;
+			tree.Click(cell.X + tree.Rows[0].TreeButtonIndent + 2, cell.Y + cell.Height / 2);
+			Assert.True(tree.Rows[0].Expanded);
+		}
+
 		static void AssertTreeButtonClicks(MouseGrid grid, int rowIndex)
 		{
 			Assert.Equal(1, grid.Rows[rowIndex].Level);
