@@ -24,6 +24,8 @@ namespace EvteRio.Windows.iGridLib
 		public iGCellStyle CellStyle;
 		public string Key;
 		public object Tag;
+		/// <summary>Hidden by search-as-type in Filter mode (kept with the row when rows are sorted).</summary>
+		public bool HiddenBySearch;
 	}
 
 	/// <summary>The data of a cell as it is stored in a page.</summary>

@@ -383,7 +383,8 @@ namespace EvteRio.Windows.iGridLib
 
 		/// <summary>
 		/// In Filter mode only the rows that match the search text are shown while it stands, and
-		/// every row again once it is cleared; the host hears of each change of the row set.
+		/// the rows it hid come back once it is cleared (a row the host hid stays hidden); the host
+		/// hears of each change of the row set.
 		/// </summary>
 		void Filter()
 		{
@@ -394,9 +395,14 @@ namespace EvteRio.Windows.iGridLib
 			grid.BeginUpdate();
 			for (int row = 0; row < grid.Rows.Count; row++)
 			{
+				iGRowData data = grid.GetRowDataInternal(row);
+				if (!data.Visible && !data.HiddenBySearch)
+					continue;
 				bool show = fSearchText.Length == 0 || MatchingCol(row, cols, rules, fSearchText) >= 0;
-				if (grid.Rows[row].Visible != show)
+				if (data.Visible != show)
 				{
+					data.HiddenBySearch = !show;
+					grid.SetRowDataNoVisibleHeightTypeSortableChange(row, data);
 					grid.Rows[row].Visible = show;
 					changed = true;
 				}

@@ -257,10 +257,12 @@ namespace iGridLib.Tests
 		{
 			using (KeyGrid grid = CreateGrid("title"))
 			{
-				string[] titles = { "Alpha", "Beta", "Charlie", "Chorus" };
-				AddRows(grid, 4);
-				for (int r = 0; r < 4; r++)
+				string[] titles = { "Alpha", "Beta", "Charlie", "Chorus", "Cherry" };
+				AddRows(grid, 5);
+				for (int r = 0; r < 5; r++)
 					grid.Cells[r, 0].Value = titles[r];
+				// A row the program hid stays hidden through the search and after it.
+				grid.Rows[4].Visible = false;
 				Func<string> shown = () => string.Join(" ", titles.Where((t, r) => grid.Rows[r].Visible));
 				int rowSetChanges = 0;
 				grid.SearchAsTypeRowSetChanged += delegate { rowSetChanges++; };
@@ -272,7 +274,7 @@ namespace iGridLib.Tests
 				Assert.Equal(2, grid.CurRow.Index);
 				grid.Type("o");
 				Assert.Equal("Chorus", shown());
-				// Backspace widens the filter again; Escape clears it and shows every row.
+				// Backspace widens the filter again; Escape clears it and shows the rows it hid.
 				grid.Type("\b");
 				Assert.Equal("Charlie Chorus", shown());
 				grid.Key(Keys.Escape);
