@@ -90,6 +90,48 @@ namespace Library.Tests
 			Assert.True( chart.Legend.Visible );
 		}
 
+		[Fact]
+		public void WizardTypeRowsAfterTheLeftOutFinancialChartApplyAndSelectTheirOwnType()
+		{
+			Assert.Equal( ChartType.RadarChart, OpenWizard( ChartType.ColumnChart, "RadarChart" ).Applied );
+			Assert.Equal( "HeatMapChart", OpenWizard( ChartType.HeatMapChart, null ).Opened );
+			Assert.Equal( "Composite", OpenWizard( ChartType.Composite, null ).Opened );
+			// FinancialChart has no row: the wizard opens with none selected.
+			Assert.Null( OpenWizard( ChartType.FinancialChart, null ).Opened );
+		}
+
+		// Opens the wizard on a chart of the given type, clicks the named row (if any) and Finish;
+		// returns the row selected on opening and the chart's type after Finish.
+		private static (string Opened, ChartType Applied) OpenWizard( ChartType type, string row )
+		{
+			UltraChart chart = new UltraChart { ChartType = type };
+			string opened = null;
+			Exception failure = null;
+			using ( ChartWizard wizard = new ChartWizard() )
+			{
+				wizard.Component = chart;
+				wizard.Shown += delegate
+				{
+					try
+					{
+						ListBox types = ( (RoundBorderListBox)wizard.Controls.Find( "listBox1", true ).Single() ).L;
+						opened = (string)types.SelectedItem;
+						if ( row != null )
+							types.SelectedIndex = types.Items.IndexOf( row );
+						( (Button)wizard.AcceptButton ).PerformClick();
+					}
+					catch ( Exception e )
+					{
+						failure = e;
+						wizard.Close();
+					}
+				};
+				wizard.ShowDialog();
+			}
+			Assert.True( failure == null, failure?.ToString() );
+			return ( opened, chart.ChartType );
+		}
+
 		// Opens the selector on the chart, picks "Default", and closes it with the named button;
 		// returns whether the preview had changed the chart before closing.
 		private static bool ChooseDefaultPreset( UltraChart chart, string buttonName )

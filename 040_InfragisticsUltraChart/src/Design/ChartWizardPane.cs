@@ -318,8 +318,8 @@ namespace Infragistics.UltraChart.Design
 					// can tell this sync from a choice by the user.
 					freezeChartType = true;
 					// IndexOf returns -1 for a type missing from OrderedChartTypes, which clears
-					// the selection.
-					this.listBox1.L.SelectedIndex = Array.IndexOf<ChartType>(ChartTypeCtrl.OrderedChartTypes, this.ultraChart1.ChartType);
+					// the selection; so does FinancialChart, which the list leaves out.
+					this.listBox1.L.SelectedIndex = this.ultraChart1.ChartType == ChartType.FinancialChart ? -1 : Array.IndexOf<ChartType>(ChartTypeCtrl.OrderedChartTypes, this.ultraChart1.ChartType);
 					freezeChartType = false;
 				}
 				// These indexes assume the list items follow the enum order of ModelStyle and

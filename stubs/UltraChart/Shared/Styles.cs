@@ -17,11 +17,11 @@ namespace Infragistics.UltraChart.Shared.Styles
 		ColumnChart = 0, BarChart = 1, AreaChart = 2, LineChart = 3, PieChart = 4, ScatterChart = 5,
 		BubbleChart = 6, HeatMapChart = 7, DoughnutChart = 8, ColumnLineChart = 9, StackColumnChart = 10,
 		StackAreaChart = 11, StackLineChart = 12, RadarChart = 13, CylinderChart = 14, StackBarChart = 15,
-		SideBySideBarChart = 16, AreaLineChart = 17, StackCylinderChart = 18, FinancialChart = 19,
+		SideBySideBarChart = 16, AreaLineChart = 17, StackCylinderChart = 18, Composite = 19,
 		GanttChart = 20, StepLineChart = 21, ScatterLineChart = 22, PolarPlotChart = 23, BoxChart = 24,
 		RadarLineChart = 25, HeatMapChart3D = 26, DoughnutChart3D = 27, ScatterLineMarkerChart = 28,
 		Financial3DChart = 29, Polar3DAreaChart = 30, Polar3DBarChart = 31, Polar3DColumnChart = 32,
-		Polar3DStackBarChart = 33, Composite = 34, Polar3DStackColumnChart = 35, StackPolar3DAreaChart = 36,
+		Polar3DStackBarChart = 33, FinancialChart = 34, Polar3DStackColumnChart = 35, StackPolar3DAreaChart = 36,
 		StackPolar3DBarChart = 37, StackPolar3DColumnChart = 38, CompositeChart = 52
 	}
 
