@@ -39,26 +39,50 @@ namespace Library.Tests
 		[Fact]
 		public void ZoomingToARegionMovesPointsAsTheProjectionSays()
 		{
+			// On a view that is not square the world is its centred square, at every zoom.
 			var map = new XamGeographicMap();
-			map.ViewportRect = new Rect(0, 0, 1000, 1000);
-
-			// The window shown scales the whole world's pixels: Paris moves from (506, 344) to (296, 698).
+			map.ViewportRect = new Rect(0, 0, 800, 600);
 			var paris = new Point(2.35, 48.86);
-			Point whole = map.GetPixelPoint(paris);
+			AssertAt(HandPixel(paris, 800, 600, false), map.GetPixelPoint(paris));
 
-			// Europe, from 10 degrees west to 40 east and from 35 to 70 north.
-			map.ZoomToGeographic(new Rect(-10, 35, 50, 35));
-			Rect window = map.ActualWindowRect;
-			Assert.True(window.Width < 0.2);
-			Point zoomed = map.GetPixelPoint(paris);
-			Assert.Equal((whole.X / 1000 - window.Left) / window.Width * 1000, zoomed.X, 6);
-			Assert.Equal((whole.Y / 1000 - window.Top) / window.Height * 1000, zoomed.Y, 6);
-
-			// Zooming out to the whole world puts Paris back where it was.
+			// Europe, from 10 degrees west to 40 east and from 35 to 70 north: zoomed to it, Paris
+			// moves where the projection puts it, unstretched; zooming out puts it back.
+			var europe = new Rect(-10, 35, 50, 35);
+			map.ZoomToGeographic(europe);
+			AssertAt(HandPixel(paris, 800, 600, true), map.GetPixelPoint(paris));
 			map.ZoomToGeographic(new Rect(-180, -85, 360, 170));
-			Point back = map.GetPixelPoint(paris);
-			Assert.Equal(whole.X, back.X, 6);
-			Assert.Equal(whole.Y, back.Y, 6);
+			AssertAt(HandPixel(paris, 800, 600, false), map.GetPixelPoint(paris));
+
+			// A zoom asked for before the map has a size is applied once it is sized.
+			var early = new XamGeographicMap();
+			early.ZoomToGeographic(europe);
+			early.ViewportRect = new Rect(0, 0, 900, 450);
+			AssertAt(HandPixel(paris, 900, 450, true), early.GetPixelPoint(paris));
+		}
+
+		/// <summary>
+		/// Spherical Mercator by hand on a view wider than high: the world is the centred square;
+		/// zoomed to Europe (taller than wide) its latitudes fill the view's height and its middle
+		/// longitude (15 E) is at the view's middle, at one scale both ways.
+		/// </summary>
+		private static Point HandPixel(Point place, double width, double height, bool zoomedToEurope)
+		{
+			Func<double, double> mercator = latitude => Math.Log(Math.Tan(Math.PI / 4 + latitude * Math.PI / 360));
+			double left = (width - height) / 2;
+			double x = left + height * (place.X + 180) / 360;
+			double y = height * (0.5 - mercator(place.Y) / (2 * Math.PI));
+			if (!zoomedToEurope)
+			{
+				return new Point(x, y);
+			}
+			double scale = 2 * Math.PI / (mercator(70) - mercator(35));
+			return new Point(width / 2 + (x - left - height * 195 / 360) * scale, (y - height * (0.5 - mercator(70) / (2 * Math.PI))) * scale);
+		}
+
+		private static void AssertAt(Point expected, Point actual)
+		{
+			Assert.Equal(expected.X, actual.X, 6);
+			Assert.Equal(expected.Y, actual.Y, 6);
 		}
 	}
 }

@@ -630,7 +630,8 @@ namespace Infragistics.Controls.Charts
 			{
 				Rect window = this.SeriesViewer != null ? this.SeriesViewer.ActualWindowRect : new Rect(0, 0, 1, 1);
 				Rect viewport = this.SeriesViewer != null ? this.SeriesViewer.ViewportRect : Rect.Empty;
-				return new ScalerParams(window, viewport, this.IsInverted);
+				// Values go over the chart's effective viewport (the map's centred square), as its zoom does.
+				return new ScalerParams(window, viewport, this.IsInverted) { EffectiveViewportRect = this.SeriesViewer != null ? this.SeriesViewer.EffectiveViewport : Rect.Empty };
 			}
 		}
 

@@ -79,9 +79,24 @@ namespace Infragistics.Controls
 		public SeriesCollection Series { get { return _series; } }
 
 		/// <summary>
-		/// Where the series are drawn (empty until laid out, which this stand-in does not do).
+		/// Where the series are drawn (empty until set, as this stand-in lays nothing out); a
+		/// change is handed to ProcessPlotAreaSizeChanged, as layout does.
 		/// </summary>
-		public Rect ViewportRect { get; protected internal set; }
+		public Rect ViewportRect
+		{
+			get { return _viewportRect; }
+			protected internal set
+			{
+				Rect old = _viewportRect;
+				_viewportRect = value;
+				if (old != value)
+				{
+					this.ProcessPlotAreaSizeChanged(old, value);
+				}
+			}
+		}
+
+		private Rect _viewportRect = Rect.Empty;
 		public Rect WindowRect { get; set; }
 		public double WindowRectMinWidth { get; set; }
 		public double ActualPixelScalingRatio { get; set; }
@@ -110,7 +125,8 @@ namespace Infragistics.Controls
 		}
 
 		/// <summary>
-		/// Sets the window (the part of the world shown); the actual window follows it.
+		/// Sets the window (the part of the world shown); the actual window follows it, and then
+		/// the change is raised (the map pegs its place for the next resize on it).
 		/// </summary>
 		public void WindowNotify(Rect window, bool animate)
 		{
@@ -118,8 +134,10 @@ namespace Infragistics.Controls
 			{
 				return;
 			}
+			Rect old = this.WindowRect;
 			this.WindowRect = window;
 			this.ActualWindowRect = this.CalculateActualWindowRect();
+			this.RaisePropertyChanged("WindowRect", old, window);
 		}
 
 		protected void UpdateWindowRect(double scaleHorizontal, double scaleVertical)
@@ -221,7 +239,19 @@ namespace Infragistics.Controls
 		public virtual bool IsZoomingVerticallyEnabled() { return true; }
 		public virtual bool UseFixedAspectZoom() { return false; }
 		public virtual bool IsMap { get { return false; } }
-		protected virtual Rect CalculateActualWindowRect() { return this.WindowRect; }
+
+		/// <summary>
+		/// The window shown. A fixed-aspect chart (the map) widens the narrower side about its centre
+		/// to the same fraction of the viewport as the other, so the world shows unstretched and all
+		/// that was asked for stays in view.
+		/// </summary>
+		protected virtual Rect CalculateActualWindowRect()
+		{
+			Rect window = this.WindowRect;
+			double side = Math.Max(window.Width, window.Height);
+			return this.UseFixedAspectZoom() ? new Rect(window.Left - (side - window.Width) / 2, window.Top - (side - window.Height) / 2, side, side) : window;
+		}
+
 		protected virtual void UpdateAcutalWindowProperties() { }
 		protected virtual Rect ComputeEffectiveViewport(Rect viewportRect) { return viewportRect; }
 		protected internal virtual Tuple<bool, double> GetHorizontalWrapInfo(Rect windowRect, ScalerParams xParams) { return Tuple.Create(false, 0.0); }
