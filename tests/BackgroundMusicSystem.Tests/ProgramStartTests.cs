@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BackgroundMusicSystem.Database;
-using BackgroundMusicSystem.Database.Model;
 using BackgroundMusicSystem.Tools;
 using Dapper;
 using Microsoft.CSharp;
@@ -138,27 +137,6 @@ namespace BackgroundMusicSystem.Tests
             MachineConfiguration.Register_Workstation(false, 41, 43);
             Zones.Zones_Configure_Zones_FirstTime();
             Assert.Equal(zones.Select(z => z.Id), zonesDb.Select_Workstation_Zones(workstation).Select(z => z.Id));
-        }
-
-        [Fact]
-        public void SavedZoneSettingsReadBackAndAZoneThatDoesNotSynchroniseIsLeftOutOfTheSync()
-        {
-            MachineConfiguration.Machine_Name = "ZONES-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            MachineConfiguration.Register_Workstation(false, 51, 51);
-            Zones.Zones_Configure_Zones_FirstTime();
-            var zone = zonesDb.Select_Workstation_Zones(MachineConfiguration.Machine_Name).Single();
-
-            zone.Name = "Shop floor";
-            zone.Panning = -1f;
-            zone.AGC_Aggression = PlayerSettings.AGC_Agression.Hard;
-            zone.Synchronise_Schedule = false;
-            Assert.True(Zones.Save_Zone_Settings(zone));
-
-            var read = Zones.Get_Zone_Settings(zone.Id);
-            Assert.Equal("Shop floor", read.Name);
-            Assert.Equal(-1f, read.Panning);
-            Assert.Equal(PlayerSettings.AGC_Agression.Hard, read.AGC_Aggression);
-            Assert.DoesNotContain(zone.Id, zonesDb.Select_Zones_Number_To_Sync());
         }
     }
 }

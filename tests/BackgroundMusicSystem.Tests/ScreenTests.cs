@@ -80,7 +80,7 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
-        public void TheMusicLibraryImportsAFolderFindsEditsAndReportsAMissingSong()
+        public void TheMusicLibraryImportsAListOfFilesFindsEditsAndReportsAMissingSong()
         {
             string media = NewFolder(), album = Path.Combine(NewFolder(), "album");
             Directory.CreateDirectory(media);

@@ -1,6 +1,7 @@
 // The content updater (Updater/Updater.cs) against the update server stand-in (stubs/UpdateServer)
 // started here on a folder this test writes: the run the main window schedules from updateConfig,
-// a repeated run, items removed on the server, a server error, and a schedule name too long for the settings screen.
+// a repeated run, items removed on the server, a zone left out of the schedule sync in the settings
+// screen, a server error, and a schedule name too long for the settings screen.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -279,6 +280,24 @@ namespace BackgroundMusicSystem.Tests
             RunUpdate();
             Assert.Equal(new[] { song1 }, Query<Guid>("SELECT Id FROM songs WHERE Id IN @ids", new { ids = new[] { song1, song2 } }));
             Assert.Equal(new[] { message1 }, Query<Guid>("SELECT ID FROM messages WHERE ID IN @ids", new { ids = new[] { message1, message2 } }));
+        }
+
+        [Fact]
+        public void AZoneWhoseScheduleSyncIsUntickedInTheSettingsGetsNoScheduleFromTheServer()
+        {
+            using (var settings = new frmSettings())
+            {
+                settings.Show();
+                // This machine's one zone, chosen in the zone list: its "Synchronise Schedule" box unticked and saved.
+                settings.iGridZones.SetCurRow(0);
+                settings.IGridZoneConfig.Cells["12", 1].Value = false;
+                settings.ButtonSaveZoneConfig_Click(null, EventArgs.Empty);
+                settings.Close();
+            }
+
+            RunUpdate();
+            Assert.Empty(Query<Guid>("SELECT Id FROM schedule WHERE Id = @schedule", new { schedule }));
+            Assert.Contains(song1, Query<Guid>("SELECT Id FROM songs WHERE Id = @song1", new { song1 }));
         }
 
         [Fact]

@@ -23,16 +23,15 @@ namespace BackgroundMusicSystem.Tests
             Assert.True(LoadUser.GetUser("Admin").ValidateUser(""));
         }
 
-        [Theory]
-        [InlineData(0)]
-        [InlineData(1)]
-        public void AnEncryptedFileReadsBackAsTheOriginal(byte encryptionType)
+        /// <summary>The program's own scrambling (type 0); the default type 1 is read by the zone player, import and updater tests.</summary>
+        [Fact]
+        public void AnEncryptedFileReadsBackAsTheOriginal()
         {
             byte saved = Properties.Settings.Default.EncryptionType;
             string original = Path.GetTempFileName(), encrypted = original + ".enc";
             try
             {
-                Properties.Settings.Default.EncryptionType = encryptionType;
+                Properties.Settings.Default.EncryptionType = 0;
                 var bytes = Enumerable.Range(0, 20000).Select(i => (byte)(i * 7 + i / 256)).ToArray();
                 File.WriteAllBytes(original, bytes);
 

@@ -54,24 +54,6 @@ namespace iGridLib.Tests
 		}
 
 		[Fact]
-		public void CellAtPoint_FollowsTheVerticalScrollPosition()
-		{
-			iGrid grid = CreateGrid(100);
-			Rectangle first = grid.Cells[0, 0].Bounds;
-			Point p = new Point(first.X + 5, first.Y + 5);
-			Assert.Equal(0, grid.Cells.FromPoint(p.X, p.Y).RowIndex);
-
-			grid.VScrollBar.Value = 200;
-
-			Assert.Equal(200, grid.VScrollBar.Value);
-			Assert.Equal(10, grid.Cells.FromPoint(p.X, p.Y).RowIndex);
-			// Half a row further: the point is still in row 10, now lower in it.
-			grid.VScrollBar.Value = 205;
-			Assert.Equal(10, grid.Cells.FromPoint(p.X, p.Y).RowIndex);
-			Assert.Equal(11, grid.Cells.FromPoint(p.X, p.Y + 16).RowIndex);
-		}
-
-		[Fact]
 		public void ScrollPosition_IsClampedAndFrozenRowsStay()
 		{
 			iGrid grid = CreateGrid(100);
@@ -309,6 +291,10 @@ namespace iGridLib.Tests
 
 			Assert.Equal(SystemInformation.MouseWheelScrollLines * grid.VScrollBar.SmallChange, grid.VScrollBar.Value);
 			Assert.Equal(SystemInformation.MouseWheelScrollLines, grid.Cells.FromPoint(cell.X + 5, cell.Y + 5).RowIndex);
+			// Part of a row further: the point is still in that row, now lower in it.
+			grid.VScrollBar.Value += 5;
+			Assert.Equal(SystemInformation.MouseWheelScrollLines, grid.Cells.FromPoint(cell.X + 5, cell.Y + 5).RowIndex);
+			Assert.Equal(SystemInformation.MouseWheelScrollLines + 1, grid.Cells.FromPoint(cell.X + 5, cell.Y + 21).RowIndex);
 
 			// The grid's own scroll bar: its down arrow scrolls one row, its track a page.
 			int scrollBarX = grid.Width - 1 - SystemInformation.VerticalScrollBarWidth / 2;
