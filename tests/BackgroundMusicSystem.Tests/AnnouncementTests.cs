@@ -1,7 +1,9 @@
 // Choosing the announcement of a category for a zone at a time (the zone players' and the
 // exact-time events' choice), with the message history it rests on.
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using BackgroundMusicSystem.Database;
 using BackgroundMusicSystem.Import.Model;
 using Dapper;
@@ -68,6 +70,46 @@ namespace BackgroundMusicSystem.Tests
             NonMusicItems.logMessageSelected(second, zone);
             NonMusicItems.logMessagePlayed(first, zone);
             Assert.Equal(first, NonMusicItems.GetNonMusicItem(category, zone, Monday));
+        }
+
+        [Fact]
+        public void AZonePlayerWhosePlaylistIsDiscardedAndRebuiltCountsOnlyTheRebuiltOnesAnnouncementsAsWaiting()
+        {
+            using (var players = new ZonePlayerTests(db))
+            {
+                var zone = ZonePlayerTests.AddWorkstationZone(88);
+                AddMessage("Spring offer");
+                AddMessage("Closing soon");
+                // four songs of 20 s, and a wheel of six spokes with an announcement second and fifth
+                string file = players.Tone(20);
+                var channel = ZonePlayerTests.AddChannel("Long songs", Enumerable.Range(0, 4).Select(i => ZonePlayerTests.AddSong("Long " + i, "Band " + i, file, 0, 19)).ToArray());
+                Guid wheel = Guid.NewGuid();
+                ZonePlayerTests.Execute("INSERT INTO message_wheels (Id, Name) VALUES (@wheel, 'Every third')", new { wheel });
+                for (int position = 1; position <= 6; position++)
+                    ZonePlayerTests.Execute("INSERT INTO message_wheel_spokes (Id, fk_message_wheel_id, fk_message_categories_id, position) VALUES (@id, @wheel, @spoke, @position)",
+                        new { id = Guid.NewGuid(), wheel, spoke = position % 3 == 2 ? category : (Guid?)null, position });
+                ZonePlayerTests.Execute("INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, fk_wheel_id, dow, startminute) VALUES (@id, @zone, @channel, @wheel, @dow, 0)",
+                    new { id = Guid.NewGuid(), zone, channel, wheel, dow = ZonePlayerTests.DayNumber(DateTime.Now) });
+
+                // the first start chooses both announcements and closes before either plays; the next start rebuilds the playlist
+                for (int start = 0; start < 2; start++)
+                {
+                    using (var main = ZonePlayerTests.OpenMainWindow())
+                    {
+                        var grid = main.ZonePlayerForm.FlowPanel1.Controls.OfType<BackgroundMusicSystem.Zone_Player.ZonePlayer>().Single().IGridPlaylist;
+                        Func<List<string>> announcements = () => Enumerable.Range(0, grid.Rows.Count)
+                            .Where(row => "Message".Equals(grid.Cells[row, "Type"].Value)).Select(row => (string)grid.Cells[row, "Title"].Value).ToList();
+                        Assert.True(ZonePlayerTests.PumpUntil(() => announcements().Count == 2, 20), "the playlist holds two announcements");
+                        using (var connection = DatabaseConnection.GetConnection())
+                        {
+                            connection.Open();
+                            Assert.Equal(announcements(), connection.Query<string>(@"SELECT messages.Title FROM message_history JOIN messages ON messages.ID = message_history.fk_message_id
+                                                                                   WHERE fk_zone_id = @zone AND Played = 0 ORDER BY ScheduledDate", new { zone }));
+                        }
+                        main.Close();
+                    }
+                }
+            }
         }
 
         [Fact]

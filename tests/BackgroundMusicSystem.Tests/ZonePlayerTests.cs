@@ -45,7 +45,7 @@ namespace BackgroundMusicSystem.Tests
         /// Writes a 44.1 kHz stereo tone of the given length (then as much silence), stored the way
         /// the library stores audio (Encryption.File), and returns its name in the audio folder.
         /// </summary>
-        string Tone(double seconds, double silence = 0)
+        internal string Tone(double seconds, double silence = 0)
         {
             string plain = Path.Combine(audioDir, "plain.wav"), name = Guid.NewGuid().ToString("N") + ".wav";
             TestAudio.WriteTone(plain, 0, seconds, silence, 12000);
@@ -54,7 +54,7 @@ namespace BackgroundMusicSystem.Tests
             return name;
         }
 
-        static Guid AddSong(string title, string artist, string file, double cueStart, double cueMix, string changes = null)
+        internal static Guid AddSong(string title, string artist, string file, double cueStart, double cueMix, string changes = null)
         {
             var id = Guid.NewGuid();
             using (var connection = DatabaseConnection.GetConnection())
@@ -79,7 +79,7 @@ namespace BackgroundMusicSystem.Tests
             return id;
         }
 
-        static Guid AddChannel(string name, IEnumerable<Guid> songs, string rules = null)
+        internal static Guid AddChannel(string name, IEnumerable<Guid> songs, string rules = null)
         {
             var id = Guid.NewGuid();
             DBRoutines.Insert_Channel(id, name);
@@ -89,7 +89,7 @@ namespace BackgroundMusicSystem.Tests
             return id;
         }
 
-        static void Execute(string sql, object param)
+        internal static void Execute(string sql, object param)
         {
             using (var connection = DatabaseConnection.GetConnection())
             {
@@ -107,10 +107,10 @@ namespace BackgroundMusicSystem.Tests
             }
         }
 
-        static int DayNumber(DateTime day) => day.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)day.DayOfWeek;
+        internal static int DayNumber(DateTime day) => day.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)day.DayOfWeek;
 
         /// <summary>Registers a new workstation owning one zone, as the licence dialog does on a first start.</summary>
-        static Guid AddWorkstationZone(int zoneNumber)
+        internal static Guid AddWorkstationZone(int zoneNumber)
         {
             MachineConfiguration.Machine_Name = "PLAY-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             MachineConfiguration.Register_Workstation(false, zoneNumber, zoneNumber);
@@ -118,7 +118,7 @@ namespace BackgroundMusicSystem.Tests
             return zonesDb.Select_Workstation_Zones(MachineConfiguration.Machine_Name).Single().Id;
         }
 
-        static frmMDI OpenMainWindow()
+        internal static frmMDI OpenMainWindow()
         {
             // One process here opens several main windows; the program opens one, so the audio
             // devices and its output device table start empty.
@@ -130,7 +130,7 @@ namespace BackgroundMusicSystem.Tests
             return main;
         }
 
-        static bool PumpUntil(Func<bool> done, double seconds)
+        internal static bool PumpUntil(Func<bool> done, double seconds)
         {
             var until = DateTime.Now.AddSeconds(seconds);
             while (DateTime.Now < until)

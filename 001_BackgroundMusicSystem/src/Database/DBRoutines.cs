@@ -855,6 +855,9 @@ namespace BackgroundMusicSystem.Database
                             try
                             {
                                 command.ExecuteNonQuery();
+                                command.CommandText = "DELETE FROM message_history WHERE Played = @Played AND fk_zone_id = @ZoneId";
+                                DatabaseConnection.AddParameter(command, "@Played", false);
+                                command.ExecuteNonQuery();
                             }
                             catch (Exception ex)
                             {
