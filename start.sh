@@ -32,7 +32,7 @@ sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$PORT/g" 001_BackgroundMusicSystem/bin/D
 find "${XDG_DATA_HOME:-$HOME/.local/share}" -path '*BackgroundMusicSystem.exe_*' -name user.config \
   -exec sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$PORT/g" {} + 2>/dev/null || true
 # The message bus (override player across workstations): a RabbitMQ node of its own on BMS_QUEUE_PORT
-# (data in BMS_DATA), unless one already answers there, and QueueServer in the built config pointed at it.
+# (data in BMS_DATA), unless one already answers there, and QueueServer in the built config and the saved settings pointed at it.
 QUEUE_PORT="${BMS_QUEUE_PORT:-5672}"
 if ! (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null; then
   RMQ="$BMS_DATA/rabbitmq"
@@ -47,5 +47,7 @@ if ! (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null; then
   (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null || { echo "RabbitMQ did not start; see $RMQ/server.log" >&2; exit 1; }
 fi
 sed -i "/name=\"QueueServer\"/{n;s#<value>.*</value>#<value>host=127.0.0.1;port=$QUEUE_PORT</value>#}" 001_BackgroundMusicSystem/bin/Debug/BackgroundMusicSystem.exe.config
+find "${XDG_DATA_HOME:-$HOME/.local/share}" -path '*BackgroundMusicSystem.exe_*' -name user.config \
+  -exec sed -i "/name=\"QueueServer\"/{n;s#<value>.*</value>#<value>host=127.0.0.1;port=$QUEUE_PORT</value>#}" {} + 2>/dev/null || true
 cd 001_BackgroundMusicSystem/bin/Debug
 mono BackgroundMusicSystem.exe "$@"
