@@ -27,12 +27,8 @@ for _ in $(seq 100); do
   sleep 0.1
 done
 [ -n "$PORT" ] || { echo "the SQL Server stand-in did not start; see $BMS_DATA/server.log" >&2; exit 1; }
-sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$PORT/g" 001_BackgroundMusicSystem/bin/Debug/BackgroundMusicSystem.exe.config
-# The settings the program saved on an earlier start (user.config) win over the exe.config: point them at this port too.
-find "${XDG_DATA_HOME:-$HOME/.local/share}" -path '*BackgroundMusicSystem.exe_*' -name user.config \
-  -exec sed -i "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$PORT/g" {} + 2>/dev/null || true
 # The message bus (override player across workstations): a RabbitMQ node of its own on BMS_QUEUE_PORT
-# (data in BMS_DATA), unless one already answers there, and QueueServer in the built config and the saved settings pointed at it.
+# (data in BMS_DATA), unless one already answers there.
 QUEUE_PORT="${BMS_QUEUE_PORT:-5672}"
 if ! (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null; then
   RMQ="$BMS_DATA/rabbitmq"
@@ -46,8 +42,11 @@ if ! (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null; then
   for _ in $(seq 300); do (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null && break; sleep 0.1; done
   (echo > "/dev/tcp/127.0.0.1/$QUEUE_PORT") 2>/dev/null || { echo "RabbitMQ did not start; see $RMQ/server.log" >&2; exit 1; }
 fi
-sed -i "/name=\"QueueServer\"/{n;s#<value>.*</value>#<value>host=127.0.0.1;port=$QUEUE_PORT</value>#}" 001_BackgroundMusicSystem/bin/Debug/BackgroundMusicSystem.exe.config
+# The built config, and the settings the program saved on an earlier start (user.config, which wins over it):
+# the connection strings pointed at the database's port, QueueServer at the queue's.
+POINT=(-e "s/127\.0\.0\.1,[0-9]*/127.0.0.1,$PORT/g" -e "/name=\"QueueServer\"/{n;s#<value>.*</value>#<value>host=127.0.0.1;port=$QUEUE_PORT</value>#}")
+sed -i "${POINT[@]}" 001_BackgroundMusicSystem/bin/Debug/BackgroundMusicSystem.exe.config
 find "${XDG_DATA_HOME:-$HOME/.local/share}" -path '*BackgroundMusicSystem.exe_*' -name user.config \
-  -exec sed -i "/name=\"QueueServer\"/{n;s#<value>.*</value>#<value>host=127.0.0.1;port=$QUEUE_PORT</value>#}" {} + 2>/dev/null || true
+  -exec sed -i "${POINT[@]}" {} + 2>/dev/null || true
 cd 001_BackgroundMusicSystem/bin/Debug
 mono BackgroundMusicSystem.exe "$@"
