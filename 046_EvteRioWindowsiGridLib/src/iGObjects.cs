@@ -461,7 +461,14 @@ namespace EvteRio.Windows.iGridLib
 		public bool Visible
 		{
 			get { return Data.Visible; }
-			set { fGrid.SetRowVisible(fIndex, value); }
+			set
+			{
+				// the program's own setting: the row is no longer one the search hid
+				iGRowData d = Data;
+				d.HiddenBySearch = false;
+				fGrid.SetRowDataNoVisibleHeightTypeSortableChange(fIndex, d);
+				fGrid.SetRowVisible(fIndex, value);
+			}
 		}
 
 		public bool VisibleParentExpanded { get { return Data.VisibleParentExpanded; } }

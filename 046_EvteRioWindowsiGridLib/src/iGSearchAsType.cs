@@ -403,7 +403,7 @@ namespace EvteRio.Windows.iGridLib
 				{
 					data.HiddenBySearch = !show;
 					grid.SetRowDataNoVisibleHeightTypeSortableChange(row, data);
-					grid.Rows[row].Visible = show;
+					grid.SetRowVisible(row, show);
 					changed = true;
 				}
 			}

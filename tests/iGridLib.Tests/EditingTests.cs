@@ -277,9 +277,16 @@ namespace iGridLib.Tests
 				// Backspace widens the filter again; Escape clears it and shows the rows it hid.
 				grid.Type("\b");
 				Assert.Equal("Charlie Chorus", shown());
+				// A row the program shows while the search stands is the program's again: hidden
+				// after the search, it stays hidden through the next one.
+				grid.Rows[0].Visible = true;
 				grid.Key(Keys.Escape);
 				Assert.Equal("Alpha Beta Charlie Chorus", shown());
 				Assert.Equal(4, rowSetChanges);
+				grid.Rows[0].Visible = false;
+				grid.Type("b");
+				grid.Key(Keys.Escape);
+				Assert.Equal("Beta Charlie Chorus", shown());
 			}
 		}
 
