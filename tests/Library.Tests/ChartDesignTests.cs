@@ -54,37 +54,20 @@ namespace Library.Tests
 				new[] { "legend", "showLegend", "radioButton1", "radioButton2", "radioButton3", "radioButton4" },
 			};
 			UltraChart chart = new UltraChart();
-			Exception failure = null;
-			// As the designer's Chart Wizard verb opens it.
-			using ( ChartWizard wizard = new ChartWizard() )
+			ShowWizard( chart, wizard =>
 			{
-				wizard.Component = chart;
-				wizard.Shown += delegate
-				{
-					try
-					{
-						TabControl pages = (TabControl)wizard.Controls.Find( "tabControl1", true ).Single();
-						foreach ( string[] page in pageControls )
-							foreach ( string name in page.Skip( 1 ) )
-								Assert.Single( pages.TabPages[ page[ 0 ] ].Controls.Find( name, true ) );
-						// The chart's colour model (CustomLinear) runs from a begin to an end colour, so their editors are on.
-						Assert.True( wizard.Controls.Find( "roundRectGroupBox4", true ).Single().Enabled );
+				TabControl pages = (TabControl)wizard.Controls.Find( "tabControl1", true ).Single();
+				foreach ( string[] page in pageControls )
+					foreach ( string name in page.Skip( 1 ) )
+						Assert.Single( pages.TabPages[ page[ 0 ] ].Controls.Find( name, true ) );
+				// The chart's colour model (CustomLinear) runs from a begin to an end colour, so their editors are on.
+				Assert.True( wizard.Controls.Find( "roundRectGroupBox4", true ).Single().Enabled );
 
-						ListBox types = ( (RoundBorderListBox)wizard.Controls.Find( "listBox1", true ).Single() ).L;
-						types.SelectedIndex = types.Items.IndexOf( "LineChart" );
-						wizard.Controls.Find( "titleWithFont1", true ).Single().Controls.OfType<TextBox>().Single().Text = "Sales";
-						( (CheckBox)wizard.Controls.Find( "showLegend", true ).Single() ).Checked = true;
-						( (Button)wizard.AcceptButton ).PerformClick();
-					}
-					catch ( Exception e )
-					{
-						failure = e;
-						wizard.Close();
-					}
-				};
-				wizard.ShowDialog();
-			}
-			Assert.True( failure == null, failure?.ToString() );
+				ListBox types = ( (RoundBorderListBox)wizard.Controls.Find( "listBox1", true ).Single() ).L;
+				types.SelectedIndex = types.Items.IndexOf( "LineChart" );
+				wizard.Controls.Find( "titleWithFont1", true ).Single().Controls.OfType<TextBox>().Single().Text = "Sales";
+				( (CheckBox)wizard.Controls.Find( "showLegend", true ).Single() ).Checked = true;
+			} );
 			Assert.Equal( ChartType.LineChart, chart.ChartType );
 			Assert.Equal( "Sales", chart.TitleTop.Text );
 			Assert.True( chart.Legend.Visible );
@@ -93,19 +76,46 @@ namespace Library.Tests
 		[Fact]
 		public void WizardTypeRowsAfterTheLeftOutFinancialChartApplyAndSelectTheirOwnType()
 		{
-			Assert.Equal( ChartType.RadarChart, OpenWizard( ChartType.ColumnChart, "RadarChart" ).Applied );
-			Assert.Equal( "HeatMapChart", OpenWizard( ChartType.HeatMapChart, null ).Opened );
-			Assert.Equal( "Composite", OpenWizard( ChartType.Composite, null ).Opened );
-			// FinancialChart has no row: the wizard opens with none selected.
-			Assert.Null( OpenWizard( ChartType.FinancialChart, null ).Opened );
+			// Back on the Chart Type tab, the heading describes the selected row's type (RadarChart is the 17th row).
+			var radar = OpenWizard( ChartType.ColumnChart, "RadarChart" );
+			Assert.Equal( ChartType.RadarChart, radar.Applied );
+			Assert.Equal( "Shows values on axes radiating from a centre.", radar.Back );
+			var composite = OpenWizard( ChartType.Composite, null );
+			Assert.Equal( "Composite", composite.Row );
+			Assert.Equal( "Combines several chart layers in one chart.", composite.Back );
+			// FinancialChart has no row: the wizard opens with none selected, and back on the tab shows what it showed then.
+			var financial = OpenWizard( ChartType.FinancialChart, null );
+			Assert.Null( financial.Row );
+			Assert.Equal( financial.Opened, financial.Back );
 		}
 
-		// Opens the wizard on a chart of the given type, clicks the named row (if any) and Finish;
-		// returns the row selected on opening and the chart's type after Finish.
-		private static (string Opened, ChartType Applied) OpenWizard( ChartType type, string row )
+		// Opens the wizard on a chart of the given type and clicks the named row (if any); returns the
+		// selected row, the heading's description then and after going to the Legend tab and back, and
+		// the chart's type after Finish.
+		private static (string Row, string Opened, string Back, ChartType Applied) OpenWizard( ChartType type, string row )
 		{
 			UltraChart chart = new UltraChart { ChartType = type };
-			string opened = null;
+			string selected = null, opened = null, back = null;
+			ShowWizard( chart, wizard =>
+			{
+				ListBox types = ( (RoundBorderListBox)wizard.Controls.Find( "listBox1", true ).Single() ).L;
+				if ( row != null )
+					types.SelectedIndex = types.Items.IndexOf( row );
+				selected = (string)types.SelectedItem;
+				NewLabelControl heading = (NewLabelControl)wizard.Controls.Find( "newLabelControl1", true ).Single();
+				opened = heading.Text2;
+				TabControl pages = (TabControl)wizard.Controls.Find( "tabControl1", true ).Single();
+				pages.SelectedTab = pages.TabPages[ "legend" ];
+				pages.SelectedTab = pages.TabPages[ "charttype" ];
+				back = heading.Text2;
+			} );
+			return ( selected, opened, back, chart.ChartType );
+		}
+
+		// Opens the wizard on the chart as the designer's Chart Wizard verb does, runs the given steps
+		// once it is shown, and presses Finish.
+		private static void ShowWizard( UltraChart chart, Action<ChartWizard> steps )
+		{
 			Exception failure = null;
 			using ( ChartWizard wizard = new ChartWizard() )
 			{
@@ -114,10 +124,7 @@ namespace Library.Tests
 				{
 					try
 					{
-						ListBox types = ( (RoundBorderListBox)wizard.Controls.Find( "listBox1", true ).Single() ).L;
-						opened = (string)types.SelectedItem;
-						if ( row != null )
-							types.SelectedIndex = types.Items.IndexOf( row );
+						steps( wizard );
 						( (Button)wizard.AcceptButton ).PerformClick();
 					}
 					catch ( Exception e )
@@ -129,7 +136,6 @@ namespace Library.Tests
 				wizard.ShowDialog();
 			}
 			Assert.True( failure == null, failure?.ToString() );
-			return ( opened, chart.ChartType );
 		}
 
 		// Opens the selector on the chart, picks "Default", and closes it with the named button;

@@ -250,7 +250,9 @@ namespace Infragistics.UltraChart.Design
 			newLabelControl1.Text1 = this.SelectedTabTitle;
 			if ( tabControl1.SelectedTab.Name.Equals("charttype") )
 			{
-				ChartType t = (ChartType)listBox1.L.SelectedIndex;
+				// A FinancialChart chart, which the list leaves out, has no row selected: -1 names no type and has no
+				// description, so the heading shows none, as on opening.
+				ChartType t = listBox1.L.SelectedIndex < 0 ? (ChartType)(-1) : ChartTypeCtrl.OrderedChartTypes[listBox1.L.SelectedIndex];
 				newLabelControl1.Text2 =  SR.GetString("Description_" + t.ToString());
 			}
 			else
