@@ -53,6 +53,17 @@ namespace Library.Tests
 			map.ZoomToGeographic(new Rect(-180, -85, 360, 170));
 			AssertAt(HandPixel(paris, 800, 600, false), map.GetPixelPoint(paris));
 
+			// Zoomed to 110-180 E, 48-8 S, the region's 70 degrees span the middle 600 pixels, so the
+			// view's top-left is at 98.33 E. A resize keeps that place at the top-left over the new
+			// size's world square, Sydney with it; where the view would then run past the date line
+			// (900x450 shows 140 degrees), it ends there instead.
+			var sydney = new Point(151.21, -33.87);
+			map.ZoomToGeographic(new Rect(110, -48, 70, 40));
+			map.ViewportRect = new Rect(0, 0, 800, 800);
+			AssertAt(RegionPixel(sydney, 110 - 100 * 70.0 / 600, 800), map.GetPixelPoint(sydney));
+			map.ViewportRect = new Rect(0, 0, 900, 450);
+			AssertAt(RegionPixel(sydney, 180 - 140, 450), map.GetPixelPoint(sydney));
+
 			// A zoom asked for before the map has a size is applied once it is sized.
 			var early = new XamGeographicMap();
 			early.ZoomToGeographic(europe);
@@ -77,6 +88,18 @@ namespace Library.Tests
 			}
 			double scale = 2 * Math.PI / (mercator(70) - mercator(35));
 			return new Point(width / 2 + (x - left - height * 195 / 360) * scale, (y - height * (0.5 - mercator(70) / (2 * Math.PI))) * scale);
+		}
+
+		/// <summary>
+		/// Zoomed to 110-180 E, 48-8 S on a view no higher than wide: the view is as high as the
+		/// region's 70 degrees of longitude (its latitudes padded to that about their middle), at one
+		/// scale both ways, and its left edge is at the given longitude.
+		/// </summary>
+		private static Point RegionPixel(Point place, double left, double height)
+		{
+			Func<double, double> mercator = latitude => Math.Log(Math.Tan(Math.PI / 4 + latitude * Math.PI / 360));
+			double top = (mercator(-48) + mercator(-8)) / 2 + Math.PI * 70 / 360;
+			return new Point((place.X - left) * height / 70, (top - mercator(place.Y)) * height * 180 / (Math.PI * 70));
 		}
 
 		private static void AssertAt(Point expected, Point actual)

@@ -256,7 +256,13 @@ namespace Infragistics.Controls
 		protected virtual Rect ComputeEffectiveViewport(Rect viewportRect) { return viewportRect; }
 		protected internal virtual Tuple<bool, double> GetHorizontalWrapInfo(Rect windowRect, ScalerParams xParams) { return Tuple.Create(false, 0.0); }
 		protected internal virtual Rect ScaleTilesetRect() { return new Rect(0, 0, 1, 1); }
-		protected internal virtual void ProcessPlotAreaSizeChanged(Rect oldGridAreaRect, Rect newGridAreaRect) { }
+
+		/// <summary>
+		/// A new plot area size: the tileset rect (the map's world square) is first worked out again
+		/// for it, as the map's resize slide then clamps the window to it.
+		/// </summary>
+		protected internal virtual void ProcessPlotAreaSizeChanged(Rect oldGridAreaRect, Rect newGridAreaRect) { this.ScaleTilesetRect(); }
+
 		public virtual double GetActualWindowScaleHorizontal() { return this.ActualWindowRect.Width; }
 		public virtual double GetActualWindowScaleVertical() { return this.ActualWindowRect.Height; }
 		protected internal virtual bool ShouldHorizontalWrap() { return false; }
