@@ -302,15 +302,26 @@ namespace BackgroundMusicSystem.Tests
         [Fact]
         public void TheCountdownClockDigitsFillMostOfItsHeightAndTheUnlitOnesAreAFaintGhost()
         {
-            // the zone player's clock cell: wide and low
-            using (var clock = new BackgroundMusicSystem.UI.DigitalClock { Size = new System.Drawing.Size(586, 39), ForeColor = System.Drawing.Color.Red, TimeSpanValue = TimeSpan.FromHours(88) })
-            using (var bitmap = new System.Drawing.Bitmap(586, 39))
+            var zone = AddWorkstationZone(89);
+            var channel = AddChannel("Clock set", new[] { AddSong("Tick", "Clockwork", Tone(8), 0, 6) });
+            Execute("INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, dow, startminute) VALUES (@id, @zone, @channel, @dow, 0)",
+                new { id = Guid.NewGuid(), zone, channel, dow = DayNumber(DateTime.Now) });
+
+            using (var main = OpenMainWindow())
             {
-                clock.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 586, 39));
-                var litRows = Enumerable.Range(0, 39).Where(y => Enumerable.Range(0, 586).Any(x => bitmap.GetPixel(x, y).ToArgb() == System.Drawing.Color.Red.ToArgb())).ToList();
-                Assert.True(litRows.Count > 0 && litRows.Last() - litRows.First() >= 39 / 2, $"lit rows {litRows.FirstOrDefault()}..{litRows.LastOrDefault()}");
-                // the unlit segments (the zeros' middle bars) are a faint ghost, well apart from the lit ones
-                Assert.DoesNotContain(Enumerable.Range(0, 586 * 39).Select(i => bitmap.GetPixel(i % 586, i / 586).R), r => r > 100 && r < 255);
+                // the zone player's clock in its wide, low cell; a song mixing within 10 s turns it red at once
+                var clock = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single().TableLayoutPanelDisplay.Controls.OfType<UI.DigitalClock>().Single();
+                Assert.True(PumpUntil(() => clock.ForeColor == System.Drawing.Color.Red, 20), "the countdown runs");
+                int width = clock.Width, height = clock.Height;
+                using (var bitmap = new System.Drawing.Bitmap(width, height))
+                {
+                    clock.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, width, height));
+                    var litRows = Enumerable.Range(0, height).Where(y => Enumerable.Range(0, width).Any(x => bitmap.GetPixel(x, y).ToArgb() == System.Drawing.Color.Red.ToArgb())).ToList();
+                    Assert.True(litRows.Count > 0 && litRows.Last() - litRows.First() >= height * 2 / 3, $"lit rows {litRows.FirstOrDefault()}..{litRows.LastOrDefault()} of {width}x{height}");
+                    // the unlit segments (the zeros' middle bars) are a faint ghost, well apart from the lit ones
+                    Assert.DoesNotContain(Enumerable.Range(0, width * height).Select(i => bitmap.GetPixel(i % width, i / width).R), r => r > 100 && r < 255);
+                }
+                main.Close();
             }
         }
 

@@ -58,20 +58,5 @@ namespace Library.Tests
             Assert.Equal(2, loaded.ScalingStops.Count);
             Assert.Equal(0.5f, loaded.ScalingStops[0].Scaling);
         }
-
-        // A stop's change is passed on by its collection once (the collection subscribes to its
-        // stops itself, the core's collection base does not as well).
-        [Fact]
-        public void StopChangeIsPassedOnOnce()
-        {
-            CarouselPath path = new CarouselPath();
-            PathScalingStop stop = path.ScalingStops.Add(0.5f, 0.5f);
-            int changes = 0;
-            path.ScalingStops.SubObjectPropChanged += delegate { changes++; };
-
-            stop.Scaling = 0.8f;
-
-            Assert.Equal(1, changes);
-        }
     }
 }

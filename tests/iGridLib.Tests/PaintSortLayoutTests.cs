@@ -224,16 +224,21 @@ namespace iGridLib.Tests
 		}
 
 		[Fact]
-		public void ClickOnTheTreeButtonOfANestedRow_TogglesItAndTheIndentLeftOfItDoesNot()
+		public void OnlyAClickOnTheDrawnTreeButton_TogglesARow()
 		{
 			MouseGrid tree = new MouseGrid();
 			tree.Size = new Size(400, 300);
 			tree.Cols.Add("Name", "Name", 120);
+			tree.Cols.Add("Plays", "Plays", 80);
 			for (int i = 0; i < 3; i++)
 				tree.Rows.Add().Cells[0].Value = "Row " + i;
 			tree.Rows[1].Level = 1;
 			tree.Rows[2].Level = 2;
 			tree.Rows[1].TreeButton = iGTreeButtonState.Visible;
+			// Near the left edge of another column's cell, where no button is drawn.
+			Rectangle plays = tree.Cells[1, 1].Bounds;
+			tree.Click(plays.X + tree.Rows[1].TreeButtonIndent + 2, plays.Y + plays.Height / 2);
+			Assert.True(tree.Rows[1].Expanded);
 			AssertTreeButtonClicks(tree, 1);
 
 			// A group row inside a group.
@@ -249,20 +254,6 @@ namespace iGridLib.Tests
 			grouped.Group();
 			Assert.Equal(iGRowType.AutoGroupRow, grouped.Rows[1].Type);
 			AssertTreeButtonClicks(grouped, 1);
-		}
-
-		[Fact]
-		public void ClickNearTheLeftEdgeOfAnotherColumnsCellOfATreeRow_DoesNotToggleIt()
-		{
-			MouseGrid tree = new MouseGrid();
-			tree.Size = new Size(400, 300);
-			tree.Cols.Add("Name", "Name", 120);
-			tree.Cols.Add("Plays", "Plays", 80);
-			tree.Rows.Add().TreeButton = iGTreeButtonState.Visible;
-			tree.Rows.Add().Level = 1;
-			Rectangle cell = tree.Cells[0, 1].Bounds;
-			tree.Click(cell.X + tree.Rows[0].TreeButtonIndent + 2, cell.Y + cell.Height / 2);
-			Assert.True(tree.Rows[0].Expanded);
 		}
 
 		static void AssertTreeButtonClicks(MouseGrid grid, int rowIndex)
