@@ -122,7 +122,7 @@ namespace BackgroundMusicSystem.Tests
         {
             // One process here opens several main windows; the program opens one, so the audio
             // devices and its output device table start empty.
-            while (Un4seen.Bass.Bass.BASS_Free()) { }
+            TestAudio.FreeAudioEngine();
             DefaultOutput.OutputMixers.Clear();
             var main = new frmMDI();
             main.Show();

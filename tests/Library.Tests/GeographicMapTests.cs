@@ -27,8 +27,7 @@ namespace Library.Tests
 			// North is up, and Mercator stretches latitudes away from the equator.
 			Point berlin = map.GetPixelPoint(new Point(13.4, 52.5));
 			Assert.Equal(256 + 512 * 13.4 / 360, berlin.X, 6);
-			double mercatorY = Math.Log(Math.Tan(Math.PI / 4 + 52.5 * Math.PI / 360));
-			Assert.Equal(256 - 512 * mercatorY / (2 * Math.PI), berlin.Y, 3);
+			Assert.Equal(256 - 512 * Mercator(52.5) / (2 * Math.PI), berlin.Y, 3);
 
 			// A pixel gives back the geographic point it shows.
 			Point back = map.GetGeographicPoint(berlin);
@@ -78,16 +77,15 @@ namespace Library.Tests
 		/// </summary>
 		private static Point HandPixel(Point place, double width, double height, bool zoomedToEurope)
 		{
-			Func<double, double> mercator = latitude => Math.Log(Math.Tan(Math.PI / 4 + latitude * Math.PI / 360));
 			double left = (width - height) / 2;
 			double x = left + height * (place.X + 180) / 360;
-			double y = height * (0.5 - mercator(place.Y) / (2 * Math.PI));
+			double y = height * (0.5 - Mercator(place.Y) / (2 * Math.PI));
 			if (!zoomedToEurope)
 			{
 				return new Point(x, y);
 			}
-			double scale = 2 * Math.PI / (mercator(70) - mercator(35));
-			return new Point(width / 2 + (x - left - height * 195 / 360) * scale, (y - height * (0.5 - mercator(70) / (2 * Math.PI))) * scale);
+			double scale = 2 * Math.PI / (Mercator(70) - Mercator(35));
+			return new Point(width / 2 + (x - left - height * 195 / 360) * scale, (y - height * (0.5 - Mercator(70) / (2 * Math.PI))) * scale);
 		}
 
 		/// <summary>
@@ -97,9 +95,14 @@ namespace Library.Tests
 		/// </summary>
 		private static Point RegionPixel(Point place, double left, double height)
 		{
-			Func<double, double> mercator = latitude => Math.Log(Math.Tan(Math.PI / 4 + latitude * Math.PI / 360));
-			double top = (mercator(-48) + mercator(-8)) / 2 + Math.PI * 70 / 360;
-			return new Point((place.X - left) * height / 70, (top - mercator(place.Y)) * height * 180 / (Math.PI * 70));
+			double top = (Mercator(-48) + Mercator(-8)) / 2 + Math.PI * 70 / 360;
+			return new Point((place.X - left) * height / 70, (top - Mercator(place.Y)) * height * 180 / (Math.PI * 70));
+		}
+
+		/// <summary>The spherical Mercator projection's y of a latitude, in radians of longitude.</summary>
+		private static double Mercator(double latitude)
+		{
+			return Math.Log(Math.Tan(Math.PI / 4 + latitude * Math.PI / 360));
 		}
 
 		private static void AssertAt(Point expected, Point actual)
