@@ -409,6 +409,8 @@ namespace BackgroundMusicSystem.Tests
         [Fact]
         public void TheCurrentScheduleIsTodaysLatestStartedRowOrElseTheLastOneOfTheDaysBefore()
         {
+            // The query reads the clock again: a day about to end is waited out.
+            if (DateTime.Now.TimeOfDay > new TimeSpan(23, 59, 50)) Thread.Sleep(11000);
             var now = DateTime.Now;
             int nowMinute = now.Hour * 100 + now.Minute;
             Guid today = AddChannel("Today early", new Guid[0]), latest = AddChannel("Today latest", new Guid[0]),
@@ -419,7 +421,7 @@ namespace BackgroundMusicSystem.Tests
                 Execute("INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, dow, startminute, Active) VALUES (@id, @z, @channel, @dow, @minute, @active)",
                     new { id = Guid.NewGuid(), z, channel, dow = DayNumber(day), minute, active });
 
-            Row(zone, today, now, 0);
+            if (nowMinute > 0) Row(zone, today, now, 0);
             Row(zone, latest, now, nowMinute);
             if (nowMinute < 2359) Row(zone, later, now, 2359);
             Row(zone, inactive, now, nowMinute, 0);
