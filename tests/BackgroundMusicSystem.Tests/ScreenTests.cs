@@ -174,9 +174,7 @@ namespace BackgroundMusicSystem.Tests
         [Fact]
         public void TheAnnouncementLibraryFilesAMessageInANewCategoryAndAnExactTimeEventCallsIt()
         {
-            MachineConfiguration.Machine_Name = "MSG-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            MachineConfiguration.Register_Workstation(false, 71, 71);
-            Zones.Zones_Configure_Zones_FirstTime();
+            ZonePlayerTests.AddWorkstationZone(71);
             string media = NewFolder(), category = "Offers " + Guid.NewGuid().ToString("N").Substring(0, 6);
             Directory.CreateDirectory(media);
             Properties.Settings.Default.updateBaseDirectory = media;
@@ -270,9 +268,7 @@ namespace BackgroundMusicSystem.Tests
         [Fact]
         public void TheSettingsScreenStoresAnUpdateScheduleAndAMixinAndShowsTheScheduleAgain()
         {
-            MachineConfiguration.Machine_Name = "SET-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            MachineConfiguration.Register_Workstation(false, 81, 81);
-            Zones.Zones_Configure_Zones_FirstTime();
+            ZonePlayerTests.AddWorkstationZone(81);
             string name = "Nightly " + Guid.NewGuid().ToString("N").Substring(0, 6);
 
             using (var main = OpenMainWindow())
@@ -317,9 +313,7 @@ namespace BackgroundMusicSystem.Tests
         [Fact]
         public void TheMixinsGridRefusesAFrequencyOfZeroAndAnEmptyChannel()
         {
-            MachineConfiguration.Machine_Name = "MIX-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            MachineConfiguration.Register_Workstation(false, 82, 82);
-            Zones.Zones_Configure_Zones_FirstTime();
+            ZonePlayerTests.AddWorkstationZone(82);
             string name = "Carols " + Guid.NewGuid().ToString("N").Substring(0, 6);
             var shown = new List<string>();
             // each message box that shows (a form of its own on Mono) is read and closed with OK
