@@ -209,15 +209,17 @@ namespace BackgroundMusicSystem.Tests
             Execute("INSERT INTO message_wheel_spokes (Id, fk_message_wheel_id, position) VALUES (@id, @wheel, 3)", new { id = Guid.NewGuid(), wheel });
             Execute("INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, fk_wheel_id, dow, startminute) VALUES (@id, @zone, @channel, @wheel, @dow, 0)",
                 new { id = Guid.NewGuid(), zone, channel, wheel, dow = DayNumber(DateTime.Now) });
-            // 13 s from now: after the exact-time list's first load (10 s) and, with the songs
-            // 4.8 s long, while a song plays
-            var at = DateTime.Now.AddSeconds(13);
-            Execute(@"INSERT INTO exact_timed_events (id, name, fk_zone_id, fk_message_id, fk_message_category, event_time, background_fade_dB, pad_message_seconds, day_of_week, immediate)
-                      VALUES (@id, 'Closing', @zone, @exactAdvert, @none, @time, -12, 0.5, @day, 1)",
-                new { id = Guid.NewGuid(), zone, exactAdvert, none = Guid.Empty, time = at.ToString("HH:mm:ss"), day = (int)at.DayOfWeek });
 
             using (var main = OpenMainWindow())
             {
+                // set from the player's timeline before the exact-time list's first load (10 s after
+                // the player starts): songs 4.8 s, the announcement 2 s, so the wheel plays song,
+                // announcement, song, song, and 14.5 s after the first song is mid-way through the third
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Count > 0, 20), "the first song starts");
+                var at = ((DateTime)PlayedSongs(zone)[0].playdate).AddSeconds(14.5);
+                Execute(@"INSERT INTO exact_timed_events (id, name, fk_zone_id, fk_message_id, fk_message_category, event_time, background_fade_dB, pad_message_seconds, day_of_week, immediate)
+                          VALUES (@id, 'Closing', @zone, @exactAdvert, @none, @time, -12, 0.5, @day, 1)",
+                    new { id = Guid.NewGuid(), zone, exactAdvert, none = Guid.Empty, time = at.ToString("HH:mm:ss"), day = (int)at.DayOfWeek });
                 Func<Guid, bool> played = message => Scalar<int>("SELECT COUNT(*) FROM message_history WHERE fk_message_id = @message AND fk_zone_id = @zone AND Played = 1", new { message, zone }) > 0;
                 Assert.True(PumpUntil(() => played(spokeAdvert) && played(exactAdvert), 40), "both announcements logged as played");
 
@@ -225,10 +227,9 @@ namespace BackgroundMusicSystem.Tests
                 var spokePlay = Scalar<DateTime>("SELECT playdate FROM message_history WHERE fk_message_id = @spokeAdvert AND fk_zone_id = @zone AND Played = 1", new { spokeAdvert, zone });
                 Assert.Contains(PlayedSongs(zone), song => (DateTime)song.playdate < spokePlay);
                 Assert.True(PumpUntil(() => PlayedSongs(zone).Any(song => (DateTime)song.playdate > spokePlay), 15), "a song follows the announcement");
-                // the exact-time event played at its time
+                // the exact-time event played at the whole second it was stored with
                 var exactPlay = Scalar<DateTime>("SELECT playdate FROM message_history WHERE fk_message_id = @exactAdvert AND fk_zone_id = @zone AND Played = 1", new { exactAdvert, zone });
-                // (or, when it fell on an announcement, right after that one)
-                Assert.InRange((exactPlay - at).TotalSeconds, -1.0, 3.0);
+                Assert.InRange((exactPlay - at.AddTicks(-(at.Ticks % TimeSpan.TicksPerSecond))).TotalSeconds, -1.0, 3.0);
                 main.Close();
             }
         }
