@@ -1386,7 +1386,9 @@ public class AudioEditor : Form
         // instead of drawing.
         if (len == 0L || pos < 0L)
         {
+            var previousImage = picWaveform.Image;
             picWaveform.Image = null;
+            previousImage?.Dispose();
             return;
         }
 
@@ -1409,23 +1411,23 @@ public class AudioEditor : Form
             var point = new Point(num2 - 3, picWaveform.Height);
             var point2 = new Point(num2, picWaveform.Height - 3);
             var point3 = new Point(num2 + 3, picWaveform.Height);
-            System.Drawing.Drawing2D.GraphicsPath graphicsPath = new();
+            using System.Drawing.Drawing2D.GraphicsPath graphicsPath = new();
             graphicsPath.AddLine(point.X, point.Y, point2.X, point2.Y);
             graphicsPath.AddLine(point.X, point.Y, point3.X, point3.Y);
             graphicsPath.AddLine(point3.X, point3.Y, point2.X, point2.Y);
-            var region = new Region(graphicsPath);
-            SolidBrush solidBrush = new(Color.Yellow);
+            using var region = new Region(graphicsPath);
+            using SolidBrush solidBrush = new(Color.Yellow);
             graphics.FillRegion(solidBrush, region);
             point = new Point(num2 - 3, 0);
             point2 = new Point(num2, 3);
             point3 = new Point(num2 + 3, 0);
-            System.Drawing.Drawing2D.GraphicsPath graphicsPath2 = new();
+            using System.Drawing.Drawing2D.GraphicsPath graphicsPath2 = new();
             graphicsPath2.AddLine(point.X, point.Y, point2.X, point2.Y);
             graphicsPath2.AddLine(point.X, point.Y, point3.X, point3.Y);
             graphicsPath2.AddLine(point3.X, point3.Y, point2.X, point2.Y);
-            region = new Region(graphicsPath2);
-            solidBrush = new SolidBrush(Color.Yellow);
-            graphics.FillRegion(solidBrush, region);
+            using var region2 = new Region(graphicsPath2);
+            using var solidBrush2 = new SolidBrush(Color.Yellow);
+            graphics.FillRegion(solidBrush2, region2);
             // White is made transparent so only the yellow cursor covers the waveform, which sits
             // in BackgroundImage underneath Image.
             bitmap.MakeTransparent(Color.White);
@@ -1433,6 +1435,7 @@ public class AudioEditor : Form
         catch
         {
             // Any drawing error leaves the overlay empty instead of raising out of the timer tick.
+            bitmap?.Dispose();
             bitmap = null;
         }
         finally
@@ -1440,7 +1443,9 @@ public class AudioEditor : Form
             pen?.Dispose();
             graphics?.Dispose();
         }
+        var oldImage = picWaveform.Image;
         picWaveform.Image = bitmap;
+        oldImage?.Dispose();
     }
 
     private void GetWaveForm()
@@ -1665,7 +1670,11 @@ public class AudioEditor : Form
         }
         foreach (SongChannel channel in TheSong.Channels)
         {
-            iGridSets.Rows[getRowIDfromCategoryID(iGridSets, channel.id)].Selected = true;
+            var rowIndex = getRowIDfromCategoryID(iGridSets, channel.id);
+            if (rowIndex >= 0)
+            {
+                iGridSets.Rows[rowIndex].Selected = true;
+            }
         }
     }
 
@@ -1704,7 +1713,11 @@ public class AudioEditor : Form
             {
                 continue;
             }
-            iGridObj.Rows[getRowIDfromCategoryID(iGridObj, songCharacteristic.id)].Selected = true;
+            var rowIndex = getRowIDfromCategoryID(iGridObj, songCharacteristic.id);
+            if (rowIndex >= 0)
+            {
+                iGridObj.Rows[rowIndex].Selected = true;
+            }
         }
     }
 
@@ -1756,7 +1769,7 @@ public class AudioEditor : Form
 
     /// <summary>
     /// Column 0 must hold the row's Guid, which is why the hidden ID column is added first. With no
-    /// match, or no rows, 0 is returned, the same as a match in the first row.
+    /// match, or no rows, -1 is returned.
     /// </summary>
     private int getRowIDfromCategoryID(iGrid iGridObj, Guid categoryID)
     {
@@ -1770,7 +1783,7 @@ public class AudioEditor : Form
                 }
             }
         }
-        return 0;
+        return -1;
     }
 
     private void setupCategoryGrid()
@@ -1840,6 +1853,13 @@ public class AudioEditor : Form
     /// </summary>
     public void btnSave_Click(object sender, EventArgs e)
     {
+        if (!int.TryParse(txtStartTime.Text, out var todStart) || !int.TryParse(txtStartEnd.Text, out var todEnd)
+            || !int.TryParse(txtSeasonalityStart.Text, out var seasonalStart) || !int.TryParse(txtSeasonalityEnd.Text, out var seasonalEnd))
+        {
+            MessageBox.Show("Please enter a value in each time of day and seasonality box", "Error",
+                MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+            return;
+        }
         using var dbConnection = DatabaseConnection.GetConnection();
         if (DatabaseConnection.OpenConnection(dbConnection))
         {
@@ -1857,10 +1877,10 @@ public class AudioEditor : Form
                 DatabaseConnection.AddParameter(dbCommand, "@AudioFilename", txtAudioFileName.Text);
                 DatabaseConnection.AddParameter(dbCommand, "@CueMarkerStart", dblStart);
                 DatabaseConnection.AddParameter(dbCommand, "@CueMarkerMix", dblOutro);
-                DatabaseConnection.AddParameter(dbCommand, "@todStart", int.Parse(txtStartTime.Text));
-                DatabaseConnection.AddParameter(dbCommand, "@todEnd", int.Parse(txtStartEnd.Text));
-                DatabaseConnection.AddParameter(dbCommand, "@seasonalDateStart", int.Parse(txtSeasonalityStart.Text));
-                DatabaseConnection.AddParameter(dbCommand, "@seasonalDateEnd", int.Parse(txtSeasonalityEnd.Text));
+                DatabaseConnection.AddParameter(dbCommand, "@todStart", todStart);
+                DatabaseConnection.AddParameter(dbCommand, "@todEnd", todEnd);
+                DatabaseConnection.AddParameter(dbCommand, "@seasonalDateStart", seasonalStart);
+                DatabaseConnection.AddParameter(dbCommand, "@seasonalDateEnd", seasonalEnd);
                 DatabaseConnection.AddParameter(dbCommand, "@Priority", trkPriority.Value);
                 // Checkbox states are stored as byte 0 or 1.
                 DatabaseConnection.AddParameter(dbCommand, "@Monday", Convert.ToByte(chkMon.Checked));
@@ -2138,6 +2158,11 @@ public class AudioEditor : Form
     /// </summary>
     private void StopAudio(object param)
     {
+        if (InvokeRequired)
+        {
+            BeginInvoke(new WaitCallback(StopAudio), param);
+            return;
+        }
         // If _audioHandle IS NOT 0 then we have an active audio handle.
         // If an active audio handle exists, then we can proceed with stopping playback.
         if (_audioHandle != 0)
