@@ -516,6 +516,7 @@ namespace BackgroundMusicSystem
                                     catch (Exception ex)
                                     {
                                         Logger.Error(ex);
+                                        continue;
                                     }
 
                                     var fullAudioFilepath = string.Empty;
