@@ -136,13 +136,14 @@ namespace BackgroundMusicSystem
             };
 
 
-            // Any upgrade failure is swallowed and startup continues against the existing schema.
+            // Any upgrade failure is logged and startup continues against the existing schema.
             try
             {
                 u.UpgradeDatabase();
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                LogManager.GetLogger("StartUp").Error(e, "Unable to upgrade the database schema");
             }
         }
 
@@ -173,6 +174,7 @@ namespace BackgroundMusicSystem
                     startUpLogger.Error(e, "Unable to upgrade settings");
                     MessageBox.Show("There has been an error upgrading the application settings - " + e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                     Application.Exit();
+                    Environment.Exit(1);
                 }
 
                 Settings.Default.ApplicationVersion = ver;
