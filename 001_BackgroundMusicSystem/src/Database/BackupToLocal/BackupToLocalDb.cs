@@ -32,8 +32,10 @@ namespace BackgroundMusicSystem.Database.BackupToLocal
             {
                 Directory.CreateDirectory(backupFolder);
             }
-            // The same fixed file name is used on every run.
+            // The same fixed file name is used on every run, so the last run's file is deleted
+            // first: the restore reads the first backup set in the file.
             appDataFolder = Path.Combine(backupFolder, "BMSDatabase.bak");
+            File.Delete(appDataFolder);
 
             //  Connect to a our SQL database
             SqlConnection myConn = new SqlConnection() { ConnectionString = ConnectionStringSQL };
