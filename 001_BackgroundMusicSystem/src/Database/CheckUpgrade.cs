@@ -24,9 +24,10 @@ namespace BackgroundMusicSystem.Database
                     .LogScriptOutput()
                     .Build();
             
-            upgrader.PerformUpgrade();
+            var result = upgrader.PerformUpgrade();
 
-            upgrader.MarkAsExecuted();
+            if (result.Successful)
+                upgrader.MarkAsExecuted();
         }
 
         public void UpgradeDatabase2()
