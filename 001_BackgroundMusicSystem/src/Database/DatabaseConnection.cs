@@ -103,9 +103,9 @@ namespace BackgroundMusicSystem.Database
 
         public static DbConnection GetConnectionBackup()
         {
-            if (Properties.Settings.Default.Database_Connection_String.Length > 0)
+            if (Properties.Settings.Default.Standby_Connection_String.Length > 0)
             {
-                SqlConnection conn = new SqlConnection(Properties.Settings.Default.Database_Connection_String);
+                SqlConnection conn = new SqlConnection(Properties.Settings.Default.Standby_Connection_String);
                 ConnectedDbServerName = conn.DataSource + "\\" + conn.Database;
                 return conn;
             }
