@@ -98,7 +98,6 @@ namespace BackgroundMusicSystem.Database.Migration
                         // The source column is spelled Endpoing_Type, and the mapping must match
                         // that spelling.
                         bulkCopy.ColumnMappings.Add("Endpoing_Type", "Endpoint_Type");
-                        bulkCopy.ColumnMappings.Add("ID", "Zone_Number");
 
                         try
                         {
