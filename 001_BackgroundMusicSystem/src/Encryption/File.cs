@@ -110,7 +110,7 @@ namespace BackgroundMusicSystem.Encryption
         {
             try
             {
-                using (FileStream fsout = new FileStream(localFile, FileMode.OpenOrCreate))
+                using (FileStream fsout = new FileStream(localFile, FileMode.Create))
                 {
                     if (Properties.Settings.Default.EncryptionType == 0)
                     {
