@@ -903,6 +903,11 @@ namespace BackgroundMusicSystem
 
         private void ButtonSaveChannel_Click_1(object sender, EventArgs e)
         {
+            if (_loadedChannelId == null)
+            {
+                return;
+            }
+
             _loadedChannelId.setAttrib_1_amount = CharacteristicSettings1.MaxSequence;
             _loadedChannelId.setAttrib_1_breakable = !CharacteristicSettings1.Breakable;
             _loadedChannelId.setAttrib_2_amount = CharacteristicSettings2.MaxSequence;
