@@ -92,7 +92,17 @@ namespace BackgroundMusicSystem.Import
         private void ImportFile(string file)
         {
             if (!File.Exists(file)) return;
-            CommercialImport import = ParseJson(File.ReadAllText(file));
+            string json;
+            try
+            {
+                json = File.ReadAllText(file);
+            }
+            catch (Exception exception)
+            {
+                _logger.Error(exception);
+                return;
+            }
+            CommercialImport import = ParseJson(json);
             if (import == null)
             {
                 return;
