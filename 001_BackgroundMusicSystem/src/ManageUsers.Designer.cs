@@ -505,6 +505,10 @@ namespace BackgroundMusicSystem
 
 				case "Delete User":
 				{
+					if (UltraGridUsers.ActiveRow is null)
+					{
+						break;
+					}
 					var oUser = Security.LoadUser.GetUser(Convert.ToString(UltraGridUsers.ActiveRow.Cells["Name"].Value));
 					if (oUser.Name != "Admin" && oUser.Name != "Default")
 					{
