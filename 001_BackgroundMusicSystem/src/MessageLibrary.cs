@@ -198,7 +198,7 @@ namespace BackgroundMusicSystem
                 if (!(tfile.Tag.IsEmpty))
                 {
                     Logger.Debug("Tag found, reading title");
-                    songTitle = tfile.Tag.Title;
+                    songTitle = tfile.Tag.Title ?? "";
                 }
             }
             catch (Exception ex)
@@ -370,6 +370,7 @@ namespace BackgroundMusicSystem
                                 catch (Exception ex)
                                 {
                                     Logger.Error(ex);
+                                    continue;
                                 }
                                 // delete actual audio file too
                                 try
@@ -385,8 +386,8 @@ namespace BackgroundMusicSystem
                                     Logger.Error(ex);
                                 }
 
-                                // The row index is recorded even when the DELETE or the file
-                                // removal failed, so the row still leaves the grid.
+                                // The row index is recorded even when the file removal failed,
+                                // so the row still leaves the grid.
                                 deleted_Rows.Add(song.Index);
                             }
                         }
