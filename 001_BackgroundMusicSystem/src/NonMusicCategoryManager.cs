@@ -303,6 +303,7 @@ namespace BackgroundMusicSystem
                                 catch (Exception ex)
                                 {
                                     _logger.Error(ex);
+                                    return;
                                 }
                             }
                             IGrid1.Rows.RemoveAt(IGrid1.SelectedRows[0].Index);
