@@ -599,8 +599,13 @@ namespace BackgroundMusicSystem.Scheduler.Data
         {
             // Get the zone for it's number
             var settings = Zones.Get_Zone_Settings(ZoneId);
-            // settings is not checked for null here, so a zone with no settings throws before any
-            // query runs.
+            // A zone with no settings returns null before any query runs.
+            if (settings == null)
+            {
+                _logger.Error("Scheduler: Unable to read zone config for zone {0}", ZoneId);
+                return null;
+            }
+
             _logger.Debug("Scheduler: Zone {0}/{1}, Building generic song list", settings.Zone_Number, settings.Name);
             using (var connection = new SqlConnection(ConnectionString))
             {
@@ -714,7 +719,9 @@ namespace BackgroundMusicSystem.Scheduler.Data
         public List<Song> Build_Song_List()
         {
             var tempSongList = BuildGenericSongList();
-            // If BuildGenericSongList returns null, AddRange inside Zonify_SongList throws.
+            // If BuildGenericSongList returns null, there is no list to zonify and null is returned.
+            if (tempSongList == null)
+                return null;
             return Zonify_SongList(tempSongList);
         }
 
