@@ -164,8 +164,8 @@ namespace BackgroundMusicSystem.Scheduler
             // The connector needs its connection string and zone before any cache task queries it.
             ConfigureDbConnector();
 
-            // The cache loads run in parallel. Only the attribute and song-history results are
-            // awaited before _settingUpData is cleared.
+            // The cache loads run in parallel. All of them are awaited before _settingUpData is
+            // cleared.
             var song_attributes_task = Task.Run(() => {
                 return _data.Cache_Song_Attributes_v2();
             });
@@ -178,19 +178,31 @@ namespace BackgroundMusicSystem.Scheduler
                 return _data.Cache_Artist_History(ARTIST_HISTORY_DAYS);
             });
 
-            // This characteristics load and the artist continuation below are not awaited here.
-            // They fill _xattrib, _xartist and their lookups whenever they complete.
-            Task.Run(() => {
+            // This characteristics load and the artist continuation below fill _xattrib, _xartist
+            // and their lookups, and are awaited below before scheduling may start.
+            var characteristics_task = Task.Run(() => {
                 return _data.Cache_All_Characteristics();
             }).ContinueWith((i) => Cache_All_Characteristics_v2(i.Result));
 
-            artist_history_task.ContinueWith((i) => Cache_All_Artists_v2(i.Result));
+            var artists_task = artist_history_task.ContinueWith((i) => Cache_All_Artists_v2(i.Result));
 
-            // .Result blocks this pool thread until the task ends. A failure in the task surfaces
-            // here as an AggregateException.
-            AllSongAttributes = song_attributes_task.Result;
+            try {
+                // .Result blocks this pool thread until the task ends. A failure in the task surfaces
+                // here as an AggregateException.
+                AllSongAttributes = song_attributes_task.Result;
 
-            AllSongHistory = song_history_task.Result;
+                AllSongHistory = song_history_task.Result;
+            }
+            catch (AggregateException ex) {
+                _logger.Error(ex);
+            }
+
+            try {
+                Task.WaitAll(characteristics_task, artists_task);
+            }
+            catch (AggregateException ex) {
+                _logger.Error(ex);
+            }
             
             _settingUpData = false;
         }
@@ -385,6 +397,7 @@ namespace BackgroundMusicSystem.Scheduler
 
         private void ScheduleInternal()
         {
+            try {
             // Gives the set-up work item a moment to start and raise _settingUpData before it is
             // polled.
             Thread.Sleep(50);
@@ -403,6 +416,13 @@ namespace BackgroundMusicSystem.Scheduler
 
             _logger.Debug("Started Schedule");
             RunTheScheduler();
+            }
+            catch (Exception ex) {
+                _logger.Error(ex);
+            }
+            finally {
+                bIsScheduling = false;
+            }
         }
 
         /// <summary>
@@ -2101,7 +2121,7 @@ namespace BackgroundMusicSystem.Scheduler
                     xf = 1.0;
                 }
 
-                if (xf == 0.0) {
+                if (xf == 0.0 && !string.IsNullOrEmpty(_setSongList1[_sf_songs[xa].num].SongTitle)) {
                     _logger.Trace("xf={0}.  that was artist, now moving on to titles", xf);
                     int titleIndex = FindOrAddTitle(_setSongList1[_sf_songs[xa].num].SongTitle);
                     _sf_usual_interval = Convert.ToInt32((double)x_tally / (double)_xtitle[titleIndex].Tally);
