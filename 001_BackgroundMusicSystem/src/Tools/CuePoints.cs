@@ -212,11 +212,13 @@ namespace BackgroundMusicSystem.Tools
             Logger.Debug("DetectCuePoints for {0} started", filename);
             var myFile = new BASS_FILEPROCS(MyFileProcUserClose, MyFileProcUserLength, MyFileProcUserRead,
                 MyFileProcUserSeek);
-            // The file is only opened when no stream is already held.
-            if (_fs == null)
+            // Any stream still held from an earlier file is closed before the new file is opened.
+            if (_fs != null)
             {
-                _fs = Encryption.File.OpenFileStream(filename);
+                _fs.Close();
             }
+
+            _fs = Encryption.File.OpenFileStream(filename);
 
             // BASS_STREAM_DECODE gives a channel that is read without playing it, which the cue
             // scan needs.
@@ -225,7 +227,14 @@ namespace BackgroundMusicSystem.Tools
                 BASSFlag.BASS_SAMPLE_FLOAT, myFile,
                 IntPtr.Zero);
 
-            return DetectCuePoints(channel, ref cueInPos, ref cueOutPos);
+            var result = DetectCuePoints(channel, ref cueInPos, ref cueOutPos);
+            if (channel != 0)
+            {
+                Bass.BASS_StreamFree(channel);
+            }
+
+            GC.KeepAlive(myFile);
+            return result;
         }
     }
 }
