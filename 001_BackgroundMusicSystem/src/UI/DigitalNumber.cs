@@ -45,6 +45,7 @@ namespace BackgroundMusicSystem.UI
 
 		private bool _dim = true;
 		private string _secondaryChars = "";
+		private bool _secondaryMinusShown = false;
 
 		public DigitalNumber()
 		{
@@ -164,13 +165,16 @@ namespace BackgroundMusicSystem.UI
 
 			_painting = true;
 
+			bool leadingZero = true;
 			for( int i = 0 ; i < _iIntegeralDigits ; i++ )
 			{
+				if (_iNumbers[i] != 0)
+					leadingZero = false;
 				// A minus takes the first digit only when that digit is 0; otherwise the minus
 				// moves to the first secondary position below.
 				if (i == 0 && (_number < 0) && (_iNumbers[i] == 0))
 					_digits[i].Draw('-', graphics);
-				else if (_iNumbers[i] == 0 && _bSuppressLeadingZero && i < _iIntegeralDigits - 1)
+				else if (_iNumbers[i] == 0 && _bSuppressLeadingZero && leadingZero && i < _iIntegeralDigits - 1)
 				    _digits[i].Draw(graphics);
 				else
 					_digits[i].Draw( _iNumbers[i], graphics);
@@ -184,12 +188,16 @@ namespace BackgroundMusicSystem.UI
 		    if (_number < 0 && _iNumbers[0] != 0)        
 			{
 				_secondary[0].Draw('-', graphics);
+				_secondaryMinusShown = true;
                 if (_bShowSecondary)
                     for(int i = 1; i < _iDecimalPlaces; ++i )
                         _secondary[i].Draw(graphics);
 			}
 		    else
 		    {
+                if (_secondaryMinusShown && !_bShowSecondary)
+                    this.Invalidate();
+                _secondaryMinusShown = false;
                 if (_bShowSecondary)
                     for (int i = 0; i < _iDecimalPlaces; ++i)
                     {
@@ -388,8 +396,9 @@ namespace BackgroundMusicSystem.UI
 			Color color = BackColor;
 			// A transparent control takes the form colour so unlit segments match what is behind
 			// them; this needs the control to be on a form.
-			if (color == Color.Transparent)
-				color = FindForm().BackColor;
+			Form form = FindForm();
+			if (color == Color.Transparent && form != null)
+				color = form.BackColor;
 					
 			if (DimEffect)
 			{
@@ -652,6 +661,7 @@ namespace DigitalClock
                 if (nNumber == _bNumber)
                     return;
                 _bNumber = nNumber;
+                _chChar = '@';
                 for (int i = 0; i < 7; i++)
                 {
                     // Bit i of the mask turns segment i on; segment i is the line between
@@ -721,7 +731,6 @@ namespace DigitalClock
 			if (character == _chChar)
 				return;
 
-			_chChar = character;
             _bNumber = -10;
 			switch(Char.ToUpper(character))
 			{
@@ -836,6 +845,7 @@ namespace DigitalClock
 					Draw(29, graphics);
 					break;
 			}
+			_chChar = character;
 		}
 
 		internal void Reset()
