@@ -189,8 +189,15 @@ namespace BackgroundMusicSystem.UI
 			set
 			{				
 				_toolTipStyle = value;				
-				// The tooltip is read here without a null check; it is only created in
+				// The tooltip is created on first use, with the same settings as in
 				// InitializeToolTip.
+				if (_toolTip == null)
+				{
+					_container = new System.ComponentModel.Container();
+					_toolTip = new System.Windows.Forms.ToolTip(_container);
+					_toolTip.AutomaticDelay = 100;
+					_toolTip.UseFading = false;
+				}
 				_toolTip.Active = _toolTipStyle != ShowToolTipStyle.None;				
 				ShowTheToolTip();				
 			}  
@@ -383,6 +390,8 @@ namespace BackgroundMusicSystem.UI
 					_peakValue = _value;					
 					ValueRMS = _value;					
 					_rmsSampleCount = 0;					
+					_sumOfSquares = 0;
+					_sum = 0;
 					_peakHoldCounter = 0;				
 				}				
 				else if (value < _value)
