@@ -258,9 +258,8 @@ namespace BackgroundMusicSystem.UI.Utils
         /// <returns>A shared Pen.</returns>
         public Pen GetColorPen(System.Drawing.Color color, float width)
         {
-            // Hashes are combined in int arithmetic and only then widened to long, so bits shifted
-            // past 32 are lost. The key is effectively a 32-bit value.
-            long HashCode = Convert.ToInt64(color.GetHashCode() << _aConst ^ width.GetHashCode());
+            // The colour hash is widened to long before it is shifted, so none of its bits are lost.
+            long HashCode = Convert.ToInt64(color.GetHashCode()) << _aConst ^ width.GetHashCode();
 
             Pen tmpPen;
             if (!_CachedColorPens.TryGetValue(HashCode, out tmpPen))
@@ -290,7 +289,7 @@ namespace BackgroundMusicSystem.UI.Utils
             // Each further argument shifts the running value by another 3 bits before its XOR. The
             // fold runs left to right over color, width, startCap, endCap, so argument order
             // changes the key.
-            long HashCode = Convert.ToInt64((((color.GetHashCode() << _aConst ^ width.GetHashCode()) << _aConst ^
+            long HashCode = Convert.ToInt64((((Convert.ToInt64(color.GetHashCode()) << _aConst ^ width.GetHashCode()) << _aConst ^
                                               startCap.GetHashCode()) << _aConst ^ endCap.GetHashCode()));
 
             Pen tmpPen;
@@ -557,7 +556,7 @@ namespace BackgroundMusicSystem.UI.Utils
         {
             // rect, color1, color2 and mode are folded in that order, so swapping the two colours
             // normally gives a different key and a separate brush.
-            long HashCode = Convert.ToInt64(((rect.GetHashCode() << _aConst ^
+            long HashCode = Convert.ToInt64(((Convert.ToInt64(rect.GetHashCode()) << _aConst ^
                                               color1.GetHashCode()) << _aConst ^ color2.GetHashCode()) << _aConst ^
                                             linearGradientMode.GetHashCode());
 
