@@ -12,6 +12,7 @@ namespace BackgroundMusicSystem.Updater
     public class Downloader
     {
         private readonly Logger _logger = LogManager.GetLogger("Cloud Downloader");
+        private bool _saved;
 
         // Declarations
         public event DownloadProgressEventHandler DownloadEvent;
@@ -23,8 +24,8 @@ namespace BackgroundMusicSystem.Updater
 
 
         /// <summary>
-        /// Blocks until the asynchronous read completes, then returns true even when the download
-        /// failed or was cancelled. Failures are visible only in the log.
+        /// Blocks until the asynchronous read completes, then returns true only when the file
+        /// was saved. Failures are also written to the log.
         /// </summary>
         public bool DownloadFile()
         {
@@ -56,13 +57,14 @@ namespace BackgroundMusicSystem.Updater
                     // completion handler's Pulse cannot arrive before Wait is listening.
                     lock (waitHandle)
                     {
+                        _saved = false;
                         client.OpenReadAsync(new Uri(URL), waitHandle);
                         // This waits with no timeout. If OpenReadComplete never runs, the caller
                         // hangs.
                         Monitor.Wait(waitHandle);
 
                         //The saveStreamToDisc should already have been called
-                        wasSuccess = true;
+                        wasSuccess = _saved;
 
                     }
                     return wasSuccess;
@@ -109,6 +111,7 @@ namespace BackgroundMusicSystem.Updater
             }
 
             Encryption.File.SaveStreamToEncryptedFile(content, saveTo);
+            _saved = true;
         }
 
         private void OpenReadComplete(object sender, OpenReadCompletedEventArgs e)
@@ -122,7 +125,14 @@ namespace BackgroundMusicSystem.Updater
             {
                 _logger.Debug("Async download of " + Filename + " has completed");
 
-                saveStreamToDisc(e.Result);
+                try
+                {
+                    saveStreamToDisc(e.Result);
+                }
+                catch (Exception ex)
+                {
+                    _logger.Error(ex, "Unable to save " + Filename);
+                }
                 
                 // Close the stream
                 e.Result.Close();
