@@ -585,7 +585,16 @@ namespace BackgroundMusicSystem.Updater
                 return;
             }
 
-            var schedules = JsonConvert.DeserializeObject<Models.schedule[]>(response.Content);
+            Models.schedule[] schedules;
+            try
+            {
+                schedules = JsonConvert.DeserializeObject<Models.schedule[]>(response.Content);
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+                return;
+            }
 
             var schedIds = new List<Guid>();
 
@@ -1918,7 +1927,12 @@ namespace BackgroundMusicSystem.Updater
         {
             _logger.Trace("Update song history to MLM");
             
-            var songHistories = dbConnection.Query<Models.SongPlay>(
+            if (!IsValidURL(EndPointURL)) return;
+
+            List<Models.SongPlay> songHistories;
+            try
+            {
+                songHistories = dbConnection.Query<Models.SongPlay>(
                     @"SELECT songs.Id as fk_songID, 
 	                              song_history.playdate as playdate, 
 	                              zones.Zone_Number as playerID
@@ -1926,6 +1940,12 @@ namespace BackgroundMusicSystem.Updater
 	                              JOIN songs ON song_history.fk_song_Id = songs.Id
 	                              JOIN zones ON song_history.fk_zone_Id = zones.Id
 	                              WHERE song_history.hasSynced = 0").ToList();
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex);
+                return;
+            }
 
             var payload = JsonConvert.SerializeObject(songHistories);
 
