@@ -372,26 +372,21 @@ namespace BackgroundMusicSystem
 		{
 		}
 
-        private void DeleteOldSpokes(Guid ID)
+        private void DeleteOldSpokes(Guid ID, DbTransaction objTrans)
         {
             string strSQL = "DELETE FROM message_wheel_spokes WHERE fk_message_wheel_id = @ID";
-            using (DbConnection conn = Database.DatabaseConnection.GetConnection())
+            using (DbCommand sc = objTrans.Connection.CreateCommand())
             {
-                if (Database.DatabaseConnection.OpenConnection(conn))
+                sc.CommandText = strSQL;
+                sc.Transaction = objTrans;
+                Database.DatabaseConnection.AddParameter(sc, "@ID", ID);
+                try
                 {
-                    using (DbCommand sc = conn.CreateCommand())
-                    {
-                        sc.CommandText = strSQL;
-                        Database.DatabaseConnection.AddParameter(sc, "@ID", ID);
-                        try
-                        {
-                            sc.ExecuteNonQuery();
-                        }
-                        catch (Exception err)
-                        {
-                            this.Logger.Error(err);
-                        }
-                    }
+                    sc.ExecuteNonQuery();
+                }
+                catch (Exception err)
+                {
+                    this.Logger.Error(err);
                 }
             }
         }
@@ -402,13 +397,17 @@ namespace BackgroundMusicSystem
 
             int nCounter = 0;
 
-            DeleteOldSpokes((Guid)comboWheels.SelectedValue);
+            if (comboWheels.SelectedValue == null)
+            {
+                return;
+            }
 
             using (DbConnection conn = Database.DatabaseConnection.GetConnection())
             {
                 if (Database.DatabaseConnection.OpenConnection(conn))
                 {
                     DbTransaction objTrans = conn.BeginTransaction();
+                    DeleteOldSpokes((Guid)comboWheels.SelectedValue, objTrans);
                     using (DbCommand cmd = conn.CreateCommand())
                     {
                         cmd.CommandText = "INSERT INTO message_wheel_spokes " +
@@ -448,6 +447,9 @@ namespace BackgroundMusicSystem
                             catch (SqlException err)
                             {
                                 this.Logger.Error(err);
+                                objTrans.Rollback();
+                                MessageBox.Show("The wheel could not be saved.", "Save Wheel");
+                                return;
                             }
                         }
                     }
