@@ -463,7 +463,10 @@ namespace BackgroundMusicSystem.Zone_Player
 
             try
             {
-                fs1.Read(array1, 0, (int)len);
+                int total = 0, read;
+                while (total < len && (read = fs1.Read(array1, total, (int)len - total)) > 0)
+                    total += read;
+                len = total;
             }
             catch (Exception e)
             {
