@@ -45,8 +45,7 @@ namespace BackgroundMusicSystem.Zone_Player
                 // Only return (swap) the decode handle with play handle if creation has been successful
                 if (newHandle != 0)
                 {
-                    // Set before the mixer add succeeds, so a failed add still leaves _exactHandle
-                    // non-zero until the free sync clears it.
+                    // Set before the mixer add; a failed add frees the stream and clears it again.
                     _exactHandle = newHandle;
 
                     var messageGain = BackgroundMusicSystem.Database.NonMusicItems.GetCategoryLevelOffset(message.fk_message_categories_id);
@@ -67,7 +66,11 @@ namespace BackgroundMusicSystem.Zone_Player
                     var retval = BassMix.BASS_Mixer_StreamAddChannelEx(_outputMixerHandle, newHandle, BASSFlag.BASS_STREAM_AUTOFREE | BASSFlag.BASS_MIXER_NORAMPIN, mixerPlayPosition, 0);
 
                     if (!retval)
+                    {
+                        Bass.BASS_StreamFree(newHandle);
+                        _exactHandle = 0;
                         return;
+                    }
 
                     // We've got to this point, so let's save the padding
                     _exactPadding = exactEvent.pad_message_seconds;
@@ -139,7 +142,10 @@ namespace BackgroundMusicSystem.Zone_Player
             //Insert, without dropping an item
             try
             {
-                _playlist.Insert(0, newItem);
+                lock (_playlist)
+                {
+                    _playlist.Insert(0, newItem);
+                }
             }
             catch (ArgumentOutOfRangeException)
             {
