@@ -413,8 +413,8 @@ namespace BackgroundMusicSystem
 
 		public void EndSyncProc(int handle, int channel, int data, IntPtr user)
 		{
-			// The sync fires on a library thread, so the stop runs on the thread pool, and control
-			// updates inside StopAudio go through SetControlPropertyValue.
+			// The sync fires on a library thread, so the stop runs on the thread pool, and StopAudio
+			// moves itself onto the form's thread.
 			ThreadPool.QueueUserWorkItem(StopAudio);  // stop
 		}
 
@@ -472,6 +472,9 @@ namespace BackgroundMusicSystem
 
 				gr.FillRegion(myBrush, myRegion);
 
+				myRegion.Dispose();
+				myBrush.Dispose();
+				myPath.Dispose();
 
 				// triangle top
 				pt1 = new Point(x - 3, 0);
@@ -494,6 +497,7 @@ namespace BackgroundMusicSystem
 
 				myRegion.Dispose();
 				myBrush.Dispose();
+				myPath.Dispose();
 			}
             catch
 			{
@@ -506,7 +510,9 @@ namespace BackgroundMusicSystem
 
 				gr?.Dispose();
 			}
+			var oldImage = picWaveform.Image;
 			picWaveform.Image = bmp;
+			oldImage?.Dispose();
 		}
 
 		private void GetWaveForm()
@@ -848,8 +854,8 @@ namespace BackgroundMusicSystem
 							Database.DatabaseConnection.AddParameter(cmd, "@expireDate", DBNull.Value);
 						}
 
-						// Only SQL errors are caught and logged; the form closes afterwards
-						// whether or not the update succeeded.
+						// Only SQL errors are caught; they are logged and shown, and the form
+						// stays open so the edits are kept.
 						try
 						{
 							cmd.ExecuteNonQuery();
@@ -857,6 +863,8 @@ namespace BackgroundMusicSystem
 						catch (System.Data.SqlClient.SqlException ex)
 						{
 							_logger.Error(ex, "Could not save message");
+							MessageBox.Show("Could not save message: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+							return;
 						}
 					}
 				}
@@ -896,6 +904,12 @@ namespace BackgroundMusicSystem
 		{
 			if (lAudioHandle == 0)
 			{
+				return;
+			}
+
+			if (InvokeRequired)
+			{
+				Invoke(new WaitCallback(StopAudio), param);
 				return;
 			}
 
