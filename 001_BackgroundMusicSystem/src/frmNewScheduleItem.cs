@@ -255,7 +255,8 @@ namespace BackgroundMusicSystem {
                         DatabaseConnection.AddParameter(cmd, "@fk_wheel_id", wheelModel);
                         try {
                             cmd.ExecuteNonQuery();
-                        } catch (Exception) {
+                        } catch (Exception ex) {
+                            MessageBox.Show("The schedule item could not be saved: " + ex.Message);
                         }
                     }
                 }
@@ -285,10 +286,15 @@ namespace BackgroundMusicSystem {
                 txtTime.Focus();
                 return;
             }
-            // Only the whole four-digit value is checked, so a time such as 1275 passes even
-            // though 75 is not a valid minute.
+            // The whole four-digit value is checked first, then the minute part on its own.
             if (int.Parse(txtTime.Text) > 2359) {
                 MessageBox.Show("Time cannot be greater than 2359");
+                txtTime.SelectAll();
+                txtTime.Focus();
+                return;
+            }
+            if (int.Parse(txtTime.Text) % 100 > 59) {
+                MessageBox.Show("Minutes must be from 00 to 59");
                 txtTime.SelectAll();
                 txtTime.Focus();
                 return;
