@@ -143,9 +143,9 @@ namespace BackgroundMusicSystem
                 {
                     // In stereo the outputs are listed in pairs, and the item value is the first
                     // channel of the pair. Example: with 4 outputs the items are 0 "Outputs 1+2"
-                    // and 2 "Outputs 3+4". With an odd output count the last pair asks for channel
-                    // info one past the last output.
-                    for (int i = 0, loopTo = info.outputs - 1;
+                    // and 2 "Outputs 3+4". With an odd output count the last output is not listed
+                    // in stereo.
+                    for (int i = 0, loopTo = info.outputs - 2;
                          i <= loopTo;
                          i += 2)
                     {
@@ -1965,11 +1965,12 @@ namespace BackgroundMusicSystem
         {
             if (RowIndex != -1)
             {
-                // The right-clicked row gets the generated expression and is marked valid. This
-                // does not commit an edit, so nothing is stored in the database from here.
+                // The right-clicked row gets the generated expression and is marked valid. The
+                // row is then stored in the database as after an edit.
                 IGridUpdateSchedule.Cells[RowIndex, "Expression"].Value = CronGenerator.GenerateDailyCronExpression(new TimeSpan(3, 0, 0));
                 IGridUpdateSchedule.Cells[RowIndex, "English"].Value = ExpressionDescriptor.GetDescription(IGridUpdateSchedule.Cells[RowIndex, "Expression"].Value.ToString());
                 IGridUpdateSchedule.Cells[RowIndex, "Expression"].BackColor = Color.Green;
+                IGridUpdateSchedule_AfterCommitEdit(IGridUpdateSchedule, new iGAfterCommitEditEventArgs(RowIndex, IGridUpdateSchedule.Cols["Expression"].Index));
             }
         }
 
@@ -1994,6 +1995,7 @@ namespace BackgroundMusicSystem
                 IGridUpdateSchedule.Cells[RowIndex, "Expression"].Value = CronGenerator.GenerateMinutesCronExpression(15);
                 IGridUpdateSchedule.Cells[RowIndex, "English"].Value = ExpressionDescriptor.GetDescription(IGridUpdateSchedule.Cells[RowIndex, "Expression"].Value.ToString());
                 IGridUpdateSchedule.Cells[RowIndex, "Expression"].BackColor = Color.Green;
+                IGridUpdateSchedule_AfterCommitEdit(IGridUpdateSchedule, new iGAfterCommitEditEventArgs(RowIndex, IGridUpdateSchedule.Cols["Expression"].Index));
             }
         }
 
@@ -2005,6 +2007,7 @@ namespace BackgroundMusicSystem
                 IGridUpdateSchedule.Cells[RowIndex, "Expression"].Value = CronGenerator.GenerateSetDayCronExpression(new TimeSpan(5, 0, 0), DayOfWeek.Monday);
                 IGridUpdateSchedule.Cells[RowIndex, "English"].Value = ExpressionDescriptor.GetDescription(IGridUpdateSchedule.Cells[RowIndex, "Expression"].Value.ToString());
                 IGridUpdateSchedule.Cells[RowIndex, "Expression"].BackColor = Color.Green;
+                IGridUpdateSchedule_AfterCommitEdit(IGridUpdateSchedule, new iGAfterCommitEditEventArgs(RowIndex, IGridUpdateSchedule.Cols["Expression"].Index));
             }
         }
 
@@ -2016,6 +2019,7 @@ namespace BackgroundMusicSystem
                 IGridUpdateSchedule.Cells[RowIndex, "Expression"].Value = CronGenerator.GenerateSetDayMonthlyCronExpression(new TimeSpan(15, 0, 0), CronEspresso.NETCore.Enums.TimeOfMonthToRun.Last, DayOfWeek.Friday, 1);
                 IGridUpdateSchedule.Cells[RowIndex, "English"].Value = ExpressionDescriptor.GetDescription(IGridUpdateSchedule.Cells[RowIndex, "Expression"].Value.ToString());
                 IGridUpdateSchedule.Cells[RowIndex, "Expression"].BackColor = Color.Green;
+                IGridUpdateSchedule_AfterCommitEdit(IGridUpdateSchedule, new iGAfterCommitEditEventArgs(RowIndex, IGridUpdateSchedule.Cols["Expression"].Index));
             }
         }
 
