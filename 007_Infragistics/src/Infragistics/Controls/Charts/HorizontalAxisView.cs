@@ -91,9 +91,9 @@ namespace Infragistics.Controls.Charts
 			{
 				var oldValue = this._serviceProvider;
 				this._serviceProvider = value;
-				// A null value throws here before OnServiceProviderChanged runs, so the provider
-				// can't be cleared through this setter.
-				this.View = value.GetService("View") as XamSparklineView;
+				// A null value clears View and still reaches OnServiceProviderChanged, so the
+				// provider can be cleared through this setter.
+				this.View = value == null ? null : value.GetService("View") as XamSparklineView;
 				this.OnServiceProviderChanged(oldValue, this._serviceProvider);
 			}
 		}
