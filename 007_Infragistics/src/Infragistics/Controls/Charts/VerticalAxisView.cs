@@ -99,7 +99,7 @@ namespace Infragistics.Controls.Charts
 			{
 				var oldValue = this._serviceProvider;
 				this._serviceProvider = value;
-				this.View = value.GetService("View") as XamSparklineView;
+				this.View = value != null ? value.GetService("View") as XamSparklineView : null;
 				this.OnServiceProviderChanged(oldValue, this._serviceProvider);
 			}
 		}
