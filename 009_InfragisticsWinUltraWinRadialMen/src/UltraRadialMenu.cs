@@ -2879,14 +2879,14 @@ namespace Infragistics.Win.UltraWinRadialMenu
 
         internal void Dirty(DirtyFlags dirtyFlags)
         {
-            bool uiElements = 0 == (dirtyFlags & DirtyFlags.UIElements);
+            bool uiElements = 0 != (dirtyFlags & DirtyFlags.UIElements);
             bool menuMetrics = 1 == ((int)dirtyFlags & 1);
             bool cachedStyleProperties = 2 == ((int)dirtyFlags & 2);
             bool wedgePlaceHolders = 3 == ((int)dirtyFlags & 3);
             bool childToolOffsets = 4 == ((int)dirtyFlags & 4);
             bool invalidate = 5 == ((int)dirtyFlags & 5);
 
-            this.Dirty(uiElements, menuMetrics, cachedStyleProperties, wedgePlaceHolders, childToolOffsets, invalidate );
+            this.Dirty(uiElements, invalidate, menuMetrics, cachedStyleProperties, wedgePlaceHolders, childToolOffsets );
         }
 
         internal void Dirty(bool uiElements, bool invalidate, bool menuMetrics, bool cachedStyleProperties, bool wedgePlaceHolders, bool childToolOffsets )
@@ -5801,7 +5801,7 @@ namespace Infragistics.Win.UltraWinRadialMenu
                                 radialMenuForm.Owner != control &&
                                 radialMenuForm != control )
 							{
-								break;
+								continue;
 							}
 
                             KeyDownInfo oldKeyInfo = radialMenu.currentKeyDownInfo;
