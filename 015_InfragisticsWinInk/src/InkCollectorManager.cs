@@ -146,6 +146,10 @@ namespace Infragistics.Win.Ink
 				return;
 			}
 
+			// A later disable request supersedes any pending enable for the same collector
+			if (this.inkCollectorsToEnable != null)
+				this.inkCollectorsToEnable.Remove(inkCollector);
+
 			// Don't queue anything up if "inkCollector" is already disabled or already in the queue
 			if (!this.GetEnabled(inkCollector))
 				return;
