@@ -553,7 +553,7 @@ namespace Infragistics.Win.Ink
 			Size[] row4_sizes = new Size[13]{ size_Row4Outer, size_Above, size_Above, size_Above, size_Above,
 											  size_Above, size_Above, size_Above, size_Above, size_Above,
 											  size_Above, size_Row4Outer, size_Wide};
-			// The key after Oemcomma and OemPeriod is OemBackslash, labelled "/" and "?".
+			// The key after Oemcomma and OemPeriod is OemQuestion, labelled "/" and "?".
 			Keys[] row4_keys = new Keys[13]{
 											    System.Windows.Forms.Keys.Shift,
 											    System.Windows.Forms.Keys.Z,
@@ -565,7 +565,7 @@ namespace Infragistics.Win.Ink
 											    System.Windows.Forms.Keys.M,
 											    System.Windows.Forms.Keys.Oemcomma,
 											    System.Windows.Forms.Keys.OemPeriod,
-											    System.Windows.Forms.Keys.OemBackslash,
+											    System.Windows.Forms.Keys.OemQuestion,
 											    System.Windows.Forms.Keys.Shift,
 											    System.Windows.Forms.Keys.Left
 											};
