@@ -168,7 +168,7 @@ namespace Infragistics.Win.Ink
                         // Need to push a clone as we'll be modifying the list and we need to
                         // save the original as well.
                         //
-                        this.UndoStack.Push(new UndoData(this.Text, this.SelStart, this.SelLength, this.segmentsListBeforeUpdate.DeepCopy()));
+                        this.UndoStack.Push(new UndoData(this.Text, this.SelStart, this.SelLength, (this.segmentsListBeforeUpdate != null ? this.segmentsListBeforeUpdate : this.Segments).DeepCopy()));
 
 						// A new edit invalidates any redo history.
 						this.RedoStack.Clear();
