@@ -269,9 +269,8 @@ namespace Infragistics.Win.Ink
 		{
 			get 
 			{ 
-				// One more than the last visible index, capped by the text. Note that the second
-				// term also subtracts ScrollPosition.
-				return Math.Min(this.ScrollPosition + this.MaxVisibleCharacterCells, this.DisplayedTextLength - this.ScrollPosition - 1); 
+				// One more than the last visible index, capped by the text.
+				return Math.Min(this.ScrollPosition + this.MaxVisibleCharacterCells, this.DisplayedTextLength - 1); 
 			}
 		} 
 		#endregion
@@ -712,11 +711,11 @@ namespace Infragistics.Win.Ink
 				return true;
 			}
 
-			// The character at characterIndex itself is not added, because offset counts only the
-			// characters before it.
+			// The character at characterIndex itself is added, because offset counts it along with
+			// the characters before it.
 			if (characterIndex >= (this.SelStart + this.SelLength))
 			{
-				int offset = characterIndex - (this.SelStart + this.SelLength);
+				int offset = characterIndex - (this.SelStart + this.SelLength) + 1;
 				this.SelLength += offset;
 				return true;
 			}
