@@ -93,17 +93,19 @@ namespace Infragistics.Win.Ink
 
 			//locate the scrollbar
 			ScrollBarUIElement scrollBarUIElement = (ScrollBarUIElement)UIElement.ExtractExistingElement(this.ChildElements, typeof(ScrollBarUIElement), false);
-			// Size and position are assigned only when the scrollbar is first created. An existing
-			// scrollbar keeps its original rectangle even if this element is resized.
+			// Size and position are assigned on every pass, so the scrollbar follows any resize
+			// of this element.
 			if (null == scrollBarUIElement)
 			{
 				scrollBarUIElement = new ScrollBarUIElement(this, this.TextEditor.ScrollBar);
+				this.ChildElements.Add(scrollBarUIElement);
+			}
+			{
 				Control ctrl = scrollBarUIElement.Control;
 				rect = parentRect;
 				rect.Y = rect.Bottom - ScaledSystemInformation.GetHorizontalScrollBarHeight(ctrl);
 				rect.Height = ScaledSystemInformation.GetHorizontalScrollBarHeight(ctrl);
 				scrollBarUIElement.Rect = rect;
-				this.ChildElements.Add(scrollBarUIElement);
 			}
 
 			//locate the character area
