@@ -218,14 +218,15 @@ namespace Infragistics.Win.UltraWinLiveTileView
                         this.appearanceHolders[index].RootAppearance == value)
                         return;
 
-                    // The holder is detached here but never re-hooked in this setter, so later
-                    // edits to the new appearance are not routed through OnAppearanceChanged.
+                    // The holder is detached here and hooked again once the new appearance is
+                    // assigned, so it is attached exactly once.
                     this.appearanceHolders[index].SubObjectPropChanged -= this.AppearanceChangedHandler;
                 }
                 else
                     this.appearanceHolders[index] = new AppearanceHolder();
 
                 this.appearanceHolders[index].Appearance = value;
+                this.appearanceHolders[index].SubObjectPropChanged += this.AppearanceChangedHandler;
                 PropertyIds prop = AppearanceSetBase.FromState(state);
                 this.NotifyPropChange(prop);
             }
