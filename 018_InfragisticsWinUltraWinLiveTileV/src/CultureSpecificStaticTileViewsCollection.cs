@@ -208,8 +208,8 @@ namespace Infragistics.Win.UltraWinLiveTileView
             if (this.TryGetValue(cultureName, out view))
                 return true;
 
-            // This fallback runs whatever the value of partial, since partial is not read here.
-            if (this.TryGetValue(ci.TwoLetterISOLanguageName, out view))
+            // This fallback runs only when partial matching is requested.
+            if (partial && this.TryGetValue(ci.TwoLetterISOLanguageName, out view))
                 return true;
 
             return false;
