@@ -94,7 +94,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
 				// ----------------- Group shortcuts
                 new UltraLiveTileViewKeyActionMapping( Keys.OemMinus, UltraLiveTileViewAction.Collapse, UltraLiveTileViewStates.Collapsed, UltraLiveTileViewStates.Expanded, altKey, SpecialKeys.Ctrl ),
                 new UltraLiveTileViewKeyActionMapping( Keys.OemMinus, UltraLiveTileViewAction.Collapse, UltraLiveTileViewStates.Collapsed, UltraLiveTileViewStates.Expanded, altKey, SpecialKeys.Shift | SpecialKeys.Ctrl ),
-                new UltraLiveTileViewKeyActionMapping( Keys.OemMinus, UltraLiveTileViewAction.Collapse, UltraLiveTileViewStates.Collapsed, UltraLiveTileViewStates.Expanded, altKey, SpecialKeys.All ),
+                new UltraLiveTileViewKeyActionMapping( Keys.OemMinus, UltraLiveTileViewAction.Collapse, UltraLiveTileViewStates.Collapsed, UltraLiveTileViewStates.Expanded, SpecialKeys.All, SpecialKeys.None ),
                 new UltraLiveTileViewKeyActionMapping( Keys.Oemplus, UltraLiveTileViewAction.Expand, UltraLiveTileViewStates.Expanded, UltraLiveTileViewStates.Collapsed, altKey, SpecialKeys.Ctrl ),
                 new UltraLiveTileViewKeyActionMapping( Keys.Oemplus, UltraLiveTileViewAction.Expand, UltraLiveTileViewStates.Expanded, UltraLiveTileViewStates.Collapsed, altKey, SpecialKeys.Shift | SpecialKeys.Ctrl ),
                 new UltraLiveTileViewKeyActionMapping( Keys.Oemplus, UltraLiveTileViewAction.Expand, UltraLiveTileViewStates.Expanded, UltraLiveTileViewStates.Collapsed, SpecialKeys.All, SpecialKeys.None ),
