@@ -173,7 +173,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 
 	/// <summary>The visual state used to resolve appearances (one appearance per value).</summary>
 	[Flags]
-	public enum UIStates { Normal = 0, Active = 0x01, HotTracking = 0x02, Selected = 0x04, Editing = 0x08 }
+	public enum UIStates { Normal = 0, Active = 0x01, HotTracking = 0x02, Selected = 0x04, Editing = 0x08, Pressed = 0x10 }
 
 	/// <summary>The states of an appearance set, one appearance each (sequential: the sets index by value).</summary>
 	public enum State { Normal, Active, HotTracking, Selected, Pressed, Editing, Expanded, Collapsed }

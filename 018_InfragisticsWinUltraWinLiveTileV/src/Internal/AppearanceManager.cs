@@ -100,7 +100,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 			internal static readonly Color GroupBorderColorSelected = TileBorderColorSelected;
 
 			internal static readonly Color GroupBackColorHotTracking = GroupBorderColorHotTracking;
-			internal static readonly Color GroupForeColor = SystemColors.Window;
+			internal static readonly Color GroupForeColor = systemSetting ? SystemColors.WindowText : SystemColors.Window;
 		}
 
 		#endregion //Colors
@@ -868,7 +868,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 			if ((state & UIStates.Editing) == UIStates.Editing)
 				result |= RoleState.Editing;
 
-			if ((state & UIStates.Editing) == UIStates.Editing)
+			if ((state & UIStates.Pressed) == UIStates.Pressed)
 				result |= RoleState.Pressed;
 
 			if ((state & UIStates.Active) == UIStates.Active)
@@ -906,7 +906,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 			if ((uiState & UIStates.Editing) == UIStates.Editing)
 				orderedStates.Add(State.Editing);
 
-			if ((uiState & UIStates.Editing) == UIStates.Editing)
+			if ((uiState & UIStates.Pressed) == UIStates.Pressed)
 				orderedStates.Add(State.Pressed);
 
 			if ((uiState & UIStates.HotTracking) == UIStates.HotTracking)
@@ -1488,7 +1488,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
                 #region Not Cached
                 Color defaultColor = Color.Empty;
                 Color localColor = this.control.SelectionCheckmarkColor;
-                object themeValue = role.GetProperty("SelectionCheckmarkColor");
+                object themeValue = (null != role) ? role.GetProperty("SelectionCheckmarkColor") : null;
                 
                 obValue = StyleUtils.CachePropertyValue(this.control,
                     StyleUtils.CachedProperty.SelectionCheckmarkColor, 
