@@ -36,6 +36,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
         {
             this.Tile = tile;
             this.OriginalGroup = tile.Group;
+            this.OriginalGroupIndex = tile.Group != null ? tile.Group.Index : 0;
         }
 
         #endregion // Constructor
@@ -47,8 +48,8 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
         public TileGroup OriginalGroup { get; private set; }
 
         /// <summary>
-        /// This is never assigned, so it stays 0, and a cancelled drag reinserts a removed original
-        /// group at index 0.
+        /// The index of the original group when the drag began, so a cancelled drag can reinsert a
+        /// removed original group at its former position.
         /// </summary>
         public int OriginalGroupIndex { get; private set; }
 
