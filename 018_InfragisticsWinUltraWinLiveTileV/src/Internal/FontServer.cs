@@ -79,13 +79,13 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
                 {
                     float fontSize = control.Metrics.GetFontSize( resolutionScale, size );
 
-                    // Falls back to the control's own font when no style can be created. That font
-                    // then sits in the cache.
+                    // Falls back to a copy of the control's own font when no style can be created.
+                    // That copy then sits in the cache.
                     Font font = CreateFontSafe(this.name, fontSize);
 
                     // BUG 16749 - handle GDI dll failure better
 
-                    this.fonts[index] = font != null ? font : this.control.Font;
+                    this.fonts[index] = font != null ? font : (Font)this.control.Font.Clone();
                 }
 
                 return this.fonts[index];
