@@ -306,7 +306,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 				if( !threshold.IsEmpty && !threshold.Contains( position )  )
 				{
                     // Set the initial mode, and continue to process event normally.
-					this.isPanScrolling = ( position.X < threshold.X || position.X > threshold.Right );
+					this.isPanScrolling = ( position.X < threshold.X || position.X >= threshold.Right );
 				}
 			}
 			else
