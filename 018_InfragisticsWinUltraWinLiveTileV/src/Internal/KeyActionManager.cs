@@ -236,12 +236,20 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 			{
 				case NavigationDirection.First: // Jump to first.
 					{
-						TileKeyActionManager.GetFirstLastTile( control, true, out pos );
+						if ( TileKeyActionManager.GetFirstLastTile( control, true, out pos ) == null )
+						{
+							pos = originalPos;
+							return;
+						}
 					}
 					break;
 				case NavigationDirection.Last: // Jump to last.
 					{
-						TileKeyActionManager.GetFirstLastTile( control, false, out pos );
+						if ( TileKeyActionManager.GetFirstLastTile( control, false, out pos ) == null )
+						{
+							pos = originalPos;
+							return;
+						}
 					}
 					break;
 				case NavigationDirection.PageUp: // Page up.
@@ -256,8 +264,10 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 							// If we couldn't find one on page down, then try paging back up.
 							direction = next ? NavigationDirection.PageUp : NavigationDirection.PageDown;
 
-							// Recurse with new direction
-							TileKeyActionManager.GetNearestTile( ref pos, control, originalPos, grid, direction, lastCol, lastRow, span );
+							// Try the new direction once; keep the original position if nothing is found.
+							TileKeyActionManager.GetTileOnNextOrPreviousPage( control, grid, !next, out pos );
+							if ( grid[ pos.X, pos.Y ] == null )
+								pos = originalPos;
 							return;
 						}
 					}
@@ -572,6 +582,8 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 			{
 				// Only the top row is searched, moving away from the start column.
 				tile = grid[ newIndex, 0 ];
+				if ( tile != null )
+					break;
 				newIndex += delta;
 
 				// Quit traversing if we are out of bounds.
