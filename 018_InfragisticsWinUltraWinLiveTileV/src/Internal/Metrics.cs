@@ -261,7 +261,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
                         int maxWidth = control.Metrics.ApplicationBarButtonSize.Width;
                         maxWidth -= control.Metrics.ApplicationBarTextPadding.Size.Width;
 
-                        textSize = this.GetTextSize(button.Text, appearanceSet, null, maxWidth, 2);
+                        textSize = this.GetTextSize(button.Text, appearanceSet, button, maxWidth, 2);
                         #endregion //Calculate new value
 
                         // Add it to the cache
