@@ -705,9 +705,11 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
 
 				// A pending target inside the range just covered is dropped, so rapid repeated
 				// input does not scroll back over ground already passed.
-				if (this.pendingScrollOperation.EndPos >= startPos &&
+				if (!e.Canceled &&
+					this.pendingScrollOperation.EndPos >= startPos &&
 					this.pendingScrollOperation.EndPos <= endPos)
 				{
+					this.pendingScrollOperation = null;
 					return;
 				}
 
