@@ -206,7 +206,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.Internal
                 {
                     // If we should exclude space and and the client position
                     // is in the middle of two groups, exit early
-                    if (excludeSpace && this.GroupSpaceFromPoint(realClientPos))
+                    if (excludeSpace && this.GroupSpaceFromPoint(clientPos))
                         return null;
 
                     offset = new Point(realClientPos.X - bounds.X, realClientPos.Y - bounds.Y);
