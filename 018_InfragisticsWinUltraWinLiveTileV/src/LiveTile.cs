@@ -205,7 +205,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
 			// Registers only when the current frames collection holds more than one frame. The
 			// interval comes from the frame at CurrentFrameIndex and may be zero if that index
 			// yields no frame.
-			if (tileView != null && this.HasMultipleFramesHelper(out interval)) {
+			if (tileView != null && this.frameChangingEnabled && this.HasMultipleFramesHelper(out interval) && interval > TimeSpan.Zero) {
 				tileView.FrameManager.Register(this, DateTime.Now, interval);
 			}
         }
