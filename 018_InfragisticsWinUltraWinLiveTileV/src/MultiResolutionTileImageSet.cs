@@ -48,9 +48,10 @@ namespace Infragistics.Win.UltraWinLiveTileView
 		/// </summary>
 		internal virtual void InitializeFrom(MultiResolutionTileImageSet source, IImageSizeProvider owner)
 		{
-			// The field is cleared so a source with no shared image leaves this set without one;
-			// the getter below then recreates it only when the source has one.
-			this.allResolutions = null;
+			// An existing shared image is reset rather than replaced, so references already handed
+			// out stay valid and a source with no shared image leaves this one empty.
+			if (this.allResolutions != null)
+				this.allResolutions.Reset();
 			// first copy the all-resolutions image
 			if (source.allResolutions != null)
 			{
@@ -319,9 +320,8 @@ namespace Infragistics.Win.UltraWinLiveTileView
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public bool ShouldSerializeAlpha()
 		{
-			// 0 and 255 both read back as 255, so storing either adds nothing and is not
-			// persisted.
-			return this.alpha != null && this.alpha.Value != 0 && this.alpha.Value != byte.MaxValue;
+			// Any explicit value is persisted, since it takes precedence over the default alpha.
+			return this.alpha != null;
 		}
 		/// <summary>
 		/// Resets the <see cref="Alpha"/> to its default value.
