@@ -91,6 +91,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
                     // Validation runs before the field is written, so an out-of-range value throws
                     // and leaves the old size in place.
                     TileViewUtilities.ValidateEnum("TileSize", typeof(TileSize), value);
+                    this.VerifyCurrentSizeValue(value);
 
                     this.currentSize = value;
 
