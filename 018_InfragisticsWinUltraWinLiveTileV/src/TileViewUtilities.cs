@@ -373,7 +373,10 @@ namespace Infragistics.Win.UltraWinLiveTileView
                     WebClient webClient = new WebClient();
                     using (System.IO.Stream stream = webClient.OpenRead(requestUri))
                     {
-                        image = Image.FromStream(stream);
+                        System.IO.MemoryStream memoryStream = new System.IO.MemoryStream();
+                        stream.CopyTo(memoryStream);
+                        memoryStream.Position = 0;
+                        image = Image.FromStream(memoryStream);
                     }
                 }
                 catch
