@@ -213,10 +213,13 @@ namespace Infragistics.Win.UltraWinLiveTileView.UIElements
                 Rectangle fullRect = bounds;
                 fullRect.Height -= logoAreaHeight;
 
-                // This recomputes offset.Y after rectImage was already built, so the value has no
-                // effect on the drawn location.
+                // This recomputes offset.Y after rectImage was already built, so rectImage is
+                // moved to the recomputed location.
                 if (size.Height < fullRect.Height)
+                {
                     offset.Y = fullRect.Height / 2 - size.Height / 2;
+                    rectImage.Y = bounds.Y + offset.Y;
+                }
             }
 
             // Save the original clip so it can be restored.
