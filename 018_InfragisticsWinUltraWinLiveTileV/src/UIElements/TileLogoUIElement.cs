@@ -80,8 +80,8 @@ namespace Infragistics.Win.UltraWinLiveTileView.UIElements
 						return;
 
 					LogoType logoType = content.LogoType;
-					// Image logos use the logo image; every other logo type falls back to the logo
-					// text element.
+					// Image logos use the logo image; every other logo type except None falls back
+					// to the logo text element.
 					if ( logoType == LogoType.Image )
 					{
 						TileImageUIElement image = UIElementBase.Recycle( recycled, typeof( TileImageUIElement ) ) as TileImageUIElement;
@@ -94,7 +94,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.UIElements
 						image.Rect = rectInsideBorders;
 						this.ChildElements.Add(image);
 					}
-					else
+					else if ( logoType != LogoType.None )
 					{
 						TileTextUIElement text = UIElementBase.Recycle( recycled, typeof( TileTextUIElement ) ) as TileTextUIElement;
 
