@@ -184,10 +184,10 @@ namespace Infragistics.Win.UltraWinLiveTileView.UIElements
             if (control != null)
                control.lastButtonDownObject = this.PrimaryContext;
          }
-         // Elements that handle mouse-down return false so base processing and capture are
-         // skipped; the press is still recorded first.
-         return !this.HandlesMouseDown && 
-            base.OnMouseDown(e, adjustableArea, ref captureMouseForElement);
+         // Base processing and capture always run; elements that handle mouse-down then report
+         // the press as handled. The press is still recorded first.
+         return base.OnMouseDown(e, adjustableArea, ref captureMouseForElement) ||
+            this.HandlesMouseDown;
       }
 
       protected override void OnClick()
