@@ -103,9 +103,9 @@ namespace Infragistics.Controls.Gauges
 			location = this.Feature.RenderSegment(location, figure, width, centerX, centerY);
 			location = this.InnerPoint.RenderSegment(location, figure, width, centerX, centerY);
 			location = this.InnerBase.RenderSegment(location, figure, width, centerX, centerY);
-			// OuterPointUnderside is not rendered here, though it is still interpolated.
 			location = this.InnerPointUnderside.RenderSegment(location, figure, width, centerX, centerY);
 			location = this.FeatureUnderside.RenderSegment(location, figure, width, centerX, centerY);
+			location = this.OuterPointUnderside.RenderSegment(location, figure, width, centerX, centerY);
 
 			figure.IsClosed = true;
 			geometry.Figures.Add(figure);
