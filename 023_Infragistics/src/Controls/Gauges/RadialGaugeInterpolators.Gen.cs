@@ -298,7 +298,7 @@ namespace Infragistics.Controls.Gauges
 
             // Only arc-to-arc blending stays an arc. Mixing an arc with a line produces a polyline
             // made of the blended tween points.
-            if (previous.IsArcPhase && next.IsArcPhase)
+            if (previous.IsArcPhase && next.IsArcPhase && !self.IsTween)
             {
                 self.IsArcPhase = true;
             }
