@@ -3240,12 +3240,20 @@ namespace Infragistics.Controls.Gauges
                         LinearGraphRangeCollection oldRanges = (LinearGraphRangeCollection)oldValue;
                         LinearGraphRangeCollection newRanges = (LinearGraphRangeCollection)newValue;
                         // The handler is moved from the old collection to the new one, so a
-                        // replaced collection stops triggering arranges. The items in the old
-                        // collection keep their own Range_PropertyChanged subscriptions.
+                        // replaced collection stops triggering arranges. The items' own
+                        // Range_PropertyChanged subscriptions move with their collection.
                         if (oldRanges != null)
+                        {
                             ((System.Collections.Specialized.INotifyCollectionChanged)oldRanges).CollectionChanged -= new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Ranges_CollectionChanged);
+                            for (int i = 0; i < oldRanges.Count; i++)
+                                oldRanges[i].PropertyChanged -= this.Range_PropertyChanged;
+                        }
                         if (newRanges != null)
+                        {
                             ((System.Collections.Specialized.INotifyCollectionChanged)newRanges).CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(Ranges_CollectionChanged);
+                            for (int i = 0; i < newRanges.Count; i++)
+                                newRanges[i].PropertyChanged += this.Range_PropertyChanged;
+                        }
 
                         this.IsDirty = true;
                         this.View.ScheduleArrange();
