@@ -3975,7 +3975,7 @@ namespace Infragistics.Controls.Gauges
                     // needle from jumping across the gap.
                     if (temp < this.ActualMinimumValue)
                     {
-                        if (temp < testMin * 0.5)
+                        if (temp < (testMin + this.ActualMinimumValue) * 0.5)
                         {
                             temp = this.ActualMaximumValue;
                         }
