@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using Infragistics.Portable.Runtime;
@@ -45,11 +46,13 @@ namespace Infragistics.Portable.Gauges.VisualData
 		public string Serialize()
 		{
 			// Members are always written in this order. Outline and ItemBrush must be set, since
-			// both are serialized without a null check. A null Item writes nothing after its key.
+			// both are serialized without a null check. A null Item writes null after its key.
 			var sb = new StringBuilder();
 			sb.Append("{ item: ");
 			if (this.Item != null)
 				sb.Append(this.Item.Serialize());
+			else
+				sb.Append("null");
 			sb.Append(", ");
 			sb.Append("outline: ");
 			sb.Append(this.Outline.Serialize());
@@ -58,8 +61,8 @@ namespace Infragistics.Portable.Gauges.VisualData
 			sb.Append(this.ItemBrush.Serialize());
 			sb.Append(", ");
 			sb.Append("thickness: ");
-			// Written through double.ToString() with no format string.
-			sb.Append(this.Thickness.ToString());
+			// Written through double.ToString() with the invariant culture.
+			sb.Append(this.Thickness.ToString(CultureInfo.InvariantCulture));
 			sb.Append("}");
 			return sb.ToString();
 		}
