@@ -221,8 +221,8 @@ namespace Infragistics.Win.UltraWinRadialMenu
             set
             {
                 // The replaced item is unhooked from change notification and appearances before
-                // the slot is overwritten. The incoming value is neither subscribed nor given
-                // appearances in this setter, and no change notification is raised.
+                // the slot is overwritten. The incoming value is then subscribed and given
+                // appearances, and a change notification is raised.
                 this.VerifyCanAddTickmarkSettings(value);
 
                 NumericGaugeToolTickmark tickmarkSettings = (NumericGaugeToolTickmark)this.List[index];
@@ -233,6 +233,18 @@ namespace Infragistics.Win.UltraWinRadialMenu
                 tickmarkSettings.InitializeAppearancesCollection(null);
 
                 this.List[index] = value;
+
+                if (null != value)
+                {
+                    value.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+
+                    UltraRadialMenu radialMenu = this.RadialMenu;
+
+                    if (null != radialMenu)
+                        value.InitializeAppearancesCollection(radialMenu.Appearances);
+                }
+
+                this.NotifyPropChange(ToolPropertyIds.Tickmarks);
             }
         }
 
