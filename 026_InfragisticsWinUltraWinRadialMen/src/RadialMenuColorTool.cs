@@ -183,8 +183,8 @@ namespace Infragistics.Win.UltraWinRadialMenu
             switch (exactMatches.Count)
             {
                 case 0:
-                    // With no exact leaf match the method returns without assigning the colour to
-                    // this tool either.
+                    // With no exact leaf match only this tool's colour changes; no well is checked.
+                    this.Color = newColor;
                     return;
                 case 1:
                     targetColorWellTool = exactMatches[0];
