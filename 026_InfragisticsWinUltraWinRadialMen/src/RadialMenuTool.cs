@@ -2147,7 +2147,7 @@ namespace Infragistics.Win.UltraWinRadialMenu
             RadialMenuTool parent = this.ParentTool;
             for (; parent != null; parent = parent.ParentTool)
             {
-                if (parent.GetType().IsAssignableFrom(type))
+                if (type.IsAssignableFrom(parent.GetType()))
                     return parent;
             }
 
@@ -2350,6 +2350,9 @@ namespace Infragistics.Win.UltraWinRadialMenu
                 this.tools.Initialize( this.tools.Count, this );
                 this.tools.SubObjectPropChanged += this.SubObjectPropChangeHandler;                
             }
+
+            if ( this.toolSettings != null )
+                this.toolSettings.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
             // Subclasses receive their hook only after the child collection has been reattached.
             this.OnDeserialization();
