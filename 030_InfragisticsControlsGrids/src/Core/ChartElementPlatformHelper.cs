@@ -71,8 +71,8 @@ namespace Infragistics.Controls.Grids.Core
                     SetAutosizeModeProperty(child, AutoSizeMode.GrowAndShrink);
                 }
                 SetAutosizeProperty(child, autoSize);
-                SetDockingStyle(child, dockingStyle);
                 child.Anchor = AnchorStylesFromAnchorStyle(anchorStyle);
+                SetDockingStyle(child, dockingStyle);
                 // TableLayoutPanel takes the column before the row.
                 layout.Controls.Add(child, col, row);
                 layout.SetRowSpan(child, rowSpan);
@@ -246,9 +246,8 @@ namespace Infragistics.Controls.Grids.Core
                         maxSecondaryScale = minSecondaryScale + adjustedMax;
 
                         secondaryAxis.MinimumValue = minSecondaryScale;
-                        // The interval set here is the pre-rounding ratio value, not
-                        // niceSecondaryInterval.
-                        secondaryAxis.Interval = intervalSecondaryScale;
+                        // The interval set here is the rounded niceSecondaryInterval.
+                        secondaryAxis.Interval = niceSecondaryInterval;
                         secondaryAxis.MaximumValue = maxSecondaryScale;
                     }
                 })
@@ -501,9 +500,9 @@ namespace Infragistics.Controls.Grids.Core
 
         public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
         {
-            // Height comes from the last layout pass; before the LayoutEngine getter has run the
-            // engine field is null.
-            return new System.Drawing.Size(proposedSize.Width, this.layoutEngine.preferredPanelHeight);
+            // Height comes from the last layout pass; the LayoutEngine getter creates the engine
+            // if it does not exist yet.
+            return new System.Drawing.Size(proposedSize.Width, ((TitlePanelLayoutEngine)this.LayoutEngine).preferredPanelHeight);
         }
     }
 
