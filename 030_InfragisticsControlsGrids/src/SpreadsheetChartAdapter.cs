@@ -2908,7 +2908,7 @@ namespace Infragistics.Controls.Grids
                 else
                 {
                     ((ScatterBaseDescription)returnValue).XAxisRef = DATACHART_X_AXIS_PRIMARY_NAME;
-                    ((ScatterBaseDescription)returnValue).YAxisRef = DATACHART_Y_AXIS_SECONDARY_NAME;
+                    ((ScatterBaseDescription)returnValue).YAxisRef = DATACHART_Y_AXIS_PRIMARY_NAME;
                 }
 
                 returnValue.DataSourceRef = String.Format(GROUPED_SCATTER_SERIES_DATA_REF_NAME, seriesIndex);
