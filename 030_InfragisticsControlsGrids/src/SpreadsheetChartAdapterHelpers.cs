@@ -84,7 +84,7 @@ namespace Infragistics.Controls.Grids
 		internal static string GetCssColorStringFromARGB(byte a, byte r, byte g, byte b)
 		{
 			var alpha = a / 255.0f;
-			return String.Format("rgba({0},{1},{2},{3})", r, g, b, alpha.ToString());
+			return String.Format("rgba({0},{1},{2},{3})", r, g, b, alpha.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		internal static string GetCssColorStringFromChartFill(ChartFillBase chartFill, Workbook workbook)
@@ -137,6 +137,7 @@ namespace Infragistics.Controls.Grids
 					break;
 			}
 
+			style = style.TrimEnd(',', ' ');
 			style += ")";
 
 			return style;
