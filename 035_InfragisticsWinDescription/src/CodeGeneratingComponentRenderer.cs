@@ -526,7 +526,7 @@ namespace Infragistics.Win.Description
 					// and its separator.
 					if (f.StartsWith(rootPath))
 					{
-						string r = f.Substring(rootPath.Length + 1);
+						string r = f.Substring(rootPath.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 						files.Add(r);
 					}
 					else
@@ -550,7 +550,7 @@ namespace Infragistics.Win.Description
 			{
 				if (f.StartsWith(rootPath))
 				{
-					string r = f.Substring(rootPath.Length + 1);
+					string r = f.Substring(rootPath.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 					files.Add(r);
 				}
 				else
@@ -597,12 +597,12 @@ namespace Infragistics.Win.Description
 				sb.AppendLine("{");
 
 				sb.Append("\"path\": \"");
-				// Only backslashes and quotes are escaped; line breaks in content are written raw.
+				// Backslashes and quotes are escaped; content also has line breaks and tabs escaped.
 				sb.Append(this._filePaths[i].Replace("\\", "\\\\").Replace("\"", "\\\""));
 				sb.AppendLine("\",");
 
 				sb.Append("\"content\": \"");
-				sb.Append(this._fileContents[i].Replace("\\", "\\\\").Replace("\"", "\\\""));
+				sb.Append(this._fileContents[i].Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t"));
 				sb.AppendLine("\"");
 
 				sb.AppendLine("}");
@@ -662,6 +662,10 @@ namespace Infragistics.Win.Description
 			// Outputs are rebuilt from the template contents on each run, so Execute can be
 			// repeated without stacking replacements.
 			this._fileOutputs.Clear();
+			if (this._filePaths.Count > this._fileContents.Count)
+			{
+				this._filePaths.RemoveRange(this._fileContents.Count, this._filePaths.Count - this._fileContents.Count);
+			}
 			//Start by copying all data over
 			for (int i = 0; i < this._fileContents.Count; i++)
 			{
@@ -781,8 +785,8 @@ namespace Infragistics.Win.Description
 					string key = grp1.Value;
 
 					// A section whose key was never produced by the result is dropped together
-					// with its ifdef and endifdef markers; a known key keeps only the inner text,
-					// trimmed of surrounding whitespace and line breaks.
+					// with its ifdef and endifdef markers; a known key keeps the inner text,
+					// trimmed of surrounding whitespace and line breaks, followed by the closing line break.
 					if (!keyHash.Contains(key))
 					{
 						int index = match.Index;
@@ -802,7 +806,7 @@ namespace Infragistics.Win.Description
 						int index = match.Index;
 						int length = match.Length;
 						currOutput = currOutput.Substring(0, index) +
-							nm +
+							nm + match.Groups[9].Value +
 							currOutput.Substring(index + length, (currOutput.Length) - (index + length));
 					}
 				}
