@@ -325,7 +325,7 @@ namespace Infragistics.Win.Description
                     List<CodeGeneratingComponentRendererDataEmitterItemType> subTypes = GetItemTypes(ToTypeName(typeName, false) + "_" + propertyName, ToTypeName(typeName, false) + "_" + propertyName, propertyType.SubObjectPropertyNames, propertyType.SubObjectPropertyTypes);
                     ret.AddRange(subTypes);
                 }
-                else if (propertyType.IsArray)
+                else if (propertyType.IsArray && propertyType.SubObjectPropertyNames != null)
                 {
                     List<CodeGeneratingComponentRendererDataEmitterItemType> subTypes = GetItemTypes(ToTypeName(typeName, false) + "_" + propertyName + "Item", ToTypeName(typeName, false) + "_" + propertyName, propertyType.SubObjectPropertyNames, propertyType.SubObjectPropertyTypes);
                     ret.AddRange(subTypes);
