@@ -83,14 +83,14 @@ namespace Infragistics.Win.Description
                     }
                 };
 
-                // Null and unknown weights return a FontStyles value rather than a FontWeights
-                // value; only "normal" and "bold" give a FontWeights value.
+                // Null and unknown weights give the Normal FontWeights value; "normal" and "bold"
+                // give their matching FontWeights value.
                 _transforms["FontWeightTransform"] = delegate (object value, DescriptionTreeAction action)
                 {
                     string v = (string)value;
                     if (v == null)
                     {
-                        return new CodeGenerationSpecialValue() { Type = CodeGenerationSpecialValueType.FontStyles, Value = "Normal" };
+                        return new CodeGenerationSpecialValue() { Type = CodeGenerationSpecialValueType.FontWeights, Value = "Normal" };
                     }
 
                     v = v.ToLower();
@@ -101,7 +101,7 @@ namespace Infragistics.Win.Description
                         case "bold":
                             return new CodeGenerationSpecialValue() { Type = CodeGenerationSpecialValueType.FontWeights, Value = "Bold" };
                         default:
-                            return new CodeGenerationSpecialValue() { Type = CodeGenerationSpecialValueType.FontStyles, Value = "Normal" };
+                            return new CodeGenerationSpecialValue() { Type = CodeGenerationSpecialValueType.FontWeights, Value = "Normal" };
                     }
                 };
             }
