@@ -161,10 +161,11 @@ namespace Infragistics.Win.Description
 			this.VmPropsWriter.WriteLine("if (" + ToFieldName(key) + " == null)");
 			this.VmPropsWriter.WriteLine("{");
 			this.VmPropsWriter.IncreaseIndent();
-			// The field assignment is written on its own line before WriteItem and gets no
-			// terminating semicolon.
+			// The field assignment is written on its own line before WriteItem and its
+			// terminating semicolon is written after it.
 			this.VmPropsWriter.WriteLine(ToFieldName(key) + " = ");
 			this.WriteItem(ToTypeName(key, true), propertyNames, propertyTypes, itemObj, this.VmPropsWriter);
+			this.VmPropsWriter.WriteLine(";");
 			this.VmPropsWriter.DecreaseIndent();
 			this.VmPropsWriter.WriteLine("}");
 			this.VmPropsWriter.WriteLine("return " + ToFieldName(key) + ";");
@@ -310,9 +311,8 @@ namespace Infragistics.Win.Description
 					{
 						typeWriter.WriteLine(",");
 					}
-					// Assigns using the raw JSON property name, not ToPropertyName, so names that
-					// Pascalify changes will not match the generated class.
-					typeWriter.Write(propName + " = ");
+					// Assigns using ToPropertyName so the names match the generated class.
+					typeWriter.Write(this.ToPropertyName(propName) + " = ");
 					if (propType.IsArray)
 					{
 						string arrayTypeName = typeName + "_" + this.ToPropertyName(propName) + "Item";
@@ -349,9 +349,8 @@ namespace Infragistics.Win.Description
 				case JsonDictionaryValueType.NumberValue:
 					{
 						double val = (double)jsonVal.Value;
-						// Uses the current culture's ToString, so a comma decimal separator would
-						// produce invalid C#.
-						return val.ToString();
+						// Uses the invariant culture so the decimal separator is always a period.
+						return val.ToString(System.Globalization.CultureInfo.InvariantCulture);
 					}
 
 				case JsonDictionaryValueType.StringValue:
@@ -383,7 +382,7 @@ namespace Infragistics.Win.Description
 				case JsonDictionaryValueType.NumberValue:
 					{
 						double val = (double)jsonVal.Value;
-						return val.ToString();
+						return val.ToString(System.Globalization.CultureInfo.InvariantCulture);
 					}
 
 				case JsonDictionaryValueType.StringValue:
