@@ -20,9 +20,9 @@ namespace Infragistics.Win.Description
 		}
 		protected override string TransformHandlerCode(string str)
 		{
-			// Matches calls such as CodeGenHelper.GetDescription<T>("ref"); the type group stops
-			// at ']' instead of '>', so the pattern relies on backtracking.
-			CodeGeneratingRegexHelper rh = new CodeGeneratingRegexHelper("CodeGenHelper\\.GetDescription<([^\\]]+)>\\(\"([^\"]*)\"\\)");
+			// Matches calls such as CodeGenHelper.GetDescription<T>("ref"); the type group is lazy
+			// and excludes ']', so each match ends at the nearest closing of its own call.
+			CodeGeneratingRegexHelper rh = new CodeGeneratingRegexHelper("CodeGenHelper\\.GetDescription<([^\\]]+?)>\\(\"([^\"]*)\"\\)");
 			str = rh.Execute(str, (getGroup, start, length) =>
 			{
 				string tname = getGroup.Invoke(1);
