@@ -41,8 +41,8 @@ namespace Infragistics.Win.Description
 		protected override void EmitModule(string modString)
 		{
 			base.EmitModule(modString);
-			// "withDescriptions" is a flag, not a module; modules listed before it are counted but
-			// not registered.
+			// "withDescriptions" is a flag, not a module; modules listed before it are not
+			// registered.
 			if (modString == "withDescriptions")
 			{
 				_emitDescriptionModules = true;
@@ -63,9 +63,8 @@ namespace Infragistics.Win.Description
 				}
 				if (_emitDescriptionModules)
 				{
-					// The property header is written only when _moduleCount is 0, so a module
-					// placed before "withDescriptions" suppresses it and leaves EndModules to
-					// close braces that were never opened.
+					// The property header is written by the first registered module; _moduleCount
+					// counts only registered modules.
 					if (_moduleCount == 0)
 					{
 						DescriptionRegisterWriter.WriteLine("private ComponentRenderer _componentRenderer = null;");
@@ -90,8 +89,8 @@ namespace Infragistics.Win.Description
 						descriptionModName += "DescriptionModule";
 					}
 					DescriptionRegisterWriter.WriteLine(descriptionModName + ".Register(context);");
+					_moduleCount++;
 				}
-				_moduleCount++;
 			}
 		}
 		protected override void EndModules()
@@ -99,7 +98,7 @@ namespace Infragistics.Win.Description
 			base.EndModules();
 			DescriptionImportsWriter.AddUsing("using Infragistics.Controls.Description;");
 			// Closes the if, the getter and the property opened by the first registered module.
-			if (_emitDescriptionModules)
+			if (_emitDescriptionModules && _moduleCount > 0)
 			{
 				DescriptionRegisterWriter.DecreaseIndent();
 				DescriptionRegisterWriter.WriteLine("}");
