@@ -507,8 +507,8 @@ internal class PagePredictionEngine : INotifyPropertyChanged
 	/// </summary>
 	private bool EvaluatePage(int currentPage, DataSourcePageRequestPriority priority)
 	{
-		// Pages up to and including _maxPage are accepted.
-		if (currentPage < 0 || currentPage > this._maxPage)
+		// Pages below _maxPage are accepted.
+		if (currentPage < 0 || currentPage >= this._maxPage)
 		{
 			return false;
 		}
