@@ -134,7 +134,7 @@ namespace Infragistics.Win.Description
 
             // Description lookups are replaced by the field the result holds for that name;
             // returning null when no description exists is taken as no replacement by the helper.
-            CodeGeneratingRegexHelper r2 = new CodeGeneratingRegexHelper("CodeGenHelper\\.getDescription<([^\\]]+)>\\(\"([^\"]*)\"\\)");
+            CodeGeneratingRegexHelper r2 = new CodeGeneratingRegexHelper("CodeGenHelper\\.getDescription<([^>]+)>\\(\"([^\"]*)\"\\)");
             str = r2.Execute(str, (getGroup, start, length) =>
             {
                 string typeName = getGroup(1);
