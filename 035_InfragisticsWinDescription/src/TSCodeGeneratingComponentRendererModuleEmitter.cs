@@ -27,6 +27,7 @@ namespace Infragistics.Win.Description
         {
             base.StartModules();
             this._moduleCount = 0;
+            this._descriptionHeaderWritten = false;
         }
 
         protected string Prefix
@@ -66,6 +67,7 @@ namespace Infragistics.Win.Description
         }
 
         private bool _emitDescriptionModules = false;
+        private bool _descriptionHeaderWritten = false;
 
         /// <summary>
         /// "withDescriptions" must come before the modules whose description modules should be
@@ -122,10 +124,11 @@ namespace Infragistics.Win.Description
             // Collect up description modules to use
             if (_emitDescriptionModules)
             {
-                // The renderer getter header is written once, on the first module, so it is only
-                // written if the first module comes after "withDescriptions".
-                if (this._moduleCount == 0)
+                // The renderer getter header is written once, on the first module that comes after
+                // "withDescriptions".
+                if (!this._descriptionHeaderWritten)
                 {
+                    this._descriptionHeaderWritten = true;
                     this.DescriptionRegisterWriter.WriteLine("private _componentRenderer: ComponentRenderer = null;");
                     this.DescriptionRegisterWriter.WriteLine("public get renderer(): ComponentRenderer {");
                     this.DescriptionRegisterWriter.IncreaseIndent();
@@ -176,7 +179,7 @@ namespace Infragistics.Win.Description
             }
 
             // Description injection imports
-            if (_emitDescriptionModules)
+            if (_descriptionHeaderWritten)
             {
                 this.DescriptionRegisterWriter.DecreaseIndent();
                 this.DescriptionRegisterWriter.WriteLine("}");
