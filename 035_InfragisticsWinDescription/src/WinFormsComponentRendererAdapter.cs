@@ -435,7 +435,7 @@ namespace Infragistics.Win.Description
         public void ClearCollection(object target, string propertyName, TypeDescriptionMetadata metadata)
         {
             var o = GetPropertyValue(target, propertyName);
-            if (o is System.Collections.IList)
+            if (o is System.Collections.IList && !(o is Array))
             {
                 ((System.Collections.IList)o).Clear();
             } else if (o is Array)
@@ -451,7 +451,7 @@ namespace Infragistics.Win.Description
         {
             var o = GetPropertyValue(target, propertyName);
             var elementType = GetPropertyType(target, propertyName).GetElementType();
-            if (o is System.Collections.IList)
+            if (o is System.Collections.IList && !(o is Array))
             {
                 ((System.Collections.IList)o).Insert(newIndex, item);
             } else if (o is Array)
@@ -538,7 +538,7 @@ namespace Infragistics.Win.Description
         {
             var o = GetPropertyValue(target, propertyName);
             var elementType = GetPropertyType(target, propertyName).GetElementType();
-            if (o is System.Collections.IList)
+            if (o is System.Collections.IList && !(o is Array))
             {
                 ((System.Collections.IList)o).RemoveAt(oldIndex);
             }
