@@ -433,9 +433,7 @@ internal class ScatterPolygonSeriesView : ShapeSeriesViewBase
 				this.ShapeSeriesModel.ActualMarkerTemplate = this.ShapeSeriesModel.SeriesViewer.HexagonMarkerTemplate;
 				break;
 			case "TetragramMarkerTemplate":
-				// Tetragram maps to the pentagon template here, so both names select the same
-				// marker look.
-				this.ShapeSeriesModel.ActualMarkerTemplate = this.ShapeSeriesModel.SeriesViewer.PentagonMarkerTemplate;
+				this.ShapeSeriesModel.ActualMarkerTemplate = this.ShapeSeriesModel.SeriesViewer.TetragramMarkerTemplate;
 				break;
 			case "PentagramMarkerTemplate":
 				this.ShapeSeriesModel.ActualMarkerTemplate = this.ShapeSeriesModel.SeriesViewer.PentagramMarkerTemplate;
