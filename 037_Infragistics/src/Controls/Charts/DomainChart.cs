@@ -3326,9 +3326,9 @@ namespace Infragistics.Controls.Charts
 					else
 					{
 						Series series2 = this.CreateCalloutLayer();
-						// With a separate callout source, a single layer is built. It still reads
-						// DataSeries[0], which requires at least one data series.
-						this.SetCalloutMemberPaths(series2, null, this.DataAdapter.DataSeries[num - 1]);
+						// With a separate callout source, a single layer is built. It passes
+						// DataSeries[0] when there is one, and null otherwise.
+						this.SetCalloutMemberPaths(series2, null, this.DataAdapter.DataSeries.Count > 0 ? this.DataAdapter.DataSeries[num - 1] : null);
 						series2.Name = namePrefix + series2.GetType().Name + num.ToString();
 						list.Add(series2);
 					}
@@ -3945,8 +3945,8 @@ namespace Infragistics.Controls.Charts
                 this.QueuedActions.Add(action);
 
                 // A local flag is used, so each distinct action is queued without depending on
-                // other pending work. When there is no container, the action stays in
-                // QueuedActions without running, and later calls with the same action are ignored.
+                // other pending work. When there is no container, the action is not run and is
+                // taken back out of QueuedActions, so later calls with the same action can queue it.
                 Boolean pending = false;
                 this.QueueWork(
                     () =>
@@ -3955,6 +3955,9 @@ namespace Infragistics.Controls.Charts
                         this.QueuedActions.Remove(action);
                     },
                     ref pending);
+
+                if (!pending)
+                    this.QueuedActions.Remove(action);
             }
 		}
 
