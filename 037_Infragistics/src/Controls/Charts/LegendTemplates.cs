@@ -126,7 +126,10 @@ namespace Infragistics.Controls.Charts {
                 }
             }
 
-            // This assumes the block above has already produced a container for this series.
+            // Nothing is rendered until the block above has produced a container for this series.
+            if (null == scSeries.CurrentLegendBadge) {
+                return;
+            }
             scSeries.CurrentLegendBadge.EnsureRenderContextReady();
             object scOwner = null;
             var scActualLegend = scSeries.ActualLegend;
@@ -155,7 +158,9 @@ namespace Infragistics.Controls.Charts {
             scBadgeInfo.Badge.EnsureRenderContextReady();
 
             object scOwner = null;
-            scOwner = scSeries.ActualLegend.ExternalObject;
+            if (null != scSeries.ActualLegend) {
+                scOwner = scSeries.ActualLegend.ExternalObject;
+            }
 
             CoreLegendItemRender(scSeries.GetDiscreteLegendItem(scDc), scBadgeInfo.Badge, scBadgeInfo.Context, (object)info.Context, info.XPosition, info.YPosition, info.AvailableWidth, info.AvailableHeight, (object)info.Data, scTitle.ToString(), scBadgeTemplate, info.PassInfo, scOwner);
         }
@@ -190,7 +195,9 @@ namespace Infragistics.Controls.Charts {
                     scMeasureInfo.Width = scLegendBadgeWidth;
                     scMeasureInfo.Height = scLegendBadgeHeight;
                     scMeasureInfo.Data = scDc;
-                    template.Measure(scMeasureInfo);
+                    if (null != template.Measure) {
+                        template.Measure(scMeasureInfo);
+                    }
 
                     DataTemplateRenderInfo scRenderInfo = new DataTemplateRenderInfo();
                     // The badge size is capped at the 18 x 16 design size in pixel units. A NaN
