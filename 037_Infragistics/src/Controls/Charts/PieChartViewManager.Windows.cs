@@ -308,6 +308,7 @@ namespace Infragistics.Controls.Charts
 				LabelContext = null;
 				OverlayContext = null;
 				EventProxy = null;
+				_container = null;
 				return;
 			}
 			container = (Infragistics.Portable.ComponentContainer)theContainer;
