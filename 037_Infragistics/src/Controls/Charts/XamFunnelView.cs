@@ -410,10 +410,10 @@ namespace Infragistics.Controls.Charts
                 case "Container":
                     this.OnContainerProvided(msg.NewValue);
                     break;
-                // The cached FontHeight is not reset here, so the height measured earlier stays in
-                // use.
+                // The cached FontHeight is reset here, so it is measured again for the new font.
                 case "TextStyle":
                     this._font = Infragistics.Portable.FontUtil.ToFontInfo(msg.NewValue.ToString());
+                    this.FontHeight = -1.0;
                     break;
                 case "OuterLabelTextColor":
                     this.FontBrush = (Brush)msg.NewValue;
