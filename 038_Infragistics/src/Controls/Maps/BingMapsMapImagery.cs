@@ -570,6 +570,7 @@ namespace Infragistics.Controls.Maps {
 			// The work is posted to the current synchronization context, so this must run on a
 			// thread that has one; with no context, SynchronizationContext.Current is null and the
 			// call throws.
+			this._requestContext = SynchronizationContext.Current;
 			SynchronizationContext.Current.Post((o) =>
 			{
 				this.InternalRequestMapSettings(calledByUser);
@@ -620,8 +621,9 @@ namespace Infragistics.Controls.Maps {
 		void UpdateActualTilePathAndSubDomain(string tilePath, List<string> subDomains)
 		{
 			// Network callbacks arrive on a worker thread, so the property updates and the view
-			// re-init are marshalled back through the current context.
-			SynchronizationContext.Current.Post((o) =>
+			// re-init are marshalled back through the current context, or the one captured when
+			// the request was queued.
+			(SynchronizationContext.Current ?? this._requestContext).Post((o) =>
 			{
 				if (tilePath != this.ActualTilePath)
 					this.ActualTilePath = tilePath;
@@ -695,7 +697,13 @@ namespace Infragistics.Controls.Maps {
 			}
 			var responseContent = resp.GetResponseStream();
 			var jsonSerializer = new DataContractJsonSerializer(typeof(BingResponse));
-			var dataContract = (BingResponse)jsonSerializer.ReadObject(responseContent);
+			BingResponse dataContract;
+			try {
+				dataContract = (BingResponse)jsonSerializer.ReadObject(responseContent);
+			} catch (Exception) {
+				this.UpdateActualTilePathAndSubDomain("", null);
+				return;
+			}
 			// A response with no resource sets or no resources returns without clearing, so the
 			// previous actual tile path and subdomains are kept.
 			if (dataContract.ResourceSets == null || dataContract.ResourceSets.Count < 1 ||
@@ -723,6 +731,7 @@ namespace Infragistics.Controls.Maps {
 		#region Private Members
 		private const string DefaultBingUri = "http://dev.virtualearth.net/REST/v1/Imagery/Metadata/";
 		WebRequest _pendingBingRequest = null;
+		SynchronizationContext _requestContext = null;
 		#endregion // Private Members
 
 		private void OnPropertyChanged(string propertyName, object oldValue, object newValue) {
