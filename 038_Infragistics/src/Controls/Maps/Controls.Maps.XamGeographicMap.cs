@@ -186,9 +186,9 @@ namespace Infragistics.Controls.Maps {
         /// of this component.
         /// </summary>
         protected MapBackgroundTilingMode ResolveBackgroundTilingMode() {
-            // Wrapped tiling is chosen only when tiling mode is Auto and wrapping is on; any
-            // explicit BackgroundTilingMode other than Auto yields NonWrapped.
-            if ((this.BackgroundTilingMode == MapBackgroundTilingMode.Auto && this.CachedIsHorizontalWrappingEnabled)) {
+            // Wrapped tiling is chosen when tiling mode is Auto and wrapping is on, or when
+            // BackgroundTilingMode is explicitly Wrapped; otherwise NonWrapped is used.
+            if ((this.BackgroundTilingMode == MapBackgroundTilingMode.Auto && this.CachedIsHorizontalWrappingEnabled) || this.BackgroundTilingMode == MapBackgroundTilingMode.Wrapped) {
                 return MapBackgroundTilingMode.Wrapped;
             }
             return MapBackgroundTilingMode.NonWrapped;
