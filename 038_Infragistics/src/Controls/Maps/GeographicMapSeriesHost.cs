@@ -60,7 +60,7 @@ namespace Infragistics.Controls.Maps
                 resolvedMemberPath = "YMemberPath";
             if (resolvedMemberPath == "LongitudeMemberPath")
                 resolvedMemberPath = "XMemberPath";
-            return this.HostedSeries.GetItemValue(item, memberPathName);
+            return this.HostedSeries.GetItemValue(item, resolvedMemberPath);
         }
 
         #endregion // GetItemValue
