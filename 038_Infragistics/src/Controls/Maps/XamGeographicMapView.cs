@@ -311,7 +311,7 @@ namespace Infragistics.Controls.Maps
             }
 
             // With imagery removed, clears whatever the old imagery left on the background.
-            if (newImagery == null)
+            if (newImagery == null && this.BackgroundContext != null)
             {
                 this.ClearBackgroundContent(this.BackgroundContext);
             }
