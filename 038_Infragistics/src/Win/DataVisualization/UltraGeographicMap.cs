@@ -388,9 +388,10 @@ namespace Infragistics.Win.DataVisualization {
 			this.Implementation.ProvideContainer(this.Proxy);
 
 			// This is a process-wide hook and each new map replaces it, so work sent to the UI
-			// thread is invoked through the most recently created map. Invoke blocks the caller
-			// and needs this control's window handle.
-			Infragistics.Platform.RunOnUIThread = delegate (Action action) { this.Invoke(action); };
+			// thread is sent through the UI thread's synchronization context captured by the most
+			// recently created map. Send blocks the caller and does not depend on this control.
+			var uiContext = System.Threading.SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
+			Infragistics.Platform.RunOnUIThread = delegate (Action action) { uiContext.Send(_ => action(), null); };
 			
 			// The factory is called lazily by the view manager. Each call builds a new proxy and
 			// overwrites the field, so only the most recent content proxy is unhooked and
