@@ -1437,13 +1437,12 @@ namespace Infragistics.Controls.Maps
 					break;
 
 				// The subscribe or unsubscribe decision in this case reads
-				// IsCustomScatterStyleAllowed, not IsCustomScatterMarkerStyleAllowed. Forwarding
-				// of AssigningScatterMarkerStyle therefore follows the scatter style flag at the
-				// moment this property changes.
+				// IsCustomScatterMarkerStyleAllowed. Forwarding of AssigningScatterMarkerStyle
+				// therefore follows the marker style flag at the moment this property changes.
 				case IsCustomScatterMarkerStyleAllowedPropertyName:
 					((ScatterBase)this.HostedSeries).IsCustomScatterMarkerStyleAllowed = this.IsCustomScatterMarkerStyleAllowed;
 					this.ActualIsCustomScatterMarkerStyleAllowed = this.IsCustomScatterMarkerStyleAllowed;
-					if (this.IsCustomScatterStyleAllowed)
+					if (this.IsCustomScatterMarkerStyleAllowed)
 						((ScatterBase)this.HostedSeries).AssigningScatterMarkerStyle += this.GeographicSymbolSeries_AssigningScatterMarkerStyle;
 					else
 						((ScatterBase)this.HostedSeries).AssigningScatterMarkerStyle -= this.GeographicSymbolSeries_AssigningScatterMarkerStyle;
