@@ -727,6 +727,9 @@ namespace Infragistics.Controls.Maps
                 case GeographicSymbolSeries.ItemSearchThresholdPropertyName:
                     ((ScatterBase)this.HostedSeries).ItemSearchThreshold = this.ItemSearchThreshold;
                     break;
+                case GeographicSymbolSeries.UseLightweightMarkersPropertyName:
+                    ((MarkerSeries)this.HostedSeries).UseLightweightMarkers = this.UseLightweightMarkers;
+                    break;
             }
         }
 

@@ -492,6 +492,7 @@ namespace Infragistics.Controls.Charts
 		public MarkerType MarkerType { get; set; }
 		public double MarkerThickness { get; set; }
 		public CollisionAvoidanceType MarkerCollisionAvoidance { get; set; }
+		public bool UseLightweightMarkers { get; set; }
 	}
 
 	internal partial class ScatterBase
