@@ -447,9 +447,12 @@ namespace Infragistics.UltraChart.Design
 				else
 					template = new DataTable(((DataSet)datasource).Tables[0].TableName);
 
-				// The sample structure always comes from the first table. dataMember only supplies
-				// the template's name.
-				dt = ((DataSet)datasource).Tables[0];
+				// The sample structure comes from the table named by dataMember when the data set
+				// holds one, and otherwise from the first table.
+				if (dataMember != null && ((DataSet)datasource).Tables.Contains(dataMember))
+					dt = ((DataSet)datasource).Tables[dataMember];
+				else
+					dt = ((DataSet)datasource).Tables[0];
 			}
 
 			if (template != null && dt != null)
