@@ -110,10 +110,11 @@ namespace Infragistics.UltraChart.Design
 		{
 			// The checkbox reflects whether an entry for row -2 and column -2 already exists in
 			// the chart's text collection.
+			if (DataLabels != null)
+				FormatString = DataLabels.ItemFormatString;
 			checkBox9.Checked = DataLabels != null;
 			if (checkBox9.Checked )
 			{
-				FormatString = DataLabels.ItemFormatString;
 				// Chart kinds with no text collection disable the option and switch the label to
 				// the not-applicable text.
 				label4.Enabled = checkBox9.Enabled = TColl != null;
@@ -158,7 +159,7 @@ namespace Infragistics.UltraChart.Design
 				return;
 			}
 
-			Text.ItemFormatString = "<DATA_VALUE:00.00>";
+			Text.ItemFormatString = string.IsNullOrEmpty(FormatString) ? "<DATA_VALUE:00.00>" : FormatString;
 			Text.Visible = true;
 
 			#region Add Data values
