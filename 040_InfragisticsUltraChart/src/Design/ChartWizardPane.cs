@@ -477,7 +477,9 @@ namespace Infragistics.UltraChart.Design
 													 chartComponent.GetProperty("BubbleChart.ChartText") as ChartTextCollection,
 													 chartComponent.GetProperty("ScatterChart.ChartText") as ChartTextCollection,
 													 chartComponent.GetProperty("HeatMapChart.ChartText") as ChartTextCollection,
-													 chartComponent.GetProperty("ProbabilityChart.ChartText") as ChartTextCollection
+													 chartComponent.GetProperty("ProbabilityChart.ChartText") as ChartTextCollection,
+													 chartComponent.GetProperty("FunnelChart.ChartText") as ChartTextCollection,
+													 chartComponent.GetProperty("PyramidChart.ChartText") as ChartTextCollection
 												 };
 			for (int i = 0; i < texts.Length; i++)
 				if (texts[i] != null)
