@@ -303,6 +303,7 @@ namespace Infragistics.UltraChart.Design
 					// With no chart area there are no axes to choose from, so all three axis
 					// pickers are cleared.
 					this.chartLayerAxisXEditor.SelectedIndex = this.chartLayerAxisYEditor.SelectedIndex = this.chartLayerAxisY2Editor.SelectedIndex = -1;
+					this.chartLayerChartAreaEditor.SelectedIndex = -1;
 				}
 
 				for (int i=0; i<this.chartLayerSeriesListBox.L.Items.Count; i++)
