@@ -223,6 +223,7 @@ namespace Infragistics.UltraChart.Design
 				legendsListbox.L.SelectedIndex = 0;
 
 			// legend chart layer slection
+			Util.PopulateItems(this.legendChartLayersListBox.L.Items, this.ultraChart1.CompositeChart.ChartLayers);
 			CompositeLegend l = legendsListbox.L.SelectedItem as CompositeLegend;
 
 			// With no legends, no layer marks are set here.
