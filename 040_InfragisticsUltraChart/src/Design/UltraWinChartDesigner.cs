@@ -118,7 +118,8 @@ namespace Infragistics.UltraChart.Design
 		internal void ShowChartWizard(bool outOfBox)
 		{
 			ChartWizard dlg = new ChartWizard( );
-			dlg.Component = this.Component;
+			if(!outOfBox)
+				dlg.Component = this.Component;
 
 			// If the wizard is being shown when the control is first placed on the
 			// design surface we won't want to assign that as it would be applied on
