@@ -100,6 +100,7 @@ namespace Infragistics.UltraChart.Resources.Editor
 			this.addPaintElementButton.Text = resources.GetString("addPaintElementButton.Text");
 			this.addPaintElementButton.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("addPaintElementButton.TextAlign")));
 			this.addPaintElementButton.Visible = ((bool)(resources.GetObject("addPaintElementButton.Visible")));
+			this.addPaintElementButton.Click += new System.EventHandler(this.addChartTextButton_Click);
 			// 
 			// paintElementsListLabel
 			// 
