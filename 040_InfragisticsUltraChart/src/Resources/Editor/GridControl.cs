@@ -426,7 +426,7 @@ namespace Infragistics.UltraChart.Resources.Editor
 				isRotated = true;
 			}
 
-			if( axis.Margin.Near.MarginType == LocationType.Percentage )
+			if( axis.Margin.Far.MarginType == LocationType.Percentage )
 			{
 				if( isRotated )
 					axis.Margin.Far.Value = 100.0 * ((double)(n - xr) / (double)(xl - xr));
@@ -765,6 +765,8 @@ namespace Infragistics.UltraChart.Resources.Editor
 			}
 			else
 			{
+				if( this.Grid == null )
+					return;
 				bool overY = OverY(e.X);
 				bool overY2 = OverY2(e.X);
 				bool overX = OverX(e.Y);
@@ -883,13 +885,14 @@ namespace Infragistics.UltraChart.Resources.Editor
 		}
 
 		/// <summary>
-		/// Releasing the button always ends the drag and refreshes the chart, even when no drag was
-		/// in progress.
+		/// Releasing the button always ends the drag and, when a grid is assigned, refreshes the
+		/// chart, even when no drag was in progress.
 		/// </summary>
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
 			this.draggingAxis = null;
-			RefreshChart(true);
+			if( this.Grid != null )
+				RefreshChart(true);
 		}
 
 		/// <summary>
