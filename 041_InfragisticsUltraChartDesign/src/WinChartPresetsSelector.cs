@@ -327,6 +327,7 @@ namespace Infragistics.UltraChart.Design
 			else if(ultraComboEditor1.SelectedItem.DataValue is Stream)
 			{
 				Stream presetStream = (Stream)ultraComboEditor1.SelectedItem.DataValue;
+				presetStream.Position = 0;
 				chart.LoadPreset(presetStream, true);
 			}
 			else
