@@ -35,9 +35,10 @@ namespace Infragistics.UltraGauge.Design
 			// Required for GUI support
 			InitializeComponent();
 
-			// The rectangle editor starts from the gauge's current bounds and their measure. The
-			// gauge is dereferenced here, so it must be non-null by this point.
-			this.rectangleEditor.Set(gauge.Bounds, gauge.BoundsMeasure);
+			// The rectangle editor starts from the gauge's current bounds and their measure. This
+			// is skipped when no gauge was supplied, as with the default constructor.
+			if (gauge != null)
+				this.rectangleEditor.Set(gauge.Bounds, gauge.BoundsMeasure);
 		}
 
 
