@@ -424,7 +424,7 @@ namespace Infragistics.UltraGauge.Resources.Editor
 			if(DraggingColorStop == null)
 			{
 				// we create a new one (useful when not moving stops around)								
-				int pos					= e.X - panel1.DockPadding.Left;
+				int pos					= Math.Max(0, Math.Min(e.X - panel1.DockPadding.Left, previewPanelBmp.Width - 1));
 				position				= (float)pos / (float)previewPanel.Width;
 				ColorStop c				= new ColorStop();
 				// The new stop takes its colour from the cached preview bitmap at that X, so
@@ -531,21 +531,24 @@ namespace Infragistics.UltraGauge.Resources.Editor
 
 		private void previewPanel_Paint(object sender, PaintEventArgs e)
 		{
-			// An empty clip rectangle would make both the brush and the Bitmap constructor throw,
-			// so painting stops early.
+			// An empty clip rectangle leaves nothing to paint, so painting stops early.
 			if(e.ClipRectangle.Width <= 0 || e.ClipRectangle.Height <= 0)
 				return;
 
 			// The black and white colours are replaced at once by InterpolationColors; the angle
 			// of 0 makes the gradient run left to right.
-			using(LinearGradientBrush brush = new LinearGradientBrush(e.ClipRectangle, Color.Black, Color.White, 0f))
+			Rectangle bounds = previewPanel.ClientRectangle;
+			using(LinearGradientBrush brush = new LinearGradientBrush(bounds, Color.Black, Color.White, 0f))
 			{
 				brush.InterpolationColors	= ColorBlend;
 				e.Graphics.FillRectangle(brush, e.ClipRectangle);
 
 				// keep a copy of the gradient to pick colors for new stops
-				previewPanelBmp				= new Bitmap(e.ClipRectangle.Width, e.ClipRectangle.Height);
-				Graphics.FromImage(previewPanelBmp).FillRectangle(brush, e.ClipRectangle);
+				if(previewPanelBmp != null)
+					previewPanelBmp.Dispose();
+				previewPanelBmp				= new Bitmap(bounds.Width, bounds.Height);
+				using(Graphics g = Graphics.FromImage(previewPanelBmp))
+					g.FillRectangle(brush, bounds);
 				// ValueChanged is raised on every repaint of the preview, not only when stops
 				// change.
 				OnValueChanged();
