@@ -1050,7 +1050,7 @@ namespace Infragistics.Win.UltraWinCarousel
                         if (!categoryLookup[PropertyCategories.PathGeneral])
                             break;
 
-                        this.ItemWrapping = (ItemWrappingMode)Utils.DeserializeProperty(entry, typeof(DefaultableBoolean), DefaultableBoolean.Default);
+                        this.ItemWrapping = (ItemWrappingMode)Utils.DeserializeProperty(entry, typeof(ItemWrappingMode), ItemWrappingMode.Standard);
                         break;
                     case "Name":
                         if (!categoryLookup[PropertyCategories.PathGeneral])
@@ -1368,7 +1368,7 @@ namespace Infragistics.Win.UltraWinCarousel
                     this.ItemRenderingOrder = path.ItemRenderingOrder;
                     this.ItemWrapping = path.ItemWrapping;
                     this.Name = path.Name;
-                    this.PathMargin = new Padding(path.PathMargin.All);
+                    this.PathMargin = path.PathMargin;
                     this.SnapToPosition = path.SnapToPosition;
                     this.Tag = path.Tag;
                 }
