@@ -252,13 +252,13 @@ namespace Infragistics.Win.UltraWinCarousel
                 SerializationEntry entry = infoEnumerator.Current;
 
                 // Stops are read by type rather than by the index-based names they were saved
-                // under, and they are added without sorting or subscribing to their change events.
+                // under, and they are added sorted and subscribed to their change events.
                 if ( entry.Value is T )
                 {
                     T value = (T)Utils.DeserializeProperty( entry, typeof( T ), null );
 
                     if ( value != null )
-                        this.InternalAdd( value );
+                        this.AddHelper( value, this.Count, true, false );
                 }
                 else
                 {
