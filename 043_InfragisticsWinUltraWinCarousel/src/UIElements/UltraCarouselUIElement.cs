@@ -67,7 +67,7 @@ namespace Infragistics.Win.UltraWinCarousel.UIElements
 
 					// Only if the element size isn't empty do the following code creating a bitmap.
 					// 
-					if ( ! elementRect.Size.IsEmpty )
+					if ( elementRect.Width > 0 && elementRect.Height > 0 )
 					{
 						// We will draw our element on this image
 						bitmapRect = new Rectangle(Point.Empty, elementRect.Size);
