@@ -3165,7 +3165,7 @@ namespace Infragistics.Win.UltraWinCarousel
             if (this.animationTimer == null || !this.animationTimer.Enabled || this.animationForward != forward)
                 this.PerformScroll(forward, Math.Abs(desiredScrollMagnitude));
             else
-                this.animationDestinationPosition = this.CalculateScrollPosition(desiredScrollMagnitude, this.animationDestinationPosition);
+                this.animationDestinationPosition = this.CalculateScrollPosition(forward ? Math.Abs(desiredScrollMagnitude) : -Math.Abs(desiredScrollMagnitude), this.animationDestinationPosition);
         }
 
         #endregion //OnMouseWheel
@@ -4917,6 +4917,7 @@ namespace Infragistics.Win.UltraWinCarousel
             bool hardcodedStyleProperties = (serialize & PropertyCategories.Style) != 0;
             bool hardcodedData = (serialize & PropertyCategories.Data) != 0;
             bool hardcodedPathData = (serialize & (PropertyCategories.Path |
+                                                    PropertyCategories.AnimationSettings |
                                                     PropertyCategories.LayoutSettings |
                                                     PropertyCategories.OpacityAttributes |
                                                     PropertyCategories.ScalingAttributes)) != 0;
