@@ -92,6 +92,8 @@ namespace Infragistics.Win.UltraWinCarousel
            
         							};
 
+			this.Clear();
+
 			// The list is loaded by appending in array order, so entries that share a key and
 			// modifier condition are added in the same relative order every time.
 			for (int i = 0; i < mappings.Length; i++)
