@@ -609,13 +609,12 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
 		}
 
 		/// <summary>
-		/// This is true only when the appearance would be serialized, not merely when the holder
-		/// exists. OnSubObjectPropChanged therefore maps a change to PeekAppearance only in that
-		/// case.
+		/// This is true when the holder holds an appearance, whether or not it would be
+		/// serialized. OnSubObjectPropChanged uses it to map a change to PeekAppearance.
 		/// </summary>
 		internal bool HasPeekAppearance
 		{
-			get { return this.ShouldSerializePeekAppearance(); }
+			get { return null != this.peekAppearanceHolder && this.peekAppearanceHolder.HasAppearance; }
 		}
 
 				#endregion // PeekAppearance
@@ -758,7 +757,7 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
 
 		internal bool HasPeekCaptionAppearance
 		{
-			get { return this.ShouldSerializePeekCaptionAppearance(); }
+			get { return null != this.peekCaptionAppearanceHolder && this.peekCaptionAppearanceHolder.HasAppearance; }
 		}
 
 				#endregion // PeekCaptionAppearance
