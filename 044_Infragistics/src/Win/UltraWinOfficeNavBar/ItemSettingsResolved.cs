@@ -426,12 +426,12 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
                     // RightOverControls or LeftOverControls
                     else
                     {
-                        // When docked right, the peek opens over the controls to the right. Every
-                        // other vertical case opens to the left.
+                        // When docked right, the peek opens over the controls to the left. Every
+                        // other vertical case opens to the right.
                         if ( DockStyle.Right == control.Dock )
-                            return PeekLocation.RightOverControls;
-                        else
                             return PeekLocation.LeftOverControls;
+                        else
+                            return PeekLocation.RightOverControls;
                     }
                 }
 
@@ -467,7 +467,7 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
                     // Only on a cache miss is the control value combined with the style role
                     // value, and that result is stored for later calls.
                     if ( !StyleUtils.GetCachedPropertyVal( this.Control, StyleUtils.CachedProperty.UsePressAnimation, out cachedVal ) )
-                        cachedVal = StyleUtils.CachePropertyValue( ctrl, StyleUtils.CachedProperty.UsePressAnimation, value, DefaultableBoolean.False, DefaultableBoolean.True );
+                        cachedVal = StyleUtils.CachePropertyValue( ctrl, StyleUtils.CachedProperty.UsePressAnimation, value, DefaultableBoolean.Default, DefaultableBoolean.True );
                     return ( DefaultableBoolean )cachedVal == DefaultableBoolean.True;
                 }
                 // With no control, the press animation is on.
