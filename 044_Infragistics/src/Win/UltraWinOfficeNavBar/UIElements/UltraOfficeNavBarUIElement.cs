@@ -123,7 +123,8 @@ namespace Infragistics.Win.UltraWinOfficeNavBar.UIElements
             // Overflow is shown when some items had to be left out, or always if the visibility
             // setting requires it.
             if (overflowVisibility == OverflowVisibility.OnlyWhenNecessary &&
-                    allVisibleItems.Count < actualVisibleItemsCount)
+                    (allVisibleItems.Count < actualVisibleItemsCount ||
+                     allVisibleItems.Count > navBar.MaxVisibleItemsResolved))
                 overflowVisible = true;
 
             if ( overflowVisible )
