@@ -509,7 +509,10 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
                 if (null == oneBar)
                     return;
 
-                oneBar.SelectedItem = this;
+                if (value)
+                    oneBar.SelectedItem = this;
+                else if (oneBar.SelectedItem == this)
+                    oneBar.SelectedItem = null;
             }
         }
 
