@@ -897,6 +897,10 @@ namespace EvteRio.Windows.iGridLib
             if (!fIsColResizing)
             {
                 BeginColResize();
+                if (fMouseData.IsEmpty)
+                {
+                    return;
+                }
                 fIsColResizing = true;
             }
 
@@ -979,9 +983,8 @@ namespace EvteRio.Windows.iGridLib
 
                 DrawVResizeLine(data.LastRight);
                 
-                // In this mode the width delta and the reported width are worked out from the
-                // starting bounds, because the columns are not resized until the drag ends.
-                width = fMouseData.CellBounds.Width - width;
+                // In this mode the reported width is worked out from the starting bounds,
+                // because the columns are not resized until the drag ends.
                 regWidth = fMouseData.CellBounds.Width + width;
             }
             
