@@ -120,13 +120,15 @@ internal int AddColRange(int colBeforeIndex, iGColPattern[] colPatterns, int cou
     fColKeys.BeforeAddItems(colBeforeIndex, count); // prepare keys collection for changes
     #endregion /// check arguments
 
-    // The last visible column is recorded as a display order before the arrays are reshaped, so it
-    // can be compared with the new columns' orders in the loop below.
+    // The last visible column's display order after insertion is computed before the arrays are
+    // reshaped, so it can be compared with the new columns' orders in the loop below.
     int lastVisibleColOrder;
     if(fLastVisibleColIndex < 0) // no visible columns before the add operation
         lastVisibleColOrder = -1;
-    else
+    else {
         lastVisibleColOrder = GetColOrder(fLastVisibleColIndex);
+        if(lastVisibleColOrder >= colBeforeOrder) lastVisibleColOrder += count;
+    }
 
     #region default cells, columns data and columns order arrays refreshment
 
