@@ -695,7 +695,7 @@ namespace EvteRio.Windows.iGridLib
 
             if (fMergedCellCountHorz > 0)
             {
-                if (srcIndex > 1)
+                if (srcBeforeIndex != null)
                 {
                     for (int rowIndex = 0; rowIndex < fRowCount; rowIndex++)
                     {
