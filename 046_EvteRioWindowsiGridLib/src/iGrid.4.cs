@@ -381,6 +381,7 @@ namespace EvteRio.Windows.iGridLib
 					// set cols
 					FillWithData_SetColCount( colCount );
 					for( int i = 0; i < schemaRowCount; i++ ) {
+						cols[i] = -1;
 						if( hasKeyCol && !addRowKeyCol && i == keyColIdx ) {
 							continue;
 						}
