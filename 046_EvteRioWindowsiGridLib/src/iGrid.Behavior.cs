@@ -309,7 +309,7 @@ namespace EvteRio.Windows.iGridLib
             int curCellRowIndex = fCurCell.RowIndex;
             int colOrder = GetColOrder(fCurCell.ColIndex);
             if (IsGroupRow(curCellRowIndex))
-                colOrder = GetColOrder(1);
+                colOrder = DrawColOrderToColOrder(0);
 
             //  For the calculation of the previous column in the same row, ensure that the row index
             //  is the lowest index of the merged cell the curcell navigator points to.
