@@ -735,10 +735,10 @@ namespace EvteRio.Windows.iGridLib
 								{
 									int i2 = r * this.fColCount;
 									spanCellIndex = this.fHeaderSpanMap[i2 + colIndex];
-									// The header scan stops when a visible row maps to the same
-									// span cell as the last row measured, so a cell merged down
-									// several rows counts only once.
-									if (spanCellIndex == lastSpanCellIndex) break;
+									// A visible row that maps to the same span cell as the last
+									// row measured is skipped, so a cell merged down several rows
+									// counts only once.
+									if (spanCellIndex == lastSpanCellIndex) continue;
 									lastSpanCellIndex = spanCellIndex;
 
 									if (!(colOrder != 0 && spanCellIndex == this.fHeaderSpanMap[i2 + this.fColIdxFromOrd[colOrder - 1]]))
