@@ -2955,10 +2955,14 @@ namespace Infragistics.Controls.Gauges
                     if (oldranges != null)
                     {
                         oldranges.CollectionChanged -= this.Ranges_CollectionChanged;
+                        foreach (XamLinearGraphRange oldRange in oldranges)
+                            oldRange.PropertyChanged -= this.Range_PropertyChanged;
                     }
                     if (newranges != null)
                     {
                         newranges.CollectionChanged += this.Ranges_CollectionChanged;
+                        foreach (XamLinearGraphRange newRange in newranges)
+                            newRange.PropertyChanged += this.Range_PropertyChanged;
                     }
 
                     this.IsDirty = true;
