@@ -2513,10 +2513,14 @@ namespace Infragistics.Controls.Gauges
                     if (oldValueCollection != null)
                     {
                         ((INotifyCollectionChanged)oldValueCollection).CollectionChanged -= Ranges_CollectionChanged;
+                        foreach (XamRadialGaugeRange o in oldValueCollection)
+                            o.PropertyChanged -= Range_PropertyChanged;
                     }
                     if (newValueCollection != null)
                     {
                         ((INotifyCollectionChanged)newValueCollection).CollectionChanged += Ranges_CollectionChanged;
+                        foreach (XamRadialGaugeRange o in newValueCollection)
+                            o.PropertyChanged += Range_PropertyChanged;
                     }
                     this.IsDirty = true;
                     this.View.ScheduleArrange();
