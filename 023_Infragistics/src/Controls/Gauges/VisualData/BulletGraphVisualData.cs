@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using Infragistics.Portable.Runtime;
@@ -25,9 +26,9 @@ namespace Infragistics.Controls.Gauges.VisualData
 		/// <returns></returns>
 		public override string Serialize()
 		{
-			// The value is formatted with the current culture, so a decimal comma can show up in
-			// the output.
-			return "{ value: " + this.Value.ToString() + ", type: '" + this.Type +"'}";
+			// The value is formatted with the invariant culture, so no decimal comma can show up
+			// in the output.
+			return "{ value: " + this.Value.ToString(CultureInfo.InvariantCulture) + ", type: '" + this.Type +"'}";
 		}
 		#endregion
 
@@ -62,7 +63,7 @@ namespace Infragistics.Controls.Gauges.VisualData
 		{
 			// This uses the same format as the target value; the Type string is what tells the two
 			// apart.
-			return "{ value: " + this.Value.ToString() + ", type: '" + this.Type + "'}";
+			return "{ value: " + this.Value.ToString(CultureInfo.InvariantCulture) + ", type: '" + this.Type + "'}";
 		}
 		#endregion
 
