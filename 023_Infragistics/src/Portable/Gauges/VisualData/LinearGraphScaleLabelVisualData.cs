@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Infragistics.Portable.Runtime;
 using Infragistics.Portable.VisualData;
 
@@ -138,8 +139,8 @@ namespace Infragistics.Portable.Gauges.VisualData
 				{
 					// LabelValue is an object, so its ToString() text is written between quotes,
 					// and null gives ''. Appearance must be set, since its Serialize is called.
-					return "{ labelValue: '" + this.LabelValue + "', labelSize: { width: " + this.LabelSize.Width + ", height: " + this.LabelSize.Height +
-						"}, labelPosition: { x: " + this.LabelPosition.X + ", y: " + this.LabelPosition.Y + "}, appearance: " + this.Appearance.Serialize() + "}";
+					return "{ labelValue: '" + this.LabelValue + "', labelSize: { width: " + Convert.ToString(this.LabelSize.Width, CultureInfo.InvariantCulture) + ", height: " + Convert.ToString(this.LabelSize.Height, CultureInfo.InvariantCulture) +
+						"}, labelPosition: { x: " + Convert.ToString(this.LabelPosition.X, CultureInfo.InvariantCulture) + ", y: " + Convert.ToString(this.LabelPosition.Y, CultureInfo.InvariantCulture) + "}, appearance: " + this.Appearance.Serialize() + "}";
 				}
 			#endregion //METHODS
 		}
