@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using Infragistics.Portable.Runtime;
@@ -264,7 +265,7 @@ namespace Infragistics.Portable.Gauges.VisualData
 				else sb.Append(", ");
 
 				sb.Append("viewport: {");
-				sb.Append("left: " + this.Viewport.Left + ", top: " + this.Viewport.Top + ", width: " + this.Viewport.Width + ", height: " + this.Viewport.Height);
+				sb.Append("left: " + this.Viewport.Left.ToString(CultureInfo.InvariantCulture) + ", top: " + this.Viewport.Top.ToString(CultureInfo.InvariantCulture) + ", width: " + this.Viewport.Width.ToString(CultureInfo.InvariantCulture) + ", height: " + this.Viewport.Height.ToString(CultureInfo.InvariantCulture));
 				sb.AppendLine("}");
 
 				// Append, not AppendLine. LinearGaugeVisualData cuts off the last character to add
