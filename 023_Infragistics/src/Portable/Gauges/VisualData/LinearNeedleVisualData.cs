@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Infragistics.Portable.Runtime;
 using Infragistics.Portable.VisualData;
 
@@ -39,7 +40,7 @@ namespace Infragistics.Portable.Gauges.VisualData
 		{
 			// The type member tags this as a tooltip item. Value is not a coordinate and is never
 			// rescaled.
-			return "{ value: " + this.Value.ToString() + ", type: '" + this.Type + "'}";
+			return "{ value: " + this.Value.ToString(CultureInfo.InvariantCulture) + ", type: '" + this.Type + "'}";
 		}
 
 		/// <summary>
