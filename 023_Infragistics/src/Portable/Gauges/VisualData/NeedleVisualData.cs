@@ -1,3 +1,4 @@
+using System.Globalization;
 using Infragistics.Portable.Runtime;
 using Infragistics.Portable.VisualData;
 
@@ -23,9 +24,9 @@ namespace Infragistics.Portable.Gauges.VisualData
 				/// <returns></returns>
 				public string Serialize()
 				{
-					// Angle is written via double.ToString() with no format string. It is not
+					// Angle is written via double.ToString() with the invariant culture. It is not
 					// touched by viewport scaling.
-					return "{ angle: " + this.Angle.ToString() + "}";
+					return "{ angle: " + this.Angle.ToString(CultureInfo.InvariantCulture) + "}";
 				}
 		#endregion //METHODS
 	}
