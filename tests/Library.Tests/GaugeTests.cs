@@ -120,6 +120,19 @@ namespace Library.Tests
 		}
 
 		[Fact]
+		public void BulletGraphRangeOfAnAssignedCollectionRedrawsWhenChanged()
+		{
+			var range = new XamLinearGraphRange { StartValue = 10, EndValue = 30 };
+			var bullet = new XamBulletGraph { MinimumValue = 0, MaximumValue = 100, Ranges = new Infragistics.Controls.Gauges.LinearGraphRangeCollection { range } };
+			Show(bullet.ProvideContainer, bullet.Flush, 400, 80);
+
+			range.EndValue = 70;
+			bullet.Flush();
+			double rangeEnd = bullet.ExportVisualData().Ranges[0].RangePath.GetPoints(new GetPointsSettings())[0].Max(p => p.X);
+			Assert.Equal(70, bullet.GetValueForPoint(new PPoint(rangeEnd, 20)), 0);
+		}
+
+		[Fact]
 		public void NeedleStartWidthRatioRedrawsTheNeedle()
 		{
 			var gauge = new XamRadialGauge { Value = 0, NeedleShape = Infragistics.Controls.Gauges.RadialGaugeNeedleShape.Trapezoid };
