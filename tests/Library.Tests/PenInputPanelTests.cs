@@ -38,5 +38,22 @@ namespace Library.Tests
                 Assert.Equal(new Rectangle(6, 72, 534, 146), applied);
             }
         }
+
+        [Fact]
+        public void LastEnabledRequestWinsWhenLayoutCompletes()
+        {
+            using (Form owner = new Form())
+            {
+                InkCollectorManager manager = new InkCollectorManager(owner);
+                InkCollector collector = new InkCollector(owner.Handle) { Enabled = true };
+
+                manager.SetEnabled(collector, false);
+                manager.SetEnabled(collector, true);
+                manager.SetEnabled(collector, false);
+                manager.OnMainElementVerifyComplete();
+
+                Assert.False(collector.Enabled);
+            }
+        }
     }
 }
