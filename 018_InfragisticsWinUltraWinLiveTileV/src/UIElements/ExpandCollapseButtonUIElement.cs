@@ -38,8 +38,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.UIElements
         }
 
         /// <summary>
-        /// Reports only Normal or HotTracking. The pressed flag kept in the state field is not
-        /// included.
+        /// Reports Normal, HotTracking and the pressed flag kept in the state field.
         /// </summary>
         internal UIStates State
         {
@@ -48,6 +47,8 @@ namespace Infragistics.Win.UltraWinLiveTileView.UIElements
                 UIStates state = UIStates.Normal;
                 if (this.IsHotTracking)
                     state |= UIStates.HotTracking;
+                if ((this.state & RoleState.Pressed) == RoleState.Pressed)
+                    state |= UIStates.Pressed;
                 return state;
             }
         }
@@ -101,7 +102,7 @@ namespace Infragistics.Win.UltraWinLiveTileView.UIElements
         /// </summary>
         protected override bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
         {
-            // The pressed flag is only stored here and is cleared on mouse up.
+            // The pressed flag is stored here for State and is cleared on mouse up.
             state |= RoleState.Pressed;
             return base.OnMouseDown(e, adjustableArea, ref captureMouseForElement);
         }
