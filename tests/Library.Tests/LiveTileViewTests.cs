@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Infragistics.Win.UltraWinLiveTileView;
 using Xunit;
 
@@ -33,6 +35,22 @@ namespace Library.Tests
             view.IncrementFrame(out animation);
             Assert.Equal(0, view.CurrentFrameIndex);
             Assert.Same(((LiveTileFrameMedium)frames[0]).Content, view.CurrentContent);
+        }
+
+        // A template image whose default alpha is 230, made fully opaque by the user, stays
+        // opaque after it is saved and loaded again.
+        [Fact]
+        public void LiveTileViewKeepsAnExplicitOpaqueImageAlphaThroughSaveAndLoad()
+        {
+            LiveTileTemplateImage image = new TileLargeImageAndTextOverlay03().Image;
+            image.Alpha = 255;
+
+            MemoryStream stream = new MemoryStream();
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Serialize(stream, image);
+            stream.Position = 0;
+
+            Assert.Equal(255, ((LiveTileTemplateImage)formatter.Deserialize(stream)).Alpha);
         }
     }
 }
