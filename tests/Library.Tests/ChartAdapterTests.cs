@@ -95,6 +95,18 @@ namespace Library.Tests
         }
 
         [Fact]
+        public void ScatterSeriesIsBoundToThePrimaryValueAxis()
+        {
+            WorksheetChart chart = CreateChart(ChartType.XYScatter);
+
+            DataChartDescription dataChart = Field<DataChartDescription>(new SpreadsheetChartAdapter().CreateChartUI(chart, new Spreadsheet()), "_chartDescription");
+
+            ScatterSeriesDescription north = (ScatterSeriesDescription)dataChart.Series[0];
+            Assert.Equal("YAxisPrimary", north.YAxisRef);
+            Assert.Contains(dataChart.Axes, a => a.Name == north.YAxisRef);
+        }
+
+        [Fact]
         public void UnsupportedChartTypeIsRefused()
         {
             Assert.False(new SpreadsheetChartAdapter().IsSupported(CreateChart(ChartType.PieOfPie)));
