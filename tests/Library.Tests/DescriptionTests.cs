@@ -66,6 +66,15 @@ namespace Library.Tests
         }
 
         [Fact]
+        public void DataItemsSetThePropertiesTheirClassDeclares()
+        {
+            string code = Generate(CodeGenerationTargetPlatforms.WPF, Chart.Replace("\"Month\": ", "\"month\": "));
+
+            Assert.Contains("public string Month{ get; set; }", code);
+            Assert.Contains("Month = @\"Jan\"", code);
+        }
+
+        [Fact]
         public void EmptyMemberPathIsKeptAsIs()
         {
             string json = Chart.Replace("\"valueMemberPath\": \"Value\"", "\"valueMemberPath\": \"\"");
