@@ -331,6 +331,10 @@ namespace Infragistics.Win.UltraWinRadialMenu {
 			this.ResetBorderStyleOuter();
 			this.ResetCenterButtonAppearance();
 			this.ResetCenterButtonHotTrackAppearance();
+			this.ResetCenterBackButtonAppearance();
+			this.ResetCenterToggleButtonAppearance();
+			this.ResetCenterBackButtonHotTrackAppearance();
+			this.ResetCenterToggleButtonHotTrackAppearance();
 
 			this.ResetColorToolReplaceableColor();
 
