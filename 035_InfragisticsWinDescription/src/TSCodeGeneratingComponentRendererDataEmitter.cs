@@ -388,8 +388,7 @@ namespace Infragistics.Win.Description
                         return "true";
                     }
                 case JsonDictionaryValueType.NumberValue:
-                    // Uses the current culture's number formatting.
-                    return "" + (double)jsonVal.Value;
+                    return ((double)jsonVal.Value).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 case JsonDictionaryValueType.StringValue:
                     // Strings are written as template literals without escaping, so a backtick or
                     // "${" in the data changes the emitted code.
@@ -420,7 +419,7 @@ namespace Infragistics.Win.Description
                         return "true";
                     }
                 case JsonDictionaryValueType.NumberValue:
-                    return "" + (double)jsonVal.Value;
+                    return ((double)jsonVal.Value).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 case JsonDictionaryValueType.StringValue:
                     return "`" + (string)jsonVal.Value + "`";
                 case JsonDictionaryValueType.NullValue:
