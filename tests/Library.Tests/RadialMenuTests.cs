@@ -44,6 +44,21 @@ namespace Library.Tests
             Assert.Null(root.FindToolByKey("justify"));
         }
 
+        // A colour that no well holds still becomes the colour tool's colour, and no well is checked.
+        [Fact]
+        public void ColorToolTakesAColourThatNoWellHolds()
+        {
+            RadialMenuColorTool colorTool = new RadialMenuColorTool("font");
+            RadialMenuColorWellTool red = new RadialMenuColorWellTool(Color.Red);
+            red.Checkable = true;
+            colorTool.Tools.Add(red);
+
+            colorTool.SetColor(Color.FromArgb(12, 34, 56));
+
+            Assert.Equal(Color.FromArgb(12, 34, 56).ToArgb(), colorTool.Color.ToArgb());
+            Assert.False(red.Checked);
+        }
+
         // A tool tree is saved (as the menu's SaveAsXml does, with the SOAP formatter) and read back
         // with its children, their keys, order and parents.
         [Fact]
