@@ -410,10 +410,12 @@ namespace Infragistics.Controls.Charts
                 case "Container":
                     this.OnContainerProvided(msg.NewValue);
                     break;
-                // The cached FontHeight is reset here, so it is measured again for the new font.
+                // The cached font heights are reset here, so they are measured again for the new
+                // font; inner labels use it too while no slice font is set.
                 case "TextStyle":
                     this._font = Infragistics.Portable.FontUtil.ToFontInfo(msg.NewValue.ToString());
                     this.FontHeight = -1.0;
+                    this.FontSliceHeight = -1.0;
                     break;
                 case "OuterLabelTextColor":
                     this.FontBrush = (Brush)msg.NewValue;
