@@ -53,5 +53,23 @@ namespace Library.Tests
 			Assert.True(middle.R > 200 && middle.G < 50 && middle.A > 200, middle.ToString());
 			Assert.Equal(0, badge.GetPixel(17, 15).A);
 		}
+
+		[Fact]
+		public void LegendItemBadgeIsDrawnByATemplateThatOnlyRenders()
+		{
+			bool rendered = false;
+			var series = new StackedLineSeries
+			{
+				LegendItemBadgeTemplate = new DataTemplate { Render = info => rendered = true },
+				SeriesViewer = new XamDataChart(),
+			};
+			var item = new LegendItem();
+			series.CurrentLegendItemContent = item;
+
+			LegendTemplates.DefaultLegendItemRender(new DataTemplateRenderInfo { Data = new DataContext { Series = series }, AvailableWidth = 100, AvailableHeight = 20 });
+
+			Assert.True(rendered);
+			Assert.IsType<Bitmap>(item.Info.GetItem("Badge"));
+		}
 	}
 }
