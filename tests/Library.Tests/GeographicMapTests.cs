@@ -70,6 +70,14 @@ namespace Library.Tests
 			AssertAt(HandPixel(paris, 900, 450, true), early.GetPixelPoint(paris));
 		}
 
+		[Fact]
+		public void WrappedTilingModeWrapsTheBackgroundImagery()
+		{
+			var map = new XamGeographicMap();
+			map.BackgroundTilingMode = MapBackgroundTilingMode.Wrapped;
+			Assert.True(map.BackgroundImagery.IsHorizontalWrappingEnabled);
+		}
+
 		/// <summary>
 		/// Spherical Mercator by hand on a view wider than high: the world is the centred square;
 		/// zoomed to Europe (taller than wide) its latitudes fill the view's height and its middle
