@@ -807,6 +807,8 @@ namespace Infragistics.UltraChart.Resources.Editor
 		/// </summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
+			if( this.Grid == null )
+				return;
 			int pad = 5;
 
 			bool overX = OverX(e.Y);
