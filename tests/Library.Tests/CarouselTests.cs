@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Soap;
+using System.Windows.Forms;
 using Infragistics.Win.UltraWinCarousel;
 using Xunit;
 
@@ -57,6 +58,31 @@ namespace Library.Tests
             Assert.Equal(7, loaded.ItemSlots);
             Assert.Equal(2, loaded.ScalingStops.Count);
             Assert.Equal(0.5f, loaded.ScalingStops[0].Scaling);
+        }
+
+        // A path loaded from XML keeps margins that differ per side, and a stop of a deserialized
+        // path that is moved past another is sorted into place.
+        [Fact]
+        public void LoadedPathKeepsItsMarginAndSortsMovedStops()
+        {
+            CarouselPath path = UltraCarousel.GetPredefinedPath(PredefinedPath.HorizontalLine);
+            path.PathMargin = new Padding(1, 2, 3, 4);
+            path.ScalingStops.Add(0f, 0.5f);
+            path.ScalingStops.Add(0.5f, 1f);
+
+            MemoryStream stream = new MemoryStream();
+            path.SaveAsXml(stream);
+            stream.Position = 0;
+            CarouselPath loaded = new CarouselPath();
+            loaded.LoadFromXml(stream);
+            Assert.Equal(new Padding(1, 2, 3, 4), loaded.PathMargin);
+
+            stream = new MemoryStream();
+            new SoapFormatter().Serialize(stream, path);
+            stream.Position = 0;
+            CarouselPath deserialized = (CarouselPath)new SoapFormatter().Deserialize(stream);
+            deserialized.ScalingStops[0].Percentage = 1f;
+            Assert.Equal(0.5f, deserialized.ScalingStops[0].Percentage);
         }
     }
 }
