@@ -133,7 +133,15 @@ namespace BackgroundMusicSystem.Import
                         }
                         
                     }
-                    Encryption.File.EncryptFile(fromFile, toFile);
+                    try
+                    {
+                        Encryption.File.EncryptFile(fromFile, toFile);
+                    }
+                    catch (Exception exception)
+                    {
+                        _logger.Error(exception);
+                        return;
+                    }
 
                     NonMusicItems.UpsertMessageApi(ImportCategory, import);
 
