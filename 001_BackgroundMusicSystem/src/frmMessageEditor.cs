@@ -787,6 +787,12 @@ namespace BackgroundMusicSystem
 		}
 		public void btnSave_Click(object sender, EventArgs e)
 		{
+			if (!short.TryParse(txtStartTime.Text, out _) || !short.TryParse(txtStartEnd.Text, out _)
+				|| !short.TryParse(txtSeasonalityStart.Text, out _) || !short.TryParse(txtSeasonalityEnd.Text, out _))
+			{
+				MessageBox.Show("Please enter a value in each time of day and seasonality box", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+				return;
+			}
 			string sqlCmd = @"UPDATE messages SET 
 		    Title = @nmTitle,
 			AudioFilename = @nmAudioFilename,
