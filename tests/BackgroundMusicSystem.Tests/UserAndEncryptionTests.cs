@@ -48,6 +48,14 @@ namespace BackgroundMusicSystem.Tests
                     Assert.Equal(100, stream.Read(part, 0, 100));
                     Assert.Equal(bytes.Skip(12345).Take(100), part);
                 }
+                // a shorter download saved over it leaves none of the old bytes behind
+                Assert.True(Encryption.File.SaveStreamToEncryptedFile(new MemoryStream(bytes, 0, 100), encrypted));
+                using (var stream = Encryption.File.OpenFileStream(encrypted))
+                {
+                    var read = new MemoryStream();
+                    stream.CopyTo(read);
+                    Assert.Equal(bytes.Take(100), read.ToArray());
+                }
             }
             finally
             {
