@@ -311,6 +311,24 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
+        public void AnUpdateScheduleChosenFromTheCommonScheduleMenuIsStored()
+        {
+            ZonePlayerTests.AddWorkstationZone(81);
+            string name = "Menu " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            using (var settings = new frmSettings())
+            {
+                settings.Show();
+                settings.ToolStripButtonNewUpdate_Click(null, EventArgs.Empty);
+                int row = settings.IGridUpdateSchedule.Rows.Count - 1;
+                settings.IGridUpdateSchedule.Cells[row, "name"].Value = name;
+                settings.IGridUpdateSchedule_AfterCommitEdit(null, new iGAfterCommitEditEventArgs(row, 1));
+                settings.EveryDayAt3amToolStripMenuItem.PerformClick();
+                Assert.Equal(settings.IGridUpdateSchedule.Cells[row, "Expression"].Value, Query<string>("SELECT Expression FROM updateConfig WHERE Name = @name", new { name }));
+                settings.Close();
+            }
+        }
+
+        [Fact]
         public void TheMixinsGridRefusesAFrequencyOfZeroAndAnEmptyChannel()
         {
             ZonePlayerTests.AddWorkstationZone(82);
