@@ -317,7 +317,7 @@ namespace BackgroundMusicSystem.UI.Utils
         {
             // Same fold as above, with dashStyle as the last term.
             long HashCode =
-                Convert.ToInt64(((color.GetHashCode() << _aConst ^ width.GetHashCode()) << _aConst ^
+                Convert.ToInt64(((Convert.ToInt64(color.GetHashCode()) << _aConst ^ width.GetHashCode()) << _aConst ^
                                  dashStyle.GetHashCode()));
 
             Pen tmpPen;
@@ -586,7 +586,7 @@ namespace BackgroundMusicSystem.UI.Utils
                                                           System.Drawing.Color color1, System.Drawing.Color color2,
                                                           float angle)
         {
-            long HashCode = Convert.ToInt64(((rect.GetHashCode() << _aConst ^
+            long HashCode = Convert.ToInt64(((Convert.ToInt64(rect.GetHashCode()) << _aConst ^
                                               color1.GetHashCode()) << _aConst ^ color2.GetHashCode()) << _aConst ^
                                             angle.GetHashCode());
 
@@ -621,7 +621,7 @@ namespace BackgroundMusicSystem.UI.Utils
             // The final 1-bit shift leaves room for isAngleScalable (0 or 1). This overload shares
             // _linearGradientBrushes with the other three linear-gradient overloads.
             long HashCode =
-                Convert.ToInt64((((rect.GetHashCode() << _aConst ^ color1.GetHashCode()) << _aConst ^
+                Convert.ToInt64((((Convert.ToInt64(rect.GetHashCode()) << _aConst ^ color1.GetHashCode()) << _aConst ^
                                   color2.GetHashCode()) << _aConst ^ angle.GetHashCode()) << 1 ^
                                 isAngleScalable.GetHashCode());
 
@@ -647,7 +647,7 @@ namespace BackgroundMusicSystem.UI.Utils
         public LinearGradientBrush GetLinearGradientBrush(Point point1, Point point2,
                                                           Color color1, Color color2)
         {
-            long HashCode = Convert.ToInt64(((point1.GetHashCode() << _aConst ^
+            long HashCode = Convert.ToInt64(((Convert.ToInt64(point1.GetHashCode()) << _aConst ^
                                               point2.GetHashCode()) << _aConst ^ color1.GetHashCode()) << _aConst ^
                                             color2.GetHashCode());
 
@@ -672,7 +672,7 @@ namespace BackgroundMusicSystem.UI.Utils
         /// <returns></returns>
         public HatchBrush GetHatchBrush(HatchStyle hatchStyle, Color foreColor, Color backColor)
         {
-            long HashCode = Convert.ToInt64((hatchStyle.GetHashCode() << _aConst ^
+            long HashCode = Convert.ToInt64((Convert.ToInt64(hatchStyle.GetHashCode()) << _aConst ^
                                              foreColor.GetHashCode()) << _aConst ^ backColor.GetHashCode());
 
             HatchBrush tmpHatchBrush;
