@@ -1,7 +1,8 @@
 // The content updater (Updater/Updater.cs) against the update server stand-in (stubs/UpdateServer)
 // started here on a folder this test writes: the run the main window schedules from updateConfig,
 // a repeated run, items removed on the server, a zone left out of the schedule sync in the settings
-// screen, a server error, and a schedule name too long for the settings screen.
+// screen, a server error, a schedule the updater cannot read, and a schedule name too long for the
+// settings screen.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -343,6 +344,15 @@ namespace BackgroundMusicSystem.Tests
             Assert.Empty(Query<Guid>("SELECT ID FROM messages WHERE ID IN @ids", new { ids = new[] { message1, message2 } }));
             // The other parts of the run still arrive.
             Assert.Equal(2, Query<int>("SELECT COUNT(*) FROM songs WHERE Id IN @ids", new { ids = new[] { song1, song2 } }).Single());
+        }
+
+        [Fact]
+        public void AScheduleTheUpdaterCannotReadEndsTheRunCleanly()
+        {
+            // A start time that is not a number.
+            Serve("Schedule", new[] { new { scheduleID = schedule, fk_setID = channel, fk_wheelID = wheel, zone = zoneNumber, day_of_week = 1, hhmm = "eight" } });
+            RunUpdate();
+            Assert.Empty(Query<Guid>("SELECT Id FROM schedule WHERE Id = @schedule", new { schedule }));
         }
     }
 }
