@@ -7,8 +7,8 @@ using Xunit;
 namespace iGridLib.Tests
 {
 	/// <summary>
-	/// Painting, scrolling, merged cells and the tree (issue 12); sorting, grouping, the layout
-	/// text and column sizing (issue 14).
+	/// Painting, scrolling, merged cells and the tree; sorting, grouping, the layout
+	/// text and column sizing.
 	/// </summary>
 	public class PaintSortLayoutTests
 	{
