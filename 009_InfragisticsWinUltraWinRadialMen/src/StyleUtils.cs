@@ -410,15 +410,15 @@ namespace Infragistics.Win.UltraWinRadialMenu
 
 		internal static string[] GetSortedRoleNamesForCaching()
 		{
-			// The literal 5 matches ROLES_STEP. The result is indexed by the Role value, so the
+			// The result is indexed by the Role value, so the
 			// position in ROLES does not matter. When a Role appears twice, the first name wins,
 			// and out-of-range values are dropped.
-			string[] names = new string[StyleUtils.ROLES.Length / 5];
+			string[] names = new string[StyleUtils.ROLES.Length / StyleUtils.ROLES_STEP];
 
-			for (int i = 0; i < StyleUtils.ROLES.Length; i += 5)
+			for (int i = 0; i < StyleUtils.ROLES.Length; i += StyleUtils.ROLES_STEP)
 			{
 				StyleUtils.Role role = (StyleUtils.Role)ROLES[i];
-				string roleName = (string)ROLES[i + 1];
+				string roleName = (string)ROLES[i + StyleUtils.ROLES_ROLE_NAME];
 				int index = (int)role;
 
 				// A slot stays null when no record carries its Role value.
