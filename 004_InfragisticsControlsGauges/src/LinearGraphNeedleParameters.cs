@@ -8,11 +8,8 @@ namespace Infragistics.Controls.Gauges
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	internal class LinearGraphNeedleParameters : INotifyPropertyChanged
 	{
-		/// <summary>
-		/// OuterExtent is stored in _minExtent and InnerExtent in _maxExtent.
-		/// </summary>
-		private double _minExtent = double.NaN;
-		private double _maxExtent = double.NaN;
+		private double _outerExtent = double.NaN;
+		private double _innerExtent = double.NaN;
 		private double _innerBaseWidth = double.NaN;
 		private double _outerBaseWidth = double.NaN;
 		private double _innerPointWidth = double.NaN;
@@ -30,14 +27,14 @@ namespace Infragistics.Controls.Gauges
 
 		public double OuterExtent
 		{
-			get { return _minExtent; }
+			get { return _outerExtent; }
 			set
 			{
 				// Because NaN != NaN is always true, setting NaN over NaN still raises
 				// PropertyChanged.
-				if (_minExtent != value)
+				if (_outerExtent != value)
 				{
-					_minExtent = value;
+					_outerExtent = value;
 					this.OnPropertyChanged("OuterExtent");
 				}
 			}
@@ -45,12 +42,12 @@ namespace Infragistics.Controls.Gauges
 
 		public double InnerExtent
 		{
-			get { return _maxExtent; }
+			get { return _innerExtent; }
 			set
 			{
-				if (_maxExtent != value)
+				if (_innerExtent != value)
 				{
-					_maxExtent = value;
+					_innerExtent = value;
 					this.OnPropertyChanged("InnerExtent");
 				}
 			}
