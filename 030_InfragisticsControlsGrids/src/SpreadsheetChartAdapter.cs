@@ -1994,17 +1994,17 @@ namespace Infragistics.Controls.Grids
                 Func<bool> isLegendPositionBefore = () => { return legendPosition == LegendPosition.Left; };
                 Func<bool> isLegendPositionAfter = () => { return legendPosition == LegendPosition.Right || legendPosition == LegendPosition.TopRight; };
 
-                Func<bool> normalizeLegend = () => { return legendPosition == LegendPosition.Top; };
-                Func<bool> normalizeLegend2 = () => { return legendPosition == LegendPosition.Bottom; };
+                Func<bool> isLegendPositionTop = () => { return legendPosition == LegendPosition.Top; };
+                Func<bool> isLegendPositionBottom = () => { return legendPosition == LegendPosition.Bottom; };
                 
                 // Top is remapped to Left and Bottom to Right. The lambdas read legendPosition
-                // when called, so after this remap both normalize checks below are false and the
+                // when called, so after this remap the Top and Bottom checks below are false and the
                 // legend ends up in a side column.
-                if (normalizeLegend() == true)
+                if (isLegendPositionTop() == true)
                 {
                     legendPosition = LegendPosition.Left;
                 }
-                else if (normalizeLegend2() == true)
+                else if (isLegendPositionBottom() == true)
                 {
                     legendPosition = LegendPosition.Right;
                 }
@@ -2017,7 +2017,7 @@ namespace Infragistics.Controls.Grids
                 rowLengths.Add(RowColLength.Auto);
                 legendRowCount++;
 
-                if (normalizeLegend() == true && this.HasLegend && isOverlayLegend == false)
+                if (isLegendPositionTop() == true && this.HasLegend && isOverlayLegend == false)
                 {
                     rowLengths.Add(RowColLength.Auto);
                     legendRowCount++;
@@ -2026,7 +2026,7 @@ namespace Infragistics.Controls.Grids
                 // The star row gives the chart area all remaining height.
                 rowLengths.Add(new RowColLength(1, RowColUnitType.Star));
 
-                if(normalizeLegend2() == true && this.HasLegend == true && isOverlayLegend == false)
+                if(isLegendPositionBottom() == true && this.HasLegend == true && isOverlayLegend == false)
                 {
                     rowLengths.Add(RowColLength.Auto);
                 }
