@@ -50,7 +50,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
 			// The loop steps through the flag values 1 and 2 by doubling, giving exactly two
 			// components; a new flag needs this bound raised to its value.
-			for (int i = 1; i <= 2; i = i<<1)
+			for (int i = 1; i <= (int)StyleUtils.ComponentType.TabStripControl; i = i<<1)
 				components.Add( CreateComponentRoleDef( (StyleUtils.ComponentType) i ) );
                 
 			// ToArray with the element type gives a typed array that the cast accepts.
