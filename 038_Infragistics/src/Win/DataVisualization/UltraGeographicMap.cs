@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Linq;
-using Windows = System.Windows;
 using System.IO;
 using System.Runtime.Versioning;
 using System.Security.Permissions;
