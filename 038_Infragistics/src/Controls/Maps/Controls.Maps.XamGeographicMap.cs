@@ -624,22 +624,22 @@ namespace Infragistics.Controls.Maps {
                 // A zero-sized viewport would unscale to meaningless values, so the previous peg
                 // is kept.
                 if (!this.ViewportRect.IsEmpty && this.ViewportRect.Width > 0 && this.ViewportRect.Height > 0) {
-                    // Despite its name this is the viewport centre in pixels when
-                    // MaintainCenterPosition is set; otherwise the top-left corner is pegged.
-                    var topLeftPixel = this.ViewportRect.Left + (this.ViewportRect.Width / 2);
-                    var topRightPixel = this.ViewportRect.Top + (this.ViewportRect.Height / 2);
-                    var topLeftGeo = XAxis.UnscaleValue(topLeftPixel);
-                    var topRightGeo = YAxis.UnscaleValue(topRightPixel);
-                    _geographicPeg = new Infragistics.Portable.Point(topLeftGeo, topRightGeo);
+                    // The viewport centre is pegged when MaintainCenterPosition is set; otherwise the
+                    // top-left corner is pegged.
+                    var pegPixelX = this.ViewportRect.Left + (this.ViewportRect.Width / 2);
+                    var pegPixelY = this.ViewportRect.Top + (this.ViewportRect.Height / 2);
+                    var pegGeoX = XAxis.UnscaleValue(pegPixelX);
+                    var pegGeoY = YAxis.UnscaleValue(pegPixelY);
+                    _geographicPeg = new Infragistics.Portable.Point(pegGeoX, pegGeoY);
                 }
             }
             else {
                 if (!this.ViewportRect.IsEmpty && this.ViewportRect.Width > 0 && this.ViewportRect.Height > 0) {
-                    var topLeftPixel = this.ViewportRect.Left;
-                    var topRightPixel = this.ViewportRect.Top;
-                    var topLeftGeo = XAxis.UnscaleValue(topLeftPixel);
-                    var topRightGeo = YAxis.UnscaleValue(topRightPixel);
-                    _geographicPeg = new Infragistics.Portable.Point(topLeftGeo, topRightGeo);
+                    var pegPixelX = this.ViewportRect.Left;
+                    var pegPixelY = this.ViewportRect.Top;
+                    var pegGeoX = XAxis.UnscaleValue(pegPixelX);
+                    var pegGeoY = YAxis.UnscaleValue(pegPixelY);
+                    _geographicPeg = new Infragistics.Portable.Point(pegGeoX, pegGeoY);
                 }
             }
         }
@@ -651,9 +651,9 @@ namespace Infragistics.Controls.Maps {
             if (Double.IsNaN(_geographicPeg.X) || Double.IsNaN(_geographicPeg.Y)) {
                 UpdateGeographicPeg();
             }
-            var topLeftGeo = _geographicPeg.X;
-            var topRightGeo = _geographicPeg.Y;
-            if (!double.IsNaN(topLeftGeo) && !double.IsNaN(topRightGeo)) {
+            var pegGeoX = _geographicPeg.X;
+            var pegGeoY = _geographicPeg.Y;
+            if (!double.IsNaN(pegGeoX) && !double.IsNaN(pegGeoY)) {
                 var left = this.ActualWindowRect.Left;
                 var top = this.ActualWindowRect.Top;
                 var width = this.ActualWindowRect.Width;
@@ -663,7 +663,7 @@ namespace Infragistics.Controls.Maps {
                 if (!(width > this._scaleTilesetRect.Width)) {
                     var windowLeft = new Infragistics.Controls.Charts.ScalerParams(XamGeographicMap._unitRect, this.ViewportRect, this.XAxis.IsInverted);
                     windowLeft.EffectiveViewportRect = this.EffectiveViewport;
-                    var leftCalcLeftPixel = this.XAxis.GetScaledValue(topLeftGeo, windowLeft);
+                    var leftCalcLeftPixel = this.XAxis.GetScaledValue(pegGeoX, windowLeft);
                     if (ResizeBehavior == MapResizeBehavior.MaintainCenterPosition) {
                         // The peg's full-zoom pixel position divided by viewport width is its
                         // window fraction; subtracting half the width centres the window on it.
@@ -685,7 +685,7 @@ namespace Infragistics.Controls.Maps {
                 if (!(height > this._scaleTilesetRect.Height)) {
                     var windowTop = new Infragistics.Controls.Charts.ScalerParams(XamGeographicMap._unitRect, this.ViewportRect, this.YAxis.IsInverted);
                     windowTop.EffectiveViewportRect = this.EffectiveViewport;
-                    var topCalcToplPixel = this.YAxis.GetScaledValue(topRightGeo, windowTop);
+                    var topCalcToplPixel = this.YAxis.GetScaledValue(pegGeoY, windowTop);
                     if (ResizeBehavior == MapResizeBehavior.MaintainCenterPosition) {
                         top = (topCalcToplPixel / this.ViewportRect.Height) - (height / 2);
                     }
