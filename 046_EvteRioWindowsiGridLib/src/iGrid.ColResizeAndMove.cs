@@ -231,7 +231,7 @@ namespace EvteRio.Windows.iGridLib
                 DrawVResizeLine(resizeData.LastRight);
                 if (apply)
                 {
-                    // Moving the mouse to the right gives a negative value here. In right-to-left
+                    // Moving the mouse to the right gives a positive value here. In right-to-left
                     // layout the sign is flipped, because a header grows toward the left there.
                     int delta = resizeData.OldX - fMouseData.MousePos.X;
                     if (RightToLeft == RightToLeft.Yes)
