@@ -283,7 +283,7 @@ namespace EvteRio.Windows.iGridLib
         bool CanResizeAtLeastOneCol(int colOrder, int colCount)
         {
             bool allowSizing = false;
-            int numCols = 0;
+            int colsWidth = 0;
             for (int i = colOrder + colCount - 1; i >= colOrder; --i)
             {
                 int colIdx = fColIdxFromOrd[i];
@@ -292,9 +292,7 @@ namespace EvteRio.Windows.iGridLib
                 {
                     if (colData.AllowSizing)
                         allowSizing = true;
-                    // Despite its name, numCols holds the summed pixel width of the visible
-                    // columns, which is used as the right edge below.
-                    numCols += colData.Width;
+                    colsWidth += colData.Width;
                 }
             }
 
@@ -307,8 +305,8 @@ namespace EvteRio.Windows.iGridLib
                 // range.
                 int x = ColToX(colOrder + (RightToLeft == RightToLeft.Yes ? colCount - 1 : 0), false, out dummy);
                 int maxWidth, minWidth;
-                GetColsMinMaxWidth(colOrder, colCount, x, x + numCols, true, true, out minWidth, out maxWidth);
-                if (maxWidth < minWidth)
+                GetColsMinMaxWidth(colOrder, colCount, x, x + colsWidth, true, true, out maxWidth, out minWidth);
+                if (minWidth < maxWidth)
                     allowSizing = true;
             }
             return allowSizing;
