@@ -23,7 +23,7 @@ namespace EvteRio.Windows.iGridLib {
         }
 
         private void DoRequestCellElemControlToolTipText(int rowIndex, int colIndex, iGElemControl elemControl, ref string text) {
-            // Internal column indices start at 1, so the event receives colIndex - 1. The same
+            // Internal column 0 is the row text column, so the event receives colIndex - 1. The same
             // conversion is used by every Do method below. After the handlers run, the text they
             // set is copied back through the ref parameter.
             iGRequestElemControlToolTipTextEventArgs e = new iGRequestElemControlToolTipTextEventArgs(rowIndex, colIndex - 1, elemControl, text);
