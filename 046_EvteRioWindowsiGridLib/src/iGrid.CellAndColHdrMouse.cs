@@ -1008,8 +1008,8 @@ namespace EvteRio.Windows.iGridLib
         private void BeginColResize()
         {
             int[] oldWidths;
-            int maxCount;
-            GetDataForSetColsWidths(fMouseData.ColOrder, fMouseData.ColCount, out maxCount, out oldWidths);
+            int visibleAllowResizeCount;
+            GetDataForSetColsWidths(fMouseData.ColOrder, fMouseData.ColCount, out visibleAllowResizeCount, out oldWidths);
             DoColWidthStartChange(GetWidthFromWidths(fMouseData.ColOrder, fMouseData.ColCount));
             
             if (fMouseData.IsEmpty)
@@ -1051,7 +1051,7 @@ namespace EvteRio.Windows.iGridLib
             }
             GetColsMinMaxWidth(fMouseData.ColOrder, fMouseData.ColCount, x, x + cbw, true, true, out maxW, out minW);
             fMouseData.Tag = new iGColResizeData(oldWidths, 0, fMouseData.MousePos.X, resizeLineX, 
-                maxCount, minW, maxW, x, cbw);
+                visibleAllowResizeCount, minW, maxW, x, cbw);
             
             if (!fImmediateColResizing)
             {
