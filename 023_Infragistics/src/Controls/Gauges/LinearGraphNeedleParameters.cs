@@ -12,12 +12,8 @@ namespace Infragistics.Controls.Gauges
     internal class LinearGraphNeedleParameters : INotifyPropertyChanged
     {
         #region Members
-        /// <summary>
-        /// OuterExtent is stored in _minExtent and InnerExtent in _maxExtent. The field names do
-        /// not match the properties.
-        /// </summary>
-        private double _minExtent = double.NaN;
-        private double _maxExtent = double.NaN;
+        private double _outerExtent = double.NaN;
+        private double _innerExtent = double.NaN;
         private double _innerBaseWidth = double.NaN;
         private double _outerBaseWidth = double.NaN;
         private double _innerPointWidth = double.NaN;
@@ -46,14 +42,14 @@ namespace Infragistics.Controls.Gauges
         /// </summary>
         public double OuterExtent
         {
-            get { return _minExtent; }
+            get { return _outerExtent; }
             set
             {
                 // Equality guard: an event is raised only on a real change. A NaN value never
                 // compares equal, so setting NaN again still raises the event.
-                if (_minExtent != value)
+                if (_outerExtent != value)
                 {
-                    _minExtent = value;
+                    _outerExtent = value;
                     OnPropertyChanged("OuterExtent");
                 }
             }
@@ -63,12 +59,12 @@ namespace Infragistics.Controls.Gauges
         /// </summary>
         public double InnerExtent
         {
-            get { return _maxExtent; }
+            get { return _innerExtent; }
             set
             {
-                if (_maxExtent != value)
+                if (_innerExtent != value)
                 {
-                    _maxExtent = value;
+                    _innerExtent = value;
                     OnPropertyChanged("InnerExtent");
                 }
             }
