@@ -366,12 +366,12 @@ namespace BackgroundMusicSystem.Zone_Player
                 _currentChanelId = schedule.fk_channel_Id.Value;
                 _logger.Debug("Playlist Scheduler: Creating a schedule for channel {0}, scheduling 10 items", _currentChanelId);
                 // Positions run from 1 to 10.
-                for (int param = 0; param <= 9; param++)
+                for (int i = 0; i <= 9; i++)
                 {
                     var spoke = new WheelSpoke
                     {
                         fk_channel_id = _currentChanelId,
-                        Position = param + 1
+                        Position = i + 1
                     };
                     _playlist.Add(spoke);
                 }
@@ -399,7 +399,7 @@ namespace BackgroundMusicSystem.Zone_Player
             {
                 _logger.Debug("Playlist Scheduler: Creating a schedule for channel {0}, scheduling 10 items", channel);
                 _currentChanelId = channel;
-                for (int param = 0; param <= 9; param++)
+                for (int i = 0; i <= 9; i++)
                 {
                     var spoke = new WheelSpoke
                     {
@@ -448,28 +448,28 @@ namespace BackgroundMusicSystem.Zone_Player
                 lastMixinId = activeMixin.id;
             }
 
-            foreach (BackgroundMusicSystem.Database.Model.WheelSpoke dublin in _playlist)
+            foreach (BackgroundMusicSystem.Database.Model.WheelSpoke spoke in _playlist)
             {
                 mixinPosition ++;
 
                 // An existing drop-in resets the count, so spacing is measured from the last
                 // drop-in, whether it was just placed or already there.
-                if (dublin.isDropIn)
+                if (spoke.isDropIn)
                 {
                     mixinPosition = 0;
                     continue;
                 }
-                if (!dublin.isScheduled)
+                if (!spoke.isScheduled)
                 {
                     // If we got here then our item selected by the wheel is NOT SCHEDULED, so we can use the mixin here
-                    if (dublin.fk_message_categories_id == null)
+                    if (spoke.fk_message_categories_id == null)
                     {
                         // If we got here then our item selected by the wheel is NOT SCHEDULED, and is NOT A MESSAGE, so we can use the mixin here
                         if (mixinPosition > activeMixin.interval)
                         {
                             // If we got here then the position of our schduled events within the zone is great enough for us to deem a mixin as scheduled
-                            dublin.fk_channel_id = activeMixin.fk_channel_id;
-                            dublin.isDropIn = true;
+                            spoke.fk_channel_id = activeMixin.fk_channel_id;
+                            spoke.isDropIn = true;
                             mixinPosition = 0;
                         }
                     }
