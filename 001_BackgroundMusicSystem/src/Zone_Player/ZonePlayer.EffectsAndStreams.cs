@@ -84,26 +84,26 @@ namespace BackgroundMusicSystem.Zone_Player
 
             // The user pointer carries the player slot index (0 or 1), not a BASS handle; every
             // per-slot array here is indexed by it.
-            var hndl = user.ToInt32();
+            var slot = user.ToInt32();
 
             // Free the pinned memory pointer if it hasn't already been done
-            if (_gcHandles[hndl].IsAllocated)
+            if (_gcHandles[slot].IsAllocated)
             {
                 _logger.Debug("Zone {0}, Free pinned memory pointer for channel {1}", ZoneId, channel);
 
-                _gcHandles[hndl].Free();
+                _gcHandles[slot].Free();
             }
 
-            if ((_brickwallLimiter[hndl] != null) && _brickwallLimiter[hndl].IsAssigned)
+            if ((_brickwallLimiter[slot] != null) && _brickwallLimiter[slot].IsAssigned)
             {
-                _brickwallLimiter[hndl].Stop();
+                _brickwallLimiter[slot].Stop();
             }
-            if ((_softSaturation[hndl] != null) && _softSaturation[hndl].IsAssigned)
+            if ((_softSaturation[slot] != null) && _softSaturation[slot].IsAssigned)
             {
-                _softSaturation[hndl].Stop();
+                _softSaturation[slot].Stop();
             }
             // Zero marks the slot as empty, so later code treats it as having no live channel.
-            _audioChannelHandle[hndl] = 0;
+            _audioChannelHandle[slot] = 0;
 
             // AGC effects are keyed by channel handle, so the entry is dropped to keep a reused
             // handle value from finding a stale effect.
