@@ -438,11 +438,7 @@ namespace BackgroundMusicSystem.Zone_Player
 
         private int GetValidAudioHandle(int index, string filename)
         {
-            var chan = 0;
-
-            chan = Properties.Settings.Default.Buffer_Audio_To_Memory ? GetMemoryStream(index, filename) : GetFileStream(index, filename);
-
-            return chan;
+            return Properties.Settings.Default.Buffer_Audio_To_Memory ? GetMemoryStream(index, filename) : GetFileStream(index, filename);
         }
 
         private int GetMemoryStream(int index, string filename)
