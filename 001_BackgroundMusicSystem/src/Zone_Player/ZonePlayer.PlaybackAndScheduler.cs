@@ -192,7 +192,7 @@ namespace BackgroundMusicSystem.Zone_Player
                 _brickwallLimiter[_playerHandleIndex].Start();
             }
 
-            long durationInMilliseconds = 0;
+            long mixerPlayPosition = 0;
             // _exactHandle being non-zero changes how the item enters the mix. A message gets a
             // mixer start delay sized to ExactTimeRemaining(), in the mixer's bytes. A song instead
             // gets volume automation.
@@ -200,7 +200,7 @@ namespace BackgroundMusicSystem.Zone_Player
             {
                 if (nextPlaylistItem.songID == null)
                 {
-                    durationInMilliseconds = Bass.BASS_ChannelSeconds2Bytes(_outputMixerHandle, ExactTimeRemaining());
+                    mixerPlayPosition = Bass.BASS_ChannelSeconds2Bytes(_outputMixerHandle, ExactTimeRemaining());
                 }
                 else
                 {
@@ -213,7 +213,7 @@ namespace BackgroundMusicSystem.Zone_Player
             // when it ends, which fires the FREE sync set below.
             if (BassMix.BASS_Mixer_StreamAddChannelEx(_outputMixerHandle, handle,
                 BASSFlag.BASS_STREAM_AUTOFREE | BASSFlag.BASS_MIXER_PAUSE | BASSFlag.BASS_MIXER_BUFFER | BASSFlag.BASS_MIXER_DOWNMIX,
-                durationInMilliseconds, 0))
+                mixerPlayPosition, 0))
             {
                 _currentPlaylistItem = nextPlaylistItem;
                 long length = Bass.BASS_ChannelGetLength(handle);
