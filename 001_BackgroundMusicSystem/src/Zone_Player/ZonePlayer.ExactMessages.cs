@@ -99,7 +99,7 @@ namespace BackgroundMusicSystem.Zone_Player
                 var removePositions = new List<int>();
                 for (var i = 0; i <= _playlist.Count - 1; i++)
                     if (_playlist[i].AudioFilename.Equals(filename))
-                        removePositions.Add(Convert.ToInt32(i));
+                        removePositions.Add(i);
 
                 // Remove from the end so earlier removals don't shift later positions
                 removePositions.Reverse();
@@ -436,7 +436,7 @@ namespace BackgroundMusicSystem.Zone_Player
             };
 
             e.Graphics.DrawString(_standbyString,
-                new Font("Segue UI", ToSingle(14.5f), FontStyle.Bold),
+                new Font("Segue UI", 14.5f, FontStyle.Bold),
                 new SolidBrush(Color.White),
                 e.Graphics.ClipBounds, stringFormat);
         }

@@ -188,7 +188,7 @@ namespace BackgroundMusicSystem.Zone_Player
                 if (_brickwallLimiter[_playerHandleIndex] == null)
                     _brickwallLimiter[_playerHandleIndex] = new BrickwallLimiter(handle, 5);
                 _brickwallLimiter[_playerHandleIndex].ChannelHandle = handle;
-                _brickwallLimiter[_playerHandleIndex].Threshold = (double)categoryLevelOffset;
+                _brickwallLimiter[_playerHandleIndex].Threshold = categoryLevelOffset;
                 _brickwallLimiter[_playerHandleIndex].Start();
             }
 

@@ -701,7 +701,7 @@ namespace BackgroundMusicSystem.Zone_Player
               Utils.FixTimespan(i.EstimatedStartTime.TimeOfDay.TotalSeconds, "HHMMSS");
             IGridPlaylist.Cells[x, "Title"].Value = i.Title;
             IGridPlaylist.Cells[x, "Artists"].Value =
-              string.Join("/", Array.FindAll(artists, s => !string.IsNullOrEmpty(Convert.ToString(s))));
+              string.Join("/", Array.FindAll(artists, s => !string.IsNullOrEmpty(s)));
 
             if ((i.Characteristics is not null) && i.Characteristics.Any())
             {
