@@ -225,6 +225,9 @@ namespace Infragistics.Win.UltraWinLiveTileView
                         // requests come back here.
                         this.image.Initialize(this);
                         break;
+                    case "Tag":
+                        this.DeserializeTag(entry);
+                        break;
                 }
             }
         }
@@ -242,6 +245,9 @@ namespace Infragistics.Win.UltraWinLiveTileView
 
             if (this.ShouldSerializeImage())
                 Utils.SerializeProperty(info, "Image", this.image);
+
+            if (this.ShouldSerializeTag())
+                this.SerializeTag(info);
         }
 
         [SuppressMessage("Microsoft.Security", "CA2123:OverrideLinkDemandsShouldBeIdenticalToBase")]

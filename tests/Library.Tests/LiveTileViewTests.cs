@@ -52,5 +52,21 @@ namespace Library.Tests
 
             Assert.Equal(255, ((LiveTileTemplateImage)formatter.Deserialize(stream)).Alpha);
         }
+
+        // A static tile's view whose Tag is set counts as state to save, and has its Tag again
+        // after it is saved and loaded.
+        [Fact]
+        public void StaticTileViewKeepsItsTagThroughSaveAndLoad()
+        {
+            StaticTileView view = new StaticTileView();
+            view.Tag = "pinned";
+
+            MemoryStream stream = new MemoryStream();
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Serialize(stream, view);
+            stream.Position = 0;
+
+            Assert.Equal("pinned", ((StaticTileView)formatter.Deserialize(stream)).Tag);
+        }
     }
 }
