@@ -270,9 +270,10 @@ namespace Infragistics.Win.UltraWinLiveTileView
                 switch (entry.Name)
                 {
                     case "Image":
-                        // The image is read without an owner and is not re-attached here, unlike
+                        // The image is read without an owner and is re-attached to this logo, as
                         // in MultiResolutionTileImageSet.
                         this.image = Utils.DeserializeProperty(entry, typeof(TileImage), null) as TileImage;
+                        this.image.Initialize(this);
                         break;
                     case "ShortName":
                         this.shortName = Utils.DeserializeProperty(entry, typeof(string), null) as string;
