@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,6 +57,16 @@ namespace Library.Tests
 			finally
 			{
 				File.Delete(preset);
+			}
+		}
+
+		[Fact]
+		public void LayoutEditorOpensOnAGauge()
+		{
+			Type editor = typeof(UltraGaugeWizardForm2).Assembly.GetType("Infragistics.UltraGauge.Design.GaugeLayoutEditor");
+			using (Control layout = (Control)Activator.CreateInstance(editor, new object[] { new RadialGauge() }))
+			{
+				Assert.Equal(1, layout.Controls.Count);
 			}
 		}
 	}

@@ -71,10 +71,17 @@ namespace Infragistics.UltraGauge.Design
 		/// </summary>
 		private void InitializeComponent()
 		{
+            this.rectangleEditor = new RectangleEditor();
             this.SuspendLayout();
+            // 
+            // rectangleEditor
+            // 
+            this.rectangleEditor.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.rectangleEditor.Name = "rectangleEditor";
             // 
             // GaugeLayoutEditor
             // 
+            this.Controls.Add(this.rectangleEditor);
             this.Name = "GaugeLayoutEditor";
             this.ResumeLayout(false);
 
