@@ -89,6 +89,16 @@ namespace Library.Tests
 		}
 
 		[Fact]
+		public void RadialLabelsFollowLabelFormat()
+		{
+			var gauge = new XamRadialGauge { MinimumValue = 0, MaximumValue = 100, Interval = 25, LabelFormat = "{0:000} {1}", LabelFormatSpecifiers = new object[] { "km" } };
+			Show(gauge.ProvideContainer, gauge.Flush, 300, 300);
+
+			var labels = gauge.ExportVisualData().ScaleLabels.Select(l => l.LabelValue).ToList();
+			Assert.Equal(new[] { "000 km", "025 km", "050 km", "075 km", "100 km" }, labels);
+		}
+
+		[Fact]
 		public void GetValueForPointIsTheInverseOfTheNeedlePosition()
 		{
 			var radial = new XamRadialGauge { MinimumValue = -50, MaximumValue = 50, Value = 10 };

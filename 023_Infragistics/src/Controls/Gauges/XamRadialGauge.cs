@@ -3648,13 +3648,16 @@ namespace Infragistics.Controls.Gauges
                 eventArgs.Value = atValue;
                 var defaultValue = atValue;
                 // Without a LabelFormat, the default text is rounded to two decimals. For example,
-                // 33.333333 becomes 33.33, which hides float noise from the stepping loop.
+                // 33.333333 becomes 33.33, which hides float noise from the stepping loop. With
+                // one, the formatter built from it gives the text.
                 if (this.BindingFormatter == null)
                 {
                     defaultValue = System.Math.Round(atValue * 100.0) / 100.0;
                 }
                 
                 eventArgs.Label = defaultValue.ToString();
+                if (this.BindingFormatter != null)
+                    eventArgs.Label = this.BindingFormatter.Format(atValue);
                 // FormatLabel may replace Label. Whatever text it leaves is what gets measured and
                 // shown.
                 if (this.FormatLabel != null)
