@@ -3465,8 +3465,8 @@ namespace Infragistics.Win.DataVisualization
 		private bool SyncImmediately
 		{
 			// Collections created while this is false are not synced on creation and must be
-			// synced in EndInit.
-			get { return !this.isInitializing; }
+			// synced in EndInit. Only design-time initialization defers.
+			get { return !this.isInitializing || !this.IsDesignMode; }
 		}
 		#endregion Internal Properties
 		#endregion Properties
@@ -3509,8 +3509,9 @@ namespace Infragistics.Win.DataVisualization
 		#region ISupportInitialize Members
 
 		/// <summary>
-		/// While this flag is set, SyncImmediately is false. RangeBrushes and RangeOutlines created
-		/// in this window are queued in brushesToSync rather than synced as they are created.
+		/// While this flag is set in design mode, SyncImmediately is false. RangeBrushes and
+		/// RangeOutlines created in this window are queued in brushesToSync rather than synced as
+		/// they are created.
 		/// </summary>
 		void ISupportInitialize.BeginInit()
 		{
@@ -3520,7 +3521,7 @@ namespace Infragistics.Win.DataVisualization
 		/// <summary>
 		/// The flag is cleared before syncing, so any collection created from here on is built with
 		/// SyncImmediately true. Tracked collections are synced only in design mode; at run time
-		/// they stay as they were built.
+		/// none are tracked, as they sync as they are built.
 		/// </summary>
 		void ISupportInitialize.EndInit()
 		{

@@ -2073,7 +2073,7 @@ namespace Infragistics.Win.DataVisualization
         /// <summary>
         /// Collections created while this is false defer their brush sync until EndInit.
         /// </summary>
-        private bool SyncImmediately => !this.isInitializing;
+        private bool SyncImmediately => !this.isInitializing || !this.IsDesignMode;
 
         #endregion Backing Field Properties
 
@@ -2193,12 +2193,12 @@ namespace Infragistics.Win.DataVisualization
                 if (this.rangeBrushes == null)
                 {
                     // The wrapper is built around the implementation's current collection.
-                    // SyncImmediately is false between BeginInit and EndInit.
+                    // SyncImmediately is false between BeginInit and EndInit in design mode.
                     this.rangeBrushes = new BrushCollection(this.Implementation.RangeBrushes, this.SyncImmediately);
-                    // While initializing, the collection is created without immediate sync and is
-                    // queued in brushesToSync so EndInit can sync it later. brushesToSync is
-                    // created in OnCreateImplementation, so it exists before any designer
-                    // BeginInit.
+                    // While initializing in design mode, the collection is created without
+                    // immediate sync and is queued in brushesToSync so EndInit can sync it later.
+                    // brushesToSync is created in OnCreateImplementation, so it exists before any
+                    // designer BeginInit.
                     if (!this.SyncImmediately)
                         this.brushesToSync.Add(this.rangeBrushes);
                 }
@@ -2262,8 +2262,8 @@ namespace Infragistics.Win.DataVisualization
                 if (this.rangeOutlines == null)
                 {
                     this.rangeOutlines = new BrushCollection(this.Implementation.RangeOutlines, this.SyncImmediately);
-                    // Same deferral as RangeBrushes: while initializing, the outlines collection
-                    // is queued so that EndInit can sync it.
+                    // Same deferral as RangeBrushes: while initializing in design mode, the outlines
+                    // collection is queued so that EndInit can sync it.
                     if (!this.SyncImmediately)
                         this.brushesToSync.Add(this.rangeOutlines);
                 }

@@ -40,8 +40,8 @@ namespace Infragistics.Win.DataVisualization
 		#endregion // Static Fields
 
 		/// <summary>
-		/// Set by BeginInit and cleared by EndInit; while true, brush collections are created
-		/// without immediate sync and queued in brushesToSync.
+		/// Set by BeginInit and cleared by EndInit; while true in design mode, brush collections are
+		/// created without immediate sync and queued in brushesToSync.
 		/// </summary>
 		private bool isInitializing;
 		private RadialGaugeRangeCollection ranges;
@@ -460,13 +460,13 @@ namespace Infragistics.Win.DataVisualization
 
 		#region SyncImmediately
 
-		// While initializing, brush collections are queued in brushesToSync; once EndInit runs
-		// and design mode is known, the queued collections are converted to actual brushes.
+		// While initializing in design mode, brush collections are queued in brushesToSync; once
+		// EndInit runs, the queued collections are converted to actual brushes.
 
 		private bool SyncImmediately
 		{
-			// False only between BeginInit and EndInit.
-			get { return !this.isInitializing; }
+			// False only between BeginInit and EndInit in design mode.
+			get { return !this.isInitializing || !this.IsDesignMode; }
 		}
 
 		#endregion // SyncImmediately
@@ -572,8 +572,8 @@ namespace Infragistics.Win.DataVisualization
 			// than being queued.
 			this.isInitializing = false;
 
-			// Queued collections are synced here only in design mode; at run time they stay queued
-			// until read through their own public members.
+			// Queued collections are synced here only in design mode; at run time none are queued,
+			// as they sync through their own public members.
 			if (this.IsDesignMode)
 			{
 				// Convert list of brushes to sync to actual brushes for design time only. At run
