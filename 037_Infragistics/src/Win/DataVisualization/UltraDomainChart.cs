@@ -3856,6 +3856,12 @@ namespace Infragistics.Win.DataVisualization
 			}
 		}
 
+		private void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args) 
+		{
+			// The inner chart names the property; the event is raised again from this wrapper.
+			this.OnPropertyChanged(args.PropertyName);
+		}
+
 		/// <summary>
 		/// Raises the PropertyChanged event for this instance.
 		/// </summary>
@@ -3878,14 +3884,23 @@ namespace Infragistics.Win.DataVisualization
 		{
 			add
 			{
-				// Unlike the other events, PropertyChanged is never wired to the inner chart. It
-				// fires only when OnPropertyChanged is called on this object, and none of the
-				// property setters here call it.
+				System.ComponentModel.PropertyChangedEventHandler prevHandler = this._propertyChanged;
+				// Like the other events, the inner chart's PropertyChanged is attached only when
+				// the first handler arrives.
 				this._propertyChanged += value;
+				if (this._propertyChanged != null && prevHandler == null)
+				{
+					this.Implementation.PropertyChanged += this.OnPropertyChanged;
+				}
 			}
 			remove
 			{
+				System.ComponentModel.PropertyChangedEventHandler prevHandler = this._propertyChanged;
 				this._propertyChanged -= value;
+				if (this._propertyChanged == null && prevHandler != null)
+				{
+					this.Implementation.PropertyChanged -= this.OnPropertyChanged;
+				}
 			}
 		}
 
