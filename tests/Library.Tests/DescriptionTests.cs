@@ -93,6 +93,17 @@ namespace Library.Tests
             Assert.Contains("titleFontWeight=\"normal bold 14px Verdana\"", Generate(CodeGenerationTargetPlatforms.React, json));
         }
 
+        // Every context a grid event's arguments are registered in also learns the Column type
+        // they refer to, not only the first.
+        [Fact]
+        public void GridEventArgsRegisterTheirColumnInEveryContext()
+        {
+            GridCellEditEventArgsDescriptionMetadata.Register(new TypeDescriptionContext(null, TypeDescriptionPlatform.WPF));
+            TypeDescriptionContext second = new TypeDescriptionContext(null, TypeDescriptionPlatform.WPF);
+            GridCellEditEventArgsDescriptionMetadata.Register(second);
+            Assert.True(second.IsTypeRegistered("Column"));
+        }
+
         [Fact]
         public void RendererBuildsWindowsFormsControlsAndAppliesRefValues()
         {
