@@ -105,8 +105,8 @@ namespace Infragistics.Win.Description
         private static System.Collections.Generic.Dictionary<System.String, System.String> _metadata;
 
         /// <summary>
-        /// The Column dependency is registered only when the table is first built, not once for
-        /// every context.
+        /// The table is built once; the Column dependency is registered in every context that has
+        /// not seen this table yet.
         /// </summary>
         private static void EnsureMetadata(TypeDescriptionContext context)
         {
@@ -114,8 +114,11 @@ namespace Infragistics.Win.Description
             {
                 _metadata = new System.Collections.Generic.Dictionary<System.String, System.String>();
                 FillMetadata(context, _metadata);
-                ColumnDescriptionMetadata.Register(context);
             }
+            if (context.HasMetadata(_metadata))
+                return;
+            context.MarkSeen(_metadata);
+            ColumnDescriptionMetadata.Register(context);
         }
 
         internal static void FillMetadata(TypeDescriptionContext context,  System.Collections.Generic.Dictionary<System.String, System.String> metadata)

@@ -102,6 +102,11 @@ namespace Library.Tests
             TypeDescriptionContext second = new TypeDescriptionContext(null, TypeDescriptionPlatform.WPF);
             GridCellEditEventArgsDescriptionMetadata.Register(second);
             Assert.True(second.IsTypeRegistered("Column"));
+
+            GridCellValueChangedEventArgsDescriptionMetadata.Register(new TypeDescriptionContext(null, TypeDescriptionPlatform.WPF));
+            second = new TypeDescriptionContext(null, TypeDescriptionPlatform.WPF);
+            GridCellValueChangedEventArgsDescriptionMetadata.Register(second);
+            Assert.True(second.IsTypeRegistered("Column"));
         }
 
         [Fact]
