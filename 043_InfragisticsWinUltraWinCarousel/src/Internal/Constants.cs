@@ -477,7 +477,7 @@ namespace Infragistics.Win.UltraWinCarousel.Internal
 								
 								// and if we didn't make it, then discard this item and all 
 								// before since we won't find any that will work.
-								if (actualPosition > visibleRangeEnd)
+								if (actualPosition < visibleRangeStart)
 									break;
 							}
 						}
