@@ -519,7 +519,7 @@ namespace Infragistics.Win.UltraWinCarousel.Internal
 							{
 								actualPosition += animationFrames * (itemSlots - visibleItemCount);
 
-								if (actualPosition < visibleRangeStart)
+								if (actualPosition > visibleRangeEnd)
 									break;
 							}
 						}
