@@ -4007,7 +4007,8 @@ namespace Infragistics.Win.UltraWinOfficeNavBar
                 thisAsInitializable.BeginInit();
 
                 // Associate our custom binder with the formatter. This way if assemblies
-                // have a different strong name we can still resolve them when serializing.
+                // have a different strong name we can still resolve them when serializing,
+                // and a stream that holds a type no layout holds is refused.
                 //
                 formatter.Binder = new Serialization.Binder();
                 try

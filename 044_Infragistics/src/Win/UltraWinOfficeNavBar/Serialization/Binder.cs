@@ -4,7 +4,8 @@ using System.Security.Permissions;
 namespace Infragistics.Win.UltraWinOfficeNavBar.Serialization
 {
 	/// <summary>
-	/// Serialization binder that maps serialized types of this assembly to the currently loaded version.
+	/// Serialization binder that maps serialized types of this assembly to the currently loaded version,
+	/// and refuses every type that a saved layout does not hold.
 	/// </summary>
 	public class Binder : Infragistics.Win.Serialization.Binder 
 	{
@@ -21,7 +22,7 @@ namespace Infragistics.Win.UltraWinOfficeNavBar.Serialization
 		{
 			// The base implementation is called if the assembly name does not contain the substring.
 			if (assemblyName == null || !	assemblyName.StartsWith("Infragistics.Win.UltraWinOfficeNavBar"))
-				return base.BindToType(assemblyName, typeName);
+				return Admit(base.BindToType(assemblyName, typeName), typeName);
 
             // Only names that start with this assembly's prefix reach this point; every other name
             // has already gone to the base binder.
@@ -43,9 +44,26 @@ namespace Infragistics.Win.UltraWinOfficeNavBar.Serialization
             // If the type is not in the substituted assembly, the base binder gets the call, but
             // with the substituted assembly name rather than the serialized one.
             type = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
-            return type == null ? base.BindToType(assemblyName, typeName) : type;
+            return Admit(type == null ? base.BindToType(assemblyName, typeName) : type, typeName);
 		}
 
 		#endregion  //BindToType
+
+		#region Admit
+
+		// A layout holds the types of this assembly and of the suite's shared core, and the colours,
+		// sizes, margins and images of their properties; a stream that holds any other type is refused.
+		private static Type Admit( Type type, string typeName )
+		{
+			if ( type != null && ( type.Assembly == typeof(UltraOfficeNavBar).Assembly ||
+				type.Assembly == typeof(Infragistics.Win.Serialization.Binder).Assembly ||
+				type == typeof(System.Drawing.Color) || type == typeof(System.Drawing.Size) ||
+				type == typeof(System.Windows.Forms.Padding) || typeof(System.Drawing.Image).IsAssignableFrom(type) ) )
+				return type;
+
+			throw new System.Runtime.Serialization.SerializationException( string.Format( "The type {0} is not part of a layout.", typeName ) );
+		}
+
+		#endregion  //Admit
 	}
 }
