@@ -2377,7 +2377,7 @@ namespace Infragistics.Win.UltraWinRadialMenu
         private void LoadHelper(Stream stream, IFormatter formatter)
         {
             UltraRadialMenuStreamer streamer = null;
-            formatter.Binder = new Infragistics.Win.Serialization.Binder();
+            formatter.Binder = new UltraRadialMenuBinder();
 
             try
             {

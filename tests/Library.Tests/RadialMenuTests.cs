@@ -1,7 +1,10 @@
+using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinRadialMenu;
@@ -78,6 +81,36 @@ namespace Library.Tests
             Assert.Equal("right", align.Tools[2].Key);
             Assert.Same(align, align.Tools[0].ParentTool);
             Assert.True(loaded.FindToolByKey("center").Checked);
+        }
+
+        // A menu saved with SaveAsBinary loads back with its tools; a stream holding a type that no
+        // menu layout holds is refused, and the menu keeps the tools it had.
+        [Fact]
+        public void LoadingReadsASavedMenuAndRefusesOtherTypes()
+        {
+            using (Container components = new Container())
+            {
+                UltraRadialMenu menu = new UltraRadialMenu(components);
+                RadialMenuTool cut = new RadialMenuTool("cut");
+                cut.ToolSettings.Appearance.Image = new Bitmap(2, 2);
+                cut.ToolSettings.NumericToolValueLabelOffset = new Point(4, -2);
+                menu.CenterTool.Tools.Add(cut);
+                menu.CenterTool.Tools.Add(new RadialMenuColorTool("font", Color.Red));
+                MemoryStream stream = new MemoryStream();
+                menu.SaveAsBinary(stream);
+
+                UltraRadialMenu loaded = new UltraRadialMenu(components);
+                stream.Position = 0;
+                loaded.LoadFromBinary(stream);
+                Assert.Equal(new Point(4, -2), loaded.CenterTool.Tools["cut"].ToolSettings.NumericToolValueLabelOffset);
+                Assert.Equal(Color.Red.ToArgb(), ((RadialMenuColorTool)loaded.CenterTool.Tools["font"]).Color.ToArgb());
+
+                stream = new MemoryStream();
+                new BinaryFormatter().Serialize(stream, new ArrayList { "cut" });
+                stream.Position = 0;
+                Assert.Throws<ApplicationException>(() => loaded.LoadFromBinary(stream));
+                Assert.Equal(2, loaded.CenterTool.Tools.Count);
+            }
         }
 
         // A menu made as designer code makes it shows the tool tip of the tool the keyboard moves to;

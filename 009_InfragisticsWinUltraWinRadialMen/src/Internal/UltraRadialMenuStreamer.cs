@@ -54,4 +54,24 @@ namespace Infragistics.Win.UltraWinRadialMenu.Internal
 				this.radialMenu.SerializationHelper(info, context);
 		}
 	}
+
+	/// <summary>
+	/// The binder the menu's Load methods read with: a layout holds the types of this assembly and of the
+	/// suite's shared core, and the colours, points and images of their properties; a stream that holds
+	/// any other type is refused.
+	/// </summary>
+	internal class UltraRadialMenuBinder : Infragistics.Win.Serialization.Binder
+	{
+		[SecurityPermission(SecurityAction.Demand, SerializationFormatter = true)]
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			Type type = base.BindToType(assemblyName, typeName);
+			if (type != null && (type.Assembly == typeof(UltraRadialMenu).Assembly ||
+				type.Assembly == typeof(Infragistics.Win.Serialization.Binder).Assembly ||
+				type == typeof(Color) || type == typeof(Point) || typeof(Image).IsAssignableFrom(type)))
+				return type;
+
+			throw new SerializationException(string.Format("The type {0} is not part of a layout.", typeName));
+		}
+	}
 }
