@@ -1141,8 +1141,9 @@ namespace BackgroundMusicSystem
         /// Advances the two-deck player to the next playable song and mixes it in. lHandleID
         /// alternates between decks 0 and 1; -1 means nothing has played yet, so the first song
         /// goes to deck 0. The loop only exits by returning or by breaking after a song has been
-        /// added to the mixer. Songs whose file cannot be found, opened or turned into a stream are
-        /// marked with the warning image and skipped by advancing iPlaybackListIndex.
+        /// added to the mixer. Songs no longer in the song table, or whose file cannot be found,
+        /// opened or turned into a stream, are skipped by advancing iPlaybackListIndex; a file that
+        /// cannot be found is marked with the warning image.
         /// </summary>
         private void StartPlayback(object param)
         {
@@ -1198,7 +1199,11 @@ namespace BackgroundMusicSystem
                 // get the next song in the list
                 var song = DBRoutines.Select_Song((Guid) IGrid1.Cells[iPlaybackListIndex, "songId"].Value);
 
-                if (song == null) continue;
+                if (song == null)
+                {
+                    iPlaybackListIndex++;
+                    continue;
+                }
 
                 var fileCriteria = FileLocator.Find_File(song.AudioFilename);
                 _logger.Debug("The next override song is " + song.Title + " / " + song.Artist1 + " / " + fileCriteria);

@@ -170,6 +170,47 @@ namespace BackgroundMusicSystem.Tests
             }
         }
 
+        /// <summary>
+        /// Opens the override player on a new channel of the given songs with the zone chosen, lets
+        /// change alter the library after the list is shown, presses Launch and pumps until the
+        /// player has played to the end of its list and closed itself.
+        /// </summary>
+        static bool OverridePlaysToTheEnd(Guid zone, Guid[] songs, Action change)
+        {
+            var channel = Guid.NewGuid();
+            Execute("INSERT INTO override_channel (Id, Name) VALUES (@channel, 'Evacuation')", new { channel });
+            for (int i = 0; i < songs.Length; i++)
+                Execute("INSERT INTO override_channel_songs (id, fk_override_channel_id, fk_song_id, position) VALUES (@id, @channel, @song, @i)",
+                    new { id = Guid.NewGuid(), channel, song = songs[i], i });
+            using (var main = ZonePlayerTests.OpenMainWindow())
+            using (var player = new frmOverridePlayer())
+            {
+                player.Show();
+                player.UltraComboChannels.Value = channel;
+                foreach (iGRow row in player.iGridZones.Rows)
+                    row.Selected = (Guid)row.Cells["ID"].Value == zone;
+                change?.Invoke();
+                player.btnLaunch_Click(null, EventArgs.Empty);
+                PumpUntil(() => player.IsDisposed, 30);
+                bool ended = player.IsDisposed;
+                main.Close();
+                TestAudio.FreeAudioEngine();
+                return ended;
+            }
+        }
+
+        [Fact]
+        public void AnOverrideSkipsASongRemovedFromTheLibraryAfterItsListWasShown()
+        {
+            var zone = RegisterWorkstation("OVERRIDE-" + Guid.NewGuid().ToString("N").Substring(0, 8), 73);
+            using (var library = new ZonePlayerTests(db))
+            {
+                var removed = ZonePlayerTests.AddSong("Siren", "Drill", library.Tone(1), 0, 0.8);
+                var songs = new[] { ZonePlayerTests.AddSong("Calm", "Drill", library.Tone(1), 0, 0.8), removed, ZonePlayerTests.AddSong("All clear", "Drill", library.Tone(1), 0, 0.8) };
+                Assert.True(OverridePlaysToTheEnd(zone, songs, () => Execute("DELETE FROM songs WHERE Id = @removed", new { removed })));
+            }
+        }
+
         [Fact]
         public void AnImportFolderAddedInTheSettingsIsStoredChangedAndRemoved()
         {
