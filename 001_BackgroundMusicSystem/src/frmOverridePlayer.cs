@@ -1247,7 +1247,9 @@ namespace BackgroundMusicSystem
                 {
                     _logger.Error("Error creating audio handle, error= " +
                                         CommonAudioFunctions.BASS_GetErrorDescription(Bass.BASS_ErrorGetCode()));
-                    _fs[lHandleID].Close();
+                    // The close proc empties the deck slot, so the next song on this deck opens its
+                    // own file; if the failed creation already ran it, the slot is empty.
+                    MyFileProcUserClose(new IntPtr(lHandleID));
                     iPlaybackListIndex++;
                     continue;
                 }

@@ -212,6 +212,20 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
+        public void AnOverrideSkipsASongWhoseFileIsNoAudioAndPlaysTheNextOnesOnBothDecks()
+        {
+            var zone = RegisterWorkstation("OVERRIDE-" + Guid.NewGuid().ToString("N").Substring(0, 8), 74);
+            using (var library = new ZonePlayerTests(db))
+            {
+                string folder = Properties.Settings.Default.updateBaseDirectory, notes = Path.Combine(folder, "notes.txt");
+                File.WriteAllText(notes, "Opening hours: nine to five, every day but Sunday.");
+                Encryption.File.EncryptFile(notes, Path.Combine(folder, "notes.wav"));
+                var songs = new[] { ZonePlayerTests.AddSong("Notes", "Drill", "notes.wav", 0, 0.8), ZonePlayerTests.AddSong("Calm", "Drill", library.Tone(1), 0, 0.8), ZonePlayerTests.AddSong("All clear", "Drill", library.Tone(1), 0, 0.8) };
+                Assert.True(OverridePlaysToTheEnd(zone, songs, null));
+            }
+        }
+
+        [Fact]
         public void AnImportFolderAddedInTheSettingsIsStoredChangedAndRemoved()
         {
             Guid category = Guid.NewGuid(), other = Guid.NewGuid();
