@@ -1142,8 +1142,8 @@ namespace BackgroundMusicSystem
         /// alternates between decks 0 and 1; -1 means nothing has played yet, so the first song
         /// goes to deck 0. The loop only exits by returning or by breaking after a song has been
         /// added to the mixer. Songs no longer in the song table, or whose file cannot be found,
-        /// opened or turned into a stream, are skipped by advancing iPlaybackListIndex; a file that
-        /// cannot be found is marked with the warning image.
+        /// opened, turned into a stream or added to the mixer, are skipped by advancing
+        /// iPlaybackListIndex; a file that cannot be found or added is marked with the warning image.
         /// </summary>
         private void StartPlayback(object param)
         {
@@ -1304,6 +1304,7 @@ namespace BackgroundMusicSystem
                 IGrid1.SafeInvoke(d => IGrid1.Cells[iPlaybackListIndex, 0].ImageIndex = 2);
                 _logger.Info("Could not plugin mixer channel, error:: " +
                                    CommonAudioFunctions.BASS_GetErrorDescription(Bass.BASS_ErrorGetCode()));
+                iPlaybackListIndex++;
             }
         }
 
