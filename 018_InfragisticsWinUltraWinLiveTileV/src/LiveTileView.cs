@@ -540,7 +540,7 @@ namespace Infragistics.Win.UltraWinLiveTileView
 
 		#region Serialization
 
-		/// <summary>Restores the frames written by <see cref="GetObjectData"/>.</summary>
+		/// <summary>Restores the frames and Tag written by <see cref="GetObjectData"/>.</summary>
 		protected LiveTileView( SerializationInfo info, StreamingContext context )
 		{
 			foreach ( SerializationEntry entry in info )
@@ -562,11 +562,14 @@ namespace Infragistics.Win.UltraWinLiveTileView
 						if ( this.largeFrames != null )
 							this.largeFrames.Initialize( this );
 						break;
+					case "Tag":
+						this.DeserializeTag( entry );
+						break;
 				}
 			}
 		}
 
-		/// <summary>Writes the frames that are set.</summary>
+		/// <summary>Writes the frames and Tag that are set.</summary>
 		protected virtual void GetObjectData( SerializationInfo info, StreamingContext context )
 		{
 			if ( this.mediumFrames != null && this.mediumFrames.ShouldSerialize() )
@@ -575,6 +578,8 @@ namespace Infragistics.Win.UltraWinLiveTileView
 				Utils.SerializeProperty( info, "WideFrames", this.wideFrames );
 			if ( this.largeFrames != null && this.largeFrames.ShouldSerialize() )
 				Utils.SerializeProperty( info, "LargeFrames", this.largeFrames );
+			if ( this.ShouldSerializeTag() )
+				this.SerializeTag( info );
 		}
 
 		void ISerializable.GetObjectData( SerializationInfo info, StreamingContext context )

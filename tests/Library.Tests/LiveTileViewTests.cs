@@ -53,20 +53,24 @@ namespace Library.Tests
             Assert.Equal(255, ((LiveTileTemplateImage)formatter.Deserialize(stream)).Alpha);
         }
 
-        // A static tile's view whose Tag is set counts as state to save, and has its Tag again
-        // after it is saved and loaded.
+        // A static or live tile's view whose Tag is set counts as state to save, and has its Tag
+        // again after it is saved and loaded.
         [Fact]
-        public void StaticTileViewKeepsItsTagThroughSaveAndLoad()
+        public void TileViewsKeepTheirTagThroughSaveAndLoad()
         {
             StaticTileView view = new StaticTileView();
             view.Tag = "pinned";
+            LiveTileView liveView = new LiveTileView();
+            liveView.Tag = "pinned";
 
             MemoryStream stream = new MemoryStream();
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Serialize(stream, view);
+            formatter.Serialize(stream, liveView);
             stream.Position = 0;
 
             Assert.Equal("pinned", ((StaticTileView)formatter.Deserialize(stream)).Tag);
+            Assert.Equal("pinned", ((LiveTileView)formatter.Deserialize(stream)).Tag);
         }
     }
 }
