@@ -191,6 +191,28 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
+        public void WhenTheZoneMixerRefusesItsItemsThePlayerStillGoesThroughThePlaylist()
+        {
+            var zone = AddWorkstationZone(90);
+            var songs = new[] { "North", "South", "East", "West" }
+                .Select((title, i) => AddSong(title, "Compass " + i, Tone(6), 0.5, 4.5)).ToArray();
+            Execute("INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, dow, startminute) VALUES (@id, @zone, @channel, @dow, 0)",
+                new { id = Guid.NewGuid(), zone, channel = AddChannel("Compass set", songs), dow = DayNumber(DateTime.Now) });
+
+            using (var main = OpenMainWindow())
+            {
+                var player = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single();
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Count >= 1 && player.IGridPlaylist.Rows.Count > 3, 20), "a song plays with more queued");
+                // once its start is done, the zone's mixer goes: every start then fails to add its
+                // item, and the third start reuses the first one's player slot
+                PumpUntil(() => false, 0.5);
+                Un4seen.Bass.Bass.BASS_StreamFree(CommonAudioFunctions.ZoneMixerHandle[0]);
+                Assert.True(PumpUntil(() => player.IGridPlaylist.Rows.Count == 0, 5), "each queued item is tried in turn");
+                main.Close();
+            }
+        }
+
+        [Fact]
         public void AWheelPlaysAnAnnouncementBetweenSongsAndAnExactTimeEventPlaysOverTheMusic()
         {
             var zone = AddWorkstationZone(82);

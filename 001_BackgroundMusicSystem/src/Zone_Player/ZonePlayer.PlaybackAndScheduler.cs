@@ -345,11 +345,13 @@ namespace BackgroundMusicSystem.Zone_Player
             {
                 _logger.Debug("Zone {0}, could not plug {1} into mixer channel, error: {2}", ZoneId, handle, CommonAudioFunctions.BASS_GetErrorDescription(Bass.BASS_ErrorGetCode()));
                 _currentHandles.Remove(handle);
+                _audioChannelHandle[_playerHandleIndex] = 0;
                 PlaybackStartError("Could not add audio handle to zone player mixer, error: " + CommonAudioFunctions.BASS_GetErrorDescription(Bass.BASS_ErrorGetCode()));
                 if (_gcHandles[_playerHandleIndex].IsAllocated)
                 {
                     _gcHandles[_playerHandleIndex].Free();
                 }
+                Bass.BASS_StreamFree(handle);
 
                 if (nextPlaylistItem.history_id != null)
                     DBRoutines.RemoveHistoryItem((Guid)nextPlaylistItem.history_id);
