@@ -159,17 +159,13 @@ namespace BackgroundMusicSystem.Audio
 
 
         /// <summary>
-        /// Add-ons are unloaded before core BASS, and BASS_Free runs before Bass.FreeMe, because
-        /// the free call needs the library still loaded.
+        /// The ASIO output stops and BASS_Free frees the streams, the mixers among them, before the
+        /// add-ons and then core BASS are unloaded, because each free call needs its library still
+        /// loaded.
         /// </summary>
         public static void CloseAllAudioDevices()
         {
             _logger.Debug("Closing all audio devices");
-
-            BassMix.FreeMe();
-            BassCd.FreeMe();
-            BassFx.FreeMe();
-            BassEnc.FreeMe();
 
             if (IsUsingAsio)
             {
@@ -189,6 +185,10 @@ namespace BackgroundMusicSystem.Audio
                 }
             }
             Bass.BASS_Free();
+            BassMix.FreeMe();
+            BassCd.FreeMe();
+            BassFx.FreeMe();
+            BassEnc.FreeMe();
             Bass.FreeMe();
         }
 
