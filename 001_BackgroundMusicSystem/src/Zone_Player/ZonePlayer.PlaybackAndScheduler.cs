@@ -68,8 +68,8 @@ namespace BackgroundMusicSystem.Zone_Player
                 return;
             }
 
-            // Both flags are cleared only on the success path at the end; every early return after
-            // this point leaves them set.
+            // Both flags are cleared on the success path at the end, and by PlaybackStartError
+            // before every early return after this point.
             _haltTimer = true;
             _inStartPlayback = true;
 
