@@ -691,12 +691,6 @@ namespace BackgroundMusicSystem.Scheduler
             // recent play.
             Calculate_48hour_diff();
 
-            // Each call inverts all four breakable flags from their current value, so the value
-            // loaded from the channel is flipped once per run.
-            bRuleForce[0] = !bRuleForce[0];
-            bRuleForce[1] = !bRuleForce[1];
-            bRuleForce[2] = !bRuleForce[2];
-            bRuleForce[3] = !bRuleForce[3];
             xc = 0;
             x_pass = 0;
             // Caps each channel song's priority at a tenth of the total priority weight, clamped
@@ -3280,10 +3274,12 @@ namespace BackgroundMusicSystem.Scheduler
         {
             channel channelconfig = DBRoutines.Select_Channel(channelId);
             if (channelconfig != null) {
-                bRuleForce[0] = channelconfig.setAttrib_1_breakable;
-                bRuleForce[1] = channelconfig.setAttrib_2_breakable;
-                bRuleForce[2] = channelconfig.setAttrib_3_breakable;
-                bRuleForce[3] = channelconfig.setAttrib_4_breakable;
+                // The channel stores each list's Breakable box inverted, as the set list editor
+                // saves it, so the flags are inverted once here.
+                bRuleForce[0] = !channelconfig.setAttrib_1_breakable;
+                bRuleForce[1] = !channelconfig.setAttrib_2_breakable;
+                bRuleForce[2] = !channelconfig.setAttrib_3_breakable;
+                bRuleForce[3] = !channelconfig.setAttrib_4_breakable;
                 iRuleAmount[0] = channelconfig.setAttrib_1_amount;
                 iRuleAmount[1] = channelconfig.setAttrib_2_amount;
                 iRuleAmount[2] = channelconfig.setAttrib_3_amount;
