@@ -288,10 +288,9 @@ namespace BackgroundMusicSystem.Tests
                     File.Move(Path.Combine(importFolder, "bread.tmp"), Path.Combine(importFolder, "bread.mxf"));
 
                     var player = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single();
-                    PumpUntil(() => player.IGridPlaylist.Rows.Count > 0 && "Fresh bread".Equals(player.IGridPlaylist.Cells[0, "Title"].Value), 60);
-
-                    Assert.Equal("Fresh bread", player.IGridPlaylist.Cells[0, "Title"].Value);
-                    Assert.Equal("Message", player.IGridPlaylist.Cells[0, "Type"].Value);
+                    // nothing plays in the zone, so the announcement put first in its queue may start at once
+                    bool QueuedFirst() => player.IGridPlaylist.Rows.Count > 0 && "Fresh bread".Equals(player.IGridPlaylist.Cells[0, "Title"].Value) && "Message".Equals(player.IGridPlaylist.Cells[0, "Type"].Value);
+                    Assert.True(ZonePlayerTests.PumpUntil(() => QueuedFirst() || player.CurrentPlayingItem.Title == "Fresh bread" && player.CurrentPlayingItem.Type == "commercial", 60));
                     Assert.False(File.Exists(Path.Combine(importFolder, "bread.mxf")));
                     Assert.Equal(wav, TestAudio.Decrypted(Path.Combine(audioFolder, "bread.wav")));
                     using (var connection = DatabaseConnection.GetConnection())

@@ -213,6 +213,28 @@ namespace BackgroundMusicSystem.Tests
         }
 
         [Fact]
+        public void ASongWithoutCueMarkersThatTheScheduleEndStopsIsFreedSoTheNextScheduleStartsTheZoneAgain()
+        {
+            var zone = AddWorkstationZone(91);
+            var channel = AddChannel("Uncued set", new[] { "Plain", "Bare" }.Select((title, i) => AddSong(title, "Uncued " + i, Tone(20), 0, 0)).ToArray());
+            const string row = "INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, dow, startminute) VALUES (@id, @zone, @channel, @dow, 0)";
+            Execute(row, new { id = Guid.NewGuid(), zone, channel, dow = DayNumber(DateTime.Now) });
+
+            using (var main = OpenMainWindow())
+            {
+                var player = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single();
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Count == 1, 20), "the first song starts, its cue points detected");
+                // with no schedule left the song fades out over 2 s and is stopped a second later
+                Execute("DELETE FROM Schedule WHERE fk_zone_Id = @zone", new { zone });
+                Assert.True(PumpUntil(() => player.LabelCurrentlyScheduled.Text == "- No Schedule -", 10), "the schedule ends");
+                PumpUntil(() => false, 4);
+                Execute(row, new { id = Guid.NewGuid(), zone, channel, dow = DayNumber(DateTime.Now) });
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Count == 2, 20), "a new schedule plays again");
+                main.Close();
+            }
+        }
+
+        [Fact]
         public void AWheelPlaysAnAnnouncementBetweenSongsAndAnExactTimeEventPlaysOverTheMusic()
         {
             var zone = AddWorkstationZone(82);

@@ -229,7 +229,7 @@ namespace BackgroundMusicSystem.Zone_Player
                     _logger.Info("Zone " + _zoneSettings.Name + ", there are no cue markers for file " + audioFilename);
                     // AUTOFREE is turned off while the cue points are scanned, so the stream is
                     // not freed if the scan reaches its end. It is turned back on after the scan.
-                    BassMix.BASS_Mixer_ChannelFlags(handle, BASSFlag.BASS_STREAM_AUTOFREE, BASSFlag.BASS_STREAM_AUTOFREE);
+                    BassMix.BASS_Mixer_ChannelFlags(handle, 0, BASSFlag.BASS_STREAM_AUTOFREE);
                     double fadeIn = 0.0;
                     double fadeOut = 0.0;
                     if (!Un4seen.Bass.Utils.DetectCuePoints(handle, 1.0F, ref fadeIn, ref fadeOut,
@@ -245,7 +245,7 @@ namespace BackgroundMusicSystem.Zone_Player
                     nextPlaylistItem.CueMarkerStart = fadeIn;
                     nextPlaylistItem.CueMarkerMix = fadeOut;
 
-                    BassMix.BASS_Mixer_ChannelFlags(handle, 0, BASSFlag.BASS_STREAM_AUTOFREE);
+                    BassMix.BASS_Mixer_ChannelFlags(handle, BASSFlag.BASS_STREAM_AUTOFREE, BASSFlag.BASS_STREAM_AUTOFREE);
 
                     _logger.Info(string.Format("Zone {0}, cue points detected at CueIn: {1}, CueMix: {2} for file {3}", _zoneSettings.Name, fadeIn, fadeOut, audioFilename));
                 }
