@@ -518,14 +518,18 @@ namespace BackgroundMusicSystem.Zone_Player
 
                 try
                 {
-                    // If the clone fails, the pass is reported complete and the loop exits, which
-                    // ends the thread.
+                    // If the clone fails, the error is logged, the pass is reported complete and
+                    // the thread sleeps until the next signal, as it does after a pass.
                     playlistToScheduleCopy = NClone.Clone.ObjectGraph(_playlist);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    _logger.Error(ex);
                     SchedulerComplete();
-                    break;
+                    _schedulerRunning = false;
+                    _schedulerSleep.Reset();
+                    _schedulerSleep.WaitOne();
+                    continue;
                 }
 
                 DateTime lastEndTime = GetLastScheduledEndTime();
