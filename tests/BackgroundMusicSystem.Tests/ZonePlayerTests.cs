@@ -8,10 +8,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BackgroundMusicSystem.Audio;
 using BackgroundMusicSystem.Database;
+using BackgroundMusicSystem.Database.Model;
 using BackgroundMusicSystem.Tools;
 using BackgroundMusicSystem.Zone_Player;
 using Dapper;
@@ -208,6 +210,41 @@ namespace BackgroundMusicSystem.Tests
                 PumpUntil(() => false, 0.5);
                 Un4seen.Bass.Bass.BASS_StreamFree(CommonAudioFunctions.ZoneMixerHandle[0]);
                 Assert.True(PumpUntil(() => player.IGridPlaylist.Rows.Count == 0, 5), "each queued item is tried in turn");
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ASongStartedWhileThePlaylistIsRefilledLeavesTheNextScheduledSongFirst()
+        {
+            var zone = AddWorkstationZone(92);
+            var songs = new[] { "One", "Two", "Three", "Four" }.Select((title, i) => AddSong(title, "Refill " + i, Tone(12), 0.2, 11.5)).ToArray();
+            Execute("INSERT INTO Schedule (Id, fk_zone_Id, fk_channel_id, dow, startminute) VALUES (@id, @zone, @channel, @dow, 0)",
+                new { id = Guid.NewGuid(), zone, channel = AddChannel("Refill set", songs), dow = DayNumber(DateTime.Now) });
+
+            using (var main = OpenMainWindow())
+            {
+                var player = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single();
+                T Field<T>(string name) => (T)typeof(ZonePlayer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(player);
+                Assert.True(PumpUntil(() => PlayedSongs(zone).Count == 1, 20), "the first song starts");
+                // Next until four scheduled songs are left: a timer tick then refills the playlist
+                while (Field<List<WheelSpoke>>("_playlist").Count(s => s.isScheduled) > 4)
+                {
+                    int played = PlayedSongs(zone).Count;
+                    PumpUntil(() => false, 0.5);
+                    player.btnNext_Click(null, EventArgs.Empty);
+                    Assert.True(PumpUntil(() => PlayedSongs(zone).Count > played, 5), "Next starts a song");
+                }
+                Assert.True(PumpUntil(() => Field<bool>("_schedulerRunning"), 5), "the refill starts");
+                // unpumped, the refill waits at its first progress report while a Next takes the top song off
+                Thread.Sleep(500);
+                var live = Field<List<WheelSpoke>>("_playlist");
+                int count = live.Count;
+                player.btnNext_Click(null, EventArgs.Empty);
+                for (var until = DateTime.Now.AddSeconds(5); live.Count == count && DateTime.Now < until;) Thread.Sleep(10);
+                var next = live.First(s => s.isScheduled).history_id;
+                Assert.True(PumpUntil(() => !Field<bool>("_schedulerRunning"), 10), "the refill ends");
+                Assert.Equal(next, Field<List<WheelSpoke>>("_playlist").First(s => s.isScheduled).history_id);
                 main.Close();
             }
         }

@@ -708,7 +708,7 @@ namespace BackgroundMusicSystem.Zone_Player
                 // replaces the live playlist.
                 if (_countItemsRemoved > 0)
                 {
-                    for (int i = 0; i <= _countItemsRemoved; i++)
+                    for (int i = 0; i < _countItemsRemoved; i++)
                     {
                         try
                         {
