@@ -1505,8 +1505,9 @@ namespace BackgroundMusicSystem
 
         /// <summary>
         /// The song is inserted at the index computed during DragOver, and the channel is saved so
-        /// the new order is stored. fDstIndex is reset to -1 to stop the highlight line being
-        /// drawn.
+        /// the new order is stored. Where DragOver found no valid destination (-1, e.g. over the
+        /// header) the stored list is reloaded instead, which puts the song back in its place.
+        /// fDstIndex is reset to -1 to stop the highlight line being drawn.
         /// </summary>
         public void IGrid1_DragDrop(object sender, DragEventArgs e)
         {
@@ -1515,7 +1516,10 @@ namespace BackgroundMusicSystem
             if (e.AllowedEffect != DragDropEffects.Copy) return;
             var songId = (Guid) e.Data.GetData(typeof(Guid));
             IGrid1.PerformAction(EvteRio.Windows.iGridLib.iGActions.PasteRows);
-            IGrid1.Rows.Insert(fDstIndex).Cells["songId"].Value = songId;
+            if (fDstIndex < 0)
+                loadOverridePlaylist((Guid) UltraComboChannels.Value);
+            else
+                IGrid1.Rows.Insert(fDstIndex).Cells["songId"].Value = songId;
             Cursor = Cursors.Default;
             e.Effect = DragDropEffects.None;
             fDstIndex = -1;

@@ -177,16 +177,9 @@ namespace BackgroundMusicSystem.Tests
         /// </summary>
         static bool OverridePlaysToTheEnd(Guid zone, Guid[] songs, Action change)
         {
-            var channel = Guid.NewGuid();
-            Execute("INSERT INTO override_channel (Id, Name) VALUES (@channel, 'Evacuation')", new { channel });
-            for (int i = 0; i < songs.Length; i++)
-                Execute("INSERT INTO override_channel_songs (id, fk_override_channel_id, fk_song_id, position) VALUES (@id, @channel, @song, @i)",
-                    new { id = Guid.NewGuid(), channel, song = songs[i], i });
             using (var main = ZonePlayerTests.OpenMainWindow())
-            using (var player = new frmOverridePlayer())
+            using (var player = OpenOverrideChannel(songs))
             {
-                player.Show();
-                player.UltraComboChannels.Value = channel;
                 foreach (iGRow row in player.iGridZones.Rows)
                     row.Selected = (Guid)row.Cells["ID"].Value == zone;
                 change?.Invoke();
@@ -197,6 +190,40 @@ namespace BackgroundMusicSystem.Tests
                 TestAudio.FreeAudioEngine();
                 return ended;
             }
+        }
+
+        /// <summary>Shows the override player on a new channel of the given songs.</summary>
+        static frmOverridePlayer OpenOverrideChannel(Guid[] songs)
+        {
+            var channel = Guid.NewGuid();
+            Execute("INSERT INTO override_channel (Id, Name) VALUES (@channel, 'Evacuation')", new { channel });
+            for (int i = 0; i < songs.Length; i++)
+                Execute("INSERT INTO override_channel_songs (id, fk_override_channel_id, fk_song_id, position) VALUES (@id, @channel, @song, @i)",
+                    new { id = Guid.NewGuid(), channel, song = songs[i], i });
+            var player = new frmOverridePlayer();
+            player.Show();
+            player.UltraComboChannels.Value = channel;
+            return player;
+        }
+
+        [Fact]
+        public void ASongDroppedOverTheOverrideListsHeaderStaysInItsPlace()
+        {
+            var songs = new[] { "Calm", "Siren", "All clear" }.Select(title => ZonePlayerTests.AddSong(title, "Drill", "drill.wav", 0, 0.8)).ToArray();
+            using (var main = ZonePlayerTests.OpenMainWindow())
+            using (var player = OpenOverrideChannel(songs))
+            {
+                // the drag takes the middle song out of the list, as its start does, and drops it over the header
+                var grid = player.IGrid1;
+                var song = (Guid)grid.Cells[1, "songId"].Value;
+                grid.Rows.RemoveAt(1);
+                var header = grid.PointToScreen(new System.Drawing.Point(grid.CellsAreaBounds.X + 5, grid.CellsAreaBounds.Y - 3));
+                player.IGrid1_DragOver(grid, new DragEventArgs(null, 0, header.X, header.Y, DragDropEffects.Copy, DragDropEffects.None));
+                player.IGrid1_DragDrop(grid, new DragEventArgs(new DataObject(song), 0, header.X, header.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Equal(songs, Enumerable.Range(0, grid.Rows.Count).Select(r => (Guid)grid.Cells[r, "songId"].Value));
+                main.Close();
+            }
+            TestAudio.FreeAudioEngine();
         }
 
         [Fact]
