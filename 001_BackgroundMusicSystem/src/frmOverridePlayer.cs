@@ -424,6 +424,7 @@ namespace BackgroundMusicSystem
             Icon = (Icon) resources.GetObject("$this.Icon");
             Name = "frmOverridePlayer";
             Text = "Override Player";
+            FormClosing += frmOverridePlayer_FormClosing;
             FormClosed += frmOverridePlayer_FormClosed;
             Load += frmOverridePlayer_Load;
             Shown += frmOverridePlayer_Shown;

@@ -172,10 +172,10 @@ namespace BackgroundMusicSystem.Tests
 
         /// <summary>
         /// Opens the override player on a new channel of the given songs with the zone chosen, lets
-        /// change alter the library after the list is shown, presses Launch and pumps until the
-        /// player has played to the end of its list and closed itself.
+        /// change alter the library after the list is shown, presses Launch, hands the playing player
+        /// to playing and pumps until the player has played to the end of its list and closed itself.
         /// </summary>
-        static bool OverridePlaysToTheEnd(Guid zone, Guid[] songs, Action change)
+        static bool OverridePlaysToTheEnd(Guid zone, Guid[] songs, Action change, Action<frmOverridePlayer> playing = null)
         {
             using (var main = ZonePlayerTests.OpenMainWindow())
             using (var player = OpenOverrideChannel(songs))
@@ -184,6 +184,7 @@ namespace BackgroundMusicSystem.Tests
                     row.Selected = (Guid)row.Cells["ID"].Value == zone;
                 change?.Invoke();
                 player.btnLaunch_Click(null, EventArgs.Empty);
+                playing?.Invoke(player);
                 PumpUntil(() => player.IsDisposed, 30);
                 bool ended = player.IsDisposed;
                 main.Close();
@@ -249,6 +250,34 @@ namespace BackgroundMusicSystem.Tests
                 Encryption.File.EncryptFile(notes, Path.Combine(folder, "notes.wav"));
                 var songs = new[] { ZonePlayerTests.AddSong("Notes", "Drill", "notes.wav", 0, 0.8), ZonePlayerTests.AddSong("Calm", "Drill", library.Tone(1), 0, 0.8), ZonePlayerTests.AddSong("All clear", "Drill", library.Tone(1), 0, 0.8) };
                 Assert.True(OverridePlaysToTheEnd(zone, songs, null));
+            }
+        }
+
+        [Fact]
+        public void AnOverrideRefusesTheUsersCloseWhilePlayingAndStillClosesAtItsEnd()
+        {
+            var zone = RegisterWorkstation("OVERRIDE-" + Guid.NewGuid().ToString("N").Substring(0, 8), 75);
+            using (var library = new ZonePlayerTests(db))
+            {
+                string shown = null;
+                Assert.True(OverridePlaysToTheEnd(zone, new[] { ZonePlayerTests.AddSong("Calm", "Drill", library.Tone(2), 0, 1.8) }, null, player =>
+                {
+                    // the message box (a form of its own on Mono) is read and closed
+                    using (var boxes = new System.Windows.Forms.Timer { Interval = 50 })
+                    {
+                        boxes.Tick += (s, e) =>
+                        {
+                            var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                            if (box == null) return;
+                            shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                            box.DialogResult = DialogResult.OK;
+                        };
+                        boxes.Start();
+                        player.Close();
+                    }
+                    Assert.False(player.IsDisposed);
+                }));
+                Assert.Equal("Unable to close form while override is still playing", shown);
             }
         }
 
