@@ -1847,9 +1847,9 @@ public class AudioEditor : Form
     }
 
     /// <summary>
-    /// Everything runs in one transaction. A failing statement is only logged while the rest still
-    /// run and commit. Only a failed Commit is shown to the user. If the connection cannot be
-    /// opened, the form just closes without saving.
+    /// Everything runs in one transaction. A failing song update or link delete or insert is
+    /// rolled back and shown, and the form stays open with the edits; a failing artist insert is
+    /// only logged. If the connection cannot be opened, the form just closes without saving.
     /// </summary>
     public void btnSave_Click(object sender, EventArgs e)
     {
@@ -1901,6 +1901,9 @@ public class AudioEditor : Form
                 catch (Exception ex)
                 {
                     _logger.Error(ex);
+                    dbTransaction.Rollback();
+                    MessageBox.Show("Could not save song: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    return;
                 }
             }
 
@@ -1976,6 +1979,9 @@ public class AudioEditor : Form
                 catch (Exception ex5)
                 {
                     _logger.Error(ex5);
+                    dbTransaction.Rollback();
+                    MessageBox.Show("Could not save song: " + ex5.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    return;
                 }
             }
 
@@ -1991,6 +1997,9 @@ public class AudioEditor : Form
                 catch (Exception ex6)
                 {
                     _logger.Error(ex6);
+                    dbTransaction.Rollback();
+                    MessageBox.Show("Could not save song: " + ex6.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    return;
                 }
             }
 
@@ -2016,6 +2025,9 @@ public class AudioEditor : Form
                     catch (Exception ex7)
                     {
                         _logger.Error(ex7);
+                        dbTransaction.Rollback();
+                        MessageBox.Show("Could not save song: " + ex7.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        return;
                     }
                 }
             }
@@ -2042,6 +2054,9 @@ public class AudioEditor : Form
                     catch (Exception ex8)
                     {
                         _logger.Error(ex8);
+                        dbTransaction.Rollback();
+                        MessageBox.Show("Could not save song: " + ex8.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        return;
                     }
                 }
                 foreach (iGRow selectedRow3 in iGridResults2.SelectedRows)
@@ -2056,6 +2071,9 @@ public class AudioEditor : Form
                     catch (Exception ex9)
                     {
                         _logger.Error(ex9);
+                        dbTransaction.Rollback();
+                        MessageBox.Show("Could not save song: " + ex9.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        return;
                     }
                 }
                 foreach (iGRow selectedRow4 in iGridResults3.SelectedRows)
@@ -2070,6 +2088,9 @@ public class AudioEditor : Form
                     catch (Exception ex10)
                     {
                         _logger.Error(ex10);
+                        dbTransaction.Rollback();
+                        MessageBox.Show("Could not save song: " + ex10.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        return;
                     }
                 }
                 foreach (iGRow selectedRow5 in iGridResults4.SelectedRows)
@@ -2084,6 +2105,9 @@ public class AudioEditor : Form
                     catch (Exception ex11)
                     {
                         _logger.Error(ex11);
+                        dbTransaction.Rollback();
+                        MessageBox.Show("Could not save song: " + ex11.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        return;
                     }
                 }
             }

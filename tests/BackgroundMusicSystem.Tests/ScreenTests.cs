@@ -113,6 +113,29 @@ namespace BackgroundMusicSystem.Tests
                     editor.Show();
                     Application.DoEvents();
                     editor.txtTitle.Text = "Harbour edited " + tag;
+                    // another workstation's open write makes this save fail: it says so and the editor stays open
+                    string shown = null;
+                    var boxes = new Timer { Interval = 50 };
+                    boxes.Tick += (s, e) =>
+                    {
+                        var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                        if (box == null) return;
+                        shown = Field<string>(box, "msgbox_text");
+                        box.DialogResult = DialogResult.OK;
+                    };
+                    boxes.Start();
+                    using (var other = DatabaseConnection.GetConnection())
+                    {
+                        other.Open();
+                        using (var hold = other.BeginTransaction())
+                        {
+                            other.Execute("UPDATE songs SET Title = Title WHERE Id = @id", new { id }, hold);
+                            editor.btnSave_Click(editor.btnSave, EventArgs.Empty);
+                        }
+                    }
+                    boxes.Dispose();
+                    Assert.StartsWith("Could not save song", shown);
+                    Assert.True(editor.Visible);
                     editor.btnSave_Click(editor.btnSave, EventArgs.Empty);
                 }
                 Assert.Equal("Harbour edited " + tag, DBRoutines.Select_Song(id).Title);
