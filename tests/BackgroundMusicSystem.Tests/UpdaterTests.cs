@@ -295,9 +295,14 @@ namespace BackgroundMusicSystem.Tests
                 settings.ButtonSaveZoneConfig_Click(null, EventArgs.Empty);
                 settings.Close();
             }
+            // No other zone syncs its schedule either, and this zone keeps a schedule made here.
+            Execute("UPDATE zones SET Synchronise_Schedule = 0 WHERE Zone_Number <> @zoneNumber", new { zoneNumber });
+            var local = Guid.NewGuid();
+            Execute("INSERT INTO schedule (Id, fk_zone_Id, dow, startminute) SELECT @local, Id, 2, 600 FROM zones WHERE Zone_Number = @zoneNumber", new { local, zoneNumber });
 
             RunUpdate();
             Assert.Empty(Query<Guid>("SELECT Id FROM schedule WHERE Id = @schedule", new { schedule }));
+            Assert.Equal(new[] { local }, Query<Guid>("SELECT Id FROM schedule WHERE Id = @local", new { local }));
             Assert.Contains(song1, Query<Guid>("SELECT Id FROM songs WHERE Id = @song1", new { song1 }));
         }
 

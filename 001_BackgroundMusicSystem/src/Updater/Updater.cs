@@ -651,8 +651,7 @@ namespace BackgroundMusicSystem.Updater
 
                     // When some zones have schedule sync enabled, the cleanup deletes only from
                     // those zones, so schedules in zones that are not synced are kept. When no
-                    // zone is enabled, the delete is not limited by zone and removes every
-                    // schedule row whose id was not received.
+                    // zone is enabled, the delete is not run and every schedule is kept.
                     var zonesToSync = zonesDb.Select_Zones_Number_To_Sync();
                     var deleteScheduleCommand = zonesToSync.Any()
                                                     ? "DELETE FROM schedule WHERE Id NOT IN ('" +
@@ -668,7 +667,7 @@ namespace BackgroundMusicSystem.Updater
                         cmd.Transaction = SQLTransaction;
                         try
                         {
-                            cmd.ExecuteNonQuery();
+                            if (zonesToSync.Any()) cmd.ExecuteNonQuery();
                         }
                         catch (Exception ex)
                         {
