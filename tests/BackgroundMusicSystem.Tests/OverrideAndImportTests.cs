@@ -262,19 +262,8 @@ namespace BackgroundMusicSystem.Tests
                 string shown = null;
                 Assert.True(OverridePlaysToTheEnd(zone, new[] { ZonePlayerTests.AddSong("Calm", "Drill", library.Tone(2), 0, 1.8) }, null, player =>
                 {
-                    // the message box (a form of its own on Mono) is read and closed
-                    using (var boxes = new System.Windows.Forms.Timer { Interval = 50 })
-                    {
-                        boxes.Tick += (s, e) =>
-                        {
-                            var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                            if (box == null) return;
-                            shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                            box.DialogResult = DialogResult.OK;
-                        };
-                        boxes.Start();
+                    using (ScreenTests.ReadMessageBoxes(text => shown = text))
                         player.Close();
-                    }
                     Assert.False(player.IsDisposed);
                 }));
                 Assert.Equal("Unable to close form while override is still playing", shown);

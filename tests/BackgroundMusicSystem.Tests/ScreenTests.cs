@@ -43,8 +43,23 @@ namespace BackgroundMusicSystem.Tests
                              m.GetParameters().Zip(args, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(ok => ok))
                 .Invoke(target, args);
 
-        static T Field<T>(object target, string name) =>
+        internal static T Field<T>(object target, string name) =>
             (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+
+        /// <summary>Starts a timer that hands each message box that shows (a form of its own on Mono) to read and closes it with OK.</summary>
+        internal static Timer ReadMessageBoxes(Action<string> read)
+        {
+            var boxes = new Timer { Interval = 50 };
+            boxes.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null) return;
+                read(Field<string>(box, "msgbox_text"));
+                box.DialogResult = DialogResult.OK;
+            };
+            boxes.Start();
+            return boxes;
+        }
 
         /// <summary>Runs the action on the next modal form of type T that shows (the action closes it).</summary>
         static void OnModal<T>(Action<T> action) where T : Form
@@ -115,15 +130,7 @@ namespace BackgroundMusicSystem.Tests
                     editor.txtTitle.Text = "Harbour edited " + tag;
                     // another workstation's open write makes this save fail: it says so and the editor stays open
                     string shown = null;
-                    var boxes = new Timer { Interval = 50 };
-                    boxes.Tick += (s, e) =>
-                    {
-                        var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                        if (box == null) return;
-                        shown = Field<string>(box, "msgbox_text");
-                        box.DialogResult = DialogResult.OK;
-                    };
-                    boxes.Start();
+                    using (ReadMessageBoxes(text => shown = text))
                     using (var other = DatabaseConnection.GetConnection())
                     {
                         other.Open();
@@ -133,7 +140,6 @@ namespace BackgroundMusicSystem.Tests
                             editor.btnSave_Click(editor.btnSave, EventArgs.Empty);
                         }
                     }
-                    boxes.Dispose();
                     Assert.StartsWith("Could not save song", shown);
                     Assert.True(editor.Visible);
                     editor.btnSave_Click(editor.btnSave, EventArgs.Empty);
@@ -357,16 +363,6 @@ namespace BackgroundMusicSystem.Tests
             ZonePlayerTests.AddWorkstationZone(82);
             string name = "Carols " + Guid.NewGuid().ToString("N").Substring(0, 6);
             var shown = new List<string>();
-            // each message box that shows (a form of its own on Mono) is read and closed with OK
-            var boxes = new Timer { Interval = 50 };
-            boxes.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                shown.Add(Field<string>(box, "msgbox_text"));
-                box.DialogResult = DialogResult.OK;
-            };
-
             using (var main = OpenMainWindow())
             {
                 OnModal<frmSettings>(settings =>
@@ -386,9 +382,8 @@ namespace BackgroundMusicSystem.Tests
                     }
                     settings.Close();
                 });
-                boxes.Start();
-                main.SettingsToolStripMenuItem.PerformClick();
-                boxes.Dispose();
+                using (ReadMessageBoxes(shown.Add))
+                    main.SettingsToolStripMenuItem.PerformClick();
                 main.Close();
             }
             Assert.Equal(new[] { "Frequency of mixing should be greater than 0", "Invalid mixin channel" }, shown);

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BackgroundMusicSystem.Audio;
@@ -225,7 +224,7 @@ namespace BackgroundMusicSystem.Tests
             using (var main = OpenMainWindow())
             {
                 var player = main.ZonePlayerForm.FlowPanel1.Controls.OfType<ZonePlayer>().Single();
-                T Field<T>(string name) => (T)typeof(ZonePlayer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(player);
+                T Field<T>(string name) => ScreenTests.Field<T>(player, name);
                 Assert.True(PumpUntil(() => PlayedSongs(zone).Count == 1, 20), "the first song starts");
                 // Next until four scheduled songs are left: a timer tick then refills the playlist
                 while (Field<List<WheelSpoke>>("_playlist").Count(s => s.isScheduled) > 4)
